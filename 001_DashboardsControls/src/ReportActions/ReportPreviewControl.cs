@@ -1,0 +1,15 @@
+namespace Dashboards.Controls.ReportActions
+{
+    public partial class ReportPreviewControl : Base.BasePreviewControl
+    {
+        public ReportPreviewControl()
+        {
+            InitializeComponent();
+
+            // Same code that ReportMaximizedControl sets for its reports.
+            Code = "RPRT";
+
+            SetupControl(false);
+        }
+    }
+}

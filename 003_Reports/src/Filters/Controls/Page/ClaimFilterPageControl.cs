@@ -1,0 +1,109 @@
+using System.Windows.Forms;
+using System.ComponentModel;
+using Reports.Filters.Classes;
+using ReportEntities.Reports;
+
+
+namespace Reports.Filters.Controls.Page
+{
+	/// <summary>
+	/// Claim search page; Section and table code are both CLMSR.
+	/// </summary>
+	public class ClaimFilterPageControl : Reports.Filters.Controls.Base.BaseFilterPageControl
+	{
+        #region Controls
+
+        private System.ComponentModel.IContainer components;
+        #endregion
+
+        #region Class Constructors
+        public ClaimFilterPageControl()
+		{
+            InitializeComponent();
+            // Skipped in the designer, so no filter or presenter is built there.
+            if (!CustomControls.CustomControlMethods.IsDesignerHosted(this))
+            {
+                SetUpSimpleFilter(new ClaimSimpleFilterControl());
+                FilterEditPresenter = new FilterEditPresenter(this);
+
+                SimpleModeAvailable = true;
+                AdvancedModeAvailable = true;
+                EnglishSectionName = "Claims";
+
+                SearchReportName = "ClaimSearchReport";
+
+                Section = "CLMSR"; 
+
+                CurrentMode = FilterMethods.FilterMode.Simple;
+
+                FilterControlManager.TableCode = "CLMSR";
+
+            }
+        }
+
+        #endregion
+
+        #region Class Methods
+
+        public void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
+        {
+            base.SetupControl(activeFiltersOnly, report);
+        }
+
+        #endregion
+
+        #region Clean up
+
+        protected override void Dispose( bool disposing )
+        {
+            // InitializeComponent here never assigns components, so it stays null and only base
+            // disposal runs.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
+        #endregion
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// bindingSource and styleController come from the base page; BeginInit and EndInit bracket
+        /// their property changes.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.styleController)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // styleController
+            // 
+            this.styleController.Appearance.BackColor = System.Drawing.Color.White;
+            this.styleController.Appearance.ForeColor = System.Drawing.Color.Black;
+            this.styleController.Appearance.Options.UseBackColor = true;
+            this.styleController.Appearance.Options.UseForeColor = true;
+            this.styleController.AppearanceFocused.BackColor = System.Drawing.Color.LightGoldenrodYellow;
+            this.styleController.AppearanceFocused.ForeColor = System.Drawing.Color.Blue;
+            this.styleController.AppearanceFocused.Options.UseBackColor = true;
+            this.styleController.AppearanceFocused.Options.UseForeColor = true;
+            this.styleController.AppearanceReadOnly.BackColor = System.Drawing.Color.White;
+            this.styleController.AppearanceReadOnly.ForeColor = System.Drawing.Color.DarkGray;
+            this.styleController.AppearanceReadOnly.Options.UseBackColor = true;
+            this.styleController.AppearanceReadOnly.Options.UseForeColor = true;
+            // 
+            // ClaimFilterPageControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CurrentMode = Reports.Filters.Classes.FilterMethods.FilterMode.Simple;
+            this.Name = "ClaimFilterPageControl";
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.styleController)).EndInit();
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}

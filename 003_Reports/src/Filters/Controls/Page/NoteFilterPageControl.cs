@@ -1,0 +1,87 @@
+using System.Windows.Forms;
+using System.ComponentModel;
+using Reports.Filters.Classes;
+using ReportEntities.Reports;
+
+
+namespace Reports.Filters.Controls.Page
+{
+    /// <summary>
+    /// Note search page; Section and table code are both NOTSR.
+    /// </summary>
+    public class NoteFilterPageControl : Reports.Filters.Controls.Base.BaseFilterPageControl
+    {
+
+
+        #region Controls
+
+        private System.ComponentModel.IContainer components;
+        #endregion
+
+        #region Class Constructors
+        public NoteFilterPageControl()
+		{
+            InitializeComponent();
+            // Skipped in the designer so it can draw the page without a simple filter or
+            // presenter.
+            if (!CustomControls.CustomControlMethods.IsDesignerHosted(this))
+            {
+                SetUpSimpleFilter(new NoteSimpleFilterControl());
+
+                FilterEditPresenter = new FilterEditPresenter(this);
+
+                SimpleModeAvailable = true;
+                AdvancedModeAvailable = true;
+                EnglishSectionName = "Notes";
+
+                SearchReportName = "NoteSearchReport";
+
+                Section = "NOTSR"; 
+
+                CurrentMode = FilterMethods.FilterMode.Simple;
+
+                FilterControlManager.TableCode = "NOTSR";
+            }
+		}
+
+        #endregion
+
+        #region Class Methods
+
+        /// <summary>
+        /// Not an override; a call through a BaseFilterPageControl reference runs the base method
+        /// instead.
+        /// </summary>
+        public void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
+        {
+            base.SetupControl(activeFiltersOnly, report);
+        }
+
+        #endregion
+
+        #region Clean up
+
+        protected override void Dispose( bool disposing )
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
+        #endregion
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Dispose releases this container below.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new Container();
+            AutoScaleMode = AutoScaleMode.Font;
+        }
+        #endregion
+    }
+}
