@@ -1,0 +1,36 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ReportEntities.Reports
+{
+    /// <summary>
+    /// A category of reports, with the areas it shows in and its default search section.
+    /// </summary>
+    [DataContract]
+    public class ReportCategory
+    {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public Guid? ParentUID { get; set; }
+
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public string ResultCode { get; set; }
+
+        [DataMember]
+        public string AvailableArea { get; set; }
+
+        [DataMember]
+        public string FilterArea { get; set; }
+
+        [DataMember]
+        public string DefaultSection { get; set; }
+
+        [DataMember]
+        public string RightsSection { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ReportEntities.Reports
+{
+    /// <summary>
+    /// A saved layout of a dataset's report.
+    /// </summary>
+    [DataContract]
+    public class ReportLayout
+    {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public string DatasetCode { get; set; }
+
+        [DataMember]
+        public Guid? CategoryUID { get; set; }
+    }
+}
