@@ -1,0 +1,37 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using SystemShared;
+
+namespace SoldeLin
+{
+    /// <summary>
+    /// The start of the program: signs in, loads the lookup lists and shows the main window.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(Start());
+        }
+
+        /// <summary>
+        /// Every step of the start but the message loop, so that a caller can run the window itself.
+        /// </summary>
+        public static MainForm Start()
+        {
+            SystemGlobals.EventTracking = new TelneniaEventAPI.EventCollection(AppDomain.CurrentDomain.BaseDirectory, "SoldeLinLog");
+            SystemGlobals.User = SignIn.SignInUser(ConfigurationManager.AppSettings["UserName"]);
+            SystemGlobals.ApplicationUID = Guid.NewGuid();
+            SystemGlobals.AgencyName = ConfigurationManager.AppSettings["AgencyName"];
+            SystemTypes.GetSystemTypes();
+
+            MainForm mainForm = new MainForm();
+            SystemGlobals.MainForm = mainForm;
+            return mainForm;
+        }
+    }
+}
