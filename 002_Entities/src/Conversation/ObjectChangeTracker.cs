@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Data.SqlTypes;
 
-namespace Entities.Conversation
+namespace Entities
 {
     /// <summary>
     /// Tracking state that travels with an entity in its data contract: object state, collection

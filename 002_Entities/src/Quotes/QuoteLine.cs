@@ -8,6 +8,7 @@ using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
 using Entities.Risks;
 using Entities.Classes;
+using Entities.Classes.Extensions;
 using Entities.Enums;
 using Entities.Interfaces;
 

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// An agency of the agency group.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class Agency
+    {
+    }
+}

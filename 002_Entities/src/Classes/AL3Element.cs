@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Entities.Classes
+{
+    /// <summary>
+    /// Where an element sits in an AL3 group and how its value is formatted.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class AL3Element
+    {
+        [DataMember]
+        public string Class { get; set; }
+
+        [DataMember]
+        public string DataType { get; set; }
+
+        [DataMember]
+        public int Start { get; set; }
+
+        [DataMember]
+        public int Length { get; set; }
+    }
+}

@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// Summary of a contact, primary contact of the entity summaries that point at it.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    [KnownType(typeof(EntitySummaryView))]
+    public class ContactSummaryView : IObjectWithChangeTracker, INotifyPropertyChanged
+    {
+        #region Primitive Properties
+
+        [DataMember]
+        [Required]
+        public System.Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (_uID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private System.Guid _uID;
+
+        [DataMember]
+        public string Salutation
+        {
+            get { return _salutation; }
+            set
+            {
+                if (_salutation != value)
+                {
+                    _salutation = value;
+                    OnPropertyChanged("Salutation");
+                }
+            }
+        }
+        private string _salutation;
+
+        [DataMember]
+        public string FormattedSalutation
+        {
+            get { return _formattedSalutation; }
+            set
+            {
+                if (_formattedSalutation != value)
+                {
+                    _formattedSalutation = value;
+                    OnPropertyChanged("FormattedSalutation");
+                }
+            }
+        }
+        private string _formattedSalutation;
+
+        [DataMember]
+        public string PrimaryPhoneNumber
+        {
+            get { return _primaryPhoneNumber; }
+            set
+            {
+                if (_primaryPhoneNumber != value)
+                {
+                    _primaryPhoneNumber = value;
+                    OnPropertyChanged("PrimaryPhoneNumber");
+                }
+            }
+        }
+        private string _primaryPhoneNumber;
+
+        [DataMember]
+        public string NameFormatted
+        {
+            get { return _nameFormatted; }
+            set
+            {
+                if (_nameFormatted != value)
+                {
+                    _nameFormatted = value;
+                    OnPropertyChanged("NameFormatted");
+                }
+            }
+        }
+        private string _nameFormatted;
+
+        #endregion
+
+        #region Navigation Properties
+
+        [DataMember]
+        public TrackableCollection<EntitySummaryView> EntitySummaryView
+        {
+            get
+            {
+                if (_entitySummaryView == null)
+                {
+                    _entitySummaryView = new TrackableCollection<EntitySummaryView>();
+                    _entitySummaryView.CollectionChanged += FixupEntitySummaryView;
+                }
+                return _entitySummaryView;
+            }
+            set
+            {
+                if (!ReferenceEquals(_entitySummaryView, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    }
+                    if (_entitySummaryView != null)
+                    {
+                        _entitySummaryView.CollectionChanged -= FixupEntitySummaryView;
+                    }
+                    _entitySummaryView = value;
+                    if (_entitySummaryView != null)
+                    {
+                        _entitySummaryView.CollectionChanged += FixupEntitySummaryView;
+                    }
+                    OnNavigationPropertyChanged("EntitySummaryView");
+                }
+            }
+        }
+        private TrackableCollection<EntitySummaryView> _entitySummaryView;
+
+        #endregion
+
+        #region ChangeTracking
+
+        protected virtual void OnPropertyChanged(String propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        protected virtual void OnNavigationPropertyChanged(String propertyName)
+        {
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                }
+                _changeTracker = value;
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+            }
+        }
+
+        private void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted)
+            {
+                ClearNavigationProperties();
+            }
+        }
+
+        protected bool IsDeserializing { get; private set; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        protected virtual void ClearNavigationProperties()
+        {
+            EntitySummaryView.Clear();
+        }
+
+        #endregion
+
+        #region Association Fixup
+
+        private void FixupEntitySummaryView(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (EntitySummaryView item in e.NewItems)
+                {
+                    item.ContactSummaryView = this;
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        if (!item.ChangeTracker.ChangeTrackingEnabled)
+                        {
+                            item.StartTracking();
+                        }
+                        ChangeTracker.RecordAdditionToCollectionProperties("EntitySummaryView", item);
+                    }
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (EntitySummaryView item in e.OldItems)
+                {
+                    if (ReferenceEquals(item.ContactSummaryView, this))
+                    {
+                        item.ContactSummaryView = null;
+                    }
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordRemovalFromCollectionProperties("EntitySummaryView", item);
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities.Policies
+{
+    /// <summary>
+    /// A row of the policy producers view.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class PolicyProducersView
+    {
+    }
+}

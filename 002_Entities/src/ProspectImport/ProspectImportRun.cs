@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities.ProspectImport
+{
+    /// <summary>
+    /// One prospect import run.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class ProspectImport
+    {
+    }
+}

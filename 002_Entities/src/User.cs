@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using Entities.Quotes;
+
+namespace Entities
+{
+    /// <summary>
+    /// A user of the agency and the user's logins to comparative raters.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    [KnownType(typeof(UserRater))]
+    public class User : IObjectWithChangeTracker, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Called by a login that is being deleted; the removal is recorded so the deleted login is saved.
+        /// </summary>
+        public void RemoveUserRater(UserRater userRater)
+        {
+            UserRaters.Remove(userRater);
+        }
+
+        #region Primitive Properties
+
+        [DataMember]
+        [Required]
+        public System.Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (_uID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private System.Guid _uID;
+
+        #endregion
+
+        #region Navigation Properties
+
+        [DataMember]
+        public TrackableCollection<UserRater> UserRaters
+        {
+            get
+            {
+                if (_userRaters == null)
+                {
+                    _userRaters = new TrackableCollection<UserRater>();
+                    _userRaters.CollectionChanged += FixupUserRaters;
+                }
+                return _userRaters;
+            }
+            set
+            {
+                if (!ReferenceEquals(_userRaters, value))
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        throw new InvalidOperationException("Cannot set the FixupChangeTrackingCollection when ChangeTracking is enabled");
+                    }
+                    if (_userRaters != null)
+                    {
+                        _userRaters.CollectionChanged -= FixupUserRaters;
+                    }
+                    _userRaters = value;
+                    if (_userRaters != null)
+                    {
+                        _userRaters.CollectionChanged += FixupUserRaters;
+                    }
+                    OnNavigationPropertyChanged("UserRaters");
+                }
+            }
+        }
+        private TrackableCollection<UserRater> _userRaters;
+
+        #endregion
+
+        #region ChangeTracking
+
+        protected virtual void OnPropertyChanged(String propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        protected virtual void OnNavigationPropertyChanged(String propertyName)
+        {
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+                return _changeTracker;
+            }
+            set
+            {
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                }
+                _changeTracker = value;
+                if (_changeTracker != null)
+                {
+                    _changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
+            }
+        }
+
+        private void HandleObjectStateChanging(object sender, ObjectStateChangingEventArgs e)
+        {
+            if (e.NewState == ObjectState.Deleted)
+            {
+                ClearNavigationProperties();
+            }
+        }
+
+        protected bool IsDeserializing { get; private set; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        protected virtual void ClearNavigationProperties()
+        {
+            UserRaters.Clear();
+        }
+
+        #endregion
+
+        #region Association Fixup
+
+        private void FixupUserRaters(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (UserRater item in e.NewItems)
+                {
+                    item.User = this;
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        if (!item.ChangeTracker.ChangeTrackingEnabled)
+                        {
+                            item.StartTracking();
+                        }
+                        ChangeTracker.RecordAdditionToCollectionProperties("UserRaters", item);
+                    }
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (UserRater item in e.OldItems)
+                {
+                    if (ReferenceEquals(item.User, this))
+                    {
+                        item.User = null;
+                    }
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordRemovalFromCollectionProperties("UserRaters", item);
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}
