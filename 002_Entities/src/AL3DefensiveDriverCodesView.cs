@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A row of the AL3 defensive driver codes view.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class AL3DefensiveDriverCodesView
+    {
+    }
+}

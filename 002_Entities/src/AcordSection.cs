@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A section of the ACORD forms.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class AcordSection
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A kind of phone number.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class PhoneType
+    {
+    }
+}

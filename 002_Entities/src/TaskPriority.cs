@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A priority a task can have.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class TaskPriority
+    {
+    }
+}

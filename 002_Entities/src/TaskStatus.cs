@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A status a task can have.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class TaskStatus
+    {
+    }
+}
