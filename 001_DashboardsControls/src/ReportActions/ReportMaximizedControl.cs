@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TelneniaEvent;
+using TelneniaEventAPI;
 
 namespace Dashboards.Controls.ReportActions
 {

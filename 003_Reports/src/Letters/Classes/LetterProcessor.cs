@@ -353,7 +353,7 @@ namespace Reports.Letters.Classes
                         ReportDatasetCode = UtilityMethods.GetDatasetCode(Letter.DatasetCode);
 
                         //Parameters will always be the same for the _report
-                        var parameters = (List<ParameterItem>)Methods.DeserializeByteArrayToObject(_report.Parameters);
+                        var parameters = (List<ParameterItem>)Common.Methods.DeserializeByteArrayToObject(_report.Parameters);
 
                         if(_report.ReportDisplayFields == null || _report.ReportDisplayFields.Count == 0)
                         {

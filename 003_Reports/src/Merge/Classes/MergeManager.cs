@@ -227,7 +227,7 @@ namespace Reports.Merge.Classes
             // The work runs through Methods.InvokeMethod against the main form because it reads
             // the editor control on _imsForm; _imsForm must already exist here, which means a
             // merge form has been opened earlier.
-            Methods.InvokeMethod(new MethodInvoker(delegate ()
+            Common.Methods.InvokeMethod(new MethodInvoker(delegate ()
             {
                 try
                 {
@@ -742,7 +742,7 @@ namespace Reports.Merge.Classes
 
                         if (_envelopePropt)
                         {
-                            Methods.InvokeMethod(new MethodInvoker(delegate ()
+                            Common.Methods.InvokeMethod(new MethodInvoker(delegate ()
                             {
                                 EnvelopePrompt();
                             }), SystemGlobals.MainForm);

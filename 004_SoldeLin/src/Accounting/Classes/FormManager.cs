@@ -1,5 +1,6 @@
 using CustomControls;
 using Common;
+using Constants = Common.Constants;
 using DevExpress.XtraWaitForm;
 using Entities.Accounting;
 using SoldeLin.Accounting.Forms;

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Common;
+using Constants = Common.Constants;
 using System.Reflection;
 using SystemShared;
 using Entities;

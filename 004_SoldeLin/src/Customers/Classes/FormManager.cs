@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SoldeLin.Customers.Forms;
 using Common;
+using Constants = Common.Constants;
 using Entities;
 using Proxies;
 using SoldeLin.Core.Shared;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using CustomControls;
 using Common;
+using Constants = Common.Constants;
 
 using SoldeLin.Drivers.Forms;
 

@@ -5,7 +5,7 @@ using System.IO;
 using Proxies;
 using SystemShared;
 
-using FileAttachment = Common.FileAttachment;
+using FileAttachment = SoldeLin.FileCenter.Classes.FileAttachment;
 using SoldeLin.FileCenter.Forms;
 
 namespace SoldeLin.FileCenter.Classes

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ActionsShared.Classes;
 using Common = Common;
-using static Common.Constants;
+using Common.Constants;
 
 namespace SoldeLin.Notes.Classes
 {

@@ -11,7 +11,7 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static Common.Constants;
+using Common.Constants;
 using static SystemShared.SystemGlobals;
 using Common = Common;
 

@@ -18,7 +18,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using XanatekEventAPI;
+using TelneniaEventAPI;
 using ImportKey = Entities.ProspectImport.ImportKey;
 using ProspectImport = Entities.ProspectImport.ProspectImport;
 
@@ -1403,7 +1403,7 @@ namespace SoldeLin.ProspectImporter.Forms
                 var template = _templates.Where(t => t.UID.ToString() == item.Value).FirstOrDefault();
                 if (template != null)
                 {
-                    var maps = Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(template.ColumnMapping);
+                    var maps = Common.Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(template.ColumnMapping);
                     CheckMapping(maps);
                     LoadMapping(maps);
                 }
@@ -1589,7 +1589,7 @@ namespace SoldeLin.ProspectImporter.Forms
                                 }
                             }
 
-                           var maps = Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(data.ColumnMapping);
+                           var maps = Common.Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(data.ColumnMapping);
                            LoadMapping(maps);
                         }
                     }
@@ -1641,7 +1641,7 @@ namespace SoldeLin.ProspectImporter.Forms
                     {
                         try
                         {
-                            var maps = Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(File.ReadAllText(open.FileName));
+                            var maps = Common.Methods.DeserializeXMLToObject<ProspectImporterColumnMappingCollection>(File.ReadAllText(open.FileName));
 
                             using (TempateName tempName = new TempateName())
                             {

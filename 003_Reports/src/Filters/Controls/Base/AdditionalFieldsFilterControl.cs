@@ -45,7 +45,7 @@ namespace Reports.Filters.Controls.Base
         #region Setup And Reset Controls
         public void SetUpControl(string tableCode)
         {
-            Methods.InvokeMethod(new MethodInvoker(() =>
+            Common.Methods.InvokeMethod(new MethodInvoker(() =>
             {
                 // this will happen separately, but before generatesql gets called.
                 _tableCode = tableCode;

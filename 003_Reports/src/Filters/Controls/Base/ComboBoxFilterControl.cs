@@ -55,7 +55,7 @@ namespace Reports.Filters.Controls.Base
             string englishSectionName, string tableCode, string toolTip = "",
             string queryTable = "", string queryKeyfield = "", bool enableChoice = false)
         {
-            Methods.InvokeMethod((MethodInvoker)delegate
+            Common.Methods.InvokeMethod((MethodInvoker)delegate
             {
                 _keyfield = keyfield;
                 _queryTable = queryTable;

@@ -1,0 +1,20 @@
+namespace TelneniaEventAPI
+{
+    public enum LevelEnum
+    {
+        Error,
+        Critical
+    }
+
+    public enum SectionEnum
+    {
+        Application,
+        Storage
+    }
+
+    public enum EventTypeEnum
+    {
+        Exception,
+        Update
+    }
+}
