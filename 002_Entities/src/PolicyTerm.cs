@@ -234,12 +234,11 @@ namespace Entities
         /// <summary>
         /// Derives ExpirationDate from the policy: TermLength months for a policy that is not a
         /// binder, BinderLength days for a binder. Example: 15 Jan plus 12 months gives 15 Jan of
-        /// the next year. Needs Policy to be set, and does nothing while EffectiveDate still has
-        /// the default value's text.
+        /// the next year. Needs Policy to be set, and does nothing while EffectiveDate is unset.
         /// </summary>
         protected virtual void OnEffectiveDateChanged(object sender, EventArgs e)
         {
-            if (EffectiveDate.ToString() != "1/1/0001 12:00:00 AM")
+            if (EffectiveDate != default(DateTime))
             {
                 if (!Policy.IsBinder && Policy.TermLength > 0)
                     this.ExpirationDate = EffectiveDate.AddMonths(Policy.TermLength);
@@ -255,8 +254,8 @@ namespace Entities
         /// </summary>
         protected virtual void OnExpirationDateChanged(object sender, EventArgs e)
         {
-            if (ExpirationDate.ToString() != "1/1/0001 12:00:00 AM")
-                if (EffectiveDate.ToString() != "1/1/0001 12:00:00 AM" && !Policy.IsBinder)
+            if (ExpirationDate != default(DateTime))
+                if (EffectiveDate != default(DateTime) && !Policy.IsBinder)
                     Policy.TermLength = TermLength;
         }
 
@@ -325,8 +324,9 @@ namespace Entities
         }
 
         /// <summary>
-        /// The installment stays in PolicyTermInstallments, marked Deleted. GetNumberOfInstallments
-        /// leaves it out by its state. No amounts are spread again here.
+        /// Marked Deleted, the installment leaves PolicyTermInstallments and the term's tracker
+        /// records the removal, so the delete goes out with the term. No amounts are spread again
+        /// here.
         /// </summary>
         public void DeleteInstallment(PolicyTermInstallment installment)
         {
@@ -342,7 +342,7 @@ namespace Entities
         /// </summary>
         public void GenerateInstallments()
         {
-            if (this.PolicyTermInstallments.Count == 0 && this.TermLength > 0 && this.BillingStartDate.ToString() != "1/1/0001 12:00:00 AM" && this.EffectiveDate.ToString() != "1/1/0001 12:00:00 AM")
+            if (this.PolicyTermInstallments.Count == 0 && this.TermLength > 0 && this.BillingStartDate != default(DateTime) && this.EffectiveDate != default(DateTime))
             {
                 int monthsDifferece = this.GetInstallmentLengthInMonths();
                 var currentBillingDate = this.BillingStartDate;
@@ -405,7 +405,7 @@ namespace Entities
         /// <summary>
         /// Walks the non-down-payment installments from the latest effective date back, letting
         /// each one take its share of the rounding difference. It then calls itself again while
-        /// UnallocatedAmount is still not zero, so it only returns once the term is balanced.
+        /// UnallocatedAmount is still not zero and a regular installment is left to take it.
         /// </summary>
         public void MakePennyAdjustmentOnUnallocated()
         {
@@ -416,7 +416,7 @@ namespace Entities
                     installment.MakePennyAdjustmentOnUnallocated();
                 }
             }
-            if (!this.IsBalanced())
+            if (!this.IsBalanced() && this.GetNumberOfInstallments(false) > 0)
             {
                 this.MakePennyAdjustmentOnUnallocated();
             }
@@ -429,7 +429,7 @@ namespace Entities
         /// </summary>
         public PolicyTermInstallment AddNextInstallmentInSequence(bool assignUnallocated)
         {
-            if (this.TermLength > 0 && this.BillingStartDate.ToString() != "1/1/0001 12:00:00 AM" && this.EffectiveDate.ToString() != "1/1/0001 12:00:00 AM")
+            if (this.TermLength > 0 && this.BillingStartDate != default(DateTime) && this.EffectiveDate != default(DateTime))
             {
                 int monthsDifference = GetMonthsFromBillStart();
 

@@ -2,6 +2,7 @@ namespace Entities.Classes
 {
     using System.Linq;
     using System;
+    using System.Globalization;
 
     /// <summary>
     /// Positions are 1-based. Formatters return an empty string for missing or unparsable input
@@ -334,9 +335,9 @@ namespace Entities.Classes
             {
                 try
                 {
-                    // Text that will not parse comes back as "*BAD DATA*". Output uses the current
-                    // culture's decimal separator.
-                    decimal dec = Convert.ToDecimal(formattedElement.Trim());
+                    // Text that will not parse comes back as "*BAD DATA*". The point inserted above
+                    // is read as the decimal point; output uses the current culture's separator.
+                    decimal dec = Convert.ToDecimal(formattedElement.Trim(), CultureInfo.InvariantCulture);
                     return dec.ToString();
                 }
                 catch
@@ -392,7 +393,7 @@ namespace Entities.Classes
 
             try
             {
-                decimal dec = Convert.ToDecimal(formattedElement.Trim());
+                decimal dec = Convert.ToDecimal(formattedElement.Trim(), CultureInfo.InvariantCulture);
                 return dec.ToString();
             }
             catch
@@ -479,11 +480,11 @@ namespace Entities.Classes
         public static string CleanDate(string date)
         {
             DateTime parsedDate;
-            // An empty day, as in MM//CCYY, becomes day 01. Parsing and the "/" in the output
-            // format both follow the current culture.
-            if (DateTime.TryParse(date.Trim().Replace("//", "/01/"), out parsedDate))
+            // An empty day, as in MM//CCYY, becomes day 01. The date is read and written in the US
+            // form whatever the current culture.
+            if (DateTime.TryParse(date.Trim().Replace("//", "/01/"), CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
             {
-                return parsedDate.ToString("MM/dd/yyyy");
+                return parsedDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             }
             else
             {
