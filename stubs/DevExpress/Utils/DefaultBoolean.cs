@@ -1,0 +1,10 @@
+// Stand-in for DevExpress: DevExpress.Utils.DefaultBoolean.
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean
+    {
+        True,
+        False,
+        Default
+    }
+}
