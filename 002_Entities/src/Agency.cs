@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities
@@ -8,5 +9,10 @@ namespace Entities
     [DataContract(IsReference = true)]
     public class Agency
     {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public string DisplayName { get; set; }
     }
 }

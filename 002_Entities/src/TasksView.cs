@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities
@@ -8,5 +9,13 @@ namespace Entities
     [DataContract(IsReference = true)]
     public class TasksView
     {
+        [DataMember]
+        public Guid? AgencyUID { get; set; }
+
+        /// <summary>
+        /// The kind of entity the task belongs to ("R": an agency record).
+        /// </summary>
+        [DataMember]
+        public string EntityType { get; set; }
     }
 }

@@ -44,6 +44,21 @@ namespace Entities
         }
         private System.Guid _uID;
 
+        [DataMember]
+        public string DisplayName
+        {
+            get { return _displayName; }
+            set
+            {
+                if (_displayName != value)
+                {
+                    _displayName = value;
+                    OnPropertyChanged("DisplayName");
+                }
+            }
+        }
+        private string _displayName;
+
         #endregion
 
         #region Navigation Properties
@@ -82,6 +97,49 @@ namespace Entities
             }
         }
         private TrackableCollection<UserRater> _userRaters;
+
+        /// <summary>
+        /// The user's rights.
+        /// </summary>
+        [DataMember]
+        public Profile Profile
+        {
+            get { return _profile; }
+            set
+            {
+                if (!ReferenceEquals(_profile, value))
+                {
+                    _profile = value;
+                    OnNavigationPropertyChanged("Profile");
+                }
+            }
+        }
+        private Profile _profile;
+
+        /// <summary>
+        /// The agencies the user works for.
+        /// </summary>
+        [DataMember]
+        public TrackableCollection<Agency> Agencies
+        {
+            get
+            {
+                if (_agencies == null)
+                {
+                    _agencies = new TrackableCollection<Agency>();
+                }
+                return _agencies;
+            }
+            set
+            {
+                if (!ReferenceEquals(_agencies, value))
+                {
+                    _agencies = value;
+                    OnNavigationPropertyChanged("Agencies");
+                }
+            }
+        }
+        private TrackableCollection<Agency> _agencies;
 
         #endregion
 
