@@ -1,0 +1,11 @@
+using DevExpress.XtraEditors;
+
+namespace CustomControls
+{
+    /// <summary>
+    /// The panel of the program's forms.
+    /// </summary>
+    public class CustomPanel : PanelControl
+    {
+    }
+}
