@@ -98,6 +98,8 @@ namespace DevExpress.XtraGrid.Columns
             {
                 _visibleIndex = value;
                 _visible = value >= 0;
+                if (View != null && value >= 0)
+                    View.MoveVisibleColumn(this, value);
                 Changed();
             }
         }
@@ -105,6 +107,8 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get { return _width; } set { _width = value; Changed(); } }
 
         public void BestFit() { }
+
+        internal void SetVisibleIndex(int index) { _visibleIndex = index; }
 
         private void Changed()
         {

@@ -414,8 +414,34 @@ namespace DevExpress.XtraGrid.Views.Base
             return string.Equals(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), text, StringComparison.CurrentCultureIgnoreCase);
         }
 
+        private bool _initializing;
+
+        public override void BeginInit() { _initializing = true; }
+
+        public override void EndInit()
+        {
+            _initializing = false;
+            ColumnsChanged();
+        }
+
+        /// <summary>
+        /// Puts a column at a visible position and renumbers the others behind it (while the
+        /// designer initializes the view, positions are taken as given).
+        /// </summary>
+        internal void MoveVisibleColumn(GridColumn column, int index)
+        {
+            if (_initializing)
+                return;
+            List<GridColumn> visible = Columns.Where(c => c.Visible && c != column).OrderBy(c => c.VisibleIndex).ThenBy(c => Columns.IndexOf(c)).ToList();
+            visible.Insert(Math.Min(index, visible.Count), column);
+            for (int i = 0; i < visible.Count; i++)
+                visible[i].SetVisibleIndex(i);
+        }
+
         internal void ColumnsChanged()
         {
+            if (_initializing)
+                return;
             if (GridControl != null)
                 GridControl.ShowRows(this);
         }
