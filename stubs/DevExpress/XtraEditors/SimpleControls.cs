@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
         public StyleController StyleController { get; set; }
     }
 
-    public partial class PanelControl : Panel
+    public partial class PanelControl : Panel, ISupportInitialize
     {
         private BorderStyles _borderStyle;
 
@@ -68,6 +68,9 @@ namespace DevExpress.XtraEditors
                 base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public partial class GroupControl : PanelControl

@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Mask;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public partial class RepositoryItem : Component
+    public partial class RepositoryItem : Component, ISupportInitialize
     {
         private bool _readOnly;
 
