@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing.Printing;
 
-using SoldeLin.Proxies;
+using Proxies;
 using Entities;
 using Entities.Messaging;
 using DevExpress.XtraBars;
@@ -52,7 +52,7 @@ namespace SoldeLin.Core.Classes
         {
             // The list is built lazily the first time. When no item matches uid, nothing changes,
             // so whatever was checked before stays checked.
-            if (button.Links.Count == 0)
+            if (button.ItemLinks.Count == 0)
             {
                 BuildAgencyItems(button);
             }
@@ -148,7 +148,7 @@ namespace SoldeLin.Core.Classes
 
         public static void AddStampMenuItems(ToolStripMenuItem menuItem, string sectionCode, EventHandler itemClickEvent)
         {
-            List<Stamp> list = SoldeLin.Proxies.ProxyManager.ThinDataServiceProxy.GetStampsBySection(sectionCode);
+            List<Stamp> list = ProxyManager.ThinDataServiceProxy.GetStampsBySection(sectionCode);
             int cnt = 0;
             // The array is sized to every returned stamp. Stamps from another section are skipped,
             // so their slots stay null and are still passed to AddRange.

@@ -13,6 +13,12 @@ public class SystemSounds
 
     public static void PlaySystemNotificationSound()
     {
+        // winmm is on Windows only; elsewhere the notification is the system's own sound.
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+        {
+            System.Media.SystemSounds.Asterisk.Play();
+            return;
+        }
         // Version 6.2 gets the "Notification.Default" alias, every other version gets
         // "SystemNotification". SND_NODEFAULT keeps a missing alias silent, and SND_ASYNC returns
         // at once.

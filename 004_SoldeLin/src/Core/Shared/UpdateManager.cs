@@ -169,6 +169,11 @@ namespace SoldeLin.Core.Shared
             WaitFormManager.ShowWaitForm(description, mode);
         }
 
+        public static void ShowWaitForm(string description)
+        {
+            ShowWaitForm(description, ShowFormOnTopMode.AboveParent);
+        }
+
         public static void CloseWaitForm()
         {
             WaitFormManager.CloseWaitForm();
