@@ -1,0 +1,10 @@
+using System;
+using Entities;
+
+namespace Proxies.ThickDataServiceProxy
+{
+    public partial interface IThickDataService
+    {
+        User GetUser(Guid userUID);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Entities;
+
+namespace Proxies.ThinDataServiceProxy
+{
+    public partial interface IThinDataService
+    {
+        List<UsersView> GetUsers(bool activeOnly);
+    }
+}
