@@ -1,0 +1,20 @@
+// Stand-in for the missing server: a user with the user's rights profile and agencies.
+using System;
+using Entities;
+
+namespace Server
+{
+    public partial class ThickDataService
+    {
+        public User GetUser(Guid userUID)
+        {
+            User user = Db.QueryOne<User>("SELECT * FROM [User] WHERE UID = @p0", userUID);
+            if (user == null)
+                return null;
+            user.Profile = Db.QueryOne<Profile>("SELECT * FROM Profile WHERE UserUID = @p0", userUID);
+            foreach (Agency agency in Db.Query<Agency>("SELECT a.* FROM Agency a JOIN UserAgency ua ON ua.AgencyUID = a.UID WHERE ua.UserUID = @p0", userUID))
+                user.Agencies.Add(agency);
+            return user;
+        }
+    }
+}
