@@ -95,6 +95,66 @@ namespace Entities
         }
         private string _nameFormatted;
 
+        [DataMember]
+        public Guid EntityUID { get; set; }
+
+        [DataMember]
+        public string Email { get; set; }
+
+        [DataMember]
+        public string ResidentialPhoneNumber { get; set; }
+
+        [DataMember]
+        public string BusinessPhoneNumber { get; set; }
+
+        [DataMember]
+        public string MobilePhoneNumber { get; set; }
+
+        [DataMember]
+        public string FaxPhoneNumber { get; set; }
+
+        [DataMember]
+        public string BillingStreet1 { get; set; }
+
+        [DataMember]
+        public string BillingStreet2 { get; set; }
+
+        [DataMember]
+        public string BillingCity { get; set; }
+
+        [DataMember]
+        public string BillingState { get; set; }
+
+        [DataMember]
+        public string BillingZip { get; set; }
+
+        [DataMember]
+        public string LocationStreet1 { get; set; }
+
+        [DataMember]
+        public string LocationStreet2 { get; set; }
+
+        [DataMember]
+        public string LocationCity { get; set; }
+
+        [DataMember]
+        public string LocationState { get; set; }
+
+        [DataMember]
+        public string LocationZip { get; set; }
+
+        [DataMember]
+        public bool? IsDriver { get; set; }
+
+        [DataMember]
+        public bool AllowEmail { get; set; }
+        /// <summary>Filled by the display for drivers only (GetDriverSummary).</summary>
+        [DataMember]
+        public DriverSummaryView DriverSummaryView { get; set; }
+
+        /// <summary>Set by the display from the user: phone links dial through the cloud phone system.</summary>
+        public bool UseCloudDialing { get; set; }
+
         #endregion
 
         #region Navigation Properties

@@ -1,0 +1,123 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A named group of linked customers (a family, the companies of one owner...).
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public partial class LinkGroup : IDataErrorInfo, IObjectWithChangeTracker, INotifyPropertyChanged
+    {
+        #region Primitive Properties
+
+        [DataMember]
+        public Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (!Equals(_uID, value))
+                {
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private Guid _uID;
+
+        [DataMember]
+        [Required]
+        public string DisplayName
+        {
+            get { return _displayName; }
+            set
+            {
+                if (!Equals(_displayName, value))
+                {
+                    _displayName = value;
+                    OnPropertyChanged("DisplayName");
+                }
+            }
+        }
+        private string _displayName;
+
+        [DataMember]
+        public Guid CreatedByUID
+        {
+            get { return _createdByUID; }
+            set
+            {
+                if (!Equals(_createdByUID, value))
+                {
+                    _createdByUID = value;
+                    OnPropertyChanged("CreatedByUID");
+                }
+            }
+        }
+        private Guid _createdByUID;
+
+        #endregion
+
+        #region ChangeTracking
+
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get { return _changeTracker ?? (_changeTracker = new ObjectChangeTracker()); }
+            set { _changeTracker = value; }
+        }
+
+        /// <summary>
+        /// A primitive change turns Unchanged into Modified; Added and Deleted are kept.
+        /// </summary>
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected virtual void OnNavigationPropertyChanged(string propertyName)
+        {
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Always the same text; per-property messages come from the indexer.
+        /// </summary>
+        public string Error
+        {
+            get { return "Error occurred"; }
+        }
+
+        /// <summary>
+        /// Null or empty means the named property is valid ([Required] is checked).
+        /// </summary>
+        public string this[string name]
+        {
+            get { return Entities.Methods.GetGenericValidationError(this, name); }
+        }
+    }
+}
