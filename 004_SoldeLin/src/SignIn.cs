@@ -10,10 +10,10 @@ namespace SoldeLin
     {
         public static User SignInUser(string displayName)
         {
-            User user = ProxyManager.ThinDataServiceProxy.GetUsers(true).FirstOrDefault(u => u.DisplayName == displayName);
-            if (user == null)
+            UsersView view = ProxyManager.ThinDataServiceProxy.GetUsers(true).FirstOrDefault(u => u.DisplayName == displayName);
+            if (view == null)
                 throw new InvalidOperationException("No active user named " + displayName + ".");
-            return user;
+            return ProxyManager.ThickDataServiceProxy.GetUser(view.UID);
         }
     }
 }
