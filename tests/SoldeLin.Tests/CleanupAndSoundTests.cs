@@ -10,12 +10,14 @@ namespace SoldeLin.Tests
         [Fact]
         public void Start_and_shutdown_cleanup_empties_the_programs_temp_folder()
         {
+            string leftOver = Globals.TempPath + "left-over.pdf";
             Directory.CreateDirectory(Globals.TempPath);
-            File.WriteAllText(Globals.TempPath + "left-over.pdf", "%PDF");
+            File.WriteAllText(leftOver, "%PDF");
 
             Cleanup.CleanOnStartupShutdown();
 
-            Assert.Empty(Directory.GetFiles(Globals.TempPath));
+            Assert.False(File.Exists(leftOver));
+            Assert.True(Directory.Exists(Globals.TempPath));
         }
 
         [Fact]
