@@ -29,7 +29,7 @@ namespace Server
 
         /// <summary>
         /// A sign-in past the seats is refused: the reply is a kill message for that client, and
-        /// it is not listed.
+        /// it is not listed. The clients hear of a new one on Topics.Main (section code "Main").
         /// </summary>
         public Message LoginClient(Guid userUID, Guid applicationID, string displayName, string ip, int userCount, bool ignoreUserCount)
         {
@@ -41,7 +41,7 @@ namespace Server
                     return new Message { UID = Guid.NewGuid(), Topic = Topics.KillIms, Detail = client, IncludeSelf = true };
                 Subscribers.Add(new Subscriber { Client = client, Callback = _callback });
             }
-            SendMessage(new Message { UID = Guid.NewGuid(), Topic = Topics.Clients, Detail = client, SenderUID = userUID, SenderAreaUID = applicationID });
+            SendMessage(new Message { UID = Guid.NewGuid(), Topic = Topics.Main, Detail = client, SenderUID = userUID, SenderAreaUID = applicationID });
             return new Message { UID = Guid.NewGuid(), Topic = Topics.Main, Detail = client, SenderUID = userUID, SenderAreaUID = applicationID };
         }
 
