@@ -14,5 +14,8 @@ namespace Entities
 
         [DataMember]
         public string DisplayName { get; set; }
+
+        [DataMember]
+        public bool Active { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -115,6 +116,18 @@ namespace Entities
             }
         }
         private Profile _profile;
+
+        /// <summary>
+        /// The producer that the user's new records get, if any.
+        /// </summary>
+        [DataMember]
+        public Guid? DefaultProducerUID { get; set; }
+
+        /// <summary>
+        /// The file center folders the user may open.
+        /// </summary>
+        [DataMember]
+        public List<UserFolder> UserFolders { get; set; } = new List<UserFolder>();
 
         /// <summary>
         /// The agencies the user works for.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 
 namespace ReportEntities.Reports
@@ -29,5 +30,20 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public Guid? LetterUID { get; set; }
+
+        [DataMember]
+        public bool? Locked { get; set; }
+
+        [DataMember]
+        public bool IsFind { get; set; }
+
+        [DataMember]
+        public List<ReportPiece> ReportPieces { get; set; } = new List<ReportPiece>();
+
+        [DataMember]
+        public List<ReportRequiredField> ReportRequiredFields { get; set; } = new List<ReportRequiredField>();
+
+        [DataMember]
+        public List<ReportOrderBy> ReportOrderBys { get; set; } = new List<ReportOrderBy>();
     }
 }

@@ -32,5 +32,11 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public string RightsSection { get; set; }
+
+        /// <summary>
+        /// The section codes whose filter tabs the category shows, e.g. "CISR,POLSR".
+        /// </summary>
+        [DataMember]
+        public string AvailableSections { get; set; }
     }
 }

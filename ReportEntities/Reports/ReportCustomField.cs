@@ -32,5 +32,17 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public string MergeFieldsNames { get; set; }
+
+        /// <summary>
+        /// The .NET type name of the column, e.g. "System.Guid".
+        /// </summary>
+        [DataMember]
+        public string FieldType { get; set; }
+
+        /// <summary>
+        /// The source list the column's values are picked from; none means a fixed list.
+        /// </summary>
+        [DataMember]
+        public Guid? SourceUID { get; set; }
     }
 }
