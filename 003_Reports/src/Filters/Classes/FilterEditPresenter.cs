@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using ReportEntities;
-using Reports.Filters.Controls.AdvancedFilter;
 using Reports.Filters.Controls.Base;
-using Reports.Filters.Controls.SimpleFilter;
+using Reports.Filters.Controls.Simple;
+using EditMode = Reports.Filters.Classes.FilterMethods.FilterMode;
 
 namespace Reports.Filters.Classes
 {

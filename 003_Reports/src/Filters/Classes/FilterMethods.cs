@@ -114,7 +114,7 @@ namespace Reports.Filters.Classes
 		/// Adds AND or OR only when the builder already holds text, so the first condition never
 		/// gets a leading conjunction.
 		/// </summary>
-		public static void AppendSqlConjunction(StringBuilder builder, bool orConjunction = false)
+		public static void AppendSqlConjunction(this StringBuilder builder, bool orConjunction = false)
 		{
 			string conjunction = orConjunction ? " OR " : " AND ";
 			if (builder.Length > 0)
@@ -365,7 +365,7 @@ namespace Reports.Filters.Classes
 				return $"{additionToQuery} {appendText}";
 		}
 
-		public static string AddParameter(List<ReportEntities.ParameterItem> listParameters, int parameterStartNumber, object value)
+		public static string AddParameter(this List<ReportEntities.ParameterItem> listParameters, int parameterStartNumber, object value)
 		{
 			string parameterName = $"Par{listParameters.Count + parameterStartNumber}";
 			ReportEntities.ParameterItem newParameter = new ReportEntities.ParameterItem(parameterName, value);
@@ -378,7 +378,7 @@ namespace Reports.Filters.Classes
 		/// such as ISNULL(UserLink1UID, '#' = @Par11)
 		/// </summary>
 		/// <returns>Text we are wanting to parse from the string</returns>
-		public static List<string> GetQueryPieces(string originalQuery, string fieldName, bool applyConjunction = false)
+		public static List<string> GetQueryPieces(this string originalQuery, string fieldName, bool applyConjunction = false)
 		{
 			// The query is cut at every ')'. A piece keeps everything up to, but not including,
 			// its closing parenthesis.
@@ -403,7 +403,7 @@ namespace Reports.Filters.Classes
 		/// Gets a named parameter out of the WHERE clause and returns it 
 		/// so we can then compare that name to the parameters list and get the actual parameter value
 		/// </summary>
-		public static string GetParameterNameFromString(string original)
+		public static string GetParameterNameFromString(this string original)
 		{
 			StringBuilder sb = new StringBuilder();
 
@@ -462,7 +462,7 @@ namespace Reports.Filters.Classes
 		/// Based off the section name, get the required field that has also been marked REQ
 		/// in the ReportRequiredField list - applies to simple filter only
 		/// </summary>
-		public static ReportEntities.Reports.ReportRequiredField GetRequiredField(List<ReportEntities.Reports.ReportRequiredField> requiredFields, string fieldName)
+		public static ReportEntities.Reports.ReportRequiredField GetRequiredField(this List<ReportEntities.Reports.ReportRequiredField> requiredFields, string fieldName)
 		{
 			// Returns null when no required field has that name.
 			return requiredFields.FirstOrDefault(f => f.FieldName == fieldName);
