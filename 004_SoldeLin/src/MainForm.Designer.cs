@@ -22,6 +22,8 @@ namespace SoldeLin
             this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.userStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.formManagerControl = new CustomControls.FormManagerControl();
+            this.splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager();
             this.mainMenuStrip.SuspendLayout();
             this.statusStrip.SuspendLayout();
             this.SuspendLayout();
@@ -55,9 +57,16 @@ namespace SoldeLin
             // 
             this.userStatusLabel.Name = "userStatusLabel";
             // 
+            // formManagerControl
+            // 
+            this.formManagerControl.Dock = System.Windows.Forms.DockStyle.Right;
+            this.formManagerControl.Name = "formManagerControl";
+            this.formManagerControl.Width = 220;
+            // 
             // MainForm
             // 
             this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.Controls.Add(this.formManagerControl);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.mainMenuStrip);
             this.MainMenuStrip = this.mainMenuStrip;
@@ -78,5 +87,7 @@ namespace SoldeLin
         private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel userStatusLabel;
+        private CustomControls.FormManagerControl formManagerControl;
+        private DevExpress.XtraSplashScreen.SplashScreenManager splashScreenManager;
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.Windows.Forms;
+using Entities.Messaging.Constants;
+using SoldeLin.Core.Shared;
 using SystemShared;
 
 namespace SoldeLin
@@ -28,6 +30,11 @@ namespace SoldeLin
             SystemGlobals.ApplicationUID = Guid.NewGuid();
             SystemGlobals.AgencyName = ConfigurationManager.AppSettings["AgencyName"];
             SystemTypes.GetSystemTypes();
+            Cleanup.CleanOnStartupShutdown();
+            Globals.MessageSwitchboard = new MessageSwitchboard();
+            // One seat: the message service turns away a second user while this one is signed in.
+            if (Globals.MessageSwitchboard.LoginClient(SystemGlobals.User, SystemGlobals.ApplicationUID, 1, "127.0.0.1", true).Topic == Topics.KillIms)
+                throw new InvalidOperationException("Another user is signed in on the only seat.");
 
             MainForm mainForm = new MainForm();
             SystemGlobals.MainForm = mainForm;

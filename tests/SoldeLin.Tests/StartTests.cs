@@ -11,6 +11,7 @@ namespace SoldeLin.Tests
         [Fact]
         public void StartSignsInTheConfiguredUserAndShowsTheMainWindow()
         {
+            TestSession.Start();
             using (MainForm mainForm = Program.Start())
             {
                 mainForm.Show();
@@ -31,6 +32,7 @@ namespace SoldeLin.Tests
         [Fact]
         public void GetSystemTypesFillsEveryListAndKeepsOnlyNewAndRenewalRateTypes()
         {
+            TestSession.Start();
             SystemTypes.GetSystemTypes();
             Assert.NotEmpty(SystemTypes.AddressTypes);
             Assert.NotEmpty(SystemTypes.AL3TransactionCodes);
@@ -45,6 +47,7 @@ namespace SoldeLin.Tests
         [Fact]
         public void GetReportSystemTypesLoadsTheReportLists()
         {
+            TestSession.Start();
             SystemTypes.GetReportSystemTypes();
             Assert.NotEmpty(SystemTypes.ReportDatasets);
             Assert.NotEmpty(SystemTypes.ReportCategories);

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Entities;
-using SystemShared;
-using TelneniaEventAPI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,16 +8,16 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// The signed-in session the program's start would set up: a user, this application
-    /// instance and the event log.
+    /// The signed-in session, set up by the program's own start: the configured user, this
+    /// application instance, the event log, the lookup lists and the message switchboard.
     /// </summary>
     public static class TestSession
     {
+        public static MainForm MainForm { get; private set; }
+
         static TestSession()
         {
-            SystemGlobals.User = new User { UID = Guid.NewGuid(), DisplayName = "Test User" };
-            SystemGlobals.ApplicationUID = Guid.NewGuid();
-            SystemGlobals.EventTracking = new EventCollection(AppDomain.CurrentDomain.BaseDirectory, "SoldeLinTests");
+            MainForm = Program.Start();
         }
 
         public static void Start()
