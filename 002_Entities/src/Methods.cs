@@ -483,7 +483,7 @@ namespace Entities
         /// hyphens. "(555)123-4567x89" gives "5551234567". Plain spaces and dots remain, and null
         /// input throws.
         /// </summary>
-        public static string RemovePhoneFormatting(string phoneNumber)
+        public static string RemovePhoneFormatting(this string phoneNumber)
         {
             int extensionIndex = phoneNumber.ToLower().IndexOf('x');
             if (extensionIndex > -1)

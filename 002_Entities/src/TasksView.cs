@@ -10,6 +10,36 @@ namespace Entities
     public class TasksView
     {
         [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public Guid NoteHeaderUID { get; set; }
+
+        [DataMember]
+        public Guid EntityUID { get; set; }
+
+        [DataMember]
+        public string EntityDisplayName { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
+        public DateTime? DueDate { get; set; }
+
+        [DataMember]
+        public Guid? AssignedToUID { get; set; }
+
+        /// <summary>
+        /// The assigned user's answer: U unverified, A accepted, D declined.
+        /// </summary>
+        [DataMember]
+        public string VerificationStatus { get; set; }
+
+        [DataMember]
+        public bool Completed { get; set; }
+
+        [DataMember]
         public Guid? AgencyUID { get; set; }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
@@ -128,6 +129,112 @@ namespace Entities
         /// </summary>
         [DataMember]
         public List<UserFolder> UserFolders { get; set; } = new List<UserFolder>();
+
+        /// <summary>
+        /// The agency the user works in first (call-center lines, the texting signature).
+        /// </summary>
+        [DataMember]
+        public Guid? DefaultAgencyUID { get; set; }
+
+        public Agency DefaultAgency
+        {
+            get { return Agencies.FirstOrDefault(a => a.UID == DefaultAgencyUID) ?? Agencies.FirstOrDefault(); }
+        }
+
+        #region E-mail and texting
+
+        /// <summary>
+        /// Send through the Outlook of this PC instead of an SMTP server.
+        /// </summary>
+        [DataMember]
+        public bool UseOutlookProfile { get; set; }
+
+        /// <summary>
+        /// Also file a copy of each sent mail in the Outlook Sent folder.
+        /// </summary>
+        [DataMember]
+        public bool? UseOutlookSentBox { get; set; }
+
+        [DataMember]
+        public Guid? EmailHostUID { get; set; }
+
+        [DataMember]
+        public EmailHost EmailHost { get; set; }
+
+        [DataMember]
+        public string EmailLogin { get; set; }
+
+        [DataMember]
+        public string EmailPassword { get; set; }
+
+        [DataMember]
+        public string ReturnEmail { get; set; }
+
+        /// <summary>
+        /// RTF appended to e-mails.
+        /// </summary>
+        [DataMember]
+        public string EmailSignature { get; set; }
+
+        /// <summary>
+        /// Text messages go through their own host, login and return address.
+        /// </summary>
+        [DataMember]
+        public bool UseTextEmail { get; set; }
+
+        [DataMember]
+        public Guid? TextHostUID { get; set; }
+
+        [DataMember]
+        public EmailHost TextHost { get; set; }
+
+        [DataMember]
+        public string TextLogin { get; set; }
+
+        [DataMember]
+        public string TextPassword { get; set; }
+
+        [DataMember]
+        public string TextReturnEmail { get; set; }
+
+        [DataMember]
+        public string TextSignature { get; set; }
+
+        /// <summary>
+        /// The OAuth accounts the user signed in to (Gmail or Microsoft hosts use these instead of a
+        /// password).
+        /// </summary>
+        [DataMember]
+        public List<Admin.Classes.IntegrationAccount> IntegrationAccounts { get; set; } = new List<Admin.Classes.IntegrationAccount>();
+
+        [DataMember]
+        public Admin.Classes.IntegrationAccount GmailEmailAccount { get; set; }
+
+        [DataMember]
+        public Admin.Classes.IntegrationAccount MicrosoftEmailAccount { get; set; }
+
+        [DataMember]
+        public Admin.Classes.IntegrationAccount GmailTextAccount { get; set; }
+
+        [DataMember]
+        public Admin.Classes.IntegrationAccount MicrosoftTextAccount { get; set; }
+
+        /// <summary>
+        /// A host and a return address, and a login unless the host signs in by OAuth.
+        /// </summary>
+        public bool EmailInfoComplete()
+        {
+            return UseOutlookProfile || (EmailHost != null && !string.IsNullOrWhiteSpace(EmailHost.Host) && !string.IsNullOrWhiteSpace(ReturnEmail)
+                && (!EmailHost.Authenticate || IntegrationAccounts.Any() || !string.IsNullOrWhiteSpace(EmailLogin)));
+        }
+
+        public bool TextInfoComplete()
+        {
+            return UseTextEmail && TextHost != null && !string.IsNullOrWhiteSpace(TextHost.Host) && !string.IsNullOrWhiteSpace(TextReturnEmail)
+                && (!TextHost.Authenticate || IntegrationAccounts.Any() || !string.IsNullOrWhiteSpace(TextLogin));
+        }
+
+        #endregion
 
         /// <summary>
         /// The agencies the user works for.

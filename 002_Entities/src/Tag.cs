@@ -1,0 +1,113 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A tag put on a customer, a note, a file or a policy.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public partial class Tag : IObjectWithChangeTracker, INotifyPropertyChanged
+    {
+        #region Primitive Properties
+
+        [DataMember]
+        public Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (!Equals(_uID, value))
+                {
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private Guid _uID;
+
+        [DataMember]
+        public string DisplayName
+        {
+            get { return _displayName; }
+            set
+            {
+                if (!Equals(_displayName, value))
+                {
+                    _displayName = value;
+                    OnPropertyChanged("DisplayName");
+                }
+            }
+        }
+        private string _displayName;
+
+        [DataMember]
+        public bool ShowInNotes
+        {
+            get { return _showInNotes; }
+            set
+            {
+                if (!Equals(_showInNotes, value))
+                {
+                    _showInNotes = value;
+                    OnPropertyChanged("ShowInNotes");
+                }
+            }
+        }
+        private bool _showInNotes;
+
+        #endregion
+
+        /// <summary>
+        /// The tags' names in one line, e.g. "Auto; Home".
+        /// </summary>
+        public static string GetTagsAsDelimitedString(System.Collections.Generic.IEnumerable<Tag> tags, string delimiter)
+        {
+            return string.Join(delimiter, System.Linq.Enumerable.Select(tags, t => t.DisplayName));
+        }
+
+        #region ChangeTracking
+
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get { return _changeTracker ?? (_changeTracker = new ObjectChangeTracker()); }
+            set { _changeTracker = value; }
+        }
+
+        /// <summary>
+        /// A primitive change turns Unchanged into Modified; Added and Deleted are kept.
+        /// </summary>
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected virtual void OnNavigationPropertyChanged(string propertyName)
+        {
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        #endregion
+    }
+}
