@@ -58,6 +58,7 @@ namespace Server
 
         public void SendMessage(Message message)
         {
+            KeepCall(message.Detail as CallData);
             Deliver(message, client => true);
         }
 
