@@ -14,6 +14,7 @@ namespace Server
             user.Profile = Db.QueryOne<Profile>("SELECT * FROM Profile WHERE UserUID = @p0", userUID);
             foreach (Agency agency in Db.Query<Agency>("SELECT a.* FROM Agency a JOIN UserAgency ua ON ua.AgencyUID = a.UID WHERE ua.UserUID = @p0", userUID))
                 user.Agencies.Add(agency);
+            LoadEmailSettings(user);
             return user;
         }
     }
