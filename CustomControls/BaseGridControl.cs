@@ -43,6 +43,9 @@ namespace CustomControls
         /// <summary>When false, the grid's column layout is kept between sessions.</summary>
         public bool DisableSaveLayout { get; set; } = true;
 
+        /// <summary>The name of the control or screen holding the grid, under which its layout is kept.</summary>
+        public string ParentName { get; set; }
+
         public ContextMenuStrip GridContextMenu
         {
             get { return gridControl.ContextMenuStrip; }

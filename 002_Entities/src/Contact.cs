@@ -329,6 +329,25 @@ namespace Entities
         }
         private string _locationZip;
 
+        /// <summary>
+        /// The contact's first and last name.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return ((FirstName ?? string.Empty) + " " + (LastName ?? string.Empty)).Trim(); }
+        }
+
+        /// <summary>
+        /// The contact's addresses, when read with them.
+        /// </summary>
+        [DataMember]
+        public TrackableCollection<Address> Addresses
+        {
+            get { return _addresses ?? (_addresses = new TrackableCollection<Address>()); }
+            set { _addresses = value; }
+        }
+        private TrackableCollection<Address> _addresses;
+
         [DataMember]
         public bool IsDriver
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities
@@ -8,5 +9,16 @@ namespace Entities
     [DataContract(IsReference = true)]
     public class LinkedTag
     {
+        [DataMember]
+        public Guid TagUID { get; set; }
+
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public Guid LinkedToUID { get; set; }
+
+        [DataMember]
+        public string SectionCode { get; set; }
     }
 }

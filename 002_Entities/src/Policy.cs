@@ -120,6 +120,105 @@ namespace Entities
         }
         private int _binderLength;
 
+
+        [DataMember]
+        public System.Guid PolicyLineUID
+        {
+            get { return _policyLineUID; }
+            set
+            {
+                if (_policyLineUID != value)
+                {
+                    _policyLineUID = value;
+                    OnPropertyChanged("PolicyLineUID");
+                    if (PolicyLineUIDChanged != null)
+                    {
+                        PolicyLineUIDChanged(this, EventArgs.Empty);
+                    }
+                }
+            }
+        }
+        private System.Guid _policyLineUID;
+
+        /// <summary>
+        /// Raised when the policy's line changes, so a view can offer the line's coverages and risks.
+        /// </summary>
+        public event EventHandler PolicyLineUIDChanged;
+
+        [DataMember]
+        public string PolicyNumber
+        {
+            get { return _policyNumber; }
+            set
+            {
+                if (_policyNumber != value)
+                {
+                    _policyNumber = value;
+                    OnPropertyChanged("PolicyNumber");
+                }
+            }
+        }
+        private string _policyNumber;
+
+        [DataMember]
+        public System.Nullable<System.Guid> CSRUID
+        {
+            get { return _cSRUID; }
+            set
+            {
+                if (_cSRUID != value)
+                {
+                    _cSRUID = value;
+                    OnPropertyChanged("CSRUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _cSRUID;
+
+        [DataMember]
+        public System.Nullable<System.Guid> AgencyUID
+        {
+            get { return _agencyUID; }
+            set
+            {
+                if (_agencyUID != value)
+                {
+                    _agencyUID = value;
+                    OnPropertyChanged("AgencyUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _agencyUID;
+
+        [DataMember]
+        public bool Active
+        {
+            get { return _active; }
+            set
+            {
+                if (_active != value)
+                {
+                    _active = value;
+                    OnPropertyChanged("Active");
+                }
+            }
+        }
+        private bool _active;
+
+        [DataMember]
+        public bool Hidden
+        {
+            get { return _hidden; }
+            set
+            {
+                if (_hidden != value)
+                {
+                    _hidden = value;
+                    OnPropertyChanged("Hidden");
+                }
+            }
+        }
+        private bool _hidden;
         #endregion
 
         #region Navigation Properties
@@ -176,6 +275,21 @@ namespace Entities
         }
         private TrackableCollection<PolicyTerm> _policyTerms;
 
+
+        [DataMember]
+        public Customer Customer
+        {
+            get { return _customer; }
+            set
+            {
+                if (!ReferenceEquals(_customer, value))
+                {
+                    _customer = value;
+                    OnNavigationPropertyChanged("Customer");
+                }
+            }
+        }
+        private Customer _customer;
         #endregion
 
         #region ChangeTracking

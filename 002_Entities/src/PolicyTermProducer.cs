@@ -56,6 +56,81 @@ namespace Entities
         }
         private System.Guid _policyTermUID;
 
+
+        [DataMember]
+        public System.Nullable<System.Guid> ProducerUID
+        {
+            get { return _producerUID; }
+            set
+            {
+                if (_producerUID != value)
+                {
+                    _producerUID = value;
+                    OnPropertyChanged("ProducerUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _producerUID;
+
+        [DataMember]
+        public decimal SplitPercent
+        {
+            get { return _splitPercent; }
+            set
+            {
+                if (_splitPercent != value)
+                {
+                    _splitPercent = value;
+                    OnPropertyChanged("SplitPercent");
+                }
+            }
+        }
+        private decimal _splitPercent;
+
+        [DataMember]
+        public double Rate
+        {
+            get { return _rate; }
+            set
+            {
+                if (_rate != value)
+                {
+                    _rate = value;
+                    OnPropertyChanged("Rate");
+                }
+            }
+        }
+        private double _rate;
+
+        [DataMember]
+        public string RateType
+        {
+            get { return _rateType; }
+            set
+            {
+                if (_rateType != value)
+                {
+                    _rateType = value;
+                    OnPropertyChanged("RateType");
+                }
+            }
+        }
+        private string _rateType;
+
+        [DataMember]
+        public bool OverrideRate
+        {
+            get { return _overrideRate; }
+            set
+            {
+                if (_overrideRate != value)
+                {
+                    _overrideRate = value;
+                    OnPropertyChanged("OverrideRate");
+                }
+            }
+        }
+        private bool _overrideRate;
         #endregion
 
         #region Navigation Properties

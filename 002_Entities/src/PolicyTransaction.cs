@@ -111,6 +111,21 @@ namespace Entities
         }
         private decimal _changeInPremium;
 
+
+        [DataMember]
+        public System.DateTime EffectiveDate
+        {
+            get { return _effectiveDate; }
+            set
+            {
+                if (_effectiveDate != value)
+                {
+                    _effectiveDate = value;
+                    OnPropertyChanged("EffectiveDate");
+                }
+            }
+        }
+        private System.DateTime _effectiveDate;
         #endregion
 
         #region Navigation Properties
@@ -132,6 +147,28 @@ namespace Entities
         }
         private PolicyTerm _policyTerm;
 
+
+        [DataMember]
+        public TrackableCollection<AL3Transaction> AL3Transactions
+        {
+            get
+            {
+                if (_aL3Transactions == null)
+                {
+                    _aL3Transactions = new TrackableCollection<AL3Transaction>();
+                }
+                return _aL3Transactions;
+            }
+            set
+            {
+                if (!ReferenceEquals(_aL3Transactions, value))
+                {
+                    _aL3Transactions = value;
+                    OnNavigationPropertyChanged("AL3Transactions");
+                }
+            }
+        }
+        private TrackableCollection<AL3Transaction> _aL3Transactions;
         #endregion
 
         #region ChangeTracking

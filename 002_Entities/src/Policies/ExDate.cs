@@ -34,6 +34,141 @@ namespace Entities.Policies
         }
         private System.Guid _uID;
 
+
+        [DataMember]
+        public System.Guid CustomerUID
+        {
+            get { return _customerUID; }
+            set
+            {
+                if (_customerUID != value)
+                {
+                    _customerUID = value;
+                    OnPropertyChanged("CustomerUID");
+                }
+            }
+        }
+        private System.Guid _customerUID;
+
+        [DataMember]
+        public System.Guid ProducerUID
+        {
+            get { return _producerUID; }
+            set
+            {
+                if (_producerUID != value)
+                {
+                    _producerUID = value;
+                    OnPropertyChanged("ProducerUID");
+                }
+            }
+        }
+        private System.Guid _producerUID;
+
+        [DataMember]
+        public System.Nullable<System.Guid> PolicyLineUID
+        {
+            get { return _policyLineUID; }
+            set
+            {
+                if (_policyLineUID != value)
+                {
+                    _policyLineUID = value;
+                    OnPropertyChanged("PolicyLineUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _policyLineUID;
+
+        [DataMember]
+        public System.Nullable<System.Guid> CarrierUID
+        {
+            get { return _carrierUID; }
+            set
+            {
+                if (_carrierUID != value)
+                {
+                    _carrierUID = value;
+                    OnPropertyChanged("CarrierUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _carrierUID;
+
+        [DataMember]
+        public System.DateTime ExpirationDate
+        {
+            get { return _expirationDate; }
+            set
+            {
+                if (_expirationDate != value)
+                {
+                    _expirationDate = value;
+                    OnPropertyChanged("ExpirationDate");
+                }
+            }
+        }
+        private System.DateTime _expirationDate;
+
+        [DataMember]
+        public System.Nullable<decimal> Premium
+        {
+            get { return _premium; }
+            set
+            {
+                if (_premium != value)
+                {
+                    _premium = value;
+                    OnPropertyChanged("Premium");
+                }
+            }
+        }
+        private System.Nullable<decimal> _premium;
+
+        [DataMember]
+        public string Comments
+        {
+            get { return _comments; }
+            set
+            {
+                if (_comments != value)
+                {
+                    _comments = value;
+                    OnPropertyChanged("Comments");
+                }
+            }
+        }
+        private string _comments;
+
+        [DataMember]
+        public string Status
+        {
+            get { return _status; }
+            set
+            {
+                if (_status != value)
+                {
+                    _status = value;
+                    OnPropertyChanged("Status");
+                }
+            }
+        }
+        private string _status;
+
+        [DataMember]
+        public System.Nullable<System.DateTime> LastActionDate
+        {
+            get { return _lastActionDate; }
+            set
+            {
+                if (_lastActionDate != value)
+                {
+                    _lastActionDate = value;
+                    OnPropertyChanged("LastActionDate");
+                }
+            }
+        }
+        private System.Nullable<System.DateTime> _lastActionDate;
         #endregion
 
         #region Navigation Properties

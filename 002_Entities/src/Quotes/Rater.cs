@@ -35,6 +35,36 @@ namespace Entities.Quotes
         }
         private string _code;
 
+
+        [DataMember]
+        public string DisplayName
+        {
+            get { return _displayName; }
+            set
+            {
+                if (_displayName != value)
+                {
+                    _displayName = value;
+                    OnPropertyChanged("DisplayName");
+                }
+            }
+        }
+        private string _displayName;
+
+        [DataMember]
+        public bool HasExternalEXE
+        {
+            get { return _hasExternalEXE; }
+            set
+            {
+                if (_hasExternalEXE != value)
+                {
+                    _hasExternalEXE = value;
+                    OnPropertyChanged("HasExternalEXE");
+                }
+            }
+        }
+        private bool _hasExternalEXE;
         #endregion
 
         #region Navigation Properties

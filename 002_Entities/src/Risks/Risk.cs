@@ -48,10 +48,115 @@ namespace Entities.Risks
         }
         private System.Guid _uID;
 
+
+        [DataMember]
+        public System.Nullable<System.Guid> PolicyTermUID
+        {
+            get { return _policyTermUID; }
+            set
+            {
+                if (_policyTermUID != value)
+                {
+                    _policyTermUID = value;
+                    OnPropertyChanged("PolicyTermUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _policyTermUID;
+
+        [DataMember]
+        public System.Guid CustomerUID
+        {
+            get { return _customerUID; }
+            set
+            {
+                if (_customerUID != value)
+                {
+                    _customerUID = value;
+                    OnPropertyChanged("CustomerUID");
+                }
+            }
+        }
+        private System.Guid _customerUID;
+
+        [DataMember]
+        public string RiskType
+        {
+            get { return _riskType; }
+            set
+            {
+                if (_riskType != value)
+                {
+                    _riskType = value;
+                    OnPropertyChanged("RiskType");
+                }
+            }
+        }
+        private string _riskType;
+
+        [DataMember]
+        public string Description
+        {
+            get { return _description; }
+            set
+            {
+                if (_description != value)
+                {
+                    _description = value;
+                    OnPropertyChanged("Description");
+                }
+            }
+        }
+        private string _description;
+
+        [DataMember]
+        public System.Nullable<System.Guid> LocationUID
+        {
+            get { return _locationUID; }
+            set
+            {
+                if (_locationUID != value)
+                {
+                    _locationUID = value;
+                    OnPropertyChanged("LocationUID");
+                }
+            }
+        }
+        private System.Nullable<System.Guid> _locationUID;
         #endregion
 
         #region Navigation Properties
 
+
+        [DataMember]
+        public Vehicle Vehicle
+        {
+            get { return _vehicle; }
+            set
+            {
+                if (!ReferenceEquals(_vehicle, value))
+                {
+                    _vehicle = value;
+                    OnNavigationPropertyChanged("Vehicle");
+                }
+            }
+        }
+        private Vehicle _vehicle;
+
+        [DataMember]
+        public Address Address
+        {
+            get { return _address; }
+            set
+            {
+                if (!ReferenceEquals(_address, value))
+                {
+                    _address = value;
+                    OnNavigationPropertyChanged("Address");
+                }
+            }
+        }
+        private Address _address;
         #endregion
 
         #region ChangeTracking

@@ -9,6 +9,12 @@ namespace Entities.Risks
     public class RiskType
     {
         [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
         public bool NotARisk { get; set; }
 
         [DataMember]

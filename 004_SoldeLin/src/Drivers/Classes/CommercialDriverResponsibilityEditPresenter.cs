@@ -24,10 +24,20 @@ namespace SoldeLin.Drivers.Classes
 			get { return _entity as CommercialDriverFinancialResponsibility; }
 		}
 
+		public CommercialDriverResponsibilityEditPresenter(ICommercialDriverResponsibilityEditView view)
+		{
+			_view = view;
+			SplashScreenManager = SoldeLin.Core.Shared.UpdateManager.SplashScreenManager;
+			NewMethod = driverUID => ProxyManager.ThinDataServiceProxy.NewCommercialDriverFinancialResponsibility(driverUID);
+			SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetCommercialDriverFinancialResponsibility(uid);
+			SaveMethod = SaveCommercialDriverResponsibility;
+		}
+
 		#region Save
 		private void SaveCommercialDriverResponsibility(object commercialDriverResponsibility)
 		{
 			ProxyManager.ThinDataServiceProxy.SaveCommercialDriverFinancialResponsibility(commercialDriverResponsibility, SystemGlobals.User.UID, true);
+			AddActivity(DataState == CustomControls.Constants.DataState.New ? "ADD" : "EDIT");
 		}
 		#endregion // Save
 

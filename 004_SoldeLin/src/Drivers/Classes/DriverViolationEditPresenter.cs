@@ -24,10 +24,20 @@ namespace SoldeLin.Drivers.Classes
 			get { return _entity as DriverViolation; }
 		}
 
+		public DriverViolationEditPresenter(IDriverViolationEditView view)
+		{
+			_view = view;
+			SplashScreenManager = SoldeLin.Core.Shared.UpdateManager.SplashScreenManager;
+			NewMethod = driverUID => ProxyManager.ThinDataServiceProxy.NewDriverViolation(driverUID);
+			SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetDriverViolation(uid);
+			SaveMethod = SaveDriverViolation;
+		}
+
 		#region Save
 		private void SaveDriverViolation(object driverViolation)
 		{
 			ProxyManager.ThinDataServiceProxy.SaveDriverViolation(driverViolation, SystemGlobals.User.UID, true);
+			AddActivity(DataState == CustomControls.Constants.DataState.New ? "ADD" : "EDIT");
 		}
 		#endregion // Save
 

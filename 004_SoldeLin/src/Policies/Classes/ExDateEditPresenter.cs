@@ -8,7 +8,7 @@ using SoldeLin.Core.Shared;
 using SoldeLin.Notifications;
 using SoldeLin.Policies.Forms;
 using SoldeLin.Properties;
-using SoldeLin.Proxies;
+using Proxies;
 using SystemShared;
 using Common.Constants;
 using SoldeLin.Quotes.Classes;
@@ -21,6 +21,15 @@ namespace SoldeLin.Policies.Classes
 	public class ExDateEditPresenter : BaseEditPresenter
 	{
         public Entities.Policies.ExDate ExDate { get { return _entity as Entities.Policies.ExDate; } }
+
+        public ExDateEditPresenter(IBaseEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => NewExDate(customerUID);
+            SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetExDate(uid);
+            SaveMethod = SaveExDate;
+        }
 		
 		private Entities.Policies.ExDate NewExDate(Guid customerUID)
 		{
@@ -42,7 +51,7 @@ namespace SoldeLin.Policies.Classes
 
             // Checked on the local entity after the save call; the XDTC trigger fires only when
             // its tracker still reports Added.
-            if (exDateEntity.ChangeTracker.State == Entities.Policies.ObjectState.Added)
+            if (exDateEntity.ChangeTracker.State == Entities.ObjectState.Added)
             {
                 TriggerHandler.FireTrigger(exDateEntity.CustomerUID, TriggerHandler.BuildTriggerDictionary("CLAIM", exDateEntity.UID), SystemGlobals.User.UID, "XDTC", null, true);
             }
@@ -93,7 +102,7 @@ namespace SoldeLin.Policies.Classes
             {
                 if (MessageBox.Show("Action has been added. Would you also like to create a new policy from IMS?", "Create a New Policy?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    FormManager.NewTransaction(Entities.Constants.PolicyTransactionType.New, customerUID.Value, null);
+                    FormManager.NewTransaction(Entities.Constants.PolicyTransactionType.NewBusiness, customerUID.Value, null);
                 }
             }
         }

@@ -8,7 +8,7 @@ using Entities;
 using Common.Constants;
 using CustomControls;
 using SoldeLin.Policies.Forms;
-using SoldeLin.Proxies;
+using Proxies;
 using Entities.Constants;
 
 namespace SoldeLin.Policies.Classes

@@ -33,6 +33,59 @@ namespace SoldeLin.Policies.Classes
 
         public List<PolicyTermProducer> Producers { get; set; }
 
+        public PolicyEditPresenter(IPolicyEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            Producers = new List<PolicyTermProducer>();
+            SaveMethod = SavePolicyTransaction;
+            SelectMethod = GetLatestPolicyTransaction;
+        }
+
+        private object GetLatestPolicyTransaction(Guid policyUID)
+        {
+            return Proxies.ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(policyUID);
+        }
+
+        private object GetPolicyTermTransaction(Guid policyTermUID)
+        {
+            return Proxies.ProxyManager.ThinDataServiceProxy.GetPolicyTermTransaction(policyTermUID);
+        }
+
+        /// <summary>
+        /// A new policy for the customer, with one term starting today and a first transaction of
+        /// the given type.
+        /// </summary>
+        public void New(Entities.Constants.PolicyTransactionType transactionType, Guid customerUID)
+        {
+            var policy = new Policy { UID = Guid.NewGuid(), TermLength = 12, Active = true };
+            var term = new PolicyTerm { UID = Guid.NewGuid(), PolicyUID = policy.UID, BillingMethod = "D", BillingCycle = "M" };
+            policy.PolicyTerms.Add(term);
+            term.EffectiveDate = DateTime.Today;
+            term.ExpirationDate = DateTime.Today.AddMonths(policy.TermLength);
+            var transaction = new PolicyTransaction { UID = Guid.NewGuid(), PolicyTermUID = term.UID, EffectiveDate = DateTime.Today, TransactionType = TransactionCode(transactionType) };
+            term.PolicyTransactions.Add(transaction);
+
+            _entity = transaction;
+            UpdateCustomerInfo(customerUID);
+            DataState = CustomControls.Constants.DataState.New;
+            UpdateView("New");
+        }
+
+        private static string TransactionCode(Entities.Constants.PolicyTransactionType transactionType)
+        {
+            foreach (string code in new[] { "NBS", "BND", "XLC", "XLN", "RWX", "PCH", "PAB", "REI", "RWL", "REW", "RIX" })
+                if (Methods.GetPolicyTransactionTypeFromCode(code) == transactionType)
+                    return code;
+            return "NBS";
+        }
+
+        public void EditTerm(Guid policyTermUID)
+        {
+            SelectMethod = GetPolicyTermTransaction;
+            Edit(policyTermUID);
+        }
+
         public override void Dispose()
         {
             Producers = null;

@@ -8,7 +8,7 @@ using Common;
 using Common.Constants;
 using SoldeLin.Core.Shared;
 using SoldeLin.Customers.Classes;
-using SoldeLin.Proxies;
+using Proxies;
 using SystemShared;
 
 namespace SoldeLin.Policies.Controls

@@ -15,7 +15,7 @@ using SoldeLin.Quotes.Controls;
 using Raters.Classes;
 using System.IO;
 
-namespace SoldeLin.Quotes.Controls
+namespace SoldeLin.Quotes.Classes
 {
     /// <summary>
     /// IEditPresenter for Quote
@@ -32,6 +32,34 @@ namespace SoldeLin.Quotes.Controls
         /// Typed IQuoteEditView
         /// </summary>
         private IQuoteEditView QuoteEditView { get { return _view as IQuoteEditView; } }
+
+        public QuoteEditPresenter(IQuoteEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => Proxies.ProxyManager.ThinDataServiceProxy.NewQuote(customerUID);
+            SelectMethod = uid => Proxies.ProxyManager.ThinDataServiceProxy.GetQuote(uid);
+            SaveMethod = SaveQuote;
+        }
+
+        /// <summary>
+        /// A new quote for the policy's customer, starting when the policy's latest term ends.
+        /// </summary>
+        public void NewQuoteFromPolicy(System.Guid policyUID)
+        {
+            Entities.Policy policy = Proxies.ProxyManager.ThinDataServiceProxy.GetPolicy(policyUID, true);
+            Quote quote = Proxies.ProxyManager.ThinDataServiceProxy.NewQuote(policy.CustomerUID);
+            Entities.PolicyTerm term = System.Linq.Enumerable.LastOrDefault(System.Linq.Enumerable.OrderBy(policy.PolicyTerms, t => t.EffectiveDate));
+            if (term != null)
+            {
+                quote.EffectiveDate = term.ExpirationDate;
+            }
+
+            _entity = quote;
+            DataState = CustomControls.Constants.DataState.New;
+            SetRestorePoint();
+            UpdateView("New");
+        }
 
         /// <summary>
         /// Keeps a copy of the original data

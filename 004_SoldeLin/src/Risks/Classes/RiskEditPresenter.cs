@@ -1,4 +1,5 @@
 using CustomControls;
+using Entities;
 using Entities.Risks;
 using Entities.Risks.Interfaces;
 using System;
@@ -57,6 +58,10 @@ namespace SoldeLin.Risks.Classes {
                 UpdateDrivers();
                 Proxies.ProxyManager.ThinDataServiceProxy.SavePolicyTermRisks(policyTerm);
             }
+            else if ((risk as Risk).RiskParent is Classes.DummyRiskParent) {
+                UpdateDrivers();
+                Proxies.ProxyManager.ThinDataServiceProxy.SaveRisk(risk as Risk);
+            }
         }
 
         private Risk NewUnitAtRisk(string riskType) {
@@ -86,7 +91,7 @@ namespace SoldeLin.Risks.Classes {
             }
 
             _entity = risk;
-            DataState = Constants.DataState.New;
+            DataState = CustomControls.Constants.DataState.New;
             UpdateView("New");
         }
 
@@ -102,7 +107,7 @@ namespace SoldeLin.Risks.Classes {
             }
 
             _entity = risk;
-            DataState = Constants.DataState.Edit;
+            DataState = CustomControls.Constants.DataState.Edit;
             UpdateView(risk.UID.ToString());
         }
 

@@ -369,7 +369,7 @@ namespace SoldeLin.Schedules.Controls
             // Nothing happens when no rows are checked.
             if (uids.Count > 0)
             {
-                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, "129", DateTime.Parse("2009-11-01"), "*");
+                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, "129", DateTime.Parse("2009-11-01"), "*", RefreshAfterSave);
             }
         }
 
@@ -378,7 +378,7 @@ namespace SoldeLin.Schedules.Controls
             List<Guid> uids = driverScheduleGridControl1.GetCheckedItemUIDs();
             if (uids.Count > 0)
             {
-                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, "163", DateTime.Parse("2012-6-01"), "*");
+                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, "163", DateTime.Parse("2012-6-01"), "*", RefreshAfterSave);
             }
         }
 
@@ -392,7 +392,7 @@ namespace SoldeLin.Schedules.Controls
                 AcordEditionsForm form = new AcordEditionsForm();
                 form.ShowFormsByFormNumber(50);
                 if (form.Selected == null) return;
-                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, form.Selected.Name, form.Selected.Edition, form.Selected.State);
+                AcordForms.Classes.FormManager.NewAcordForm(ParentUID, uids, form.Selected.Name, form.Selected.Edition, form.Selected.State, RefreshAfterSave);
                 form.Dispose();
             }
         }

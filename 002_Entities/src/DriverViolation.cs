@@ -1,0 +1,191 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Entities
+{
+    /// <summary>
+    /// A violation or accident on a driver's record.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class DriverViolation : IObjectWithChangeTracker, INotifyPropertyChanged
+    {
+        #region Primitive Properties
+
+        [DataMember]
+        public System.Guid UID
+        {
+            get { return _uID; }
+            set
+            {
+                if (_uID != value)
+                {
+                    if (ChangeTracker.ChangeTrackingEnabled && ChangeTracker.State != ObjectState.Added)
+                    {
+                        throw new InvalidOperationException("The property 'UID' is part of the object's key and cannot be changed. Changes to key properties can only be made when the object is not being tracked or is in the Added state.");
+                    }
+                    _uID = value;
+                    OnPropertyChanged("UID");
+                }
+            }
+        }
+        private System.Guid _uID;
+
+        [DataMember]
+        public System.Guid DriverUID
+        {
+            get { return _driverUID; }
+            set
+            {
+                if (_driverUID != value)
+                {
+                    _driverUID = value;
+                    OnPropertyChanged("DriverUID");
+                }
+            }
+        }
+        private System.Guid _driverUID;
+
+        [DataMember]
+        public string ViolationType
+        {
+            get { return _violationType; }
+            set
+            {
+                if (_violationType != value)
+                {
+                    _violationType = value;
+                    OnPropertyChanged("ViolationType");
+                }
+            }
+        }
+        private string _violationType;
+
+        [DataMember]
+        public string Description
+        {
+            get { return _description; }
+            set
+            {
+                if (_description != value)
+                {
+                    _description = value;
+                    OnPropertyChanged("Description");
+                }
+            }
+        }
+        private string _description;
+
+        [DataMember]
+        public System.DateTime ViolationDate
+        {
+            get { return _violationDate; }
+            set
+            {
+                if (_violationDate != value)
+                {
+                    _violationDate = value;
+                    OnPropertyChanged("ViolationDate");
+                }
+            }
+        }
+        private System.DateTime _violationDate;
+
+        [DataMember]
+        public System.Nullable<int> Points
+        {
+            get { return _points; }
+            set
+            {
+                if (_points != value)
+                {
+                    _points = value;
+                    OnPropertyChanged("Points");
+                }
+            }
+        }
+        private System.Nullable<int> _points;
+
+        #endregion
+
+        #region Navigation Properties
+
+        [DataMember]
+        public Driver Driver
+        {
+            get { return _driver; }
+            set
+            {
+                if (!ReferenceEquals(_driver, value))
+                {
+                    _driver = value;
+                    OnNavigationPropertyChanged("Driver");
+                }
+            }
+        }
+        private Driver _driver;
+
+        #endregion
+
+        #region ChangeTracking
+
+        protected virtual void OnPropertyChanged(String propertyName)
+        {
+            if (ChangeTracker.State != ObjectState.Added && ChangeTracker.State != ObjectState.Deleted)
+            {
+                ChangeTracker.State = ObjectState.Modified;
+            }
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        protected virtual void OnNavigationPropertyChanged(String propertyName)
+        {
+            if (_propertyChanged != null)
+            {
+                _propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
+        {
+            add { _propertyChanged += value; }
+            remove { _propertyChanged -= value; }
+        }
+        private event PropertyChangedEventHandler _propertyChanged;
+        private ObjectChangeTracker _changeTracker;
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker
+        {
+            get
+            {
+                if (_changeTracker == null)
+                {
+                    _changeTracker = new ObjectChangeTracker();
+                }
+                return _changeTracker;
+            }
+            set { _changeTracker = value; }
+        }
+
+        protected bool IsDeserializing { get; private set; }
+
+        [OnDeserializing]
+        public void OnDeserializingMethod(StreamingContext context)
+        {
+            IsDeserializing = true;
+        }
+
+        [OnDeserialized]
+        public void OnDeserializedMethod(StreamingContext context)
+        {
+            IsDeserializing = false;
+            ChangeTracker.ChangeTrackingEnabled = true;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,190 @@
+namespace SoldeLin.Policies.Forms
+{
+    partial class PolicyEditForm
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TableLayoutPanel layoutPanel;
+        private System.Windows.Forms.Label policyNumberTextEditLabel;
+        private DevExpress.XtraEditors.TextEdit policyNumberTextEdit;
+        private System.Windows.Forms.Label lineLookUpEditLabel;
+        private DevExpress.XtraEditors.LookUpEdit lineLookUpEdit;
+        private System.Windows.Forms.Label effectiveDateEditLabel;
+        private DevExpress.XtraEditors.DateEdit effectiveDateEdit;
+        private System.Windows.Forms.Label expirationDateEditLabel;
+        private DevExpress.XtraEditors.DateEdit expirationDateEdit;
+        private System.Windows.Forms.Label premiumSpinEditLabel;
+        private DevExpress.XtraEditors.SpinEdit premiumSpinEdit;
+        private SoldeLin.Policies.Controls.SelectPolicyCustomerControl selectPolicyCustomerControl;
+        private DevExpress.XtraGrid.GridControl producersGridControl;
+        private System.Windows.Forms.FlowLayoutPanel installmentsButtonPanel;
+        private DevExpress.XtraGrid.GridControl installmentsGridControl;
+        private System.Windows.Forms.FlowLayoutPanel risksButtonPanel;
+        private DevExpress.XtraGrid.GridControl risksGridControl;
+        private SoldeLin.Policies.Controls.CoveragesGridControl coveragesGridControl;
+
+        private void InitializeComponent()
+        {
+            this.layoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.policyNumberTextEditLabel = new System.Windows.Forms.Label();
+            this.policyNumberTextEdit = new DevExpress.XtraEditors.TextEdit();
+            this.lineLookUpEditLabel = new System.Windows.Forms.Label();
+            this.lineLookUpEdit = new DevExpress.XtraEditors.LookUpEdit();
+            this.effectiveDateEditLabel = new System.Windows.Forms.Label();
+            this.effectiveDateEdit = new DevExpress.XtraEditors.DateEdit();
+            this.expirationDateEditLabel = new System.Windows.Forms.Label();
+            this.expirationDateEdit = new DevExpress.XtraEditors.DateEdit();
+            this.premiumSpinEditLabel = new System.Windows.Forms.Label();
+            this.premiumSpinEdit = new DevExpress.XtraEditors.SpinEdit();
+            this.selectPolicyCustomerControl = new SoldeLin.Policies.Controls.SelectPolicyCustomerControl();
+            this.producersGridControl = new DevExpress.XtraGrid.GridControl();
+            this.installmentsButtonPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.installmentsGridControl = new DevExpress.XtraGrid.GridControl();
+            this.risksButtonPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.risksGridControl = new DevExpress.XtraGrid.GridControl();
+            this.coveragesGridControl = new SoldeLin.Policies.Controls.CoveragesGridControl();
+            this.layoutPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // layoutPanel
+            // 
+            this.layoutPanel.ColumnCount = 2;
+            this.layoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.layoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.layoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Name = "layoutPanel";
+            this.layoutPanel.Padding = new System.Windows.Forms.Padding(6);
+            this.layoutPanel.RowCount = 12;
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            // 
+            // policyNumberTextEdit
+            // 
+            this.policyNumberTextEditLabel.AutoSize = true;
+            this.policyNumberTextEditLabel.Text = "Policy Number";
+            this.policyNumberTextEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.policyNumberTextEdit.Name = "policyNumberTextEdit";
+            this.policyNumberTextEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.policyNumberTextEditLabel, 0, 0);
+            this.layoutPanel.Controls.Add(this.policyNumberTextEdit, 1, 0);
+            // 
+            // lineLookUpEdit
+            // 
+            this.lineLookUpEditLabel.AutoSize = true;
+            this.lineLookUpEditLabel.Text = "Line";
+            this.lineLookUpEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.lineLookUpEdit.Name = "lineLookUpEdit";
+            this.lineLookUpEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.lineLookUpEditLabel, 0, 1);
+            this.layoutPanel.Controls.Add(this.lineLookUpEdit, 1, 1);
+            // 
+            // effectiveDateEdit
+            // 
+            this.effectiveDateEditLabel.AutoSize = true;
+            this.effectiveDateEditLabel.Text = "Effective";
+            this.effectiveDateEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.effectiveDateEdit.Name = "effectiveDateEdit";
+            this.effectiveDateEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.effectiveDateEditLabel, 0, 2);
+            this.layoutPanel.Controls.Add(this.effectiveDateEdit, 1, 2);
+            // 
+            // expirationDateEdit
+            // 
+            this.expirationDateEditLabel.AutoSize = true;
+            this.expirationDateEditLabel.Text = "Expiration";
+            this.expirationDateEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.expirationDateEdit.Name = "expirationDateEdit";
+            this.expirationDateEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.expirationDateEditLabel, 0, 3);
+            this.layoutPanel.Controls.Add(this.expirationDateEdit, 1, 3);
+            // 
+            // premiumSpinEdit
+            // 
+            this.premiumSpinEditLabel.AutoSize = true;
+            this.premiumSpinEditLabel.Text = "Full Term Premium";
+            this.premiumSpinEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.premiumSpinEdit.Name = "premiumSpinEdit";
+            this.premiumSpinEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.premiumSpinEditLabel, 0, 4);
+            this.layoutPanel.Controls.Add(this.premiumSpinEdit, 1, 4);
+            // 
+            // selectPolicyCustomerControl
+            // 
+            this.selectPolicyCustomerControl.Name = "selectPolicyCustomerControl";
+            this.selectPolicyCustomerControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.selectPolicyCustomerControl.Height = 60;
+            this.layoutPanel.Controls.Add(this.selectPolicyCustomerControl, 0, 5);
+            this.layoutPanel.SetColumnSpan(this.selectPolicyCustomerControl, 2);
+            // 
+            // producersGridControl
+            // 
+            this.producersGridControl.Name = "producersGridControl";
+            this.producersGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.producersGridControl.Height = 90;
+            this.layoutPanel.Controls.Add(this.producersGridControl, 0, 6);
+            this.layoutPanel.SetColumnSpan(this.producersGridControl, 2);
+            // 
+            // installmentsButtonPanel
+            // 
+            this.installmentsButtonPanel.Name = "installmentsButtonPanel";
+            this.installmentsButtonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.installmentsButtonPanel.Height = 30;
+            this.layoutPanel.Controls.Add(this.installmentsButtonPanel, 0, 7);
+            this.layoutPanel.SetColumnSpan(this.installmentsButtonPanel, 2);
+            // 
+            // installmentsGridControl
+            // 
+            this.installmentsGridControl.Name = "installmentsGridControl";
+            this.installmentsGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.installmentsGridControl.Height = 110;
+            this.layoutPanel.Controls.Add(this.installmentsGridControl, 0, 8);
+            this.layoutPanel.SetColumnSpan(this.installmentsGridControl, 2);
+            // 
+            // risksButtonPanel
+            // 
+            this.risksButtonPanel.Name = "risksButtonPanel";
+            this.risksButtonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.risksButtonPanel.Height = 30;
+            this.layoutPanel.Controls.Add(this.risksButtonPanel, 0, 9);
+            this.layoutPanel.SetColumnSpan(this.risksButtonPanel, 2);
+            // 
+            // risksGridControl
+            // 
+            this.risksGridControl.Name = "risksGridControl";
+            this.risksGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.risksGridControl.Height = 90;
+            this.layoutPanel.Controls.Add(this.risksGridControl, 0, 10);
+            this.layoutPanel.SetColumnSpan(this.risksGridControl, 2);
+            // 
+            // coveragesGridControl
+            // 
+            this.coveragesGridControl.Name = "coveragesGridControl";
+            this.coveragesGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.coveragesGridControl.Height = 80;
+            this.layoutPanel.Controls.Add(this.coveragesGridControl, 0, 11);
+            this.layoutPanel.SetColumnSpan(this.coveragesGridControl, 2);
+            // 
+            // PolicyEditForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(640, 762);
+            this.Controls.Add(this.layoutPanel);
+            this.Name = "PolicyEditForm";
+            this.Text = "PolicyEditForm";
+            this.Controls.SetChildIndex(this.layoutPanel, 0);
+            this.layoutPanel.ResumeLayout(false);
+            this.layoutPanel.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

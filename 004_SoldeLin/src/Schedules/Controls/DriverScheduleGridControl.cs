@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Entities.Risks.Views;
+
+namespace SoldeLin.Schedules.Controls
+{
+    /// <summary>
+    /// The driver schedule grid; ticked (selected) rows are the drivers a report, an export or
+    /// an ACORD form takes.
+    /// </summary>
+    public class DriverScheduleGridControl : CustomControls.BaseGridControl
+    {
+        public DriverScheduleGridControl()
+        {
+            bindingSource.DataSource = typeof(DriverSchedule);
+            gridView.OptionsSelection.MultiSelect = true;
+        }
+
+        public DriverSchedule Selected()
+        {
+            return base.Selected<DriverSchedule>();
+        }
+
+        public List<DriverSchedule> GetCheckedItems()
+        {
+            return gridView.GetSelectedRows().Select(r => gridView.GetRow(r)).OfType<DriverSchedule>().ToList();
+        }
+
+        /// <summary>
+        /// The drivers' contact UIDs, in the order of GetCheckedItems.
+        /// </summary>
+        public List<Guid> GetCheckedItemUIDs()
+        {
+            return GetCheckedItems().Select(d => d.ContactUID).ToList();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Entities;
+using Proxies;
+
+namespace SoldeLin.Schedules.Forms
+{
+    /// <summary>
+    /// Picks one of the customer's contacts that is not yet a driver; ReturnValue is its UID.
+    /// </summary>
+    public partial class ContactSelectionForm : Form
+    {
+        public ContactSelectionForm(Guid parentUID)
+        {
+            InitializeComponent();
+            Text = "Select Contact";
+            contactGridControl.DataSource = ProxyManager.ThinDataServiceProxy.GetContacts(parentUID, false).Where(c => !c.IsDriver.GetValueOrDefault()).ToList();
+            okCancelControl.OkClick += (s, e) => { DialogResult = contactGridControl.IsEmpty() ? DialogResult.Cancel : DialogResult.OK; Close(); };
+            okCancelControl.CancelClick += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
+        }
+
+        public Guid ReturnValue
+        {
+            get { return contactGridControl.SelectedUID(); }
+        }
+    }
+}
