@@ -1,18 +1,45 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using SoldeLin.Core.Shared;
+using SystemShared;
 
 namespace SoldeLin.Tasks.Controls
 {
     /// <summary>
     /// The task filter of the side bar: its values pick the tasks UpdateManager lists in TaskGrid.
+    /// Changing a value lists the tasks again (UpdateManager.UpdateFilteredTasks).
     /// </summary>
     public class TaskFilterControl : XtraUserControl
     {
+        private readonly DateTimePicker _startDatePicker;
+        private readonly DateTimePicker _endDatePicker;
+        private readonly CheckBox _mineCheckBox;
+        private readonly CheckBox _completedCheckBox;
+        private readonly TextBox _containsTextBox;
+
         public TaskFilterControl()
         {
             TaskGrid = new TaskSummaryGridControl { Dock = DockStyle.Fill };
+            var filterPanel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 56, WrapContents = true };
+            _startDatePicker = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 110 };
+            _endDatePicker = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 110 };
+            _mineCheckBox = new CheckBox { Text = "My tasks", Checked = true, AutoSize = true };
+            _completedCheckBox = new CheckBox { Text = "Completed", AutoSize = true };
+            _containsTextBox = new TextBox { Width = 120 };
+            filterPanel.Controls.AddRange(new Control[] { new Label { Text = "Due from", AutoSize = true }, _startDatePicker, new Label { Text = "to", AutoSize = true }, _endDatePicker,
+                _mineCheckBox, _completedCheckBox, new Label { Text = "Contains", AutoSize = true }, _containsTextBox });
             Controls.Add(TaskGrid);
+            Controls.Add(filterPanel);
+
+            _startDatePicker.ValueChanged += FilterChanged;
+            _endDatePicker.ValueChanged += FilterChanged;
+            _mineCheckBox.CheckedChanged += FilterChanged;
+            _completedCheckBox.CheckedChanged += FilterChanged;
+            _containsTextBox.Leave += FilterChanged;
+
+            // The filter starts on the signed-in user's open tasks.
+            UserUID = SystemGlobals.User?.UID;
         }
 
         public TaskSummaryGridControl TaskGrid { get; private set; }
@@ -26,5 +53,22 @@ namespace SoldeLin.Tasks.Controls
         public bool IncludeCompleted { get; set; }
 
         public string TaskContains { get; set; }
+
+        /// <summary>
+        /// Takes the filter's values from its editors and lists the tasks again.
+        /// </summary>
+        private void FilterChanged(object sender, EventArgs e)
+        {
+            StartDate = _startDatePicker.Checked ? _startDatePicker.Value.Date : (DateTime?)null;
+            EndDate = _endDatePicker.Checked ? _endDatePicker.Value.Date.AddDays(1).AddTicks(-1) : (DateTime?)null;
+            UserUID = _mineCheckBox.Checked && SystemGlobals.User != null ? SystemGlobals.User.UID : (Guid?)null;
+            IncludeCompleted = _completedCheckBox.Checked;
+            TaskContains = string.IsNullOrWhiteSpace(_containsTextBox.Text) ? null : _containsTextBox.Text.Trim();
+
+            if (UpdateManager.TaskOnSideBar == this)
+            {
+                UpdateManager.UpdateFilteredTasks();
+            }
+        }
     }
 }
