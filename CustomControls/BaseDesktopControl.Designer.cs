@@ -2,7 +2,7 @@ namespace CustomControls
 {
     partial class BaseDesktopControl
     {
-        private System.ComponentModel.IContainer components = null;
+        protected System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {

@@ -35,6 +35,24 @@ namespace Entities
         }
         private System.Guid _uID;
 
+        /// <summary>
+        /// The address the carrier's downloads and commission sheets come from.
+        /// </summary>
+        [DataMember]
+        public string MachineAddress
+        {
+            get { return _machineAddress; }
+            set
+            {
+                if (_machineAddress != value)
+                {
+                    _machineAddress = value;
+                    OnPropertyChanged("MachineAddress");
+                }
+            }
+        }
+        private string _machineAddress;
+
         #endregion
 
         #region Navigation Properties

@@ -88,5 +88,20 @@ namespace Entities
     {
         [DataMember]
         public bool AllowCommission { get; set; }
+
+        [DataMember]
+        public bool AllowNew { get; set; }
+
+        [DataMember]
+        public bool AllowEdit { get; set; }
+
+        [DataMember]
+        public bool AllowDelete { get; set; }
+
+        [DataMember]
+        public bool AllowVoid { get; set; }
+
+        [DataMember]
+        public bool AllowView { get; set; }
     }
 }

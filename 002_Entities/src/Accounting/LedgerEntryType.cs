@@ -8,5 +8,10 @@ namespace Entities.Accounting
     [DataContract(IsReference = true)]
     public class LedgerEntryType
     {
+        [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
     }
 }

@@ -45,6 +45,18 @@ namespace SoldeLin.Accounting.Classes
 
         #endregion
 
+        /// <summary>
+        /// A new sheet is made here, for the previous month as the imports file theirs.
+        /// </summary>
+        public CommissionEditPresenter(ICommissionEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = uid => new CommissionTransaction { UID = Guid.NewGuid(), Year = DateTime.Today.AddMonths(-1).Year, MonthNumber = DateTime.Today.AddMonths(-1).Month };
+            SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetCommissionTransaction(uid);
+            SaveMethod = SaveCommissionTransaction;
+        }
+
         #region Local Methods
 
         #region Save And Finalize Commission Transaction

@@ -35,6 +35,14 @@ namespace SoldeLin.Accounting.Classes
 
         #endregion
 
+        public CreditDisbursementEditPresenter(ICreditDisbursementEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => ProxyManager.ThinDataServiceProxy.NewCreditDisbursement(customerUID);
+            SaveMethod = SaveCreditDisbursement;
+        }
+
         #region Local Methods
 
         #region Save

@@ -34,6 +34,14 @@ namespace SoldeLin.Accounting.Classes
         }
         #endregion
 
+        public CreditMemoEditPresenter(ICreditMemoEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => ProxyManager.ThinDataServiceProxy.NewCreditMemo(customerUID);
+            SaveMethod = SaveCreditMemo;
+        }
+
         #region Local Methods
 
         #region Save

@@ -75,7 +75,7 @@ namespace SoldeLin.Accounting.Classes
             return true;
         }
 
-        public static bool EditInvoice(Guid invoiceUID, Constants.RefreshCallbackDelegate refreshMethod)
+        public static bool EditInvoice(Guid invoiceUID, Constants.RefreshCallbackDelegate refreshMethod = null)
         {
             InvoiceEditForm ief = new InvoiceEditForm();
             ief.FMC = FMC;

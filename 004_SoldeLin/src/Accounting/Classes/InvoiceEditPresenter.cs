@@ -6,6 +6,9 @@ using SoldeLin.Core.Shared;
 using Entities.Accounting;
 using Proxies;
 using SystemShared;
+using Entities;
+using System;
+using System.Collections.Generic;
 
 namespace SoldeLin.Accounting.Classes
 {
@@ -33,6 +36,15 @@ namespace SoldeLin.Accounting.Classes
         }
         #endregion
 
+        public InvoiceEditPresenter(IInvoiceEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => ProxyManager.ThinDataServiceProxy.NewInvoice(customerUID);
+            SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetInvoice(uid);
+            SaveMethod = SaveInvoice;
+        }
+
         #region Local Methods
 
         #region Save
@@ -54,6 +66,34 @@ namespace SoldeLin.Accounting.Classes
 
             //-- Notify other users to update open tabs
             Globals.MessageSwitchboard.SendMessage("INV", ledgerTransaction.UID, SystemGlobals.ApplicationUID, false);
+        }
+
+        #endregion
+
+        #region Line Items
+
+        /// <summary>
+        /// Each chosen open installment that the invoice does not bill yet becomes a premium line
+        /// of the installment's unbilled balance.
+        /// </summary>
+        public void AddInstallments(List<Guid> installmentUIDs)
+        {
+            foreach (OpenInstallment installment in ProxyManager.ThinDataServiceProxy.GetOpenInstallments(Invoice.CustomerUID))
+            {
+                if (installmentUIDs.Contains(installment.UID) && !Invoice.LineItems.Exists(l => l.InstallmentUID == installment.UID))
+                {
+                    Invoice.LineItems.Add(new LedgerEntry
+                    {
+                        UID = Guid.NewGuid(),
+                        EntryType = "PREM",
+                        InstallmentUID = installment.UID,
+                        Description = string.Format("{0} installment due {1:MM/dd/yyyy}", installment.PolicyNumber, installment.DueDate),
+                        Amount = installment.Balance
+                    });
+                }
+            }
+
+            InvoiceEditView.UpdateLineItems();
         }
 
         #endregion

@@ -30,7 +30,7 @@ namespace SoldeLin.Accounting.Classes
         /// Links an entry to a policy, its policy term and producers; when no policy or term is
         /// found, those fields stay unchanged.
         /// </summary>
-        public static void MatchCommissionEntry(CommissionEntry entry)
+        public static void MatchCommissionEntry(this CommissionEntry entry)
         {
             Guid? matchingPolicy;
 

@@ -37,6 +37,14 @@ namespace SoldeLin.Accounting.Classes
 
         #endregion
 
+        public ReceiptEditPresenter(IReceiptEditView view)
+        {
+            _view = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = customerUID => NewReceipt(customerUID);
+            SaveMethod = SaveReceipt;
+        }
+
         #region Local Methods
 
         #region Save

@@ -16,12 +16,11 @@ using DevExpress.XtraReports.UI;
 using SoldeLin.Accounting.Classes;
 using Entities.Accounting;
 using SoldeLin.Core.Shared;
-using Entities.Activity;
+using Entities.Activities;
 using CustomControls;
 using CustomControls.Constants;
 using IMSGlyphs;
 using static CustomControls.CustomControlMethods;
-using SoldeLin.Controls;
 
 namespace SoldeLin.Accounting.Controls
 {

@@ -1,0 +1,4 @@
+-- Robert Miller's auto policy term (GLM-PA-50001) is billed in two installments, neither invoiced yet.
+INSERT OR IGNORE INTO PolicyTermInstallment (UID, PolicyTermUID, EffectiveDate, BillingDate, DueDate, IsDownPayment, Amount) VALUES
+ ('f4000000-0000-4000-8000-000000000001', 'd2000000-0000-4000-8000-000000000001', '2026-02-01 00:00:00.000', '2026-12-01 00:00:00.000', '2026-12-20 00:00:00.000', 0, 355.00),
+ ('f4000000-0000-4000-8000-000000000002', 'd2000000-0000-4000-8000-000000000001', '2026-02-01 00:00:00.000', '2027-01-01 00:00:00.000', '2027-01-20 00:00:00.000', 0, 355.00);
