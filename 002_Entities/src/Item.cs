@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities
@@ -6,7 +7,7 @@ namespace Entities
     /// A description and the value it stands for, as lists and filters offer them.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Item
+    public class Item : IComparable
     {
         public Item()
         {
@@ -23,5 +24,13 @@ namespace Entities
 
         [DataMember]
         public object Value { get; set; }
+
+        /// <summary>
+        /// Lists of items sort by their descriptions.
+        /// </summary>
+        public int CompareTo(object obj)
+        {
+            return string.Compare(Description, (obj as Item)?.Description, StringComparison.CurrentCulture);
+        }
     }
 }

@@ -136,6 +136,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged()
         {
             EditValueChanged?.Invoke(this, EventArgs.Empty);
+            OnTextChanged(EventArgs.Empty);
             _properties.RaiseEditValueChanged(this);
         }
 

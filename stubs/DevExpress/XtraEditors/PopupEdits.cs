@@ -120,7 +120,7 @@ namespace DevExpress.XtraEditors
         public int SelectedIndex
         {
             get { return ComboBox.SelectedIndex; }
-            set { ComboBox.SelectedIndex = value; }
+            set { ComboBox.SelectedIndex = value >= 0 && value < ComboBox.Items.Count ? value : -1; }
         }
 
         public object SelectedItem

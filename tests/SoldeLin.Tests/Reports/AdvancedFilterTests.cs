@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.Data.Filtering;
+using DevExpress.XtraEditors;
+using ReportEntities;
+using ReportEntities.ReportViews;
+using ReportEntities.Reports;
+using Reports.Filters.Classes;
+using Reports.Filters.Controls;
+using Reports.Shared.Classes;
+using Xunit;
+
+namespace SoldeLin.Tests.Reports
+{
+    [Collection("Program")]
+    public class AdvancedFilterTests
+    {
+        public AdvancedFilterTests()
+        {
+            FilterPanel.SignIn();
+        }
+
+        [Fact]
+        public void AFilterTreeBecomesSqlThatRunsAndEnglish()
+        {
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(null, new ReportCategory { DisplayName = "Customers", AvailableSections = "CISR", DefaultSection = "CISR" }, ReportConstants.EntityScopeType.UserLinked, true);
+                var page = panel.CurrentFilterPageControl;
+                page.CurrentMode = FilterMethods.FilterMode.Advanced;
+                page.AdvancedFilterControl.FilterCriteria = new GroupOperator(GroupOperatorType.And,
+                    new BinaryOperator("State", "IL", BinaryOperatorType.Equal),
+                    new UnaryOperator(UnaryOperatorType.Not, new GroupOperator(GroupOperatorType.Or,
+                        new BinaryOperator("EntityTagUID", FilterPanel.VipTagUID, BinaryOperatorType.Equal),
+                        new BinaryOperator("City", "Chatham", BinaryOperatorType.Equal))),
+                    new BinaryOperator("OpenTasks", false, BinaryOperatorType.Equal));
+
+                string where = panel.GetSqlQuery("CUSRR", false);
+
+                Assert.Contains("(CISR.State = @Par0) And  Not ((CISR.City = @Par1) Or (CISR.EntityUID  in (select EntityUID FROM EntityTags WHERE TagUID  = @Par2))) And  ETCV.TaskCount <= 0", where);
+                Assert.Contains("INNER JOIN EntityTaskCountView ETCV ON ETCV.EntityUID = CUSRR.EntityUID", where);
+                Assert.Equal(FilterPanel.VipTagUID, panel.GetParameterItems().Single(p => p.Name == "Par2").Value);
+                var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
+                Assert.Equal(new[] { "Anderson, Paul", "Dunn, Robert" }, rows.Select(r => r.EntityName));
+                Assert.Equal("Customers -  AND ( State Equals 'IL' ) AND (( Tag NOT Equals 'VIP' ) OR ( City NOT Equals 'Chatham' ) ) AND ( Open Tasks Equals 'False' )", page.GetEnglishText().Trim());
+            }
+        }
+
+        [Fact]
+        public void NoteTextAndPolicyCountClausesBecomeSubqueries()
+        {
+            using (var notes = new FilterControl())
+            using (var customers = new FilterControl())
+            {
+                var noteManager = new FilterControlManager(notes, "NOTSR", FilterMethods.GetFilterBinding("NOTSR"));
+                noteManager.UpdateColumns(true);
+                notes.FilterCriteria = new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("NoteText"), new OperandValue("deductible"));
+                noteManager.ConvertFilterToSQL(0, false);
+                Assert.Equal(" AND  (BNTXT.Text   LIKE @Par1)", noteManager.SQLString);
+                Assert.Equal("%deductible%", noteManager.ListParameters.Single().Value);
+                Assert.Contains("BNTXT", noteManager.LinkTables);
+
+                var customerManager = new FilterControlManager(customers, "CISR", FilterMethods.GetFilterBinding("CISR"));
+                customerManager.UpdateColumns(true);
+                customers.FilterCriteria = new BinaryOperator("PolicyCount", 2, BinaryOperatorType.GreaterOrEqual);
+                customerManager.ConvertFilterToSQL(0, false);
+                Assert.Equal(" AND (ENT.UID  in (select entityUID FROM CustomerTotalPolicyAggragatesResultsReport WHERE  PolicyCount  >= @Par1 ))", customerManager.SQLString);
+            }
+        }
+    }
+}
