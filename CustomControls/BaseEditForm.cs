@@ -28,6 +28,23 @@ namespace CustomControls
         }
 
         /// <summary>The control that gets the focus when the form is shown.</summary>
+        /// <summary>
+        /// Shows each bar item's caption beside its glyph.
+        /// </summary>
+        public bool ShowMenuCaptions
+        {
+            get { return _showMenuCaptions; }
+            set
+            {
+                _showMenuCaptions = value;
+                foreach (DevExpress.XtraBars.BarItem item in barManager.Items)
+                {
+                    item.PaintStyle = value ? DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph : DevExpress.XtraBars.BarItemPaintStyle.Standard;
+                }
+            }
+        }
+        private bool _showMenuCaptions;
+
         public Control FirstToFocus { get; set; }
 
         public DataState DataState

@@ -12,6 +12,19 @@ namespace CustomControls
     public static class CustomControlMethods
     {
         /// <summary>
+        /// Removes the controls and disposes each.
+        /// </summary>
+        public static void ClearAndDispose(this Control.ControlCollection controls)
+        {
+            for (int i = controls.Count - 1; i >= 0; i--)
+            {
+                controls[i].Dispose();
+            }
+
+            controls.Clear();
+        }
+
+        /// <summary>
         /// True while the control (or a parent) is being shown by a forms designer, where no data
         /// service is reachable.
         /// </summary>

@@ -32,6 +32,28 @@ namespace CustomControls
         public bool RefreshOnClose { get; set; }
 
         /// <summary>
+        /// The bar item that Ctrl+S clicks.
+        /// </summary>
+        public DevExpress.XtraBars.BarItem SaveButton { get; set; }
+
+        /// <summary>
+        /// The bar item that Escape clicks.
+        /// </summary>
+        public new DevExpress.XtraBars.BarItem CancelButton { get; set; }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            DevExpress.XtraBars.BarItem item = keyData == (Keys.Control | Keys.S) ? SaveButton : keyData == Keys.Escape ? CancelButton : null;
+            if (item != null && item.Enabled)
+            {
+                item.PerformClick();
+                return true;
+            }
+
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>
         /// Shows the form modally. With addToFormManager the form is listed in FMC while it is
         /// open, as a form shown with Show is.
         /// </summary>

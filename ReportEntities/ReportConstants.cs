@@ -41,10 +41,10 @@ namespace ReportEntities
         // The top report categories, whose glyph a favourite tile shows.
         public static readonly Guid CategoryAccounting = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a01");
         public static readonly Guid CategoryAdmin = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a02");
-        public static readonly Guid CategoryCustomers = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a03");
-        public static readonly Guid CategoryFiles = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a04");
-        public static readonly Guid CategoryNotes = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a05");
-        public static readonly Guid CategoryPolicies = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a06");
+        public static readonly Guid CategoryCustomers = new Guid("c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e01");
+        public static readonly Guid CategoryFiles = new Guid("c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e06");
+        public static readonly Guid CategoryNotes = new Guid("c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e05");
+        public static readonly Guid CategoryPolicies = new Guid("c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e03");
         public static readonly Guid CategoryProspects = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a07");
         public static readonly Guid CategoryActivities = new Guid("5b7a3f10-6c1e-4d0a-9a51-0c2f4e8b1a08");
 

@@ -36,6 +36,12 @@ namespace Entities
         public bool HasAcordRights { get; set; }
 
         [DataMember]
+        public bool HasReportRights { get; set; }
+
+        [DataMember]
+        public ReportRights ReportRights { get; set; } = new ReportRights();
+
+        [DataMember]
         public AgencyRecordRights AgencyRecordRights { get; set; } = new AgencyRecordRights();
 
         [DataMember]

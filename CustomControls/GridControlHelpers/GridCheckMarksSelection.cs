@@ -35,7 +35,7 @@ namespace CustomControls.GridControlHelpers
                     Width = 24
                 };
                 CheckMarkColumn.OptionsColumn.AllowEdit = true;
-                CheckMarkColumn.OptionsColumn.AllowSort = false;
+                CheckMarkColumn.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
                 view.Columns.Add(CheckMarkColumn);
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using Entities;
 
 namespace ReportEntities.Reports
 {
@@ -8,7 +9,7 @@ namespace ReportEntities.Reports
     /// A saved report: its dataset, category, layout and letter.
     /// </summary>
     [DataContract]
-    public class Report
+    public class Report : IObjectWithChangeTracker
     {
         [DataMember]
         public Guid UID { get; set; }
@@ -23,7 +24,7 @@ namespace ReportEntities.Reports
         public Guid? CategoryUID { get; set; }
 
         [DataMember]
-        public Guid DatasetUID { get; set; }
+        public Guid? DatasetUID { get; set; }
 
         [DataMember]
         public Guid? LayoutUID { get; set; }
@@ -45,5 +46,56 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public List<ReportOrderBy> ReportOrderBys { get; set; } = new List<ReportOrderBy>();
+
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        /// <summary>
+        /// True for a search or report whose filter runs in simple mode.
+        /// </summary>
+        [DataMember]
+        public bool? Simple { get; set; }
+
+        /// <summary>
+        /// A complete report reruns its stored SqlQueryText and Parameters at once.
+        /// </summary>
+        [DataMember]
+        public bool? IsComplete { get; set; }
+
+        [DataMember]
+        public bool? IncludeCoverPage { get; set; }
+
+        [DataMember]
+        public string FilterRoot { get; set; }
+
+        [DataMember]
+        public string FilterString { get; set; }
+
+        [DataMember]
+        public string SqlQueryText { get; set; }
+
+        /// <summary>
+        /// The report's ParameterItem list, serialized.
+        /// </summary>
+        [DataMember]
+        public byte[] Parameters { get; set; }
+
+        [DataMember]
+        public DateTime? EntryStamp { get; set; }
+
+        [DataMember]
+        public Guid? EntryUID { get; set; }
+
+        [DataMember]
+        public DateTime? ChangeStamp { get; set; }
+
+        [DataMember]
+        public Guid? ChangeUID { get; set; }
+
+        [DataMember]
+        public List<ReportDisplayField> ReportDisplayFields { get; set; } = new List<ReportDisplayField>();
+
+        [DataMember]
+        public ObjectChangeTracker ChangeTracker { get; set; } = new ObjectChangeTracker();
     }
 }

@@ -29,5 +29,11 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public string RightsSection { get; set; }
+
+        /// <summary>
+        /// True for a dataset that letters and merges can run on.
+        /// </summary>
+        [DataMember]
+        public bool? Letter { get; set; }
     }
 }

@@ -23,5 +23,11 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public Guid? CategoryUID { get; set; }
+
+        /// <summary>
+        /// The class of the layout in the ReportLayouts assembly, e.g. "DownloadList".
+        /// </summary>
+        [DataMember]
+        public string ReportClass { get; set; }
     }
 }

@@ -72,6 +72,27 @@ namespace Server
                 return command.ExecuteScalar();
         }
 
+        /// <summary>
+        /// Runs the statements and returns one table per result set, with the rows they changed.
+        /// </summary>
+        public System.Data.DataSet QueryDataSet(string sql, out int recordsAffected)
+        {
+            var result = new System.Data.DataSet();
+            using (var connection = Open())
+            using (var command = Command(connection, sql, new object[0]))
+            using (var reader = command.ExecuteReader())
+            {
+                while (!reader.IsClosed && reader.FieldCount > 0)
+                {
+                    var table = new System.Data.DataTable("Table" + result.Tables.Count);
+                    table.Load(reader);
+                    result.Tables.Add(table);
+                }
+                recordsAffected = reader.RecordsAffected;
+            }
+            return result;
+        }
+
         public int Execute(string sql, params object[] values)
         {
             using (var connection = Open())

@@ -168,6 +168,7 @@ namespace Server
             report.ReportPieces = Db.Query<ReportPiece>("SELECT * FROM ReportPiece WHERE ReportUID = @p0", report.UID);
             report.ReportRequiredFields = Db.Query<ReportRequiredField>("SELECT * FROM ReportRequiredField WHERE ReportUID = @p0", report.UID);
             report.ReportOrderBys = Db.Query<ReportOrderBy>("SELECT * FROM ReportOrderBy WHERE ReportUID = @p0 ORDER BY SequenceNumber", report.UID);
+            report.ReportDisplayFields = ReturnDisplayFields(report.UID);
             return report;
         }
 

@@ -764,7 +764,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         public event EventHandler SelectionChanged;
-        public event EventHandler CustomDrawFooter;
+        public event DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler CustomDrawFooter;
         public event EventHandler Layout;
 
         /// <summary>Whether rows are chosen with a check box column (the selection is the checked rows).</summary>

@@ -190,7 +190,7 @@ namespace Reports.Shared.Classes
 				/// </summary>
 				public static List<string> BuildFieldsList(string resultCode,bool keepFields = false)
 				{
-						string dataset = UtilityMethods.GetDatasetCode(resultCode);
+						ReportDatasetCode dataset = UtilityMethods.GetDatasetCode(resultCode);
 						Type t = UtilityMethods.GetTypeFromDatasetCode(dataset);
 						List<string> listFields = ProcessResultDatasetList(t);
 						if (!keepFields)
@@ -438,7 +438,7 @@ namespace Reports.Shared.Classes
 						}
 						else
 						{
-								anElement.Image = GetCategoryGlyph(category.ParentUID);
+								anElement.Image = GetCategoryGlyph(category.ParentUID.GetValueOrDefault());
 								anElement.Text = favorite.DisplayName;
 								anElement.ImageToTextAlignment = TileControlImageToTextAlignment.Left;
 								anElement.ImageAlignment = TileItemContentAlignment.TopCenter;

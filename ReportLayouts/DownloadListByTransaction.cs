@@ -1,0 +1,11 @@
+using ReportLayouts.Templates;
+
+namespace ReportLayouts
+{
+    public class DownloadListByTransaction : ReportTemplate
+    {
+        public DownloadListByTransaction() : base("Download List By Transaction", "TransactionCode", "PolicyNumber", "LOBCode", "MachineAddress", "DownloadDate")
+        {
+        }
+    }
+}

@@ -1,0 +1,58 @@
+// Stand-in for DevExpress: the printing system of a report, a list of plain text pages.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>
+    /// One printed page: its lines of text.
+    /// </summary>
+    public partial class Page
+    {
+        public Page(IEnumerable<string> lines)
+        {
+            Lines = lines.ToList();
+        }
+
+        public List<string> Lines { get; private set; }
+
+        public override string ToString()
+        {
+            return string.Join("\r\n", Lines);
+        }
+    }
+
+    public partial class PageList : List<Page>
+    {
+    }
+
+    public partial class PrintingSystem
+    {
+        public PageList Pages { get; } = new PageList();
+
+        public bool ContinuousPageNumbering { get; set; } = true;
+
+        /// <summary>
+        /// The pages as text, each ended by its page number (counted again after the pages a cover
+        /// brings when ContinuousPageNumbering is off).
+        /// </summary>
+        public string GetText(int coverPages = 0)
+        {
+            var writer = new StringWriter();
+            for (int i = 0; i < Pages.Count; i++)
+            {
+                writer.WriteLine(Pages[i]);
+                int number = ContinuousPageNumbering || i < coverPages ? i + 1 : i + 1 - coverPages;
+                writer.WriteLine(string.Format("- {0} -", number));
+                writer.WriteLine();
+            }
+            return writer.ToString();
+        }
+
+        public void ExportToText(string fileName)
+        {
+            File.WriteAllText(fileName, GetText());
+        }
+    }
+}
