@@ -35,6 +35,28 @@ table.list th, table.list td { border: 1px solid #ddd; padding: 2px 6px; text-al
 </body></html>";
         }
 
+        /// <summary>
+        /// The info tab of an agency record (an EntitySummaryView): its name, agency, primary contact and comments.
+        /// </summary>
+        public static string AgencyRecordHTML()
+        {
+            return @"<html><head>" + Style + @"</head><body>
+<h1>{{DisplayName}}</h1>
+<table>
+<tr><td class=""label"">Short Name</td><td>{{ShortName}}</td></tr>
+<tr><td class=""label"">Status</td><td>{{ActiveStatus}} {{FormattedInactiveDate}} {{InactiveReason}}</td></tr>
+<tr><td class=""label"">Agency</td><td>{{AgencyDisplayName}}</td></tr>
+<tr><td class=""label"">Contact</td><td>{{FormattedSalutation}} {{PrimaryContactNameFormatted}}</td></tr>
+<tr><td class=""label"">Phone</td><td>{{PrimaryPhoneNumber}}</td></tr>
+<tr><td class=""label"">Email</td><td><a href=""email:{{ContactSummaryView.Email}}"">{{ContactSummaryView.Email}}</a></td></tr>
+<tr><td class=""label"">Address</td><td>{{ContactSummaryView.LocationStreet1}}<br>{{ContactSummaryView.LocationCity}}, {{ContactSummaryView.LocationState}} {{ContactSummaryView.LocationZip}}</td></tr>
+<tr><td class=""label"">Tags</td><td>{{FormattedTags}}</td></tr>
+</table>
+<h2>Comments</h2>
+<p>{{Comments}}</p>
+</body></html>";
+        }
+
         public static string CommissionHTML()
         {
             return @"<html><head>" + Style + @"</head><body>

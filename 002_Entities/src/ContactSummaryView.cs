@@ -148,6 +148,13 @@ namespace Entities
 
         [DataMember]
         public bool AllowEmail { get; set; }
+
+        /// <summary>The mailing and physical addresses' identities: null when unset, equal when the two are one address.</summary>
+        [DataMember]
+        public Guid? BillingAddressUID { get; set; }
+
+        [DataMember]
+        public Guid? LocationAddressUID { get; set; }
         /// <summary>Filled by the display for drivers only (GetDriverSummary).</summary>
         [DataMember]
         public DriverSummaryView DriverSummaryView { get; set; }

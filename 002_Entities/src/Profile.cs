@@ -62,6 +62,12 @@ namespace Entities
 
         [DataMember]
         public bool ShowFileCenter { get; set; }
+
+        [DataMember]
+        public bool AllowEdit { get; set; }
+
+        [DataMember]
+        public bool AllowMerge { get; set; }
     }
 
     /// <summary>

@@ -125,6 +125,18 @@ namespace Entities
         public Guid? DefaultProducerUID { get; set; }
 
         /// <summary>
+        /// The CSR that the user's new records get, if any.
+        /// </summary>
+        [DataMember]
+        public Guid? DefaultCSRUID { get; set; }
+
+        /// <summary>
+        /// Phone numbers are dialed through the cloud phone system.
+        /// </summary>
+        [DataMember]
+        public bool UseCloudPhone { get; set; }
+
+        /// <summary>
         /// The file center folders the user may open.
         /// </summary>
         [DataMember]

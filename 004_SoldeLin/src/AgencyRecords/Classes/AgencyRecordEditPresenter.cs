@@ -13,6 +13,15 @@ namespace SoldeLin.AgencyRecords.Classes
     /// </summary>
     internal class AgencyRecordEditPresenter : BaseEditPresenter
     {
+        public AgencyRecordEditPresenter(IAgencyRecordEditView view)
+        {
+            this.CustomerEditView = view;
+            this.SplashScreenManager = SoldeLin.Core.Shared.UpdateManager.SplashScreenManager;
+            this.NewMethod = masterUID => this.NewAgencyRecord();
+            this.SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetAgencyRecord(uid);
+            this.SaveMethod = this.SaveAgencyRecord;
+        }
+
         private AgencyRecord NewAgencyRecord()
         {
             AgencyRecord record1 = ProxyManager.ThinDataServiceProxy.NewAgencyRecord();
@@ -25,7 +34,7 @@ namespace SoldeLin.AgencyRecords.Classes
         {
             // Saves with the current user's UID; the meaning of the trailing true is not shown
             // here.
-            ProxyManager.ThinDataServiceProxy.SaveAgencyRecord(agencyRecord, SystemGlobals.User.UID, true);
+            ProxyManager.ThinDataServiceProxy.SaveAgencyRecord((AgencyRecord)agencyRecord, SystemGlobals.User.UID, true);
         }
 
         protected override void UpdateView(string uidText)

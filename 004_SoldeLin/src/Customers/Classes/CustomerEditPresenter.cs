@@ -26,6 +26,18 @@ namespace SoldeLin.Customers.Classes
             get { return (_entity as Customer); }
         }
 
+        /// <summary>
+        /// With fakeSave the customer is only edited in memory (FakeSave); the caller saves it.
+        /// </summary>
+        public CustomerEditPresenter(Interfaces.ICustomerEditView view, bool fakeSave = false)
+        {
+            CustomerEditView = view;
+            SplashScreenManager = UpdateManager.SplashScreenManager;
+            NewMethod = masterUID => NewCustomer();
+            SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetCustomer(uid);
+            SaveMethod = fakeSave ? new SaveDelegate(FakeSave) : SaveCustomer;
+        }
+
         protected override void UpdateView(string uidText)
         {
             if (HasView)
@@ -90,9 +102,9 @@ namespace SoldeLin.Customers.Classes
         private void SaveCustomer(object customer)
         {
             //save entities
-            ProxyManager.ThinDataServiceProxy.SaveCustomer(customer, SystemGlobals.User.UID, true);
+            ProxyManager.ThinDataServiceProxy.SaveCustomer((Customer)customer, SystemGlobals.User.UID, true);
             // The trigger codes read ChangeTracker.State after SaveCustomer returns, so whether
-            // "CUSTC"/"PRSPC" or "CUSTM"/"PRSPM" fires depends on that state still showing Created
+            // "CUSTC"/"PRSPC" or "CUSTM"/"PRSPM" fires depends on that state still showing Added
             // after the save. Any other CustomerType fires no trigger.
             Entities.Customer cust = customer as Customer;
 
@@ -100,11 +112,11 @@ namespace SoldeLin.Customers.Classes
 
             if (cust.CustomerType == "C")
             {
-                TriggerHandler.FireTrigger(cust.UID, TriggerHandler.BuildTriggerDictionary("CUST", cust.UID), SystemGlobals.User.UID, (cust.ChangeTracker.State == Entities.ObjectState.Created) ? "CUSTC" : "CUSTM", null, true);
+                TriggerHandler.FireTrigger(cust.UID, TriggerHandler.BuildTriggerDictionary("CUST", cust.UID), SystemGlobals.User.UID, (cust.ChangeTracker.State == Entities.ObjectState.Added) ? "CUSTC" : "CUSTM", null, true);
             }
             else if (cust.CustomerType == "P")
             {
-                TriggerHandler.FireTrigger(cust.UID, TriggerHandler.BuildTriggerDictionary("CUST", cust.UID), SystemGlobals.User.UID, (cust.ChangeTracker.State == Entities.ObjectState.Created) ? "PRSPC" : "PRSPM", null, true);
+                TriggerHandler.FireTrigger(cust.UID, TriggerHandler.BuildTriggerDictionary("CUST", cust.UID), SystemGlobals.User.UID, (cust.ChangeTracker.State == Entities.ObjectState.Added) ? "PRSPC" : "PRSPM", null, true);
             }
 
             //add the customer to the custom view "CreatedCustomers"

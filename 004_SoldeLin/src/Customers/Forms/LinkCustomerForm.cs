@@ -55,7 +55,7 @@ namespace SoldeLin.Customers.Forms
             InitializeComponent();
             this.Width = _CollapsedWidth;
 
-            Constants.AppearanceFonts.SetUpToolBarFonts(bar1, false);
+            CustomControls.Constants.AppearanceFonts.SetUpToolBarFonts(bar1, false);
 
             // Once a group is saved, the tree is reloaded and the saved group is expanded and
             // focused.
