@@ -267,6 +267,52 @@ namespace SoldeLin.Tests
             Assert.Equal("GEN814ERIEINS", sheet.MachineAddress);
         }
 
+        /// <summary>
+        /// A sheet of one header row and one data row, the dates stored as Excel serial days in a date format.
+        /// </summary>
+        private static void WriteWorkbook(string file, string policyNumber, DateTime date)
+        {
+            string serial = (date - new DateTime(1899, 12, 30)).TotalDays.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            var parts = new Dictionary<string, string>
+            {
+                ["[Content_Types].xml"] = "<?xml version=\"1.0\"?><Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>" +
+                    "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/><Override PartName=\"/xl/styles.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml\"/></Types>",
+                ["_rels/.rels"] = "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>",
+                ["xl/workbook.xml"] = "<?xml version=\"1.0\"?><workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Sheet1\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>",
+                ["xl/_rels/workbook.xml.rels"] = "<?xml version=\"1.0\"?><Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/>" +
+                    "<Relationship Id=\"rId2\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/styles\" Target=\"styles.xml\"/></Relationships>",
+                ["xl/styles.xml"] = "<?xml version=\"1.0\"?><styleSheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><cellXfs count=\"2\"><xf numFmtId=\"0\"/><xf numFmtId=\"14\" applyNumberFormat=\"1\"/></cellXfs></styleSheet>",
+                ["xl/worksheets/sheet1.xml"] = "<?xml version=\"1.0\"?><worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>" +
+                    "<row r=\"1\">" + string.Concat(new[] { "Policy No", "LOB", "Processed", "Eff Date", "Exp Date", "Premium", "Commission" }.Select(h => "<c t=\"inlineStr\"><is><t>" + h + "</t></is></c>")) + "</row>" +
+                    "<row r=\"2\"><c t=\"inlineStr\"><is><t>" + policyNumber + "</t></is></c><c t=\"inlineStr\"><is><t>BOP</t></is></c><c s=\"1\"><v>" + serial + "</v></c><c s=\"1\"><v>" + serial + "</v></c><c s=\"1\"><v>" + serial + "</v></c><c><v>1000</v></c><c><v>95.5</v></c></row>" +
+                    "</sheetData></worksheet>"
+            };
+            using (var zip = System.IO.Compression.ZipFile.Open(file, System.IO.Compression.ZipArchiveMode.Create))
+                foreach (var part in parts)
+                    using (var writer = new StreamWriter(zip.CreateEntry(part.Key).Open()))
+                        writer.Write(part.Value);
+        }
+
+        [Fact]
+        public void The_mapped_import_reads_an_Excel_sheet_with_its_dates_as_dates()
+        {
+            Guid customerUID = NewCustomer();
+            string policyNumber = "PSX-" + customerUID.ToString("N").Substring(0, 6);
+            Guid policyUID = NewPolicyTerm(customerUID, policyNumber, "3b2c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d03");
+            Guid mappingUID = Guid.NewGuid();
+            Db.Execute("INSERT INTO CommissionMapping (UID, CarrierUID, FileType, PolicyNumber, PolicyLine, TransactionDate, EffectiveDate, ExpirationDate, CommissionAmount, CommissionPremium)" +
+                " SELECT @p0, CarrierUID, 'XLSX', PolicyNumber, PolicyLine, TransactionDate, EffectiveDate, ExpirationDate, CommissionAmount, CommissionPremium FROM CommissionMapping WHERE UID = @p1", mappingUID, PrairieMappingUID);
+            string file = Path.Combine(Path.GetTempPath(), "prairie-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            WriteWorkbook(file, policyNumber, DateTime.Today);
+
+            Type sheetType = typeof(SoldeLin.Accounting.Classes.FormManager).Assembly.GetType("CommissionMapping.Classes.CustomCommissionSheet", true);
+            Call(Activator.CreateInstance(sheetType, file, mappingUID), "ProcessWorksheet");
+
+            CommissionEntry entry = Db.Query<CommissionEntry>("SELECT * FROM CommissionEntry WHERE PolicyUID = @p0", policyUID).Single();
+            Assert.Equal(95.5m, entry.CommissionAmount);
+            Assert.Equal(DateTime.Today, entry.CustomImportEffectiveDate);
+        }
+
         [Fact]
         public void The_mapped_import_reads_the_carrier_columns_and_the_sheet_shows_as_html()
         {

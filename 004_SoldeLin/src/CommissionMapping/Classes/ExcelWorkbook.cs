@@ -54,8 +54,7 @@ namespace CommissionMapping.Classes
             {
                 while (reader.Read())
                 {
-                    object[] values = new object[reader.FieldCount];
-                    reader.GetValues(values);
+                    object[] values = Enumerable.Range(0, reader.FieldCount).Select(reader.GetValue).ToArray();
                     if (header == null)
                         header = values.Select(v => Convert.ToString(v, FileCulture)).ToList();
                     else if (values.Any(v => v != null && !(v is DBNull) && Convert.ToString(v, FileCulture) != string.Empty))
