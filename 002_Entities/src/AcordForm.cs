@@ -35,7 +35,48 @@ namespace Entities
         }
         private System.Guid _uID;
 
+        [DataMember]
+        public System.Guid? CustomerUID
+        {
+            get { return _customerUID; }
+            set
+            {
+                if (_customerUID != value)
+                {
+                    _customerUID = value;
+                    OnPropertyChanged("CustomerUID");
+                }
+            }
+        }
+        private System.Guid? _customerUID;
+
+        [DataMember]
+        public string AlternateDescription
+        {
+            get { return _alternateDescription; }
+            set
+            {
+                if (_alternateDescription != value)
+                {
+                    _alternateDescription = value;
+                    OnPropertyChanged("AlternateDescription");
+                }
+            }
+        }
+        private string _alternateDescription;
+
         #endregion
+
+        [DataMember]
+        public AcordEdition AcordEdition { get; set; }
+
+        [DataMember]
+        public TrackableCollection<NoteHeader> NoteHeaders
+        {
+            get { return _noteHeaders ?? (_noteHeaders = new TrackableCollection<NoteHeader>()); }
+            set { _noteHeaders = value; }
+        }
+        private TrackableCollection<NoteHeader> _noteHeaders;
 
         #region Navigation Properties
 

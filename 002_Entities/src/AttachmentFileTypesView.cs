@@ -17,5 +17,8 @@ namespace Entities
 
         [DataMember]
         public string Extension { get; set; }
+
+        [DataMember]
+        public string FileType { get; set; }
     }
 }

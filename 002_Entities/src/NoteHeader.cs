@@ -342,6 +342,34 @@ namespace Entities
             }
         }
 
+        /// <summary>
+        /// Set when the links were made by the caller, so that saving does not add others.
+        /// </summary>
+        [DataMember]
+        public bool SuppressLinkUpdate { get; set; }
+
+        /// <summary>
+        /// Links the thread to a stored file, once.
+        /// </summary>
+        public void LinkFileHeader(Guid fileHeaderUID)
+        {
+            if (!System.Linq.Enumerable.Any(FileHeaders, f => f.UID == fileHeaderUID))
+            {
+                FileHeaders.Add(new FileHeader { UID = fileHeaderUID });
+            }
+        }
+
+        /// <summary>
+        /// Links the thread to a policy, once.
+        /// </summary>
+        public void LinkPolicy(Guid policyUID)
+        {
+            if (!System.Linq.Enumerable.Any(Policies, p => p.UID == policyUID))
+            {
+                Policies.Add(new Policy { UID = policyUID });
+            }
+        }
+
         #region ChangeTracking
 
         private event PropertyChangedEventHandler _propertyChanged;

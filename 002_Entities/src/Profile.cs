@@ -42,6 +42,9 @@ namespace Entities
         public ReportRights ReportRights { get; set; } = new ReportRights();
 
         [DataMember]
+        public FileCenterRights FileCenterRights { get; set; } = new FileCenterRights();
+
+        [DataMember]
         public AgencyRecordRights AgencyRecordRights { get; set; } = new AgencyRecordRights();
 
         [DataMember]
