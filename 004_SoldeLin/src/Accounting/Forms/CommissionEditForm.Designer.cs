@@ -90,6 +90,7 @@ namespace SoldeLin.Accounting.Forms
             this.yearSpinEditLabel.Text = "Year";
             this.yearSpinEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.yearSpinEdit.Name = "yearSpinEdit";
+            this.yearSpinEdit.Properties.IsFloatValue = false;
             this.yearSpinEdit.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutPanel.Controls.Add(this.yearSpinEditLabel, 0, 1);
             this.layoutPanel.Controls.Add(this.yearSpinEdit, 1, 1);
@@ -100,6 +101,7 @@ namespace SoldeLin.Accounting.Forms
             this.monthSpinEditLabel.Text = "Month";
             this.monthSpinEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.monthSpinEdit.Name = "monthSpinEdit";
+            this.monthSpinEdit.Properties.IsFloatValue = false;
             this.monthSpinEdit.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutPanel.Controls.Add(this.monthSpinEditLabel, 0, 2);
             this.layoutPanel.Controls.Add(this.monthSpinEdit, 1, 2);
