@@ -126,6 +126,17 @@ namespace Microsoft.Office.Interop.Outlook
         public string To { get; set; }
         public string CC { get; set; }
         public string BCC { get; set; }
+        public string DisplayName
+        {
+            get { return FileName; }
+        }
+
+        /// <summary>Size in bytes.</summary>
+        public int Size
+        {
+            get { return (int)new FileInfo(PathName).Length; }
+        }
+
         public string Subject { get; set; }
         public string Body { get; set; }
         public string HTMLBody { get; set; }

@@ -12,6 +12,7 @@ namespace Server
             if (user == null)
                 return null;
             user.Profile = Db.QueryOne<Profile>("SELECT * FROM Profile WHERE UserUID = @p0", userUID);
+            user.Profile.FileCenterRights = Db.QueryOne<FileCenterRights>("SELECT * FROM FileCenterRights WHERE UserUID = @p0", userUID) ?? new FileCenterRights();
             user.Profile.AccountingRights = Db.QueryOne<Entities.AccountingRights>("SELECT * FROM AccountingRights WHERE UserUID = @p0", userUID) ?? new Entities.AccountingRights();
             foreach (Agency agency in Db.Query<Agency>("SELECT a.* FROM Agency a JOIN UserAgency ua ON ua.AgencyUID = a.UID WHERE ua.UserUID = @p0", userUID))
                 user.Agencies.Add(agency);
