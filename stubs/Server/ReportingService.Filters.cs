@@ -63,6 +63,7 @@ namespace Server
         {
             if (newFlag || report.UID == Guid.Empty)
                 report.UID = Guid.NewGuid();
+            report.Locked = report.Locked ?? false;
             Db.Save("Report", report);
             Db.Execute("DELETE FROM ReportPiece WHERE ReportUID = @p0", report.UID);
             Db.Execute("DELETE FROM ReportRequiredField WHERE ReportUID = @p0", report.UID);

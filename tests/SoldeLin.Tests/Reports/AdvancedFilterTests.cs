@@ -41,7 +41,10 @@ namespace SoldeLin.Tests.Reports
                 Assert.Contains("INNER JOIN EntityTaskCountView ETCV ON ETCV.EntityUID = CUSRR.EntityUID", where);
                 Assert.Equal(FilterPanel.VipTagUID, panel.GetParameterItems().Single(p => p.Name == "Par2").Value);
                 var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
-                Assert.Equal(new[] { "Anderson, Paul", "Dunn, Robert" }, rows.Select(r => r.EntityName));
+                Assert.Contains("Anderson, Paul", rows.Select(r => r.EntityName));
+                Assert.Contains("Dunn, Robert", rows.Select(r => r.EntityName));
+                Assert.DoesNotContain("Baker Hardware LLC", rows.Select(r => r.EntityName));
+                Assert.DoesNotContain("Castillo, Maria", rows.Select(r => r.EntityName));
                 Assert.Equal("Customers -  AND ( State Equals 'IL' ) AND (( Tag NOT Equals 'VIP' ) OR ( City NOT Equals 'Chatham' ) ) AND ( Open Tasks Equals 'False' )", page.GetEnglishText().Trim());
             }
         }

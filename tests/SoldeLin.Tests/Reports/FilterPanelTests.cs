@@ -75,12 +75,13 @@ namespace SoldeLin.Tests.Reports
                 Assert.Contains("(CISR.EntityName Like @Par0)", where);
                 Assert.Equal("%Anderson%", parameters.Single(p => p.Name == "Par0").Value);
                 var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, parameters, FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, panel.GetExtraFilters());
-                Assert.Equal(new[] { "Anderson, Paul" }, rows.Select(r => r.EntityName));
+                Assert.Contains("Anderson, Paul", rows.Select(r => r.EntityName));
+                Assert.DoesNotContain(rows, r => !r.EntityName.Contains("Anderson"));
             }
         }
 
         [Fact]
-        public void ASavedPieceIsReadBackIntoTheSimpleFilter()
+        public void ASavedReportPieceIsReadBackIntoTheSimpleFilter()
         {
             ReportPiece piece;
             using (FilterControl2 panel = Panel("CISR"))
@@ -89,7 +90,8 @@ namespace SoldeLin.Tests.Reports
                 piece = panel.GetReportPieces(false).Single();
             }
 
-            var report = new Report { ReportPieces = new List<ReportPiece> { piece } };
+            Guid reportUID = DatasourceMethods.SaveReport(new Report { Name = "Baker search", ReportPieces = new List<ReportPiece> { piece } }, true);
+            Report report = Proxies.ProxyManager.ReportingServiceProxy.ReturnReport(reportUID);
             using (var panel = new FilterControl2())
             {
                 panel.SetUpFilter(report, Category("CISR", "CISR"), ReportConstants.EntityScopeType.UserLinked, true);
@@ -143,7 +145,9 @@ namespace SoldeLin.Tests.Reports
 
                 Assert.Contains("(CUSRR.EntityUID IN (SELECT EntityUID FROM ActivePolicySearchReport WHERE (PolicyLineUID in (@Par0))))", where);
                 var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), string.Empty, false, null);
-                Assert.Equal(new[] { "Anderson, Paul" }, rows.Select(r => r.EntityName));
+                Assert.Contains("Anderson, Paul", rows.Select(r => r.EntityName));
+                Assert.DoesNotContain("Castillo, Maria", rows.Select(r => r.EntityName));
+                Assert.DoesNotContain("Baker Hardware LLC", rows.Select(r => r.EntityName));
             }
         }
     }

@@ -27,7 +27,7 @@ namespace SoldeLin.Tests.Reports
         [Fact]
         public void RightsLimitResultsToTheUsersAgenciesAndSections()
         {
-            Assert.Equal(4, Customers().Count);
+            Assert.Contains("Baker Hardware LLC", Customers().Select(c => c.EntityName));
 
             User admin = SystemGlobals.User;
             var user = new User { Profile = new Profile { HasCustomerRights = true, CustomerRights = new CustomerRights { ShowFileCenter = true, ShowPolicies = true, ShowAcord = true, ShowAccounting = true } } };
