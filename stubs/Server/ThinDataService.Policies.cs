@@ -71,16 +71,18 @@ namespace Server
         {
             if (transaction == null)
                 return null;
-            PolicyTerm term = Db.QueryOne<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle FROM PolicyTerm WHERE UID = @p0", transaction.PolicyTermUID);
+            PolicyTerm term = Db.QueryOne<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment FROM PolicyTerm WHERE UID = @p0", transaction.PolicyTermUID);
             Policy policy = GetPolicy(term.PolicyUID, false);
             policy.Customer = GetThinCustomer(policy.CustomerUID);
             policy.PolicyTerms.Add(term);
             term.PolicyTransactions.Add(transaction);
             foreach (PolicyTermProducer producer in Db.Query<PolicyTermProducer>("SELECT * FROM PolicyTermProducer WHERE PolicyTermUID = @p0", term.UID))
                 term.PolicyTermProducers.Add(producer);
+            foreach (PolicyTermInstallment installment in Db.Query<PolicyTermInstallment>("SELECT * FROM PolicyTermInstallment WHERE PolicyTermUID = @p0 ORDER BY BillingDate", term.UID))
+                term.PolicyTermInstallments.Add(installment);
             foreach (Risk risk in LoadRisks<Risk>("r.PolicyTermUID = @p0", term.UID))
                 term.Risks.Add(risk);
-            foreach (IObjectWithChangeTracker item in new IObjectWithChangeTracker[] { policy, term, transaction }.Concat(term.PolicyTermProducers).Concat(term.Risks))
+            foreach (IObjectWithChangeTracker item in new IObjectWithChangeTracker[] { policy, term, transaction }.Concat(term.PolicyTermProducers).Concat(term.PolicyTermInstallments).Concat(term.Risks))
                 Track(item);
             return transaction;
         }
@@ -132,8 +134,13 @@ namespace Server
                 " BinderLength = @p9, Active = @p10, CarrierUID = (SELECT CarrierUID FROM WritingCompany WHERE UID = @p4) WHERE UID = @p0",
                 policy.UID, policy.CustomerUID, policy.PolicyNumber, policy.PolicyLineUID, policy.WritingCompanyUID, policy.CSRUID, policy.AgencyUID, policy.IsBinder, policy.TermLength,
                 policy.BinderLength, policy.Active);
-            Db.Execute("INSERT OR REPLACE INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
-                term.UID, policy.UID, term.EffectiveDate, term.ExpirationDate, term.FullTermPremium, term.BillingMethod, term.BillingCycle);
+            Db.Execute("INSERT OR REPLACE INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment)" +
+                " VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
+                term.UID, policy.UID, term.EffectiveDate, term.ExpirationDate, term.FullTermPremium, term.BillingMethod, term.BillingCycle, term.NumberOfInstallments, term.DownPayment);
+            Db.Execute("DELETE FROM PolicyTermInstallment WHERE PolicyTermUID = @p0", term.UID);
+            foreach (PolicyTermInstallment installment in term.PolicyTermInstallments)
+                Db.Execute("INSERT INTO PolicyTermInstallment (UID, PolicyTermUID, EffectiveDate, BillingDate, DueDate, IsDownPayment, Amount) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+                    installment.UID == Guid.Empty ? Guid.NewGuid() : installment.UID, term.UID, installment.EffectiveDate, installment.BillingDate, installment.DueDate, installment.IsDownPayment, installment.Amount);
             Db.Execute("INSERT OR REPLACE INTO PolicyTransaction (UID, PolicyTermUID, TransactionType, EffectiveDate, ChangeInPremium, EntryStamp) VALUES (@p0, @p1, @p2, @p3, @p4," +
                 " COALESCE((SELECT EntryStamp FROM PolicyTransaction WHERE UID = @p0), @p5))", transaction.UID, term.UID, transaction.TransactionType, transaction.EffectiveDate, transaction.ChangeInPremium, DateTime.Now);
             Db.Execute("DELETE FROM PolicyTermProducer WHERE PolicyTermUID = @p0", term.UID);
@@ -150,7 +157,7 @@ namespace Server
         {
             Policy policy = Db.QueryOne<Policy>("SELECT " + PolicyColumns + " FROM Policy WHERE UID = @p0", policyUID);
             if (policy != null && includeTerms)
-                foreach (PolicyTerm term in Db.Query<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle FROM PolicyTerm WHERE PolicyUID = @p0 ORDER BY EffectiveDate", policyUID))
+                foreach (PolicyTerm term in Db.Query<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment FROM PolicyTerm WHERE PolicyUID = @p0 ORDER BY EffectiveDate", policyUID))
                     policy.PolicyTerms.Add(term);
             return policy;
         }

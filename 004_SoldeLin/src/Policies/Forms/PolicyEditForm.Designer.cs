@@ -14,6 +14,10 @@ namespace SoldeLin.Policies.Forms
         private DevExpress.XtraEditors.DateEdit expirationDateEdit;
         private System.Windows.Forms.Label premiumSpinEditLabel;
         private DevExpress.XtraEditors.SpinEdit premiumSpinEdit;
+        private System.Windows.Forms.Label installmentsSpinEditLabel;
+        private DevExpress.XtraEditors.SpinEdit installmentsSpinEdit;
+        private System.Windows.Forms.Label downPaymentSpinEditLabel;
+        private DevExpress.XtraEditors.SpinEdit downPaymentSpinEdit;
         private SoldeLin.Policies.Controls.SelectPolicyCustomerControl selectPolicyCustomerControl;
         private DevExpress.XtraGrid.GridControl producersGridControl;
         private System.Windows.Forms.FlowLayoutPanel installmentsButtonPanel;
@@ -35,6 +39,10 @@ namespace SoldeLin.Policies.Forms
             this.expirationDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.premiumSpinEditLabel = new System.Windows.Forms.Label();
             this.premiumSpinEdit = new DevExpress.XtraEditors.SpinEdit();
+            this.installmentsSpinEditLabel = new System.Windows.Forms.Label();
+            this.installmentsSpinEdit = new DevExpress.XtraEditors.SpinEdit();
+            this.downPaymentSpinEditLabel = new System.Windows.Forms.Label();
+            this.downPaymentSpinEdit = new DevExpress.XtraEditors.SpinEdit();
             this.selectPolicyCustomerControl = new SoldeLin.Policies.Controls.SelectPolicyCustomerControl();
             this.producersGridControl = new DevExpress.XtraGrid.GridControl();
             this.installmentsButtonPanel = new System.Windows.Forms.FlowLayoutPanel();
@@ -53,7 +61,9 @@ namespace SoldeLin.Policies.Forms
             this.layoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutPanel.Name = "layoutPanel";
             this.layoutPanel.Padding = new System.Windows.Forms.Padding(6);
-            this.layoutPanel.RowCount = 12;
+            this.layoutPanel.RowCount = 14;
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
@@ -117,12 +127,32 @@ namespace SoldeLin.Policies.Forms
             this.layoutPanel.Controls.Add(this.premiumSpinEditLabel, 0, 4);
             this.layoutPanel.Controls.Add(this.premiumSpinEdit, 1, 4);
             // 
+            // installmentsSpinEdit
+            // 
+            this.installmentsSpinEditLabel.AutoSize = true;
+            this.installmentsSpinEditLabel.Text = "Installments";
+            this.installmentsSpinEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.installmentsSpinEdit.Name = "installmentsSpinEdit";
+            this.installmentsSpinEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.installmentsSpinEditLabel, 0, 5);
+            this.layoutPanel.Controls.Add(this.installmentsSpinEdit, 1, 5);
+            // 
+            // downPaymentSpinEdit
+            // 
+            this.downPaymentSpinEditLabel.AutoSize = true;
+            this.downPaymentSpinEditLabel.Text = "Down Payment";
+            this.downPaymentSpinEditLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.downPaymentSpinEdit.Name = "downPaymentSpinEdit";
+            this.downPaymentSpinEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.downPaymentSpinEditLabel, 0, 6);
+            this.layoutPanel.Controls.Add(this.downPaymentSpinEdit, 1, 6);
+            // 
             // selectPolicyCustomerControl
             // 
             this.selectPolicyCustomerControl.Name = "selectPolicyCustomerControl";
             this.selectPolicyCustomerControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.selectPolicyCustomerControl.Height = 60;
-            this.layoutPanel.Controls.Add(this.selectPolicyCustomerControl, 0, 5);
+            this.layoutPanel.Controls.Add(this.selectPolicyCustomerControl, 0, 7);
             this.layoutPanel.SetColumnSpan(this.selectPolicyCustomerControl, 2);
             // 
             // producersGridControl
@@ -130,7 +160,7 @@ namespace SoldeLin.Policies.Forms
             this.producersGridControl.Name = "producersGridControl";
             this.producersGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.producersGridControl.Height = 90;
-            this.layoutPanel.Controls.Add(this.producersGridControl, 0, 6);
+            this.layoutPanel.Controls.Add(this.producersGridControl, 0, 8);
             this.layoutPanel.SetColumnSpan(this.producersGridControl, 2);
             // 
             // installmentsButtonPanel
@@ -138,7 +168,7 @@ namespace SoldeLin.Policies.Forms
             this.installmentsButtonPanel.Name = "installmentsButtonPanel";
             this.installmentsButtonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.installmentsButtonPanel.Height = 30;
-            this.layoutPanel.Controls.Add(this.installmentsButtonPanel, 0, 7);
+            this.layoutPanel.Controls.Add(this.installmentsButtonPanel, 0, 9);
             this.layoutPanel.SetColumnSpan(this.installmentsButtonPanel, 2);
             // 
             // installmentsGridControl
@@ -146,7 +176,7 @@ namespace SoldeLin.Policies.Forms
             this.installmentsGridControl.Name = "installmentsGridControl";
             this.installmentsGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.installmentsGridControl.Height = 110;
-            this.layoutPanel.Controls.Add(this.installmentsGridControl, 0, 8);
+            this.layoutPanel.Controls.Add(this.installmentsGridControl, 0, 10);
             this.layoutPanel.SetColumnSpan(this.installmentsGridControl, 2);
             // 
             // risksButtonPanel
@@ -154,7 +184,7 @@ namespace SoldeLin.Policies.Forms
             this.risksButtonPanel.Name = "risksButtonPanel";
             this.risksButtonPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.risksButtonPanel.Height = 30;
-            this.layoutPanel.Controls.Add(this.risksButtonPanel, 0, 9);
+            this.layoutPanel.Controls.Add(this.risksButtonPanel, 0, 11);
             this.layoutPanel.SetColumnSpan(this.risksButtonPanel, 2);
             // 
             // risksGridControl
@@ -162,7 +192,7 @@ namespace SoldeLin.Policies.Forms
             this.risksGridControl.Name = "risksGridControl";
             this.risksGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.risksGridControl.Height = 90;
-            this.layoutPanel.Controls.Add(this.risksGridControl, 0, 10);
+            this.layoutPanel.Controls.Add(this.risksGridControl, 0, 12);
             this.layoutPanel.SetColumnSpan(this.risksGridControl, 2);
             // 
             // coveragesGridControl
@@ -170,13 +200,13 @@ namespace SoldeLin.Policies.Forms
             this.coveragesGridControl.Name = "coveragesGridControl";
             this.coveragesGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.coveragesGridControl.Height = 80;
-            this.layoutPanel.Controls.Add(this.coveragesGridControl, 0, 11);
+            this.layoutPanel.Controls.Add(this.coveragesGridControl, 0, 13);
             this.layoutPanel.SetColumnSpan(this.coveragesGridControl, 2);
             // 
             // PolicyEditForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.ClientSize = new System.Drawing.Size(640, 762);
+            this.ClientSize = new System.Drawing.Size(640, 822);
             this.Controls.Add(this.layoutPanel);
             this.Name = "PolicyEditForm";
             this.Text = "PolicyEditForm";

@@ -85,6 +85,8 @@ namespace SoldeLin.Policies.Forms
             effectiveDateEdit.DataBindings.Add("EditValue", term, "EffectiveDate", true, DataSourceUpdateMode.OnPropertyChanged);
             expirationDateEdit.DataBindings.Add("EditValue", term, "ExpirationDate", true, DataSourceUpdateMode.OnPropertyChanged);
             premiumSpinEdit.DataBindings.Add("EditValue", term, "FullTermPremium", true, DataSourceUpdateMode.OnPropertyChanged);
+            installmentsSpinEdit.DataBindings.Add("EditValue", term, "NumberOfInstallments", true, DataSourceUpdateMode.OnPropertyChanged);
+            downPaymentSpinEdit.DataBindings.Add("EditValue", term, "DownPayment", true, DataSourceUpdateMode.OnPropertyChanged);
             selectPolicyCustomerControl.DataSource = term.Policy;
 
             producersGridControl.DataSource = PolicyEditPresenter.Producers;
