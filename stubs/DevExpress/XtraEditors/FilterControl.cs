@@ -30,7 +30,7 @@ namespace DevExpress.XtraEditors
         {
             FilterColumns = new FilterColumnCollection();
             _group.Items.AddRange(new object[] { "And", "Or", "NotAnd", "NotOr" });
-            var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30, WrapContents = false };
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, WrapContents = true };
             var addClause = new Button { Text = "Add condition", AutoSize = true };
             var addGroup = new Button { Text = "Add group", AutoSize = true };
             var remove = new Button { Text = "Remove", AutoSize = true };
