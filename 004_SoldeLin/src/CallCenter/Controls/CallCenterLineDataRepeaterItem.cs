@@ -9,6 +9,7 @@ using Entities.CallCenter.Classes;
 using CustomControls;
 using System.Reflection;
 using IMSGlyphs;
+using Constants = CustomControls.Constants;
 
 namespace SoldeLin.CallCenter.Controls
 {

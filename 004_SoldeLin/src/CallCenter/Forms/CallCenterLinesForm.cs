@@ -21,6 +21,7 @@ using SoldeLin.Core.Shared;
 using SoldeLin.Notes.Classes;
 
 using Message = Entities.Messaging.Message;
+using Constants = CustomControls.Constants;
 
 namespace SoldeLin.CallCenter.Forms
 {
@@ -178,7 +179,7 @@ namespace SoldeLin.CallCenter.Forms
 
                 // Flash and alert only for incoming calls that no user is assigned to. Updates to
                 // assigned calls just refresh the row.
-                if (value.CallDirection != CallDirection.Incoming || value.UserAssigned)
+                if (value.CallDirection != CallDirection.Inbound || value.UserAssigned)
                     return;
 
                 Methods.InvokeMethod(new MethodInvoker(() => SystemMethods.FlashWindow(this)), SystemGlobals.MainForm);

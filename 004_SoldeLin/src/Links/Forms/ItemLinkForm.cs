@@ -39,7 +39,7 @@ namespace SoldeLin.Links.Forms
 		{
 			// Selecting the starting section waits for Shown so the tree is already populated and
 			// visible.
-			itemLinkTreeControl1.SetStartingSection(NodeSection.Acord);
+			itemLinkTreeControl1.SetStartingSection(Notes.Controls.NoteSection.Acord);
 		}
 	}
 }

@@ -318,6 +318,14 @@ namespace SoldeLin.Notes.Classes
             }
         }
 
+        /// <summary>
+        /// An e-mail with files attached, optionally linked to the stored file they come from.
+        /// </summary>
+        public static bool NewEmail(Guid entityUID, List<string> fileAttachments, RefreshCallbackDelegate refreshMethod = null, FileHeader fileHeaders = null)
+        {
+            return NewEmail(entityUID, fileAttachments, null, refreshMethod, fileHeaders);
+        }
+
         public static bool NewEmailFromLink(Guid entityUID, string emailAddress, RefreshCallbackDelegate refreshMethod, bool isSMS = false)
         {
             // Complete e-mail settings are enough for any link. Texting settings count only when

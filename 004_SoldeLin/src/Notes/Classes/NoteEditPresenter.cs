@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Common.Constants;
 using static SystemShared.SystemGlobals;
-using Common = Common;
 
 namespace SoldeLin.Notes.Classes
 {
@@ -59,6 +58,11 @@ namespace SoldeLin.Notes.Classes
             }
 
             private INoteEditView NoteEditView => _view as INoteEditView;
+
+            /// <summary>
+            /// The signed-in user (the name User alone would also mean the entity type).
+            /// </summary>
+            private static User User => SystemShared.SystemGlobals.User;
                 
             public NoteHeader NoteHeader => _entity as NoteHeader;
 
@@ -66,6 +70,20 @@ namespace SoldeLin.Notes.Classes
             /// Null when the header has no notes; members that use Note assume at least one.
             /// </summary>
             public Note Note => NoteHeader.Notes.FirstOrDefault();
+
+        #endregion
+
+        #region Constructors
+
+            public NoteEditPresenter(INoteEditView view)
+            {
+                _view = view;
+                SplashScreenManager = UpdateManager.SplashScreenManager;
+                NewMethod = NewNote;
+                SelectMethod = GetNoteHeader;
+                SaveMethod = SaveNote;
+                AppendMethod = AppendNote;
+            }
 
         #endregion
 
@@ -98,7 +116,7 @@ namespace SoldeLin.Notes.Classes
                     NoteHeader.EntityUID = NoteHeader.CallData.EntityUID.Value;
                 }
 
-                Proxies.ProxyManager.ThinDataServiceProxy.SaveNote(noteHeader, SystemShared.SystemGlobals.User.UID);
+                Proxies.ProxyManager.ThinDataServiceProxy.SaveNote(NoteHeader, SystemShared.SystemGlobals.User.UID);
 
                 if (HasTaskOnLoad || NoteHeader.HasTask)
                 {
@@ -157,6 +175,21 @@ namespace SoldeLin.Notes.Classes
             private NoteHeader GetNoteHeader(Guid uid)
             {
                 return Proxies.ProxyManager.ThinDataServiceProxy.GetNoteHeader(uid);
+            }
+
+            private NoteHeader NewNote(Guid masterUID)
+            {
+                return Proxies.ProxyManager.ThinDataServiceProxy.NewNote(masterUID);
+            }
+
+            /// <summary>
+            /// The stored thread with a new, empty note in front of its notes.
+            /// </summary>
+            private NoteHeader AppendNote(Guid uid)
+            {
+                NoteHeader noteHeader = GetNoteHeader(uid);
+                noteHeader.Notes.Insert(0, new Note { UID = Guid.NewGuid(), NoteHeaderUID = noteHeader.UID, NoteHeader = noteHeader }.MarkAsAdded());
+                return noteHeader;
             }
 
             /// <summary>
@@ -476,6 +509,30 @@ namespace SoldeLin.Notes.Classes
 
         #region Attaches and Detaches
         
+        /// <summary>
+        /// Links the record the note is started from (a file, a policy, an ACORD form or a
+        /// contact); anything else is left off.
+        /// </summary>
+        public void AttachEntity(object attachment)
+        {
+            if (attachment is FileHeader)
+            {
+                AttachFile(attachment as FileHeader);
+            }
+            else if (attachment is Policy)
+            {
+                AttachPolicy(attachment as Policy);
+            }
+            else if (attachment is Entities.AcordForm)
+            {
+                AttachAcordForm(attachment as Entities.AcordForm);
+            }
+            else if (attachment is Contact)
+            {
+                AttachContact(attachment as Contact);
+            }
+        }
+
         #region Policy
 
         public void AttachPolicy(Policy policy)
@@ -555,7 +612,7 @@ namespace SoldeLin.Notes.Classes
 
             foreach (Microsoft.Office.Interop.Outlook.Attachment attachment in mailItem.Attachments)
             {
-                FileHeader fileHeader = Methods.FileHeaderFromOutlookAttachment(NoteHeader.EntityUID, User.Profile.FileCenterRights.AllowUnlockedAttachments, attachment);
+                FileHeader fileHeader = FileCenter.Classes.Methods.FileHeaderFromOutlookAttachment(NoteHeader.EntityUID, User.Profile.FileCenterRights.AllowUnlockedAttachments, attachment);
 
                 if (fileHeader != null)
                 {

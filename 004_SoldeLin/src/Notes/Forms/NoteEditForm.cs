@@ -22,19 +22,14 @@ using Outlook = Microsoft.Office.Interop.Outlook;
 using SoldeLin.Email.Controls;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using NetAddress;
 using MimeKit;
 using SoldeLin.Tasks.Controls;
-using Entities.FileCenter;
 using AdminLib.System.Shared.Data;
 using ReportEntities;
 using IMSLib;
-using SoldeLin.Reports.Datasources;
-using SoldeLin.Reports;
 using SoldeLin.Links.Forms;
 using SoldeLin.Shared;
 using LinkToMyAgent.Classes;
-using SoldeLin.Reports.ReportBase;
 using SoldeLin.CallCenter.Controls;
 using SoldeLin.CallCenter.Forms;
 
@@ -475,7 +470,7 @@ namespace SoldeLin.Notes.Forms
 
             // The attachments tab appears only for headers added in this session, not for ones
             // already stored.
-            emailAttachmentsControlGroup.Visibility = NotePresenter.NoteHeader.FileHeaders.Any(h => h.ChangeTracker.State == ObjectState.New) ? LayoutVisibility.Always : LayoutVisibility.Never;
+            emailAttachmentsControlGroup.Visibility = NotePresenter.NoteHeader.FileHeaders.Any(h => h.ChangeTracker.State == ObjectState.Added) ? LayoutVisibility.Always : LayoutVisibility.Never;
             UpdateTabVisibility();
         }
 
