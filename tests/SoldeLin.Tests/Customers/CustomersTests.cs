@@ -59,7 +59,9 @@ namespace SoldeLin.Tests
         public void A_new_customer_takes_the_users_defaults_and_its_save_fires_the_trigger_lists_it_sends_CUST_and_logs_it()
         {
             var sent = new List<Entities.Messaging.Message>();
+            var updates = new List<object>();
             Globals.MessageSwitchboard.RegisterClient(Guid.NewGuid(), "CUST", m => sent.Add(m));
+            UpdateManager.CustomerUpdated += updates.Add;
             using (var form = new RevisedCustomerEditForm(false))
             {
                 Guid uid = form.New();
@@ -75,6 +77,8 @@ namespace SoldeLin.Tests
 
                 Assert.Equal("Helen Park", Thin.GetCustomer(uid).DisplayName);
                 Assert.Equal(SystemGlobals.User.DisplayName, ProxyManager.ReportingServiceProxy.GetCreatedCustomersView(uid).CreatedBy);
+                Assert.Contains(updates, u => (u as ReportEntities.ReportViews.CreatedCustomersView)?.EntityUID == uid);
+                UpdateManager.CustomerUpdated -= updates.Add;
                 Assert.Contains(Thin.GetEntityActivities(uid), a => a.ActivityCode == "ADD");
                 WaitFor(() => Thin.GetEntitySummary(uid).TaskCount == 1 && sent.Any(m => Equals(m.Detail, uid)));
                 Assert.Equal(1, Thin.GetEntitySummary(uid).TaskCount);

@@ -380,8 +380,8 @@ namespace SoldeLin.Core.Shared
 
         public static void UpdateCustomer(object value)
         {
-            // A customer update with a detail that is not a Guid is ignored.
-            if (value is Guid && CustomerUpdated != null)
+            // The detail is the customer's Guid, or its created-customers row after a save.
+            if (value != null && CustomerUpdated != null)
             {
                 CustomerUpdated(value);
             }
