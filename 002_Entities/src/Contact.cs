@@ -330,12 +330,14 @@ namespace Entities
         private string _locationZip;
 
         /// <summary>
-        /// The contact's first and last name.
+        /// The contact's first and last name, unless a display name was set.
         /// </summary>
         public string DisplayName
         {
-            get { return ((FirstName ?? string.Empty) + " " + (LastName ?? string.Empty)).Trim(); }
+            get { return _displayName ?? ((FirstName ?? string.Empty) + " " + (LastName ?? string.Empty)).Trim(); }
+            set { _displayName = value; }
         }
+        private string _displayName;
 
         /// <summary>
         /// The contact's addresses, when read with them.

@@ -7,10 +7,11 @@ using System.Runtime.Serialization;
 namespace Entities.PolicyAlerts
 {
     /// <summary>
-    /// The header of a downloaded alert; its claim transaction is deleted with it.
+    /// The header of a downloaded alert (activity note or claim); its claim transaction is deleted with it.
     /// </summary>
     [DataContract(IsReference = true)]
     [KnownType(typeof(ClaimTransaction))]
+    [KnownType(typeof(ActivityNoteTransaction))]
     public class AlertHeader : IObjectWithChangeTracker, INotifyPropertyChanged
     {
         #region Primitive Properties
@@ -35,6 +36,157 @@ namespace Entities.PolicyAlerts
         }
         private System.Guid _uID;
 
+
+        [DataMember]
+        public string AlertType
+        {
+            get { return _alertType; }
+            set
+            {
+                if (!Equals(_alertType, value))
+                {
+                    _alertType = value;
+                    OnPropertyChanged("AlertType");
+                }
+            }
+        }
+        private string _alertType;
+
+        [DataMember]
+        public string Status
+        {
+            get { return _status; }
+            set
+            {
+                if (!Equals(_status, value))
+                {
+                    _status = value;
+                    OnPropertyChanged("Status");
+                }
+            }
+        }
+        private string _status;
+
+        [DataMember]
+        public Guid? UserUID
+        {
+            get { return _userUID; }
+            set
+            {
+                if (!Equals(_userUID, value))
+                {
+                    _userUID = value;
+                    OnPropertyChanged("UserUID");
+                }
+            }
+        }
+        private Guid? _userUID;
+
+        [DataMember]
+        public DateTime ImportStamp
+        {
+            get { return _importStamp; }
+            set
+            {
+                if (!Equals(_importStamp, value))
+                {
+                    _importStamp = value;
+                    OnPropertyChanged("ImportStamp");
+                }
+            }
+        }
+        private DateTime _importStamp;
+
+        [DataMember]
+        public DateTime? TransactionDate
+        {
+            get { return _transactionDate; }
+            set
+            {
+                if (!Equals(_transactionDate, value))
+                {
+                    _transactionDate = value;
+                    OnPropertyChanged("TransactionDate");
+                }
+            }
+        }
+        private DateTime? _transactionDate;
+
+        [DataMember]
+        public Guid? PolicyUID
+        {
+            get { return _policyUID; }
+            set
+            {
+                if (!Equals(_policyUID, value))
+                {
+                    _policyUID = value;
+                    OnPropertyChanged("PolicyUID");
+                }
+            }
+        }
+        private Guid? _policyUID;
+
+        [DataMember]
+        public string PolicyNumber
+        {
+            get { return _policyNumber; }
+            set
+            {
+                if (!Equals(_policyNumber, value))
+                {
+                    _policyNumber = value;
+                    OnPropertyChanged("PolicyNumber");
+                }
+            }
+        }
+        private string _policyNumber;
+
+        [DataMember]
+        public string PolicyLOB
+        {
+            get { return _policyLOB; }
+            set
+            {
+                if (!Equals(_policyLOB, value))
+                {
+                    _policyLOB = value;
+                    OnPropertyChanged("PolicyLOB");
+                }
+            }
+        }
+        private string _policyLOB;
+
+        [DataMember]
+        public string PolicyNAIC
+        {
+            get { return _policyNAIC; }
+            set
+            {
+                if (!Equals(_policyNAIC, value))
+                {
+                    _policyNAIC = value;
+                    OnPropertyChanged("PolicyNAIC");
+                }
+            }
+        }
+        private string _policyNAIC;
+
+        [DataMember]
+        public string InsuredName
+        {
+            get { return _insuredName; }
+            set
+            {
+                if (!Equals(_insuredName, value))
+                {
+                    _insuredName = value;
+                    OnPropertyChanged("InsuredName");
+                }
+            }
+        }
+        private string _insuredName;
+
         #endregion
 
         #region Navigation Properties
@@ -55,6 +207,21 @@ namespace Entities.PolicyAlerts
             }
         }
         private ClaimTransaction _claimTransaction;
+
+        [DataMember]
+        public ActivityNoteTransaction ActivityNoteTransaction
+        {
+            get { return _activityNoteTransaction; }
+            set
+            {
+                if (!ReferenceEquals(_activityNoteTransaction, value))
+                {
+                    _activityNoteTransaction = value;
+                    OnNavigationPropertyChanged("ActivityNoteTransaction");
+                }
+            }
+        }
+        private ActivityNoteTransaction _activityNoteTransaction;
 
         #endregion
 

@@ -750,7 +750,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ScrollVisibility HorzScrollVisibility { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
         public int RowHeight { get; set; } = -1;
-        public int GroupCount { get { return Columns.Count(c => c.GroupIndex >= 0); } }
+        /// <summary>Setting it groups by the first sort columns (as many as given) and ungroups the rest.</summary>
+        public int GroupCount
+        {
+            get { return Columns.Count(c => c.GroupIndex >= 0); }
+            set
+            {
+                for (int i = 0; i < SortInfo.Count; i++)
+                    SortInfo[i].Column.GroupIndex = i < value ? i : -1;
+            }
+        }
         public string ViewCaption { get; set; }
 
         public event RowCellStyleEventHandler RowCellStyle;
