@@ -102,3 +102,7 @@ CREATE TABLE IF NOT EXISTS AL3Transaction (UID TEXT PRIMARY KEY, PolicyNumber TE
 -- Triggers: each fired trigger is logged; the agency's actions for a trigger code create tasks.
 CREATE TABLE IF NOT EXISTS TriggerLog (UID TEXT PRIMARY KEY, EntityUID TEXT, TriggerCode TEXT NOT NULL, SubCode TEXT, RecordType TEXT, RecordUID TEXT, UserUID TEXT, FiredDate TEXT);
 CREATE TABLE IF NOT EXISTS TriggerAction (UID TEXT PRIMARY KEY, TriggerCode TEXT NOT NULL, SubCode TEXT, TaskDescription TEXT NOT NULL, DueInDays INTEGER NOT NULL DEFAULT 0, AssignToUID TEXT);
+
+-- What a user with agency record rights may see and do of agency records.
+CREATE TABLE IF NOT EXISTS AgencyRecordRights (UserUID TEXT PRIMARY KEY, ShowNotes INTEGER NOT NULL DEFAULT 0, ShowFileCenter INTEGER NOT NULL DEFAULT 0,
+  AllowEdit INTEGER NOT NULL DEFAULT 0, AllowMerge INTEGER NOT NULL DEFAULT 0);

@@ -63,3 +63,8 @@ INSERT OR IGNORE INTO Activity (UID, EntityUID, Section, ActivityCode, UserUID, 
 INSERT INTO TriggerAction (UID, TriggerCode, SubCode, TaskDescription, DueInDays, AssignToUID) VALUES
  ('c6000000-0000-4000-8000-000000000001', 'CUSTC', NULL, 'Welcome call to the new customer', 3, NULL),
  ('c6000000-0000-4000-8000-000000000002', 'PRSPC', NULL, 'Follow up with the new prospect', 7, NULL);
+
+-- Agency record rights: the administrator may do everything, Jane Carter may not merge.
+INSERT INTO AgencyRecordRights (UserUID, ShowNotes, ShowFileCenter, AllowEdit, AllowMerge) VALUES
+ ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 1, 1, 1, 1),
+ ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 1, 1, 1, 0);
