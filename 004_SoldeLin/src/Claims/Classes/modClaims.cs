@@ -10,6 +10,7 @@ using System.IO;
 
 using SystemShared;
 
+using Entities;
 using Entities.PolicyAlerts;
 using Proxies;
 using Proxies.ThickDataServiceProxy;

@@ -128,6 +128,7 @@ namespace SoldeLin.PolicyAlerts.Classes
                     UpdateManager.AlertUpdated?.Invoke(header.UID);
                 }
 
+                UpdateManager.CloseWaitForm();
                 return result;
             }
 

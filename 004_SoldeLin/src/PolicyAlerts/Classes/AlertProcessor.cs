@@ -43,13 +43,13 @@ namespace SoldeLin.PolicyAlerts.Classes
                             using (var filtered = new MimeKit.IO.FilteredStream(stream))
                             {
                                 filtered.Add(MimeKit.IO.Filters.DecoderFilter.Create("base64"));
-                                bodyPart.ContentObject.DecodeTo(filtered);
+                                bodyPart.Content.DecodeTo(filtered);
                                 return stream.ToArray();
                             }
                         }
                         else
                         {
-                            bodyPart.ContentObject.DecodeTo(stream);
+                            bodyPart.Content.DecodeTo(stream);
                             return stream.ToArray();
                         }
                     }
@@ -159,7 +159,7 @@ namespace SoldeLin.PolicyAlerts.Classes
                                 Dictionary<string, Guid> triggerDictionary = TriggerHandler.BuildTriggerDictionary("POL", alertHeaderView.PolicyUID.GetValueOrDefault());
                                 // The trigger code is the activity note type when present,
                                 // otherwise the alert type code.
-                                TriggerHandler.FireTrigger(alertHeaderView.CustomerUID, triggerDictionary, SystemGlobals.User.UID, "ALERT", string.IsNullOrEmpty(alertHeaderView.ActivityNoteType) ? alertHeaderView.AlertTypeCode : alertHeaderView.ActivityNoteType, true);
+                                TriggerHandler.FireTrigger(alertHeaderView.CustomerUID.GetValueOrDefault(), triggerDictionary, SystemGlobals.User.UID, "ALERT", string.IsNullOrEmpty(alertHeaderView.ActivityNoteType) ? alertHeaderView.AlertTypeCode : alertHeaderView.ActivityNoteType, true);
                             }
                         }
                     }

@@ -287,8 +287,8 @@ namespace SoldeLin.PolicyAlerts.Classes
                 return string.Empty;
             }
 
-            var firstName = GetElementValue(nameElement, Constants.GivenNameElement);
-            var lastName = GetElementValue(nameElement, Constants.SurnameElement);
+            var firstName = GetElementValue(GetElement(nameElement, Constants.PersonNameElement), Constants.GivenNameElement);
+            var lastName = GetElementValue(GetElement(nameElement, Constants.PersonNameElement), Constants.SurnameElement);
 
             // A missing given name or surname formats as empty, and Trim removes the leftover
             // space.

@@ -405,11 +405,13 @@ namespace SoldeLin.PolicyAlerts.Controls
             _filterDays = days;
             _filterStatus = status;
             _filterType = type;
+            FilterData();
         }
 
         public void FilterData(int days)
         {
             _filterDays = days;
+            FilterData();
         }
         private void FilterData()
         {

@@ -250,7 +250,7 @@ namespace SoldeLin.ProspectImporter.Forms
                     form.SetTags(_selectedTags, ProxyManager.ThinDataServiceProxy.GetCustomerTags());
 
                     form.ShowDialog(false);
-                    txtTags.Text = Tag.GetTagsAsDelimitedString(_selectedTags, "; ");
+                    txtTags.Text = Entities.Tag.GetTagsAsDelimitedString(_selectedTags, "; ");
                 }
             }
             catch (Exception ex)
