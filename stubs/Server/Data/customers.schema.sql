@@ -29,7 +29,8 @@ ALTER TABLE [User] ADD COLUMN DefaultCSRUID TEXT;
 -- The customers and agency records as the program's entities read them; a record without a primary contact takes its first contact.
 CREATE VIEW IF NOT EXISTS Customer AS
 SELECT e.UID, e.AgencyUID, e.CSRUID, e.ProducerUID, e.CustomerType, e.CustomerLine, e.Active, e.CustomerSince, e.EntityName AS DisplayName, e.Comments, e.InactiveDate,
-  e.InactiveReason, COALESCE(e.PrimaryContactUID, (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID)) AS PrimaryContactUID
+  e.InactiveReason, COALESCE(e.PrimaryContactUID, (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID)) AS PrimaryContactUID,
+  EXISTS (SELECT 1 FROM Contact ct WHERE ct.EntityUID = e.UID AND IFNULL(ct.Email, '') <> '') AS AllowEmail
 FROM Entity e WHERE e.EntityType <> 'Agency Record';
 CREATE VIEW IF NOT EXISTS AgencyRecord AS
 SELECT e.UID, e.AgencyUID, e.Active, e.EntityName AS DisplayName, e.ShortName, e.Comments, e.InactiveDate, e.InactiveReason,
