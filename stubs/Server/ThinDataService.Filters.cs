@@ -18,7 +18,17 @@ namespace Server
 
         public List<AttachmentFileTypesView> GetAttachmentFileTypes() => Db.Query<AttachmentFileTypesView>("SELECT * FROM AttachmentFileTypesView ORDER BY Description");
 
-        public List<FileFolder> GetFileFolders(string entityType) => Db.Query<FileFolder>("SELECT * FROM FileFolder WHERE EntityType = @p0 OR EntityType IS NULL ORDER BY DisplayName", entityType);
+        /// <summary>
+        /// Each folder comes with the users that may see it.
+        /// </summary>
+        public List<FileFolder> GetFileFolders(string entityType)
+        {
+            var folders = Db.Query<FileFolder>("SELECT * FROM FileFolder WHERE EntityType = @p0 OR EntityType IS NULL ORDER BY DisplayName", entityType);
+            foreach (FileFolder folder in folders)
+                foreach (UserFolder userFolder in Db.Query<UserFolder>("SELECT * FROM UserFolder WHERE FolderUID = @p0", folder.UID))
+                    folder.UserFolders.Add(userFolder);
+            return folders;
+        }
 
         public List<CategoriesView> GetCategories(bool activeOnly) => Db.Query<CategoriesView>("SELECT * FROM CategoriesView WHERE Active = 1 OR @p0 = 0 ORDER BY DisplayName", activeOnly);
 

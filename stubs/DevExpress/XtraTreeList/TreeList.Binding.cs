@@ -101,12 +101,13 @@ namespace DevExpress.XtraTreeList
         {
             if (_bindingSource != null)
             {
-                _bindingSource.ListChanged -= BindingSourceListChanged;
+                _bindingSource.CurrencyManager.ListChanged -= BindingSourceListChanged;
             }
             _bindingSource = DataSource as BindingSource;
             if (_bindingSource != null)
             {
-                _bindingSource.ListChanged += BindingSourceListChanged;
+                // The currency manager's notice comes once its position fits the changed list.
+                _bindingSource.CurrencyManager.ListChanged += BindingSourceListChanged;
             }
             Rebuild(null);
         }
@@ -174,10 +175,18 @@ namespace DevExpress.XtraTreeList
             return new TreeListHitInfo { Node = GetNodeAt(point) as TreeListNode };
         }
 
+        /// <summary>
+        /// With the nodes the focus goes back to the first row, so that a shorter list bound next
+        /// finds the source's position inside it.
+        /// </summary>
         public void ClearNodes()
         {
             _nodes.Clear();
             Nodes.Clear();
+            if (_bindingSource != null && _bindingSource.Count > 0)
+            {
+                _bindingSource.Position = 0;
+            }
         }
 
         internal void HideNode(TreeListNode node)
@@ -204,9 +213,17 @@ namespace DevExpress.XtraTreeList
             if (_bindingSource != null && node != null)
             {
                 int index = _bindingSource.IndexOf(node.Row);
-                if (index >= 0 && _bindingSource.Position != index)
+                try
                 {
-                    _bindingSource.Position = index;
+                    if (index >= 0 && _bindingSource.Position != index)
+                    {
+                        _bindingSource.Position = index;
+                    }
+                }
+                catch (IndexOutOfRangeException)
+                {
+                    // While the source is being reset its old position can lie past the new
+                    // list; the position follows with the next focus.
                 }
             }
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(_oldFocused, node));

@@ -419,6 +419,10 @@ namespace SoldeLin.FileCenter.Classes
             // names with spaces reach it as one argument.
             string assemblyPath = Path.GetDirectoryName(Application.ExecutablePath);
             
+            // Where the helper is not installed (it is a Windows program), the file keeps its size.
+            if (!File.Exists(assemblyPath + @"\DocumentDownsizer.exe"))
+                return;
+
             UpdateManager.ShowWaitForm("Formatting Images", DevExpress.XtraWaitForm.ShowFormOnTopMode.AboveAll);
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(assemblyPath + @"\DocumentDownsizer.exe", "\"" + fileName + "\"");
 

@@ -25,19 +25,19 @@ namespace SoldeLin.FileCenter.Classes
             string extention = Path.GetExtension(fileName);
             fileName = "*" + extention;
             SHFILEINFO fileInfo = new SHFILEINFO();
-            if(largeIcon)
-            {
-                SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), SHGFI_ICON | SHGFI_LARGEICON | SHGFI_USEFILEATTRIBUTES);
-            }
-            else
-            {
-                SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
-            }
-
             try
             {
-                // A failed lookup leaves hIcon zero. FromHandle then throws, and null is returned
-                // instead.
+                // shell32 is a Windows library; elsewhere the call throws DllNotFoundException and
+                // no icon is returned, as for a failed lookup.
+                if(largeIcon)
+                {
+                    SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), SHGFI_ICON | SHGFI_LARGEICON | SHGFI_USEFILEATTRIBUTES);
+                }
+                else
+                {
+                    SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
+                }
+
                 return Icon.FromHandle(fileInfo.hIcon);
             }
             catch

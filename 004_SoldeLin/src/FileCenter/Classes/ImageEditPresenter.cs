@@ -63,7 +63,7 @@ namespace SoldeLin.FileCenter.Classes
 
 		private void SaveImage(object fileHeader)
 		{
-			ProxyManager.ThickDataServiceProxy.SaveFileHeader(fileHeader, SystemGlobals.User.UID, true);
+			ProxyManager.ThickDataServiceProxy.SaveFileHeader((FileHeader)fileHeader, SystemGlobals.User.UID, true);
 		}
 
 		private FileHeader GetFileHeader(Guid fileHeaderUID)

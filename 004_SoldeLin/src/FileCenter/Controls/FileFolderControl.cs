@@ -18,6 +18,7 @@ using SoldeLin.FileCenter.Forms;
 using Proxies;
 using SystemShared;
 using IMSGlyphs;
+using Methods = SoldeLin.FileCenter.Classes.Methods;
 
 
 namespace SoldeLin.FileCenter.Controls
