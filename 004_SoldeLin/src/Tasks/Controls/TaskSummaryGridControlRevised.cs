@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using CustomControls;
+using Entities;
+
+namespace SoldeLin.Tasks.Controls
+{
+    /// <summary>
+    /// The task list of the tasks dashboard: one row per task and assigned user.
+    /// </summary>
+    public class TaskSummaryGridControlRevised : BaseGridControl
+    {
+        /// <summary>
+        /// A double click does not open the task (the dashboard handles its rows itself).
+        /// </summary>
+        public bool DisableDoubleClick { get; set; }
+
+        public TasksView Selected()
+        {
+            return Selected<TasksView>();
+        }
+
+        /// <summary>
+        /// The dashboard shows the task, the entity, the due date and the assigned user's answer.
+        /// </summary>
+        public void SetupForDashboard()
+        {
+            gridView.Columns.Clear();
+            foreach (string field in new[] { "Description", "EntityDisplayName", "DueDate", "VerificationStatus" })
+            {
+                gridView.Columns.AddField(field).Visible = true;
+            }
+        }
+
+        public void RefreshDashboardData(object data)
+        {
+            DataSource = data as List<TasksView> ?? new List<TasksView>();
+        }
+    }
+}
