@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DevExpress.XtraLayout;
+using Entities;
+using Entities.Constants;
+using Proxies;
+using SoldeLin.Core.Shared;
+using SoldeLin.Notes.Forms;
+using SoldeLin.Tasks.Controls;
+using SoldeLin.Tasks.Forms;
+using SystemShared;
+using Xunit;
+using NoteFormManager = SoldeLin.Notes.Classes.FormManager;
+
+namespace SoldeLin.Tests
+{
+    public class TasksTests : IDisposable
+    {
+        private static readonly Guid Jane = Guid.Parse("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102");
+
+        public TasksTests()
+        {
+            TestSession.Start();
+            UpdateManager.TaskOnSideBar = new TaskFilterControl();
+            UpdateManager.TasksInScheduler = new TaskSummaryGridControl();
+            UpdateManager.ActionRequired = new LayoutControlGroup();
+        }
+
+        public void Dispose()
+        {
+            UpdateManager.TaskOnSideBar = null;
+        }
+
+        private static NoteHeader SaveTask(string description, Guid assignedTo, int percentComplete = 0)
+        {
+            NoteEditForm form = NotesTests.OpenNote(() => NoteFormManager.NewTask(NotesTests.Robert, null));
+            NoteHeader header = NotesTests.Write(form, description, "Task text.");
+            header.Task.PrimaryUserUID = assignedTo;
+            header.Task.PercentComplete = percentComplete;
+            Reach.Field<TaskEditControl>(form, "taskEditControl1").DataSource = header.Task;
+            form.Presenter.Save();
+            return header;
+        }
+
+        private static List<TasksView> Listed()
+        {
+            return (List<TasksView>)UpdateManager.TaskOnSideBar.TaskGrid.DataSource;
+        }
+
+        [Fact]
+        public void A_new_task_is_listed_in_the_side_panel_and_the_filter_narrows_the_list()
+        {
+            NoteHeader header = SaveTask("Send renewal offer " + Guid.NewGuid().ToString("N"), SystemGlobals.User.UID);
+
+            UpdateManager.UpdateFilteredTasks();
+            Assert.Contains(Listed(), t => t.NoteHeaderUID == header.UID && t.VerificationStatus == "A");
+
+            UpdateManager.TaskOnSideBar.TaskContains = "no task has this text";
+            UpdateManager.UpdateFilteredTasks();
+            Assert.Empty(Listed());
+        }
+
+        [Fact]
+        public void A_task_saved_at_100_percent_is_completed_and_leaves_the_open_list()
+        {
+            NoteHeader header = SaveTask("Done already " + Guid.NewGuid().ToString("N"), SystemGlobals.User.UID, 100);
+
+            UpdateManager.UpdateFilteredTasks();
+            Assert.DoesNotContain(Listed(), t => t.NoteHeaderUID == header.UID);
+            UpdateManager.TaskOnSideBar.IncludeCompleted = true;
+            UpdateManager.UpdateFilteredTasks();
+            Assert.Contains(Listed(), t => t.NoteHeaderUID == header.UID && t.Completed);
+        }
+
+        [Fact]
+        public void Accepting_a_task_in_the_verification_window_verifies_it()
+        {
+            NoteHeader fromJane = ProxyManager.ThinDataServiceProxy.NewNote(NotesTests.Robert);
+            fromJane.Description = "From Jane " + Guid.NewGuid().ToString("N");
+            fromJane.ToggleTaskAssigned();
+            fromJane.Task.PrimaryUserUID = SystemGlobals.User.UID;
+            fromJane.Task.TaskResources.Add(new TaskResource { UID = Guid.NewGuid(), UserUID = SystemGlobals.User.UID, VerificationStatus = "U" });
+            ProxyManager.ThinDataServiceProxy.SaveNote(fromJane, Jane);
+            UpdateManager.UpdateFilteredTasks();
+            TasksView seeded = UpdateManager.UnverifiedTasks.Single(t => t.NoteHeaderUID == fromJane.UID);
+
+            using (var form = new VerificationForm { Tasks = new List<TasksView> { seeded } })
+            {
+                form.Show();
+                var item = (VerificationRepeaterItem)Reach.Field<CustomControls.DataRepeaterContainer>(form, "dataRepeaterContainer1").Items[0];
+                Reach.Call(form, "dataRepeaterContainer1_OnItemSubmit", item, EventArgs.Empty);
+            }
+
+            UpdateManager.UpdateFilteredTasks();
+            Assert.DoesNotContain(UpdateManager.UnverifiedTasks, t => t.UID == seeded.UID);
+        }
+
+        [Fact]
+        public void A_declined_task_comes_back_to_its_writer_who_can_delete_it()
+        {
+            NoteHeader header = SaveTask("For Jane " + Guid.NewGuid().ToString("N"), Jane);
+            Guid taskUID = header.Task.UID;
+            Assert.Contains(ProxyManager.ThinDataServiceProxy.GetUnverifiedTasks(Jane), t => t.UID == taskUID);
+
+            ProxyManager.ThinDataServiceProxy.VerifyTask(taskUID, Jane, (int)ResourceVerificationActions.Declined);
+            TasksView returned = ProxyManager.ThinDataServiceProxy.GetUnverifiedTasks(SystemGlobals.User.UID).Single(t => t.UID == taskUID);
+            Assert.Equal("D", returned.VerificationStatus);
+
+            using (var form = new VerificationForm { Tasks = new List<TasksView> { returned } })
+            using (new DialogCloser(f => f is ConfirmTaskReassignment, f => Reach.Call(f, "okCancelControl1_OkClick", null, null)))
+            {
+                form.Show();
+                var item = (VerificationRepeaterItem)Reach.Field<CustomControls.DataRepeaterContainer>(form, "dataRepeaterContainer1").Items[0];
+                Reach.Call(form, "dataRepeaterContainer1_OnItemSubmit", item, EventArgs.Empty);
+            }
+
+            Assert.Null(ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Task);
+        }
+    }
+}
