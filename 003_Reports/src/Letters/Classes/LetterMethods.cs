@@ -96,7 +96,7 @@ namespace Reports.Letters.Classes
             // uses the code resolved by GetDatasetCode.
             string filterString = BuildSQLToPopulateLetters(datasetCode, BuildGuidStringForLetters(objectUIDList));
 
-            return DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode(datasetCode), filterString, new List<ParameterItem>(), string.Empty, true);
+            return DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode(datasetCode), filterString, new List<ParameterItem>(), string.Empty, true, null);
         }
 
         /// <summary>
@@ -318,7 +318,7 @@ namespace Reports.Letters.Classes
             if (string.IsNullOrEmpty(resultCode))
                 return false;
 
-            string datasetCode = UtilityMethods.GetDatasetCode(resultCode);
+            ReportDatasetCode datasetCode = UtilityMethods.GetDatasetCode(resultCode);
 
             var reportDataSource = UtilityMethods.CreateReportClass(datasetCode);
 

@@ -376,7 +376,7 @@ namespace Reports.Letters.Classes
                         }
 
                         //Get the datasource
-                        DataSource = DatasourceMethods.ReturnDataSource(FilterMethods.InsertUserAgencyRightsQuerySection(_report.SqlQueryText, displayField.Code, SystemGlobals.User), displayField, parameters);
+                        DataSource = DatasourceMethods.ReturnDataSource(FilterMethods.InsertUserAgencyRightsQuerySection(_report.SqlQueryText, displayField.Code, SystemGlobals.User), displayField, parameters, true);
                     }
                     else
                     {
@@ -461,7 +461,7 @@ namespace Reports.Letters.Classes
                         orderBySql = _getOrderBy ? UtilityMethods.GetOrderBySQL(_orderByForm, _report, ReportDatasetCode.Code) : FilterMethods.ReturnDefaultOrderBy(ReportDatasetCode.Code);
 
                        //Load the datasource
-                        DataSource = DatasourceMethods.ReturnDataSource(ReportDatasetCode, sqlQuery, parameters, orderBySql);
+                        DataSource = DatasourceMethods.ReturnDataSource(ReportDatasetCode, sqlQuery, parameters, orderBySql, true, null);
                     }
                 }
             }
