@@ -33,6 +33,26 @@ namespace Microsoft.Office.Interop.Outlook
         public string DisplayName { get; set; }
     }
 
+    public class Recipient
+    {
+        public string Address { get; set; } = string.Empty;
+
+        public AddressEntry AddressEntry { get; } = new AddressEntry();
+    }
+
+    public class AddressEntry
+    {
+        public ExchangeUser GetExchangeUser()
+        {
+            return new ExchangeUser();
+        }
+    }
+
+    public class ExchangeUser
+    {
+        public string PrimarySmtpAddress { get; set; } = string.Empty;
+    }
+
     public class Accounts : List<Account>
     {
     }
@@ -49,6 +69,11 @@ namespace Microsoft.Office.Interop.Outlook
         private readonly Dictionary<OlDefaultFolders, MAPIFolder> _folders = new Dictionary<OlDefaultFolders, MAPIFolder>();
 
         public Accounts Accounts { get; } = new Accounts();
+
+        /// <summary>
+        /// The profile's own address; empty while no account is set up.
+        /// </summary>
+        public Recipient CurrentUser { get; } = new Recipient();
 
         public void Logon(object profile, object password, object showDialog, object newSession)
         {
@@ -81,6 +106,15 @@ namespace Microsoft.Office.Interop.Outlook
             return _session;
         }
 
+        /// <summary>
+        /// The Outlook window; its selection holds the mail items the user picked.
+        /// </summary>
+        public Explorer ActiveExplorer()
+        {
+            return _explorer;
+        }
+        private static readonly Explorer _explorer = new Explorer();
+
         public object CreateItem(OlItemType itemType)
         {
             return new MailItem { Application = this };
@@ -91,6 +125,17 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public string FileName { get; set; }
         public string PathName { get; set; }
+
+        public string DisplayName
+        {
+            get { return FileName; }
+        }
+
+        /// <summary>Size in bytes.</summary>
+        public int Size
+        {
+            get { return (int)new FileInfo(PathName).Length; }
+        }
 
         public void SaveAsFile(string path)
         {
@@ -107,7 +152,7 @@ namespace Microsoft.Office.Interop.Outlook
             get { return _items.Count; }
         }
 
-        public Attachment Add(object source)
+        public Attachment Add(object source, object type = null, object position = null, object displayName = null)
         {
             var attachment = new Attachment { PathName = source as string, FileName = Path.GetFileName(source as string) };
             _items.Add(attachment);
@@ -126,17 +171,6 @@ namespace Microsoft.Office.Interop.Outlook
         public string To { get; set; }
         public string CC { get; set; }
         public string BCC { get; set; }
-        public string DisplayName
-        {
-            get { return FileName; }
-        }
-
-        /// <summary>Size in bytes.</summary>
-        public int Size
-        {
-            get { return (int)new FileInfo(PathName).Length; }
-        }
-
         public string Subject { get; set; }
         public string Body { get; set; }
         public string HTMLBody { get; set; }
@@ -169,6 +203,11 @@ namespace Microsoft.Office.Interop.Outlook
             destination.Items.Add(this);
             return this;
         }
+    }
+
+    public class Explorer
+    {
+        public Selection Selection { get; } = new Selection();
     }
 
     public class Selection : List<MailItem>
