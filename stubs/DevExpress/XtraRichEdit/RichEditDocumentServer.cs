@@ -96,6 +96,24 @@ namespace DevExpress.XtraRichEdit
                 SaveDocument(stream, format);
         }
 
+        /// <summary>The document as .docx bytes.</summary>
+        public byte[] OpenXmlBytes
+        {
+            get
+            {
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    SaveDocument(stream, DocumentFormat.OpenXml);
+                    return stream.ToArray();
+                }
+            }
+            set
+            {
+                using (MemoryStream stream = new MemoryStream(value))
+                    LoadDocument(stream, DocumentFormat.OpenXml);
+            }
+        }
+
         public void Dispose() { }
 
         object IMailMergeHost.MailMergeDataSource => Options.MailMerge.DataSource;

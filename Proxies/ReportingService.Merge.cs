@@ -1,0 +1,19 @@
+using System;
+using Entities.Merge;
+
+namespace Proxies.ReportingServiceProxy
+{
+    /// <summary>
+    /// Merge templates, the letters merged from them and the actions (queued e-mails) a merge makes.
+    /// </summary>
+    public partial interface IReportingService
+    {
+        MergeTemplateView GetMergeTemplateView(Guid templateUID);
+        string GetRtfContentFromTemplate(Guid templateUID);
+        byte[] GetWordDocFromTemplate(Guid templateUID);
+        void SaveMergedLetter(MergedLetter letter, bool update);
+        MergedLetter GetMergedLetter(Guid letterUID);
+        void DeleteMergedLetter(Guid letterUID);
+        void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent);
+    }
+}

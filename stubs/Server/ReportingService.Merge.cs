@@ -1,0 +1,34 @@
+// Stand-in for the missing server: merge templates, merged letters and merge actions.
+using System;
+using Entities.Merge;
+
+namespace Server
+{
+    public partial class ReportingService
+    {
+        public MergeTemplateView GetMergeTemplateView(Guid templateUID) => Db.QueryOne<MergeTemplateView>("SELECT * FROM MergeTemplateView WHERE UID = @p0", templateUID);
+
+        public string GetRtfContentFromTemplate(Guid templateUID) => Db.Scalar("SELECT RTF FROM MergeTemplate WHERE UID = @p0", templateUID) as string;
+
+        public byte[] GetWordDocFromTemplate(Guid templateUID) => Db.Scalar("SELECT WordDocument FROM MergeTemplate WHERE UID = @p0", templateUID) as byte[];
+
+        /// <summary>Writes the letter; a new one is dated now.</summary>
+        public void SaveMergedLetter(MergedLetter letter, bool update)
+        {
+            if (!update || letter.DateRan == default(DateTime))
+                letter.DateRan = DateTime.Now;
+            Db.Save("MergedLetter", letter);
+        }
+
+        public MergedLetter GetMergedLetter(Guid letterUID) => Db.QueryOne<MergedLetter>("SELECT * FROM MergedLetter WHERE UID = @p0", letterUID);
+
+        public void DeleteMergedLetter(Guid letterUID) => Db.Execute("DELETE FROM MergedLetter WHERE UID = @p0", letterUID);
+
+        public void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent)
+        {
+            mergeAction.Sent = mergeAction.Sent || sent;
+            Db.Save("MergeAction", mergeAction);
+            Db.Execute("UPDATE MergeAction SET UserUID = @p0 WHERE UID = @p1", userUID, mergeAction.UID);
+        }
+    }
+}
