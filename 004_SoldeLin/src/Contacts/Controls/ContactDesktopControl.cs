@@ -133,7 +133,9 @@ namespace SoldeLin.Contacts.Controls
             // splitContainer
             // 
             this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
             this.splitContainer.Name = "splitContainer";
+            this.splitContainer.Size = new System.Drawing.Size(600, 400);
             this.splitContainer.Panel1.Controls.Add(this.contactListBox);
             this.splitContainer.Panel2.Controls.Add(this.contactDisplayControl1);
             this.splitContainer.SplitterDistance = 180;

@@ -34,7 +34,7 @@ namespace SoldeLin.Customers.Forms
         private bool newGroup;
         
         private const int _CollapsedWidth = 450;
-        private const int _ExpandedWidth = 450;
+        private const int _ExpandedWidth = 620;
 
         private enum EnabledState
         {

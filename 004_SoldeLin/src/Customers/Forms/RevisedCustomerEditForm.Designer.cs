@@ -391,7 +391,7 @@ namespace SoldeLin.Customers.Forms
             // 
             // tagsSimpleButton
             // 
-            this.tagsSimpleButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tagsSimpleButton.Dock = System.Windows.Forms.DockStyle.Top;
             this.tagsSimpleButton.Name = "tagsSimpleButton";
             this.tagsSimpleButton.Size = new System.Drawing.Size(200, 20);
             this.tagsSimpleButton.TabIndex = 19;
