@@ -16,12 +16,6 @@ namespace Entities
         public string DisplayName { get; set; }
 
         [DataMember]
-        public bool Active { get; set; }
-
-        [DataMember]
-        public Guid AgencyUID { get; set; }
-
-        [DataMember]
         public string PrimaryContactName { get; set; }
 
         [DataMember]

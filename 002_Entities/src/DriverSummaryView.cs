@@ -4,19 +4,13 @@ using System.Runtime.Serialization;
 namespace Entities
 {
     /// <summary>
-    /// The driver part of a contact's summary: license and the violations on record.
+    /// The driver part of a contact's summary: date of birth and the number of violations on record.
     /// </summary>
     [DataContract]
     public class DriverSummaryView
     {
         [DataMember]
         public Guid UID { get; set; }
-
-        [DataMember]
-        public string LicenseNumber { get; set; }
-
-        [DataMember]
-        public string LicenseState { get; set; }
 
         [DataMember]
         public DateTime? DateOfBirth { get; set; }

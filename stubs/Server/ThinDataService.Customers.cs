@@ -153,7 +153,8 @@ namespace Server
             Db.Query<ContactSummaryView>("SELECT * FROM ContactSummaryView WHERE EntityUID = @p0 ORDER BY NameFormatted", entityUID);
 
         public DriverSummaryView GetDriverSummary(Guid contactUID) =>
-            Db.QueryOne<DriverSummaryView>("SELECT UID, DateOfBirth FROM Contact WHERE UID = @p0 AND IsDriver = 1", contactUID);
+            Db.QueryOne<DriverSummaryView>("SELECT c.UID, c.DateOfBirth, (SELECT COUNT(*) FROM DriverViolation v WHERE v.DriverUID = c.UID) AS ViolationCount " +
+                "FROM Contact c WHERE c.UID = @p0 AND c.IsDriver = 1", contactUID);
 
         public Contact NewContact(Guid entityUID) => new Contact { UID = Guid.NewGuid(), EntityUID = entityUID }.MarkAsAdded();
 

@@ -34,9 +34,6 @@ namespace Entities.Activities
         public string Description { get; set; }
 
         [DataMember]
-        public Guid? LinkedToUID { get; set; }
-
-        [DataMember]
         public DateTime EntryStamp { get; set; }
     }
 }
