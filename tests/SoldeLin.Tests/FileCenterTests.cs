@@ -105,12 +105,14 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void FolderTreeShowsTheFoldersOfTheEntityTypeAndFocusesOneByUID()
+        public void FileDesktopShowsTheEntityTypesFoldersAndTheFilesOfTheFocusedOne()
         {
             TestSession.Start();
-            FileFolderControl tree = Tree(out Form host);
-            using (host)
+            FileDesktopControl desktop = new FileDesktopControl();
+            using (Host(desktop))
             {
+                desktop.Display(Robert, "C");
+                FileFolderControl tree = Reach.Field<FileFolderControl>(desktop, "fileFolderControl");
                 Assert.Contains(tree.DataSource, f => f.DisplayName == "Correspondence");
                 Assert.DoesNotContain(tree.DataSource, f => f.EntityType == "R");
 
@@ -118,6 +120,7 @@ namespace SoldeLin.Tests
 
                 Assert.Equal("Correspondence", tree.Selected().DisplayName);
                 Assert.True(tree.ValidNode());
+                Assert.Contains(Reach.Field<ListView>(desktop, "filesListView").Items.Cast<ListViewItem>(), i => i.Text == "Driver list");
             }
         }
 
@@ -288,7 +291,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void SelectedPagesAreExportedForAnEmailAndTheSummaryBecomesANote()
+        public void SelectedPagesGoIntoANewEmailAndTheSummaryBecomesANote()
         {
             TestSession.Start();
             Guid uid = SavedDocument("Export me", Page("e1.png"), Page("e2.png"));
@@ -299,6 +302,9 @@ namespace SoldeLin.Tests
 
             List<string> exported = form.ImageViewer.ExportSelected(true);
             Assert.Equal(1, PageCount(File.ReadAllBytes(exported.Single())));
+            int emails = Application.OpenForms.OfType<SoldeLin.Notes.Forms.NoteEditForm>().Count();
+            Reach.Call(form.Presenter, "EmailSelected");
+            Assert.Equal(emails + 1, Application.OpenForms.OfType<SoldeLin.Notes.Forms.NoteEditForm>().Count());
 
             Header(form).Summary = "Call the insured about page two";
             Reach.Call(form.Presenter, "AddNote", false, false);
