@@ -14,6 +14,7 @@ namespace Server
         public static void Register()
         {
             SqliteFunction.RegisterFunction(typeof(GetDate));
+            SqliteFunction.RegisterFunction(typeof(HostName));
         }
 
         /// <summary>

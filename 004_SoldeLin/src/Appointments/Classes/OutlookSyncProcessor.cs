@@ -5,6 +5,7 @@ using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Outlook;
 using DevExpress.XtraScheduler.Outlook.Interop;
 using DevExpress.XtraScheduler.Xml;
+using Entities;
 using Entities.Appointments;
 using SoldeLin.Core.Shared;
 using Proxies;
@@ -205,7 +206,7 @@ namespace SoldeLin.Appointments.Classes
 
         private void AppointmentsChanged(object sender, PersistentObjectsEventArgs e)
         {
-            SchedulerCommon.AppointmentsChanged(e.Objects, StorageControl, _appointmentBindingSource);
+            SchedulerCommon.AppointmentsChanged(e.Objects, StorageControl, _appointmentBindingSource, false);
         }
 
         private void AppointmentDeleting(object sender, PersistentObjectCancelEventArgs e)
@@ -215,7 +216,7 @@ namespace SoldeLin.Appointments.Classes
 
         private void AppointmentsInserted(object sender, PersistentObjectsEventArgs e)
         {
-            SchedulerCommon.AppointmentsInserted(e.Objects, StorageControl, _appointmentBindingSource, UserUID, _outlookSetting.UID);
+            SchedulerCommon.AppointmentsInserted(e.Objects, StorageControl, _appointmentBindingSource, UserUID, _outlookSetting.UID, null, false);
         }
 
         private void AppointmentsInserted2(object sender, PersistentObjectsEventArgs e)
@@ -565,7 +566,7 @@ namespace SoldeLin.Appointments.Classes
 
             // Tells the rest of the application that appointments changed, even when appointment
             // sync was switched off for this setting.
-            SoldeLin.Core.Shared.Globals.MessageSwitchboard.SendMessage("APPT", null, SystemShared.SystemGlobals.ApplicationUID);
+            SoldeLin.Core.Shared.Globals.MessageSwitchboard.SendMessage("APPT", new List<Guid> { UserUID }, SystemShared.SystemGlobals.ApplicationUID);
         }
 
         private void ModifyRecurrences()

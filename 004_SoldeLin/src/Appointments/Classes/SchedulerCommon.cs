@@ -9,6 +9,7 @@ using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraScheduler.Xml;
 using SystemShared;
 using Proxies;
+using Entities;
 using Entities.Appointments;
 using System.Xml.Linq;
 using System.Data;
