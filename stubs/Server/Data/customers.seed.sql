@@ -68,3 +68,8 @@ INSERT INTO TriggerAction (UID, TriggerCode, SubCode, TaskDescription, DueInDays
 INSERT INTO AgencyRecordRights (UserUID, ShowNotes, ShowFileCenter, AllowEdit, AllowMerge) VALUES
  ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 1, 1, 1, 1),
  ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 1, 1, 1, 0);
+
+-- Every customer has a primary contact: the two customers the report filters seed without one get theirs.
+INSERT OR IGNORE INTO Contact (UID, EntityUID, FirstName, LastName, LocationCity, LocationState, State) VALUES
+ ('c2000000-0000-4000-8000-000000000021', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e03', 'Maria', 'Castillo', 'St. Louis', 'MO', 'MO'),
+ ('c2000000-0000-4000-8000-000000000022', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e04', 'Robert', 'Dunn', 'Springfield', 'IL', 'IL');
