@@ -29,6 +29,19 @@ namespace Reports.Letters.Classes
             _wordDocument = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
         }
 
+        /// <summary>
+        /// Opens the letter in Word with the exported records as its mail-merge data source; a save
+        /// in Word raises LetterSaved.
+        /// </summary>
+        public void OpenWordDocument()
+        {
+            _wordDocument.DocumentBeforeSave += DocumentBeforeSave;
+
+            Document document = _wordDocument.Documents.Open(_wordPath);
+            document.MailMerge.OpenDataSource(_excelPath);
+            _wordDocument.Visible = true;
+        }
+
         private void DocumentBeforeSave(Document doc, ref bool saveAsUI, ref bool cancel)
         {
             // Any save attempt in Word is flagged, even one the user then cancels.

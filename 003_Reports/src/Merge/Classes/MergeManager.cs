@@ -533,7 +533,7 @@ namespace Reports.Merge.Classes
                     _word.OnClose = OnClose;
                     _word.Editing = _editTemplate;
 
-                    _word.RunBlindMerge();
+                    _word.RunBlindMerge(false);
                     _word.Save();
 
                     _word.OnSave -= OnSave;
