@@ -1176,8 +1176,8 @@ namespace SoldeLin.ProspectImporter.Forms
                 }));
             } catch (Exception ex)
             {
-                // The import run is marked false here and then Complete, reached through
-                // VerifyData, marks it again with true, so both updates happen on this path.
+                // The import run is marked not complete here, and again by Complete, reached
+                // through VerifyData.
                 if (_currentProspectImportUID != Guid.Empty)
                 {
                     ProxyManager.ThinDataServiceProxy.UpdateProspectImportRun(_currentProspectImportUID, false);
@@ -1278,10 +1278,10 @@ namespace SoldeLin.ProspectImporter.Forms
                 _importKeys = ProxyManager.ThinDataServiceProxy.GetImportKeys(txtFile.Text);
                 MessageBox.Show("Import Complete!");
             }
-            // The run is marked true after both success and failure.
+            // The run is marked complete only when it succeeded.
             if (_currentProspectImportUID != Guid.Empty)
             {
-                ProxyManager.ThinDataServiceProxy.UpdateProspectImportRun(_currentProspectImportUID, true);
+                ProxyManager.ThinDataServiceProxy.UpdateProspectImportRun(_currentProspectImportUID, !withErrors);
             }
             DisableEnableForm();
         }
