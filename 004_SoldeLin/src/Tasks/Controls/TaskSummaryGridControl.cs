@@ -14,7 +14,19 @@ namespace SoldeLin.Tasks.Controls
         public TaskSummaryGridControl()
         {
             gridControl = new GridControl { Dock = DockStyle.Fill };
+            gridControl.DoubleClick += (s, e) => OpenTask((gridControl.MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.GetFocusedRow() as Entities.TasksView);
             Controls.Add(gridControl);
+        }
+
+        /// <summary>
+        /// Opens the note thread that carries the task.
+        /// </summary>
+        internal static void OpenTask(Entities.TasksView task)
+        {
+            if (task != null)
+            {
+                Notes.Classes.FormManager.EditNote(task.NoteHeaderUID, Core.Shared.UpdateManager.UpdateTaskControls);
+            }
         }
 
         public object DataSource

@@ -15,6 +15,17 @@ namespace SoldeLin.Tasks.Controls
         /// </summary>
         public bool DisableDoubleClick { get; set; }
 
+        public TaskSummaryGridControlRevised()
+        {
+            GridDoubleClicked += (s, e) =>
+            {
+                if (!DisableDoubleClick)
+                {
+                    TaskSummaryGridControl.OpenTask(Selected());
+                }
+            };
+        }
+
         public TasksView Selected()
         {
             return Selected<TasksView>();
