@@ -11,16 +11,13 @@ namespace SoldeLin.Tests
         [Fact]
         public void StartSignsInTheConfiguredUserAndShowsTheMainWindow()
         {
-            TestSession.Start();
-            using (MainForm mainForm = Program.Start())
-            {
-                mainForm.Show();
-                Assert.Equal("Admin User", SystemGlobals.User.DisplayName);
-                Assert.Same(mainForm, SystemGlobals.MainForm);
-                Assert.NotEqual(System.Guid.Empty, SystemGlobals.ApplicationUID);
-                Assert.True(mainForm.Visible);
-                mainForm.Close();
-            }
+            MainForm mainForm = TestSession.MainForm;
+            mainForm.Show();
+            Assert.Equal("Admin User", SystemGlobals.User.DisplayName);
+            Assert.Same(mainForm, SystemGlobals.MainForm);
+            Assert.NotEqual(System.Guid.Empty, SystemGlobals.ApplicationUID);
+            Assert.True(mainForm.Visible);
+            mainForm.Hide();
         }
 
         [Fact]
