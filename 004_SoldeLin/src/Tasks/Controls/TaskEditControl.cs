@@ -40,7 +40,7 @@ namespace SoldeLin.Tasks.Controls
             Place("Due", _dueDatePicker, 1, 1);
             Place("Priority", _priorityComboBox, 2, 0);
             Place("% done", _percentUpDown, 2, 1);
-            _privateCheckBox.Location = new System.Drawing.Point(480, 3);
+            _privateCheckBox.Location = new System.Drawing.Point(560, 3);
             Controls.Add(_privateCheckBox);
             _errorProvider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
             _privateCheckBox.KeyDown += (s, e) =>
@@ -181,7 +181,7 @@ namespace SoldeLin.Tasks.Controls
 
         private void Place(string caption, Control control, int row, int column)
         {
-            int left = 3 + column * 240;
+            int left = 3 + column * 270;
             int top = 3 + row * 27;
             Controls.Add(new Label { Text = caption, Left = left, Top = top + 3, Width = 70 });
             control.Location = new System.Drawing.Point(left + 72, top);
