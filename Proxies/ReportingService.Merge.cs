@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Entities.Merge;
 
 namespace Proxies.ReportingServiceProxy
@@ -8,6 +9,7 @@ namespace Proxies.ReportingServiceProxy
     /// </summary>
     public partial interface IReportingService
     {
+        List<MergeTemplateView> GetMergeTemplateViews();
         MergeTemplateView GetMergeTemplateView(Guid templateUID);
         string GetRtfContentFromTemplate(Guid templateUID);
         byte[] GetWordDocFromTemplate(Guid templateUID);

@@ -5,5 +5,6 @@ namespace Entities
     /// </summary>
     public interface IEntityInfo
     {
+        System.Guid EntityUID { get; }
     }
 }

@@ -1,11 +1,14 @@
 // Stand-in for the missing server: merge templates, merged letters and merge actions.
 using System;
+using System.Collections.Generic;
 using Entities.Merge;
 
 namespace Server
 {
     public partial class ReportingService
     {
+        public List<MergeTemplateView> GetMergeTemplateViews() => Db.Query<MergeTemplateView>("SELECT * FROM MergeTemplateView ORDER BY DisplayName");
+
         public MergeTemplateView GetMergeTemplateView(Guid templateUID) => Db.QueryOne<MergeTemplateView>("SELECT * FROM MergeTemplateView WHERE UID = @p0", templateUID);
 
         public string GetRtfContentFromTemplate(Guid templateUID) => Db.Scalar("SELECT RTF FROM MergeTemplate WHERE UID = @p0", templateUID) as string;

@@ -509,7 +509,7 @@ namespace DevExpress.XtraGrid
         #region Printing and export
 
         /// <summary>The header and the display text of the rows to print or export.</summary>
-        private List<string[]> TableText()
+        internal List<string[]> TableText()
         {
             List<string[]> table = new List<string[]>();
             ColumnView view = _mainView as ColumnView;

@@ -19,6 +19,8 @@ namespace DevExpress.XtraRichEdit.Internal
     {
         public char Ch;
         public string Code;
+        /// <summary>The field's result as last shown (read from and written to RTF).</summary>
+        public string Result;
 
         public bool IsField => Code != null;
 
@@ -60,16 +62,18 @@ namespace DevExpress.XtraRichEdit.Internal
             return Convert.ToString(value, CultureInfo.CurrentCulture);
         }
 
-        /// <summary>What a field shows: its record's value when a record is given, else «Name» for a merge field.</summary>
-        public static string FieldDisplay(string code, object record, bool merged)
+        /// <summary>What a field shows: its record's value while merged data is viewed, else its last result or «Name» for a merge field.</summary>
+        public static string FieldDisplay(string code, object record, bool merged, string result = null)
         {
             string name = MergeFieldName(code);
             if (name != null)
-                return merged ? Format(Value(record, name), code) : "«" + name + "»";
+                return merged ? Format(Value(record, name), code) : result ?? "«" + name + "»";
             if (merged)
                 return string.Empty;
             return "{ " + code + " }";
         }
+
+        public static string FieldDisplay(DocAtom atom, object record, bool merged) => FieldDisplay(atom.Code, record, merged, atom.Result);
 
         /// <summary>The records of a mail-merge data source: a list, a binding source's list, or one object.</summary>
         public static List<object> Records(object dataSource)
@@ -122,7 +126,7 @@ namespace DevExpress.XtraRichEdit.Internal
             foreach (DocAtom atom in atoms)
             {
                 if (atom.IsField)
-                    text.Append(FieldDisplay(atom.Code, record, merged));
+                    text.Append(FieldDisplay(atom, record, merged));
                 else
                     text.Append(atom.Ch == '\f' ? '\n' : atom.Ch);
             }
@@ -169,6 +173,8 @@ namespace DevExpress.XtraRichEdit.Internal
             public bool Star;
             public int UnicodeSkip = 1;
             public StringBuilder Tag;
+            public StringBuilder ResultTag;
+            public StringBuilder Result;
         }
 
         public static List<DocAtom> FromRtf(string rtf)
@@ -188,7 +194,8 @@ namespace DevExpress.XtraRichEdit.Internal
             {
                 if (pendingSkip > 0) { pendingSkip--; return; }
                 if (group.Skip) return;
-                if (group.FieldCode != null) group.FieldCode.Append(c);
+                if (group.Result != null) group.Result.Append(c);
+                else if (group.FieldCode != null) group.FieldCode.Append(c);
                 else atoms.Add(DocAtom.Char(c));
             }
 
@@ -199,7 +206,7 @@ namespace DevExpress.XtraRichEdit.Internal
                 if (c == '{')
                 {
                     stack.Push(group);
-                    group = new RtfGroup { Skip = group.Skip, FieldCode = group.FieldCode, UnicodeSkip = group.UnicodeSkip };
+                    group = new RtfGroup { Skip = group.Skip, FieldCode = group.FieldCode, Result = group.Result, UnicodeSkip = group.UnicodeSkip };
                     i++;
                 }
                 else if (c == '}')
@@ -212,7 +219,12 @@ namespace DevExpress.XtraRichEdit.Internal
                         if (group.FieldCode != null)
                             group.FieldCode.Append("{ " + code + " }");
                         else if (!group.Skip && code.Length > 0)
-                            atoms.Add(DocAtom.Field(code));
+                        {
+                            DocAtom field = DocAtom.Field(code);
+                            if (closed.ResultTag != null && closed.ResultTag.Length > 0)
+                                field.Result = closed.ResultTag.ToString();
+                            atoms.Add(field);
+                        }
                     }
                     pendingSkip = 0;
                     i++;
@@ -294,6 +306,18 @@ namespace DevExpress.XtraRichEdit.Internal
                         group.FieldCode = fieldGroup?.Tag ?? new StringBuilder();
                         group.Skip = false;
                         return;
+                    case "fldrslt":
+                        RtfGroup resultGroup = stack.FirstOrDefault(g => g.IsFieldGroup);
+                        if (resultGroup != null && resultGroup.FieldCode == null)
+                        {
+                            resultGroup.ResultTag = new StringBuilder();
+                            group.Result = resultGroup.ResultTag;
+                            group.FieldCode = null;
+                            group.Skip = false;
+                        }
+                        else
+                            group.Skip = true;
+                        return;
                 }
                 if (SkippedDestinations.Contains(word) || group.Star)
                 {
@@ -325,13 +349,8 @@ namespace DevExpress.XtraRichEdit.Internal
             foreach (DocAtom atom in atoms)
             {
                 if (atom.IsField)
-                {
-                    if (merged && MergeFieldName(atom.Code) != null)
-                        rtf.Append(EscapeRtf(FieldDisplay(atom.Code, record, true)));
-                    else
-                        rtf.Append("{\\field{\\*\\fldinst {").Append(EscapeRtf(atom.Code)).Append("}}{\\fldrslt {")
-                           .Append(EscapeRtf(FieldDisplay(atom.Code, null, false))).Append("}}}");
-                }
+                    rtf.Append("{\\field{\\*\\fldinst {").Append(EscapeRtf(atom.Code)).Append("}}{\\fldrslt {")
+                       .Append(EscapeRtf(FieldDisplay(atom, record, merged))).Append("}}}");
                 else if (atom.Ch == '\n') rtf.Append("\\par\r\n");
                 else if (atom.Ch == '\f') rtf.Append("\\sect\r\n");
                 else rtf.Append(EscapeRtf(atom.Ch.ToString()));

@@ -145,6 +145,24 @@ namespace DevExpress.XtraRichEdit.UI
     public class QuickPrintItem : RichEditCommandBarButtonItem { public QuickPrintItem() : base(RichEditCommandId.QuickPrint, "Quick Print") { } }
     public class PrintPreviewItem : RichEditCommandBarButtonItem { public PrintPreviewItem() : base(RichEditCommandId.PrintPreview, "Print Preview") { } }
 
+    /// <summary>Switches the control between the merge fields' names and the current record's values.</summary>
+    public class ToggleViewMergedDataItem : BarCheckItem
+    {
+        public ToggleViewMergedDataItem()
+        {
+            Caption = "View Merged Data";
+        }
+
+        public RichEditControl RichEditControl { get; set; }
+
+        protected internal override void OnClick(BarItemLink link)
+        {
+            if (RichEditControl != null && Enabled)
+                RichEditControl.Options.MailMerge.ViewMergedData = !RichEditControl.Options.MailMerge.ViewMergedData;
+            base.OnClick(link);
+        }
+    }
+
     /// <summary>Lists the control's merge fields; picking one runs the insert merge field command with its name.</summary>
     public class InsertMergeFieldItem : BarSubItem
     {

@@ -20,6 +20,9 @@ namespace DevExpress.XtraRichEdit
     public interface IRichEditControl
     {
         Document Document { get; }
+
+        /// <summary>The control that does the work (here the control itself).</summary>
+        object InnerControl { get; }
     }
 
     public class MergeFieldName
@@ -69,7 +72,7 @@ namespace DevExpress.XtraRichEdit
 
     public delegate void HeaderFooterEditingEventHandler(object sender, HeaderFooterEditingEventArgs e);
 
-    public partial class RichEditControl : Control, IRichEditControl, IMailMergeHost, ISupportInitialize
+    public partial class RichEditControl : Control, IRichEditControl, IMailMergeHost, ISupportInitialize, DevExpress.XtraPrinting.IPrintable
     {
         private readonly RichTextBox _box = new RichTextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.None, AcceptsTab = true };
         private readonly Document _document;
@@ -98,6 +101,11 @@ namespace DevExpress.XtraRichEdit
         public event EventHandler DocumentLoaded;
 
         public Document Document => _document;
+
+        object IRichEditControl.InnerControl => this;
+
+        /// <summary>The text, line by line, as printed.</summary>
+        public List<string> PrintLines() => _document.Text.Replace("\r\n", "\n").Split('\n').ToList();
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
@@ -321,6 +329,8 @@ namespace DevExpress.XtraRichEdit
             using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = CreatePrintDocument() })
                 dialog.ShowDialog(FindForm());
         }
+
+        public API.Layout.DocumentLayout DocumentLayout => new API.Layout.DocumentLayout(_document);
 
         public MailMergeOptions CreateMailMergeOptions() => _document.CreateMailMergeOptions();
 

@@ -50,7 +50,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         public string DataMember { get; set; }
     }
 
-    public class CharacterProperties
+    public partial class CharacterProperties
     {
         public string FontName { get; set; } = "Calibri";
         public float? FontSize { get; set; } = 11f;
@@ -218,6 +218,11 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         internal virtual void Changed() { }
 
+        /// <summary>The record whose values the fields show, while merged data is viewed.</summary>
+        internal virtual object ViewRecord => null;
+
+        internal virtual bool ViewMerged => false;
+
         internal void Insert(int position, List<DocAtom> atoms)
         {
             Atoms.InsertRange(Math.Max(0, Math.Min(position, Atoms.Count)), atoms);
@@ -253,9 +258,9 @@ namespace DevExpress.XtraRichEdit.API.Native
             return Atoms.GetRange(start, end - start);
         }
 
-        public string GetText(DocumentRange range) => DocModel.Text(Slice(range));
+        public string GetText(DocumentRange range) => DocModel.Text(Slice(range), ViewRecord, ViewMerged);
 
-        public string GetRtfText(DocumentRange range) => DocModel.ToRtf(Slice(range).Where(a => a.IsField || a.Ch != '\f'));
+        public string GetRtfText(DocumentRange range) => DocModel.ToRtf(Slice(range).Where(a => a.IsField || a.Ch != '\f'), ViewRecord, ViewMerged);
 
         public string GetWordMLText(DocumentRange range) => DocModel.ToWordML(Slice(range));
 
@@ -313,6 +318,10 @@ namespace DevExpress.XtraRichEdit.API.Native
             _host?.DocumentChanged();
         }
 
+        internal override object ViewRecord => _host?.MergedRecord;
+
+        internal override bool ViewMerged => _host?.ViewMergedData ?? false;
+
         public DocumentPosition CaretPosition => new DocumentPosition(_host?.CaretPosition ?? Atoms.Count);
 
         public SectionCollection Sections => _sections ?? (_sections = new SectionCollection(this));
@@ -320,13 +329,13 @@ namespace DevExpress.XtraRichEdit.API.Native
         /// <summary>The text, fields shown as their results (the merged record's values while merged data is shown).</summary>
         public string Text
         {
-            get { return DocModel.Text(Atoms, _host?.MergedRecord, _host?.ViewMergedData ?? false); }
+            get { return DocModel.Text(Atoms, ViewRecord, ViewMerged); }
             set { SetContent(DocModel.FromText(value, false)); }
         }
 
         public string RtfText
         {
-            get { return SourceRtf ?? DocModel.ToRtf(Atoms); }
+            get { return ViewMerged ? DocModel.ToRtf(Atoms, ViewRecord, true) : SourceRtf ?? DocModel.ToRtf(Atoms); }
             set
             {
                 SetContent(DocModel.FromRtf(value));

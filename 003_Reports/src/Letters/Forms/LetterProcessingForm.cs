@@ -13,7 +13,7 @@ namespace Reports.Letters.Forms
 
     using ReportEntities;
     using ReportEntities.Reports;
-    using ReportEntities.ReportConstants;
+    using static ReportEntities.ReportConstants;
 
     using Reports.Shared.Classes;
 
@@ -28,6 +28,8 @@ namespace Reports.Letters.Forms
     using DevExpress.XtraSpellChecker;
     using DevExpress.XtraWaitForm;
     using CustomControls;
+    using Entities;
+    using SystemShared;
     using DevExpress.XtraReports.UI;
 
     /// <summary>

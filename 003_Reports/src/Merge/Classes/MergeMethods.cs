@@ -252,7 +252,7 @@ namespace Reports.Merge.Classes
 				{
 					case "TASK":
 					case "NOTE":
-						ProxyManager.ThinDataServiceProxy.SaveNote(noteHeader, SystemGlobals.User.UID,true);
+						ProxyManager.ThinDataServiceProxy.SaveNote(noteHeader, SystemGlobals.User.UID);
 						break;
 
 					case "EMAIL":
@@ -271,7 +271,7 @@ namespace Reports.Merge.Classes
 		/// </summary>
 		private static void CreateMergeAction(NoteHeader noteHeader, string section)
 		{
-			var mergeAction = new MergeAction();
+			var mergeAction = new Entities.Merge.MergeAction();
 			mergeAction.UID = Guid.NewGuid();
 			mergeAction.EntityUID = noteHeader.EntityUID;
 			mergeAction.RecordUID = noteHeader.UID;

@@ -16,8 +16,11 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonPageGroup(string text) : this() { Text = text; }
 
+        private bool _visible = true;
+
         internal RibbonPage Page { get; set; }
         public string Name { get; set; }
+        public bool Visible { get { return _visible; } set { _visible = value; Page?.Rebuild(); } }
         public string Text { get; set; }
         public bool ShowCaptionButton { get; set; }
         public bool AllowTextClipping { get; set; }
@@ -68,7 +71,7 @@ namespace DevExpress.XtraBars.Ribbon
             foreach (ToolStripItem old in _strip.Items.Cast<ToolStripItem>().ToList())
                 old.Dispose();
             _strip.Items.Clear();
-            foreach (RibbonPageGroup group in Groups)
+            foreach (RibbonPageGroup group in Groups.Where(g => g.Visible))
             {
                 if (_strip.Items.Count > 0)
                     _strip.Items.Add(new ToolStripSeparator());

@@ -1,0 +1,15 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ReportEntities.ReportViews
+{
+    /// <summary>
+    /// A policy row of a letter's data: a note sent from its letter is linked to the policy.
+    /// </summary>
+    [DataContract]
+    public class Policies
+    {
+        [DataMember]
+        public Guid UID { get; set; }
+    }
+}
