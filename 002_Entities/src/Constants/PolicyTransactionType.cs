@@ -18,6 +18,7 @@ namespace Entities.Constants
         Reissue,
         RemoveBinderStatus,
         Synchronization,
-        FromAL3
+        FromAL3,
+        termAudit
     }
 }
