@@ -38,5 +38,9 @@ namespace Entities
 
         [DataMember]
         public Guid? PolicyUID { get; set; }
+
+        /// <summary>The transaction's groups (records), in download order.</summary>
+        [DataMember]
+        public System.Collections.Generic.List<Classes.AL3Group> AL3Groups { get; set; } = new System.Collections.Generic.List<Classes.AL3Group>();
     }
 }

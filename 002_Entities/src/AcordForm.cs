@@ -65,7 +65,138 @@ namespace Entities
         }
         private string _alternateDescription;
 
+        [DataMember]
+        public string FDF
+        {
+            get { return _fDF; }
+            set
+            {
+                if (_fDF != value)
+                {
+                    _fDF = value;
+                    OnPropertyChanged("FDF");
+                }
+            }
+        }
+        private string _fDF;
+
+        [DataMember]
+        public System.Guid? SignedBy
+        {
+            get { return _signedBy; }
+            set
+            {
+                if (_signedBy != value)
+                {
+                    _signedBy = value;
+                    OnPropertyChanged("SignedBy");
+                }
+            }
+        }
+        private System.Guid? _signedBy;
+
+        /// <summary>Extra pages appended after the edition's own (vehicle and driver schedules).</summary>
+        [DataMember]
+        public int? AdditionalPageCount
+        {
+            get { return _additionalPageCount; }
+            set
+            {
+                if (_additionalPageCount != value)
+                {
+                    _additionalPageCount = value;
+                    OnPropertyChanged("AdditionalPageCount");
+                }
+            }
+        }
+        private int? _additionalPageCount;
+
+        /// <summary>The edition the form was made on: form name, edition date and state.</summary>
+        [DataMember]
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (_name != value)
+                {
+                    _name = value;
+                    OnPropertyChanged("Name");
+                }
+            }
+        }
+        private string _name;
+
+        [DataMember]
+        public System.DateTime Edition
+        {
+            get { return _edition; }
+            set
+            {
+                if (_edition != value)
+                {
+                    _edition = value;
+                    OnPropertyChanged("Edition");
+                }
+            }
+        }
+        private System.DateTime _edition;
+
+        [DataMember]
+        public string State
+        {
+            get { return _state; }
+            set
+            {
+                if (_state != value)
+                {
+                    _state = value;
+                    OnPropertyChanged("State");
+                }
+            }
+        }
+        private string _state;
+
         #endregion
+
+        [DataMember]
+        public Customer Customer { get; set; }
+
+        /// <summary>Policy links the user removed in the link dialog, cleared from the form on return.</summary>
+        public System.Collections.Generic.List<AcordFormPolicy> DeletedPolicies { get; } = new System.Collections.Generic.List<AcordFormPolicy>();
+
+        [DataMember]
+        public TrackableCollection<AcordFormPolicy> AcordFormPolicies
+        {
+            get
+            {
+                if (_acordFormPolicies == null)
+                {
+                    _acordFormPolicies = new TrackableCollection<AcordFormPolicy>();
+                    _acordFormPolicies.CollectionChanged += FixupAcordFormPolicies;
+                }
+                return _acordFormPolicies;
+            }
+            set { _acordFormPolicies = value; }
+        }
+        private TrackableCollection<AcordFormPolicy> _acordFormPolicies;
+
+        private void FixupAcordFormPolicies(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.NewItems == null)
+            {
+                return;
+            }
+            foreach (AcordFormPolicy item in e.NewItems)
+            {
+                item.AcordForm = this;
+                item.AcordFormUID = UID;
+                if (ChangeTracker.ChangeTrackingEnabled && !item.ChangeTracker.ChangeTrackingEnabled)
+                {
+                    item.StartTracking();
+                }
+            }
+        }
 
         [DataMember]
         public AcordEdition AcordEdition { get; set; }

@@ -14,6 +14,9 @@ namespace Entities
         #region Primitive Properties
 
         [DataMember]
+        public string County { get; set; }
+
+        [DataMember]
         public Guid UID
         {
             get { return _uID; }

@@ -17,5 +17,23 @@ namespace Entities
 
         [DataMember]
         public bool Active { get; set; }
+
+        [DataMember]
+        public string Street1 { get; set; }
+
+        [DataMember]
+        public string Street2 { get; set; }
+
+        [DataMember]
+        public string City { get; set; }
+
+        [DataMember]
+        public string State { get; set; }
+
+        [DataMember]
+        public string Zip { get; set; }
+
+        [DataMember]
+        public string FaxNumber { get; set; }
     }
 }

@@ -16,6 +16,21 @@ namespace Entities
         #region Primitive Properties
 
         [DataMember]
+        public string Street1 { get; set; }
+
+        [DataMember]
+        public string Street2 { get; set; }
+
+        [DataMember]
+        public string City { get; set; }
+
+        [DataMember]
+        public string State { get; set; }
+
+        [DataMember]
+        public string Zip { get; set; }
+
+        [DataMember]
         [Required]
         public System.Guid UID
         {

@@ -162,6 +162,64 @@ namespace Entities
         /// <summary>Set by the display from the user: phone links dial through the cloud phone system.</summary>
         public bool UseCloudDialing { get; set; }
 
+        [DataMember]
+        public string FirstName { get; set; }
+
+        [DataMember]
+        public string MI { get; set; }
+
+        [DataMember]
+        public string LastName { get; set; }
+
+        [DataMember]
+        public string SSN { get; set; }
+
+        [DataMember]
+        public DateTime? DateOfBirth { get; set; }
+
+        [DataMember]
+        public string Gender { get; set; }
+
+        [DataMember]
+        public string MaritalStatusCode { get; set; }
+
+        [DataMember]
+        public string MaritalStatusDescription { get; set; }
+
+        [DataMember]
+        public string Employer { get; set; }
+
+        [DataMember]
+        public string OccupationDescription { get; set; }
+
+        [DataMember]
+        public string OtherOccupationDescription { get; set; }
+
+        [DataMember]
+        public int YearsEmployed { get; set; }
+
+        [DataMember]
+        public string LicenseNumber { get; set; }
+
+        [DataMember]
+        public string LicenseState { get; set; }
+
+        [DataMember]
+        public DateTime? HireDate { get; set; }
+
+        [DataMember]
+        public System.Collections.Generic.List<PhoneNumbersView> PhoneNumbersViews { get; set; } = new System.Collections.Generic.List<PhoneNumbersView>();
+
+        public string FormattedDateOfBirth
+        {
+            get { return DateOfBirth == null ? string.Empty : DateOfBirth.Value.ToString("MM/dd/yyyy"); }
+        }
+
+        public string FormattedHireDate
+        {
+            get { return HireDate == null ? string.Empty : HireDate.Value.ToString("MM/dd/yyyy"); }
+        }
+
         #endregion
 
         #region Navigation Properties

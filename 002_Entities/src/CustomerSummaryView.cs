@@ -32,6 +32,39 @@ namespace Entities
         #region Primitive Properties
 
         [DataMember]
+        public Guid CSRUID { get; set; }
+
+        [DataMember]
+        public string CustomerLine { get; set; }
+
+        [DataMember]
+        public string FEIN { get; set; }
+
+        [DataMember]
+        public DateTime? DateAtCurrentResidence { get; set; }
+
+        [DataMember]
+        public string AL3ResidenceOwned { get; set; }
+
+        [DataMember]
+        public Guid? Residence { get; set; }
+
+        [DataMember]
+        public string ResidenceStreet1 { get; set; }
+
+        [DataMember]
+        public string ResidenceStreet2 { get; set; }
+
+        [DataMember]
+        public string ResidenceCity { get; set; }
+
+        [DataMember]
+        public string ResidenceState { get; set; }
+
+        [DataMember]
+        public string ResidenceZip { get; set; }
+
+        [DataMember]
         [Required]
         public System.Guid UID
         {

@@ -17,5 +17,14 @@ namespace Entities
 
         [DataMember]
         public int ViolationCount { get; set; }
+
+        [DataMember]
+        public int? AgencyDriverNumber { get; set; }
+
+        [DataMember]
+        public int? YearsCommercialExperience { get; set; }
+
+        [DataMember]
+        public int? YearLicensed { get; set; }
     }
 }

@@ -111,6 +111,96 @@ namespace Entities
         }
         private string _zip;
 
+        [DataMember]
+        public string Street2
+        {
+            get { return _street2; }
+            set
+            {
+                if (_street2 != value)
+                {
+                    _street2 = value;
+                    OnPropertyChanged("Street2");
+                }
+            }
+        }
+        private string _street2;
+
+        [DataMember]
+        public string Street3
+        {
+            get { return _street3; }
+            set
+            {
+                if (_street3 != value)
+                {
+                    _street3 = value;
+                    OnPropertyChanged("Street3");
+                }
+            }
+        }
+        private string _street3;
+
+        [DataMember]
+        public string Street4
+        {
+            get { return _street4; }
+            set
+            {
+                if (_street4 != value)
+                {
+                    _street4 = value;
+                    OnPropertyChanged("Street4");
+                }
+            }
+        }
+        private string _street4;
+
+        [DataMember]
+        public string Email
+        {
+            get { return _email; }
+            set
+            {
+                if (_email != value)
+                {
+                    _email = value;
+                    OnPropertyChanged("Email");
+                }
+            }
+        }
+        private string _email;
+
+        [DataMember]
+        public string FaxNumber
+        {
+            get { return _faxNumber; }
+            set
+            {
+                if (_faxNumber != value)
+                {
+                    _faxNumber = value;
+                    OnPropertyChanged("FaxNumber");
+                }
+            }
+        }
+        private string _faxNumber;
+
+        [DataMember]
+        public string InterestType
+        {
+            get { return _interestType; }
+            set
+            {
+                if (_interestType != value)
+                {
+                    _interestType = value;
+                    OnPropertyChanged("InterestType");
+                }
+            }
+        }
+        private string _interestType;
+
         #endregion
 
         #region Navigation Properties

@@ -59,5 +59,23 @@ namespace Entities
 
         [DataMember]
         public string Status { get; set; }
+
+        [DataMember]
+        public string WritingCompanyDisplayName { get; set; }
+
+        [DataMember]
+        public string CarrierDisplayName { get; set; }
+
+        [DataMember]
+        public string NAIC { get; set; }
+
+        [DataMember]
+        public string AL3Line { get; set; }
+
+        [DataMember]
+        public string NPN { get; set; }
+
+        [DataMember]
+        public string AL3CodeDescription { get; set; }
     }
 }

@@ -26,5 +26,11 @@ namespace Entities
 
         [DataMember]
         public PoliciesView PoliciesView { get; set; }
+
+        [DataMember]
+        public string BillingMethodCode { get; set; }
+
+        [DataMember]
+        public string BillingCycleCode { get; set; }
     }
 }

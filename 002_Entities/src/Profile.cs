@@ -52,6 +52,9 @@ namespace Entities
 
         [DataMember]
         public AccountingRights AccountingRights { get; set; } = new AccountingRights();
+
+        [DataMember]
+        public AcordRights AcordRights { get; set; } = new AcordRights();
     }
 
     /// <summary>

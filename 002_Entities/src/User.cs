@@ -24,6 +24,24 @@ namespace Entities
             UserRaters.Remove(userRater);
         }
 
+        /// <summary>The user's signature image, shown on the ACORD forms the user signs.</summary>
+        [DataMember]
+        public byte[] Signature { get; set; }
+
+        /// <summary>The user's own settings, kept as XML (see GetUserSettings).</summary>
+        [DataMember]
+        public string Settings { get; set; }
+
+        public UserSettings GetUserSettings()
+        {
+            return UserSettings.FromXml(Settings);
+        }
+
+        public void SetUserSettings(UserSettings settings)
+        {
+            Settings = settings.ToXml();
+        }
+
         #region Primitive Properties
 
         [DataMember]

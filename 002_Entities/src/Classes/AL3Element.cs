@@ -11,6 +11,10 @@ namespace Entities.Classes
         [DataMember]
         public string Class { get; set; }
 
+        /// <summary>The element's two-character number within its group ("04" of 5CVG04).</summary>
+        [DataMember]
+        public string Element { get; set; }
+
         [DataMember]
         public string DataType { get; set; }
 

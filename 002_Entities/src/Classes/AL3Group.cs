@@ -8,6 +8,10 @@ namespace Entities.Classes
     [DataContract(IsReference = true)]
     public class AL3Group
     {
+        /// <summary>The group's four-character code ("5CVG", "6CUE"...).</summary>
+        [DataMember]
+        public string AL3GroupCode { get; set; }
+
         [DataMember]
         public string AL3 { get; set; }
     }

@@ -137,6 +137,10 @@ namespace Entities.Risks
                 if (!ReferenceEquals(_vehicle, value))
                 {
                     _vehicle = value;
+                    if (value != null)
+                    {
+                        value.Risk = this;
+                    }
                     OnNavigationPropertyChanged("Vehicle");
                 }
             }

@@ -31,6 +31,15 @@ namespace Entities.Risks
         }
         private System.Guid _uID;
 
+        /// <summary>The risk the vehicle belongs to (set when the risk takes the vehicle).</summary>
+        public Risk Risk { get; set; }
+
+        /// <summary>The AL3 body type code of the vehicle.</summary>
+        public string AL3BodyType
+        {
+            get { return BodyType; }
+        }
+
         [DataMember]
         public System.Guid RiskUID
         {

@@ -8,5 +8,18 @@ namespace Entities.Risks
     [DataContract(IsReference = true)]
     public class VehicleRisk : Risk
     {
+        /// <summary>The terms the risk is on (a risk row belongs to one term).</summary>
+        public System.Collections.Generic.List<PolicyTermRisk> PolicyTermRisks
+        {
+            get
+            {
+                var terms = new System.Collections.Generic.List<PolicyTermRisk>();
+                if (PolicyTermUID != null)
+                {
+                    terms.Add(new PolicyTermRisk { RiskUID = UID, PolicyTermUID = PolicyTermUID.Value });
+                }
+                return terms;
+            }
+        }
     }
 }

@@ -289,7 +289,7 @@ namespace SoldeLin.AcordForms.Classes
             form.WriteToField("Insurer_NAICCode_" + slotLetter, policy.NAIC);
 
             // The carrier is used without a null check.
-            Carrier carrier = ProxyManager.ThinDataServiceProxy.GetCarrier(policy.CarrierUID);
+            Carrier carrier = ProxyManager.ThinDataServiceProxy.GetCarrier(policy.CarrierUID.GetValueOrDefault());
             form.WriteToField("Insurer_MailingAddress_AddressLineOne_" + slotLetter, carrier.Street1);
             form.WriteToField("Insurer_MailingAddress_AddressLineTwo_" + slotLetter, carrier.Street2);
             form.WriteToField("Insurer_MailingAddress_CityName_" + slotLetter, carrier.City);
@@ -525,7 +525,7 @@ namespace SoldeLin.AcordForms.Classes
             FillTransaction(pTransaction, acordPolicy, form);
 
             // The agency code always goes to slot "A", whatever slot this policy uses.
-            FillAgencyCode(pTransaction.PolicyTermsView.PoliciesView.AgencyUID, pTransaction.PolicyTermsView.PoliciesView.CarrierUID, "A", form);
+            FillAgencyCode(pTransaction.PolicyTermsView.PoliciesView.AgencyUID, pTransaction.PolicyTermsView.PoliciesView.CarrierUID.GetValueOrDefault(), "A", form);
 
             // Without a form definition the multi-policy and form 25 steps are skipped.
             if (acordPolicy.AcordForm == null)

@@ -41,6 +41,21 @@ namespace SoldeLin.AcordForms.Classes
 
     #endregion
 
+    public AcordEditPresenter(IAcordEditView view)
+    {
+      _view = view;
+      SplashScreenManager = UpdateManager.SplashScreenManager;
+      _holderSelectForm = new HolderSelectForm();
+      NewMethod = NewAcordForm;
+      SelectMethod = GetAcordForm;
+      SaveMethod = SaveAcordForm;
+    }
+
+    private AcordForm NewAcordForm(Guid customerUID)
+    {
+      return new AcordForm { UID = Guid.NewGuid(), CustomerUID = customerUID == Guid.Empty ? (Guid?)null : customerUID }.MarkAsAdded();
+    }
+
     private AcordForm GetAcordForm(Guid acordUID)
     {
       return ProxyManager.ThickDataServiceProxy.GetAcordForm(acordUID, true);
@@ -49,7 +64,7 @@ namespace SoldeLin.AcordForms.Classes
     private void SaveAcordForm(object acordForm)
     {
       PreSaveCleanup();
-      ProxyManager.ThickDataServiceProxy.SaveAcordForm(acordForm, SystemGlobals.User.UID, true);
+      ProxyManager.ThickDataServiceProxy.SaveAcordForm((AcordForm)acordForm, SystemGlobals.User.UID, true);
     }
 
     public override void Cancel()
@@ -111,7 +126,7 @@ namespace SoldeLin.AcordForms.Classes
           AcordEditView.PDFViewer.DisplaySignature(SignatureFile);
         }
 
-        if (DataState == Constants.DataState.View)
+        if (DataState == CustomControls.Constants.DataState.View)
         {
           AcordEditView.PDFViewer.Document.LockAllObjects(true);
         }
@@ -271,7 +286,7 @@ namespace SoldeLin.AcordForms.Classes
       // View reuses the Edit load path, then switches to View state so LoadPDF locks every PDF
       // object against editing.
       base.Edit(acordFormUID);
-      DataState = Constants.DataState.View;
+      DataState = CustomControls.Constants.DataState.View;
       LoadAndSetup();
       UpdateView(acordFormUID.ToString());
     }

@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Amyuni.PDFCreator;
+using Entities;
+using Proxies;
+using SoldeLin.AcordForms.Forms;
+using SoldeLin.Core.Shared;
+using SystemShared;
+using Xunit;
+using AcordFormManager = SoldeLin.AcordForms.Classes.FormManager;
+
+namespace SoldeLin.Tests
+{
+    public class AcordFormsTests
+    {
+        private static readonly Guid Robert = Guid.Parse("c1000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsAuto = Guid.Parse("d1000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsCar = Guid.Parse("d4000000-0000-4000-8000-000000000001");
+
+        public AcordFormsTests()
+        {
+            TestSession.Start();
+        }
+
+        /// <summary>A certificate (ACORD 25) for Robert with his auto policy in slot B, filled as a new form is.</summary>
+        private static AcordEditForm NewCertificate()
+        {
+            var form = new AcordEditForm { FMC = UpdateManager.FMC };
+            form.DefaultNew(Robert);
+            object presenter = form.Presenter;
+            Reach.Call(presenter, "UpdateAcordFormEdition", "25", new DateTime(2016, 3, 1), "*");
+            AcordForm acordForm = (AcordForm)form.Entity;
+            acordForm.AcordFormPolicies.Add(new AcordFormPolicy { UID = Guid.NewGuid(), SlotLetter = "B", InsurerLetter = "A", DisplayNameType = "W", PolicyUID = RobertsAuto });
+            Reach.Call(presenter, "FillNewForm");
+            return form;
+        }
+
+        private static Holder NewHolder(string name)
+        {
+            return new Holder { UID = Guid.NewGuid(), Interest = new Interest { UID = Guid.NewGuid(), DisplayName = name, Street1 = "1 Elm St", City = "Springfield", State = "IL", Zip = "62701", InterestType = "H" } };
+        }
+
+        /// <summary>Closes the first dialog of type T that opens, with OK, after letting the test prepare it.</summary>
+        private static void AcceptNextDialog<T>(Action<T> prepare = null) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                prepare?.Invoke(dialog);
+                dialog.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void A_new_certificate_is_filled_from_the_customer_agency_policy_and_AL3_and_its_save_comes_back_on_edit()
+        {
+            AcordEditForm form = NewCertificate();
+            Assert.Equal("Robert J Miller", form.PDFViewer.ReadFromField("NamedInsured_FullName_A"));
+            Assert.Equal("Main Street Insurance", form.PDFViewer.ReadFromField("Producer_FullName_A"));
+            Assert.Equal("Jane Carter", form.PDFViewer.ReadFromField("Producer_ContactPerson_FullName_A"));
+            Assert.Equal("Great Lakes Mutual Insurance Company", form.PDFViewer.ReadFromField("Insurer_FullName_A"));
+            Assert.Equal("GLM-00417", form.PDFViewer.ReadFromField("Insurer_ProducerIdentifier_A"));
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_AutomobileLiability_PolicyNumberIdentifier_A"));
+            Assert.Equal("A", form.PDFViewer.ReadFromField("Vehicle_InsurerLetterCode_A"));
+            Assert.Equal("1000000", form.PDFViewer.ReadFromField("Vehicle_CombinedSingleLimit_EachAccidentAmount_A"));
+
+            form.Presenter.Save();
+
+            AcordForm saved = ProxyManager.ThickDataServiceProxy.GetAcordForm(((AcordForm)form.Entity).UID, true);
+            var edit = new AcordEditForm { FMC = UpdateManager.FMC };
+            edit.Edit(saved.UID);
+            Assert.Equal("GLM-PA-50001", edit.PDFViewer.ReadFromField("Policy_AutomobileLiability_PolicyNumberIdentifier_A"));
+            Assert.Equal(RobertsAuto, saved.AcordFormPolicies.Single().PolicyUID);
+            Assert.False((bool)Reach.Call(edit.Presenter, "CheckForChanges"));
+            edit.PDFViewer.WriteToField("NamedInsured_FullName_A", "Robert Miller Jr");
+            Assert.True((bool)Reach.Call(edit.Presenter, "CheckForChanges"));
+        }
+
+        [Fact]
+        public void Viewing_a_form_needs_the_view_right_and_locks_its_fields()
+        {
+            AcordEditForm form = NewCertificate();
+            form.Presenter.Save();
+            Guid uid = ((AcordForm)form.Entity).UID;
+
+            Assert.True(AcordFormManager.ViewAcordForm(uid, null));
+            AcordEditForm view = Application.OpenForms.OfType<AcordEditForm>().Last();
+            Assert.All(view.PDFViewer.GetFields(), f => Assert.True(f.Locked));
+            view.Close();
+
+            SystemGlobals.User.Profile.AcordRights.AllowView = false;
+            try
+            {
+                Assert.False(AcordFormManager.ViewAcordForm(uid, null));
+            }
+            finally
+            {
+                SystemGlobals.User.Profile.AcordRights.AllowView = true;
+            }
+        }
+
+        [Fact]
+        public void Export_to_PDF_writes_one_copy_per_picked_holder_with_the_holders_name_and_stamp()
+        {
+            AcordEditForm form = NewCertificate();
+            AcordForm acordForm = (AcordForm)form.Entity;
+            acordForm.Holders.Add(NewHolder("City of Springfield"));
+            acordForm.Holders.Add(NewHolder("Acme Leasing"));
+            Reach.Call(form.Presenter, "ApplyStamp", "Waiver of subrogation applies.");
+
+            AcceptNextDialog<HolderSelectForm>();
+            string file = (string)Reach.Call(form.Presenter, "ExportToPDF", false);
+
+            var pdf = new IacDocument();
+            using (FileStream stream = File.OpenRead(file))
+                pdf.Open(stream, "");
+            Assert.Equal(new[] { "Acme Leasing", "City of Springfield" }, pdf.Pages.Select(p => p.Objects.Single(o => o.Name == "CertificateHolder_FullName_A").Text));
+            Assert.All(pdf.Pages, p => Assert.Contains("Waiver of subrogation applies.", p.Objects.Single(o => o.Name == "CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A").Text));
+            Assert.Equal(2, ProxyManager.ThinDataServiceProxy.GetHolders(acordForm.UID).Count);
+        }
+
+        [Fact]
+        public void A_template_made_on_the_template_desktop_starts_a_new_form_for_a_customer()
+        {
+            AcceptNextDialog<AcordEditionsForm>(d => Reach.Field<ListBox>(d, "editionsListBox").SelectedIndex = 0);
+            AcordFormManager.NewAcordFormTemplate();
+            AcordEditForm template = Application.OpenForms.OfType<AcordEditForm>().Last();
+            string name = "Contractor certificate " + Guid.NewGuid().ToString("N");
+            ((AcordForm)template.Entity).AlternateDescription = name;
+            template.PDFViewer.WriteToField("CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A", "Per contract 44.");
+            template.Presenter.Save();
+            AcordForm saved = ProxyManager.ThinDataServiceProxy.GetAcordTemplates().Single(t => t.AlternateDescription == name);
+
+            AcordFormManager.NewAcordFormFromTemplate(Robert, saved.UID, null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+            Assert.Equal("Per contract 44.", form.PDFViewer.ReadFromField("CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A"));
+            Assert.Equal("Robert J Miller", form.PDFViewer.ReadFromField("NamedInsured_FullName_A"));
+            form.Close();
+        }
+
+        [Fact]
+        public void The_NY_ID_card_of_a_vehicle_form_is_written_for_the_card_program()
+        {
+            AcordFormManager.NewAcordForm(Robert, new List<Guid> { RobertsCar }, "50", new DateTime(2011, 6, 1), "NY", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+            string folder = Path.Combine(Path.GetTempPath(), "nyidcard-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "InsuranceCardGen.exe"), string.Empty);
+            UserSettings settings = SystemGlobals.User.GetUserSettings();
+            settings.NYIDCardPath = folder;
+            SystemGlobals.User.SetUserSettings(settings);
+
+            Type card = typeof(AcordEditForm).Assembly.GetType("SoldeLin.AcordForms.Classes.NYIDCard");
+            try
+            {
+                Reach.Call(Activator.CreateInstance(card, true), "Parse", form.PDFViewer.GetFDF());
+            }
+            catch (System.Reflection.TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception)
+            {
+                // The card program here is an empty file: starting it fails after the card is written.
+            }
+            form.Close();
+
+            var xml = new System.Xml.XmlDocument();
+            xml.Load(Globals.XMLPath + "NYIDCard.xml");
+            Assert.Equal("GLM-PA-50001", xml.SelectSingleNode("IIC/ClientPolicy/Insurance/PolicyNumber").InnerText);
+            Assert.Equal("Great Lakes Mutual Insurance Company", xml.SelectSingleNode("IIC/ClientPolicy/Insurance/InsCompanyName").InnerText);
+            Assert.Equal("1HGCV1F34KA000001", xml.SelectSingleNode("IIC/ClientPolicy/Vehicle/VIN").InnerText);
+            Assert.Equal("Miller", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/LastName1").InnerText);
+            Assert.Equal("Robert", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/FirstName1").InnerText);
+        }
+    }
+}
