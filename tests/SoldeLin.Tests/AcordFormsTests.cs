@@ -8,6 +8,8 @@ using Entities;
 using Proxies;
 using SoldeLin.AcordForms.Forms;
 using SoldeLin.Core.Shared;
+using SoldeLin.FileCenter.Forms;
+using SoldeLin.Notes.Forms;
 using SystemShared;
 using Xunit;
 using AcordFormManager = SoldeLin.AcordForms.Classes.FormManager;
@@ -125,6 +127,33 @@ namespace SoldeLin.Tests
             Assert.Equal(new[] { "Acme Leasing", "City of Springfield" }, pdf.Pages.Select(p => p.Objects.Single(o => o.Name == "CertificateHolder_FullName_A").Text));
             Assert.All(pdf.Pages, p => Assert.Contains("Waiver of subrogation applies.", p.Objects.Single(o => o.Name == "CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A").Text));
             Assert.Equal(2, ProxyManager.ThinDataServiceProxy.GetHolders(acordForm.UID).Count);
+        }
+
+        [Fact]
+        public void E_mail_opens_an_e_mail_to_the_customer_with_the_form_attached_as_PDF()
+        {
+            AcordEditForm form = NewCertificate();
+            var before = UpdateManager.FMC.GetFormsOfType<NoteEditForm>();
+
+            Reach.Call(form.Presenter, "Email");
+
+            NoteEditForm email = UpdateManager.FMC.GetFormsOfType<NoteEditForm>().Except(before).Single();
+            NoteHeader header = (NoteHeader)email.Entity;
+            Assert.Contains(header.AcordForms, a => a.UID == ((AcordForm)form.Entity).UID);
+            Assert.Contains("ACORD25201603CertificateofLiabilityInsurance.pdf", header.Notes[0].Email.Attachments);
+            email.Close();
+        }
+
+        [Fact]
+        public void Send_to_file_center_opens_a_new_document_of_the_form()
+        {
+            AcordEditForm form = NewCertificate();
+            var before = UpdateManager.FMC.GetFormsOfType<ImageEditForm>();
+
+            Reach.Call(form.Presenter, "SendToFileCenter", true);
+
+            ImageEditForm document = UpdateManager.FMC.GetFormsOfType<ImageEditForm>().Except(before).Single();
+            document.Close();
         }
 
         [Fact]

@@ -321,6 +321,11 @@ namespace SoldeLin.AcordForms.Classes
       }
 
       var filePath = ExportToPDF(false);
+      // A cancelled export (holder dialog) wrote no file.
+      if (!File.Exists(filePath))
+      {
+        return;
+      }
 
       var file = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 
