@@ -130,6 +130,41 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void Linking_policies_fills_the_picked_slot_and_clears_the_emptied_one()
+        {
+            AcordEditForm form = NewCertificate();
+            AcceptNextDialog<LinkMultiplePolicyForm>(d =>
+            {
+                ComboBox[] slots = Reach.Field<ComboBox[]>(d, "policyComboBoxes");
+                slots[0].SelectedItem = slots[0].Items.OfType<PoliciesView>().Single(p => p.UID == RobertsAuto);
+                slots[1].SelectedIndex = 0;
+                Reach.Field<Button>(d, "okButton").PerformClick();
+            });
+
+            Assert.True((bool)Reach.Call(form.Presenter, "LinkPolicies"));
+
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_GeneralLiability_PolicyNumberIdentifier_A"));
+            Assert.Equal("", form.PDFViewer.ReadFromField("Policy_AutomobileLiability_PolicyNumberIdentifier_A"));
+            Assert.Equal("A", ((AcordForm)form.Entity).AcordFormPolicies.Single().SlotLetter);
+        }
+
+        [Fact]
+        public void A_holder_added_in_the_holder_window_is_shown_on_the_form()
+        {
+            AcordEditForm form = NewCertificate();
+            AcceptNextDialog<HolderEditForm>(d =>
+            {
+                Reach.Field<TextBox>(d, "nameTextBox").Text = "Springfield School District";
+                Reach.Field<Button>(d, "okButton").PerformClick();
+            });
+
+            AcordFormManager.NewHolder((AcordForm)form.Entity, true, null);
+            form.HolderToolbar.SelectHolder(((AcordForm)form.Entity).Holders.Last());
+
+            Assert.Equal("Springfield School District", form.PDFViewer.ReadFromField("CertificateHolder_FullName_A"));
+        }
+
+        [Fact]
         public void E_mail_opens_an_e_mail_to_the_customer_with_the_form_attached_as_PDF()
         {
             AcordEditForm form = NewCertificate();
