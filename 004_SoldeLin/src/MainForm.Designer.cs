@@ -23,6 +23,16 @@ namespace SoldeLin
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.userStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.formManagerControl = new CustomControls.FormManagerControl();
+            this.sideTabControl = new System.Windows.Forms.TabControl();
+            this.customersTabPage = new System.Windows.Forms.TabPage();
+            this.customerSearchControl = new SoldeLin.Customers.Controls.CustomerSearchControl();
+            this.agencyRecordsTabPage = new System.Windows.Forms.TabPage();
+            this.agencyRecordSearchControl = new SoldeLin.AgencyRecords.Controls.AgencyRecordSearchControl();
+            this.tasksTabPage = new System.Windows.Forms.TabPage();
+            this.taskFilterControl = new SoldeLin.Tasks.Controls.TaskFilterControl();
+            this.mainTabControl = new System.Windows.Forms.TabControl();
+            this.appointmentsTabPage = new System.Windows.Forms.TabPage();
+            this.appointmentDesktopControl = new SoldeLin.Appointments.Controls.AppointmentDesktopControl();
             this.splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager();
             this.mainMenuStrip.SuspendLayout();
             this.statusStrip.SuspendLayout();
@@ -63,9 +73,72 @@ namespace SoldeLin
             this.formManagerControl.Name = "formManagerControl";
             this.formManagerControl.Width = 220;
             // 
+            // sideTabControl
+            // 
+            this.sideTabControl.Controls.Add(this.customersTabPage);
+            this.sideTabControl.Controls.Add(this.agencyRecordsTabPage);
+            this.sideTabControl.Controls.Add(this.tasksTabPage);
+            this.sideTabControl.Dock = System.Windows.Forms.DockStyle.Left;
+            this.sideTabControl.Name = "sideTabControl";
+            this.sideTabControl.Width = 330;
+            // 
+            // customersTabPage
+            // 
+            this.customersTabPage.Controls.Add(this.customerSearchControl);
+            this.customersTabPage.Name = "customersTabPage";
+            this.customersTabPage.Text = "Customers";
+            // 
+            // 
+            // customerSearchControl
+            // 
+            this.customerSearchControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.customerSearchControl.Name = "customerSearchControl";
+            // 
+            // agencyRecordsTabPage
+            // 
+            this.agencyRecordsTabPage.Controls.Add(this.agencyRecordSearchControl);
+            this.agencyRecordsTabPage.Name = "agencyRecordsTabPage";
+            this.agencyRecordsTabPage.Text = "Agency Records";
+            // 
+            // 
+            // agencyRecordSearchControl
+            // 
+            this.agencyRecordSearchControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.agencyRecordSearchControl.Name = "agencyRecordSearchControl";
+            // 
+            // tasksTabPage
+            // 
+            this.tasksTabPage.Controls.Add(this.taskFilterControl);
+            this.tasksTabPage.Name = "tasksTabPage";
+            this.tasksTabPage.Text = "Tasks";
+            // 
+            // taskFilterControl
+            // 
+            this.taskFilterControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.taskFilterControl.Name = "taskFilterControl";
+            // 
+            // mainTabControl
+            // 
+            this.mainTabControl.Controls.Add(this.appointmentsTabPage);
+            this.mainTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainTabControl.Name = "mainTabControl";
+            // 
+            // appointmentsTabPage
+            // 
+            this.appointmentsTabPage.Controls.Add(this.appointmentDesktopControl);
+            this.appointmentsTabPage.Name = "appointmentsTabPage";
+            this.appointmentsTabPage.Text = "Appointments";
+            // 
+            // appointmentDesktopControl
+            // 
+            this.appointmentDesktopControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.appointmentDesktopControl.Name = "appointmentDesktopControl";
+            // 
             // MainForm
             // 
             this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.Controls.Add(this.mainTabControl);
+            this.Controls.Add(this.sideTabControl);
             this.Controls.Add(this.formManagerControl);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.mainMenuStrip);
@@ -89,5 +162,15 @@ namespace SoldeLin
         private System.Windows.Forms.ToolStripStatusLabel userStatusLabel;
         private CustomControls.FormManagerControl formManagerControl;
         private DevExpress.XtraSplashScreen.SplashScreenManager splashScreenManager;
+        private System.Windows.Forms.TabControl sideTabControl;
+        private System.Windows.Forms.TabPage customersTabPage;
+        private SoldeLin.Customers.Controls.CustomerSearchControl customerSearchControl;
+        private System.Windows.Forms.TabPage agencyRecordsTabPage;
+        private SoldeLin.AgencyRecords.Controls.AgencyRecordSearchControl agencyRecordSearchControl;
+        private System.Windows.Forms.TabPage tasksTabPage;
+        private SoldeLin.Tasks.Controls.TaskFilterControl taskFilterControl;
+        private System.Windows.Forms.TabControl mainTabControl;
+        private System.Windows.Forms.TabPage appointmentsTabPage;
+        private SoldeLin.Appointments.Controls.AppointmentDesktopControl appointmentDesktopControl;
     }
 }

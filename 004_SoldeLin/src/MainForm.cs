@@ -18,6 +18,11 @@ namespace SoldeLin
             UpdateManager.FMC = formManagerControl;
             UpdateManager.SplashScreenManager = splashScreenManager;
             CustomControls.WaitFormManager.SetUpManager(splashScreenManager);
+            UpdateManager.CustomerSearchControl = customerSearchControl;
+            UpdateManager.AgencyRecordSearchControl = agencyRecordSearchControl;
+            UpdateManager.TaskOnSideBar = taskFilterControl;
+            UpdateManager.TasksInScheduler = taskFilterControl.TaskGrid;
+            UpdateManager.AppointmentDesktop = appointmentDesktopControl;
             RegisterMessageHandlers();
         }
 
