@@ -88,7 +88,6 @@ namespace SoldeLin
             this.customersTabPage.Name = "customersTabPage";
             this.customersTabPage.Text = "Customers";
             // 
-            // 
             // customerSearchControl
             // 
             this.customerSearchControl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -99,7 +98,6 @@ namespace SoldeLin
             this.agencyRecordsTabPage.Controls.Add(this.agencyRecordSearchControl);
             this.agencyRecordsTabPage.Name = "agencyRecordsTabPage";
             this.agencyRecordsTabPage.Text = "Agency Records";
-            // 
             // 
             // agencyRecordSearchControl
             // 
