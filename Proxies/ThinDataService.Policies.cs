@@ -21,6 +21,9 @@ namespace Proxies.ThinDataServiceProxy
         PolicyTransaction GetPolicyTermTransaction(Guid policyTermUID);
         bool CheckIfTermOverlaps(PolicyTransaction policyTransaction);
         void SavePolicyTransaction(object policyTransaction, Guid userUID);
+        void DeletePolicyTransaction(Guid policyTransactionUID, Guid userUID);
+        void DeletePolicyTerm(Guid policyTermUID, Guid userUID);
+        void RemovePendingStatus(Guid? policyTransactionUID, Guid? policyTermUID);
         Policy GetPolicy(Guid policyUID, bool includeTerms);
         PolicyLine GetPolicyLine(Guid policyLineUID);
         PoliciesView GetPolicyView(Guid policyUID, bool includeHidden);

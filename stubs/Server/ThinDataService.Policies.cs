@@ -153,6 +153,29 @@ namespace Server
                 " FullTermPremium = (SELECT FullTermPremium " + latestTerm + ") WHERE UID = @p0", policy.UID);
         }
 
+        /// <summary>A term goes with its last transaction.</summary>
+        public void DeletePolicyTransaction(Guid policyTransactionUID, Guid userUID)
+        {
+            object termUID = Db.Scalar("SELECT PolicyTermUID FROM PolicyTransaction WHERE UID = @p0", policyTransactionUID);
+            Db.Execute("DELETE FROM PolicyTransaction WHERE UID = @p0", policyTransactionUID);
+            if (termUID != null && Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM PolicyTransaction WHERE PolicyTermUID = @p0", termUID)) == 0)
+                DeletePolicyTerm(Guid.Parse(termUID.ToString()), userUID);
+        }
+
+        public void DeletePolicyTerm(Guid policyTermUID, Guid userUID)
+        {
+            foreach (Risk risk in Db.Query<Risk>("SELECT UID FROM Risk WHERE PolicyTermUID = @p0", policyTermUID))
+                DeleteVehicle(risk.UID);
+            Db.Execute("DELETE FROM PolicyTermInstallment WHERE PolicyTermUID = @p0", policyTermUID);
+            Db.Execute("DELETE FROM PolicyTermProducer WHERE PolicyTermUID = @p0", policyTermUID);
+            Db.Execute("DELETE FROM PolicyTransaction WHERE PolicyTermUID = @p0", policyTermUID);
+            Db.Execute("DELETE FROM PolicyTerm WHERE UID = @p0", policyTermUID);
+        }
+
+        /// <summary>Marks the transaction, or every transaction of the term, as no longer pending.</summary>
+        public void RemovePendingStatus(Guid? policyTransactionUID, Guid? policyTermUID) =>
+            Db.Execute("UPDATE PolicyTransaction SET Pending = 0 WHERE UID = @p0 OR PolicyTermUID = @p1", policyTransactionUID, policyTermUID);
+
         public Policy GetPolicy(Guid policyUID, bool includeTerms)
         {
             Policy policy = Db.QueryOne<Policy>("SELECT " + PolicyColumns + " FROM Policy WHERE UID = @p0", policyUID);
@@ -232,11 +255,13 @@ namespace Server
         }
 
         /// <summary>
-        /// Quote and renew keep the x-date open, complete and cancel close it; the activities set the date they were done.
+        /// The action's status code (the x-date dashboard's: COMPL completed, XLC cancelled, RWL renewal, QUOTD quoted, NBS new business) and the
+        /// date it was done: the activity's date when one was asked, else now.
         /// </summary>
         public void UpdateExDate(Guid exDateUID, ExDateAction action, Guid userUID, DateTime? activityDate)
         {
-            string status = action == ExDateAction.Complete ? "Completed" : action == ExDateAction.Cancel ? "Cancelled" : action == ExDateAction.Renew ? "Renewed" : "Quoted";
+            string status = action == ExDateAction.Complete ? "COMPL" : action == ExDateAction.Cancel ? "XLC" : action == ExDateAction.Renew ? "RWL"
+                : action == ExDateAction.NewBusinessActivity ? "NBS" : "QUOTD";
             Db.Execute("UPDATE ExDate SET Status = @p1, LastActionDate = @p2 WHERE UID = @p0", exDateUID, status, activityDate ?? DateTime.Now);
         }
 

@@ -28,7 +28,7 @@ namespace SoldeLin.Tests
         private static readonly Guid RatedQuote = new Guid("d6000000-0000-4000-8000-000000000001");
         private static readonly Guid SpeedingViolation = new Guid("d8000000-0000-4000-8000-000000000001");
 
-        private static T Find<T>(Control parent) where T : Control
+        internal static T Find<T>(Control parent) where T : Control
         {
             return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
         }

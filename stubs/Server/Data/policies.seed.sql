@@ -30,3 +30,6 @@ INSERT INTO QuoteLineTransactionResult (UID, QuoteUID, CarrierUID, TermLength, A
  ('d7000000-0000-4000-8000-000000000002', 'd6000000-0000-4000-8000-000000000001', '2a1b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 12, 1045.00, 'Prairie State Casualty', 150.00, 10, 1070.00, '2026-06-01 09:05:00.000');
 INSERT INTO DriverViolation (UID, DriverUID, ViolationType, Description, ViolationDate, Points) VALUES
  ('d8000000-0000-4000-8000-000000000001', 'c2000000-0000-4000-8000-000000000001', 'SPD', 'Speeding 15 over', '2024-05-12 00:00:00.000', 2);
+INSERT OR IGNORE INTO AL3Transaction (UID, PolicyNumber, TransactionType, CustomerName, WritingCompanyUID, PolicyLineUID, EffectiveDate, ExpirationDate, Premium) VALUES
+ ('d9000000-0000-4000-8000-000000000001', 'HFM-CP-80001', 'NBS', 'Lakeside Bakery LLC', '3b2c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d01', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e01',
+  '2026-08-01 00:00:00.000', '2027-08-01 00:00:00.000', 2750.00);

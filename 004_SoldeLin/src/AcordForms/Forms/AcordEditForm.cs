@@ -117,6 +117,36 @@ namespace SoldeLin.AcordForms.Forms
             EditPresenter.FillRisks(risks);
         }
 
+        /// <summary>A new form for the customer with the policy linked: the user picks the edition, which is then filled.</summary>
+        public void NewFromPolicy(Guid customerUID, Guid policyUID)
+        {
+            DefaultNew(customerUID);
+            LinkPolicy(policyUID);
+            SelectEdition();
+        }
+
+        /// <summary>A new form on the source form's edition, with its values, and the policy linked and filled.</summary>
+        public void NewFromPolicy(Guid customerUID, Guid policyUID, Guid sourceFormUID)
+        {
+            New(customerUID, sourceFormUID);
+            LinkPolicy(policyUID);
+            EditPresenter.FillPolicies(false);
+        }
+
+        /// <summary>A new form from a template, with the policy linked, then filled from the customer and the policy.</summary>
+        public void NewFromTemplateAndPolicy(Guid customerUID, Guid policyUID, Guid templateUID)
+        {
+            DefaultNew(customerUID);
+            EditPresenter.UpdateFromTemplate(templateUID);
+            LinkPolicy(policyUID);
+            EditPresenter.FillNewForm();
+        }
+
+        private void LinkPolicy(Guid policyUID)
+        {
+            EditPresenter.AcordForm.AcordFormPolicies.Add(new AcordFormPolicy { UID = Guid.NewGuid(), SlotLetter = "A", InsurerLetter = "A", DisplayNameType = "W", PolicyUID = policyUID });
+        }
+
         public void NewTemplate()
         {
             DefaultNew(Guid.Empty);

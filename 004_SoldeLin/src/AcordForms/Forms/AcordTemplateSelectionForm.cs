@@ -15,17 +15,27 @@ namespace SoldeLin.AcordForms.Forms
     {
         private Guid _customerUID;
         private Common.Constants.RefreshCallbackDelegate _refreshMethod;
+        private Guid? _policyUID;
 
         public AcordTemplateSelectionForm()
         {
             InitializeComponent();
-            newFromTemplateButton.Click += (s, e) => Open(t => FormManager.NewAcordFormFromTemplate(_customerUID, t.UID, _refreshMethod));
+            newFromTemplateButton.Click += (s, e) => Open(t => _policyUID.HasValue
+                ? Policies.Classes.FormManager.NewAcordFormFromTemplate(_customerUID, _policyUID.Value, t.UID, _refreshMethod)
+                : FormManager.NewAcordFormFromTemplate(_customerUID, t.UID, _refreshMethod));
             editTemplateButton.Click += (s, e) => Open(t => FormManager.EditAcordForm(t.UID, null));
             newTemplateButton.Click += (s, e) =>
             {
                 FormManager.NewAcordFormTemplate();
                 DialogResult = DialogResult.OK;
             };
+        }
+
+        /// <summary>The templates, a new form from one being for the policy's customer with the policy linked.</summary>
+        public void Display(Policy policy, Common.Constants.RefreshCallbackDelegate refreshMethod)
+        {
+            Display(policy.CustomerUID, refreshMethod);
+            _policyUID = policy.UID;
         }
 
         public void Display(Guid customerUID, Common.Constants.RefreshCallbackDelegate refreshMethod)

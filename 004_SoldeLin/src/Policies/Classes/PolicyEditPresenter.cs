@@ -283,7 +283,7 @@ namespace SoldeLin.Policies.Classes
                         SplitPercent = producer.SplitPercent
                     });
                 //handle default producer from customer
-                if (Producers.Count == 0 && Transaction.PolicyTerm.Policy.Customer != null)
+                if (Producers.Count == 0 && Transaction.PolicyTerm.Policy.Customer != null && Transaction.PolicyTerm.Policy.Customer.ProducerUID.HasValue)
                 {
                     var prod = new PolicyTermProducer
                                    {
@@ -392,8 +392,11 @@ namespace SoldeLin.Policies.Classes
                 Transaction.PolicyTerm.Policy.AgencyUID = customer.AgencyUID;
 
                 Producers.Clear();
-                var prod = new PolicyTermProducer { ProducerUID = customer.ProducerUID, SplitPercent = 100 };
-                Producers.Add(prod);
+                if (customer.ProducerUID.HasValue)
+                {
+                    var prod = new PolicyTermProducer { ProducerUID = customer.ProducerUID, SplitPercent = 100 };
+                    Producers.Add(prod);
+                }
             }
         }
 

@@ -32,7 +32,7 @@ namespace SoldeLin.Policies.Forms
                 AddButton(installmentsButtonPanel, "Spread Unallocated", (s, e) => PolicyEditPresenter.SpreadUnallocatedOverRemainingInstallments());
                 AddButton(risksButtonPanel, "New Vehicle", (s, e) => NewVehicle());
                 AddButton(risksButtonPanel, "Edit Vehicle", (s, e) => EditVehicle());
-                selectPolicyCustomerControl.CustomerChanged += (s, e) => PolicyEditPresenter.UpdateCustomerInfo(PolicyEditPresenter.Transaction.PolicyTerm.Policy.Customer.UID);
+                selectPolicyCustomerControl.CustomerChanged += (s, e) => CustomerChosen();
             }
         }
 
@@ -46,6 +46,18 @@ namespace SoldeLin.Policies.Forms
             var button = new DevExpress.XtraEditors.SimpleButton { Text = text, AutoSize = true };
             button.Click += click;
             panel.Controls.Add(button);
+        }
+
+        /// <summary>
+        /// A customer picked for a downloaded policy that had none takes over the policy.
+        /// </summary>
+        private void CustomerChosen()
+        {
+            Customer customer = PolicyEditPresenter.Transaction.PolicyTerm.Policy.Customer;
+            if (selectPolicyCustomerControl.Visible && customer != null)
+            {
+                PolicyEditPresenter.UpdateCustomerInfo(customer.UID);
+            }
         }
 
         public void New(PolicyTransactionType policyTransactionType, Guid customerUID)

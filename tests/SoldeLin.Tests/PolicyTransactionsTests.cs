@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using Entities;
+using Entities.Constants;
+using Proxies;
+using SoldeLin.Policies.Classes;
+using SoldeLin.Policies.Forms;
+using Xunit;
+
+namespace SoldeLin.Tests
+{
+    /// <summary>
+    /// Policy transactions (issue 10) on the seeded customers: Robert Miller's policy GLM-PA-50001 (one
+    /// term, its producer and a vehicle), Lakeside Bakery's renewal and a download (AL3) for Lakeside.
+    /// </summary>
+    [Collection("Program")]
+    public class PolicyTransactionsTests
+    {
+        private static readonly Guid SusanCustomer = new Guid("c1000000-0000-4000-8000-000000000002");
+        private static readonly Guid LakesideCustomer = new Guid("c1000000-0000-4000-8000-000000000003");
+        private static readonly Guid RobertPolicy = new Guid("d1000000-0000-4000-8000-000000000001");
+        private static readonly Guid LakesideTerm = new Guid("d2000000-0000-4000-8000-000000000002");
+        private static readonly Guid Download = new Guid("d9000000-0000-4000-8000-000000000001");
+        private static readonly Guid PersonalAuto = new Guid("4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e01");
+
+        [Fact]
+        public void NewTransactionSavesANewPolicyForTheCustomer()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.NewBusiness, SusanCustomer);
+                PolicyTransaction transaction = form.PolicyEditPresenter.Transaction;
+                transaction.PolicyTerm.Policy.PolicyNumber = "PSC-PA-60001";
+                transaction.PolicyTerm.Policy.PolicyLineUID = PersonalAuto;
+                transaction.PolicyTerm.FullTermPremium = 900m;
+                Guid policyUID = transaction.PolicyTerm.Policy.UID;
+
+                form.Presenter.Save();
+
+                PoliciesView saved = ProxyManager.ThinDataServiceProxy.GetPolicyView(policyUID, false);
+                Assert.Equal("PSC-PA-60001", saved.PolicyNumber);
+                Assert.Equal(SusanCustomer, saved.CustomerUID);
+                Assert.Equal(900m, saved.Premium);
+                Assert.Equal("NBS", saved.Status);
+            }
+        }
+
+        [Fact]
+        public void EditLatestTransactionOpensThePolicyWithItsProducersAndRisks()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.Edit(RobertPolicy);
+
+                PolicyTransaction transaction = form.PolicyEditPresenter.Transaction;
+                Assert.Equal("NBS", transaction.TransactionType);
+                Assert.Equal("Robert Miller", transaction.PolicyTerm.Policy.Customer.DisplayName);
+                Assert.Single(form.PolicyEditPresenter.Producers);
+                Assert.Contains(transaction.PolicyTerm.Risks, r => r.Vehicle.Make == "Honda");
+                Assert.Contains("GLM-PA-50001", form.Text);
+            }
+        }
+
+        [Fact]
+        public void GeneratedInstallmentsAreSavedWithTheTerm()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.EditTerm(LakesideTerm);
+                form.PolicyEditPresenter.Transaction.PolicyTerm.NumberOfInstallments = 4;
+                form.PolicyEditPresenter.GenerateInstallments();
+                form.Presenter.Save();
+            }
+
+            PolicyTerm term = ProxyManager.ThinDataServiceProxy.GetPolicyTermTransaction(LakesideTerm).PolicyTerm;
+            Assert.Equal(4, term.PolicyTermInstallments.Count);
+        }
+
+        [Fact]
+        public void EditTermOpensTheTermsLatestTransaction()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.EditTerm(LakesideTerm);
+
+                Assert.Equal("RWL", form.PolicyEditPresenter.Transaction.TransactionType);
+                Assert.Equal(LakesideCustomer, form.PolicyEditPresenter.Transaction.PolicyTerm.Policy.CustomerUID);
+            }
+        }
+
+        [Fact]
+        public void DownloadMakesANewPolicyOrATransactionOfTheLinkedPolicy()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                Assert.True(form.NewFromAL3(Download, null, LakesideCustomer));
+                Policy policy = form.PolicyEditPresenter.Transaction.PolicyTerm.Policy;
+                Assert.Equal("HFM-CP-80001", policy.PolicyNumber);
+                Assert.Equal(LakesideCustomer, policy.CustomerUID);
+            }
+            using (var form = new PolicyEditForm())
+            {
+                Assert.True(form.NewFromAL3(Download, RobertPolicy, null));
+                Assert.Equal(RobertPolicy, form.PolicyEditPresenter.Transaction.PolicyTerm.Policy.UID);
+                Assert.Equal(new DateTime(2026, 8, 1), form.PolicyEditPresenter.Transaction.PolicyTerm.EffectiveDate);
+            }
+        }
+
+        [Fact]
+        public void SelectPolicyFindsAPolicyByItsNumber()
+        {
+            TestSession.Start();
+            using (var form = new SelectPolicyForm())
+            {
+                PoliciesTests.Find<DevExpress.XtraEditors.TextEdit>(form).EditValue = "50001";
+
+                Assert.Equal(RobertPolicy, form.SelectedPolicyUID);
+                Assert.Equal(new Guid("c1000000-0000-4000-8000-000000000001"), form.SelectedCustomerUID);
+            }
+        }
+    }
+}
