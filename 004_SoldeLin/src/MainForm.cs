@@ -22,6 +22,7 @@ namespace SoldeLin
             UpdateManager.AgencyRecordSearchControl = agencyRecordSearchControl;
             UpdateManager.TaskOnSideBar = taskFilterControl;
             UpdateManager.TasksInScheduler = taskFilterControl.TaskGrid;
+            UpdateManager.ActionRequired = new DevExpress.XtraLayout.LayoutControlGroup();
             UpdateManager.AppointmentDesktop = appointmentDesktopControl;
             RegisterMessageHandlers();
         }

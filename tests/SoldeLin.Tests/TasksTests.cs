@@ -19,9 +19,16 @@ namespace SoldeLin.Tests
     {
         private static readonly Guid Jane = Guid.Parse("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102");
 
+        private readonly TaskFilterControl _sideBar;
+        private readonly TaskSummaryGridControl _scheduler;
+        private readonly LayoutControlGroup _actionRequired;
+
         public TasksTests()
         {
             TestSession.Start();
+            _sideBar = UpdateManager.TaskOnSideBar;
+            _scheduler = UpdateManager.TasksInScheduler;
+            _actionRequired = UpdateManager.ActionRequired;
             UpdateManager.TaskOnSideBar = new TaskFilterControl();
             UpdateManager.TasksInScheduler = new TaskSummaryGridControl();
             UpdateManager.ActionRequired = new LayoutControlGroup();
@@ -29,7 +36,9 @@ namespace SoldeLin.Tests
 
         public void Dispose()
         {
-            UpdateManager.TaskOnSideBar = null;
+            UpdateManager.TaskOnSideBar = _sideBar;
+            UpdateManager.TasksInScheduler = _scheduler;
+            UpdateManager.ActionRequired = _actionRequired;
         }
 
         private static NoteHeader SaveTask(string description, Guid assignedTo, int percentComplete = 0)
