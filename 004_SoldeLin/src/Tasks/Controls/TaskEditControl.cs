@@ -40,7 +40,7 @@ namespace SoldeLin.Tasks.Controls
             Place("Due", _dueDatePicker, 1, 1);
             Place("Priority", _priorityComboBox, 2, 0);
             Place("% done", _percentUpDown, 2, 1);
-            _privateCheckBox.Location = new System.Drawing.Point(560, 3);
+            _privateCheckBox.Location = new System.Drawing.Point(420, 57);
             Controls.Add(_privateCheckBox);
             _errorProvider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
             _privateCheckBox.KeyDown += (s, e) =>
