@@ -126,6 +126,9 @@ namespace Reports.Shared.Forms
 				}
 			}
 
+			// DatasetUID carries the category, as a report run from the grid sets it.
+			_report.DatasetUID = _report.CategoryUID;
+
 			bool newFlag = _saveType == ReportConstants.SaveType.SaveAs || _saveType == ReportConstants.SaveType.CreateNew;
 			_uidFromSave = DatasourceMethods.SaveReport(_report, newFlag);
 

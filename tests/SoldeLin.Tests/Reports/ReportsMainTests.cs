@@ -1,0 +1,293 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Common;
+using DevExpress.XtraEditors;
+using Proxies;
+using ReportEntities.Classes;
+using ReportEntities.Reports;
+using ReportEntities.ReportViews;
+using Reports.Filters.Classes;
+using Reports.Filters.Controls;
+using Reports.Main.Forms;
+using Reports.Shared.Classes;
+using Reports.Shared.Controls;
+using Reports.Shared.Forms;
+using SystemShared;
+using Xunit;
+
+namespace SoldeLin.Tests
+{
+    /// <summary>
+    /// The report screens of part 003 on the server replacement's seed: the search screen, the
+    /// report builder, saved, complete, favourite and captured reports, the bulk clean-up and
+    /// the SQL console. Modal dialogs are answered as a user would, from a timer that runs in
+    /// their message loop.
+    /// </summary>
+    public class ReportsMainTests : IDisposable
+    {
+        private static readonly Guid AdminUID = Guid.Parse("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101");
+        private static readonly Guid CustomersByStateUID = Guid.Parse("4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01");
+        private static readonly Guid CustomerListUID = Guid.Parse("4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b02");
+        private static readonly Guid ActivePoliciesUID = Guid.Parse("4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b03");
+        private static readonly Guid BakerHardwareUID = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02");
+
+        public ReportsMainTests()
+        {
+            TestSession.Start();
+            if (SystemTypes.ReportCategories == null)
+            {
+                SystemTypes.GetReportSystemTypes();
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != SystemGlobals.MainForm).ToList())
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SearchScreenFindsTheSectionsRecords()
+        {
+            SearchForm form = new SearchForm();
+            form.Open("CUST", null, null);
+            TypeCity(Field<FilterControl2>(form, "filterControl1"), "Spring");
+            Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+            ReportGridControl grid = Field<ReportGridControl>(form, "reportGridControl1");
+            Assert.True(grid.RecordCount > 0);
+            Assert.All((List<CustomerResultReport>)grid.DataSource, r => Assert.StartsWith("Spring", r.City));
+        }
+
+        [Fact]
+        public void SearchScreenSavesAsAndDeletesASearch()
+        {
+            SearchForm form = new SearchForm();
+            form.Open("CUST", null, null);
+            TypeCity(Field<FilterControl2>(form, "filterControl1"), "Spring");
+            string name = "Search " + Guid.NewGuid().ToString("N");
+
+            Answer<SaveReportForm>(f => { Field<TextBox>(f, "nameTextBox").Text = name; Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+            Call(form, "SaveAsMenuBarButtonItem_ItemClick", null, null);
+
+            Report saved = ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name);
+            Assert.True(saved.IsFind);
+            Assert.Equal(UtilityMethods.GetCategoryFromSection("CUST").UID, saved.CategoryUID);
+
+            AnswerMessageBox(DialogResult.Yes);
+            Call(form, "deleteBarButtonItem_ItemClick", null, null);
+
+            Assert.Null(ProxyManager.ReportingServiceProxy.ReturnReport(saved.UID));
+        }
+
+        [Fact]
+        public void SearchScreenClearEmptiesTheResults()
+        {
+            SearchForm form = new SearchForm();
+            form.Open("CUST", null, null);
+            TypeCity(Field<FilterControl2>(form, "filterControl1"), "Spring");
+            Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+            Call(form, "ClearButtonItem_ItemClick", null, null);
+
+            Assert.Equal(0, Field<ReportGridControl>(form, "reportGridControl1").RecordCount);
+        }
+
+        [Fact]
+        public void ReportBuilderRunsTheSelectedReportAsAGrid()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
+
+            GridForm grid = Application.OpenForms.OfType<GridForm>().Single();
+            Assert.True(grid.RecordCount > 0);
+        }
+
+        [Fact]
+        public void ReportBuilderSavesAReportAsANewOneAndDeletesIt()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            ReportSelectionControl selection = Field<ReportSelectionControl>(form, "reportSelectionControl1");
+            selection.ResetControl(CustomersByStateUID);
+            string name = "Report " + Guid.NewGuid().ToString("N");
+
+            Answer<FieldSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            Answer<SaveReportForm>(f => { Field<TextBox>(f, "nameTextBox").Text = name; Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+            Call(form, "saveAsBarButtonItem_ItemClick", null, null);
+
+            Report saved = ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name);
+            Assert.NotEqual(CustomersByStateUID, saved.UID);
+            Assert.NotEmpty(saved.ReportDisplayFields);
+            Assert.Equal(saved.UID, selection.SelectedReport.UID);
+
+            AnswerMessageBox(DialogResult.Yes);
+            Call(form, "deleteBarButtonItem_ItemClick", null, null);
+
+            Assert.Null(ProxyManager.ReportingServiceProxy.ReturnReport(saved.UID));
+        }
+
+        [Fact]
+        public void RunningALayoutReportPreviewsItsLayout()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+
+            Answer<LayoutSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            form.RunReport(CustomerListUID);
+
+            ReportPreview preview = Application.OpenForms.OfType<ReportPreview>().Single();
+            Assert.Contains("Customer List", preview.PreviewText);
+            Assert.Contains("Springfield", preview.PreviewText);
+        }
+
+        [Fact]
+        public void CompletedReportRerunsItsSavedQuery()
+        {
+            Report report = ProxyManager.ReportingServiceProxy.ReturnReport(ActivePoliciesUID);
+
+            new ReportHelper(report, null).ExecuteCompletedReport();
+
+            GridForm grid = Application.OpenForms.OfType<GridForm>().Single();
+            Assert.Equal(ProxyManager.ReportingServiceProxy.GetReportResults("PolicyResultReport", report.SqlQueryText, null, null) is System.Collections.IList list ? list.Count : -1, grid.RecordCount);
+        }
+
+        [Fact]
+        public void FavouriteTilesRunACompleteReportOnClick()
+        {
+            TileGroup group = new TileGroup();
+
+            DisplayMethods.SetUpFavoriteTiles(AdminUID, group);
+
+            Assert.Equal("User Favorites", group.Text);
+            Assert.Equal(2, group.Items.Count);
+            group.Items.Single(i => ((ReportFavoritesView)i.Tag).ReportUID == ActivePoliciesUID).PerformItemClick();
+            Assert.Single(Application.OpenForms.OfType<GridForm>());
+        }
+
+        [Fact]
+        public void ReportFromAnActionShowsItsCapturedData()
+        {
+            var rows = new List<CustomerResultReport> { new CustomerResultReport { UID = Guid.NewGuid(), EntityName = "Captured Customer", State = "IL" } };
+            var action = new ReportActionForDisplayingReport
+            {
+                Report = ProxyManager.ReportingServiceProxy.ReturnReport(CustomersByStateUID),
+                Type = rows.GetType().AssemblyQualifiedName,
+                Data = Compress(Methods.SerializeDataContractObjectToByteArray(rows)),
+                ReportDisplayFields = ProxyManager.ReportingServiceProxy.ReturnDisplayFields(CustomersByStateUID)
+            };
+
+            ReportHelper.ExecuteReportFromAction(action);
+
+            Assert.Equal(1, Application.OpenForms.OfType<GridForm>().Single().RecordCount);
+        }
+
+        [Fact]
+        public void BulkCleanupMakesThePickedCustomersInactive()
+        {
+            Answer<AdminCleanupForm>(f => { AnswerMessageBox(DialogResult.Yes); Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+
+            DialogResult result = new AdminCleanupForm().Open("CUSRR", "Make Inactive", new List<Guid> { BakerHardwareUID });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("0", ProxyManager.ReportingServiceProxy.ExecuteSQL("SELECT Active FROM Entity WHERE UID = '" + BakerHardwareUID + "'").Tables[0].Rows[0][0].ToString());
+            ProxyManager.ReportingServiceProxy.ExecuteSQL("UPDATE Entity SET Active = 1 WHERE UID = '" + BakerHardwareUID + "'");
+        }
+
+        [Fact]
+        public void SqlConsoleShowsEachResultTableAndRefusesDrop()
+        {
+            SQLEditor editor = new SQLEditor();
+            RichTextboxSyntax text = Field<RichTextboxSyntax>(editor, "richTextboxSyntax1");
+            FlowLayoutPanel results = Field<FlowLayoutPanel>(editor, "flowLayoutPanel1");
+
+            text.Text = "SELECT * FROM Report; SELECT * FROM ReportLayout";
+            editor.Run();
+            Assert.Equal(2, results.Controls.Count);
+
+            string refusal = null;
+            AnswerMessageBox(DialogResult.OK, m => refusal = m);
+            text.Text = "drop table Report";
+            editor.Run();
+            Assert.Contains("not allowed", refusal);
+            Assert.NotEmpty(ProxyManager.ReportingServiceProxy.ReturnAllReports());
+        }
+
+        /// <summary>
+        /// Types into the city box of the customer section's simple filter.
+        /// </summary>
+        private static void TypeCity(FilterControl2 panel, string city)
+        {
+            object control = FilterMethods.GetBaseFilterControls(panel.CurrentFilterPageControl.SimpleFilterControl)[4];
+            Field<TextEdit>(control, "trimEdit1").Text = city;
+        }
+
+        private static byte[] Compress(byte[] data)
+        {
+            using (MemoryStream output = new MemoryStream())
+            {
+                using (GZipStream zip = new GZipStream(output, CompressionMode.Compress))
+                {
+                    zip.Write(data, 0, data.Length);
+                }
+                return output.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Answers the next modal form of type T once it is shown.
+        /// </summary>
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            Answer(f => f is T, f => answer((T)f));
+        }
+
+        private static void AnswerMessageBox(DialogResult result, Action<string> read = null)
+        {
+            Answer(f => f.GetType().Name == "MessageBoxForm", f => { read?.Invoke(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + Field<string>(f, "msgbox_text")); f.DialogResult = result; });
+        }
+
+        private static void Answer(Func<Form, bool> match, Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
+                if (form != null)
+                {
+                    timer.Dispose();
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        private static object Call(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, arguments);
+        }
+
+        private static T Field<T>(object owner, string name) where T : class
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return field.GetValue(owner) as T;
+                }
+            }
+            return null;
+        }
+    }
+}
