@@ -29,6 +29,7 @@ namespace SoldeLin
             SystemGlobals.User = SignIn.SignInUser(ConfigurationManager.AppSettings["UserName"]);
             SystemGlobals.ApplicationUID = Guid.NewGuid();
             SystemGlobals.AgencyName = ConfigurationManager.AppSettings["AgencyName"];
+            SystemGlobals.SpellChecker = new DevExpress.XtraSpellChecker.SpellChecker();
             SystemTypes.GetSystemTypes();
             Cleanup.CleanOnStartupShutdown();
             // The working files of attachments, documents and exports go to the temp folder beside the program.

@@ -7,7 +7,7 @@ namespace ReportEntities.ReportViews
     /// A row of the customer results (CUSRR): one customer with its agency and address.
     /// </summary>
     [DataContract]
-    public class CustomerResultReport
+    public partial class CustomerResultReport
     {
         [DataMember]
         public Guid UID { get; set; }

@@ -3,3 +3,13 @@ INSERT OR REPLACE INTO Letter (UID, DisplayName, Description, CategoryUID, Datas
  ('8a1c2d3e-4f50-4a6b-9c7d-0e1f2a3b4c01', 'Thank You Letter', 'Thanks a customer for its business', '5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b02', 'CUSRR',
   '{\rtf1\ansi\deff0{\fonttbl{\f0\fnil Calibri;}}\f0\fs22 {\field{\*\fldinst {MERGEFIELD EntityName}}{\fldrslt {«EntityName»}}}\par {\field{\*\fldinst {MERGEFIELD City}}{\fldrslt {«City»}}}, {\field{\*\fldinst {MERGEFIELD State}}{\fldrslt {«State»}}}\par\par Thank you for your business.\par}',
   NULL, 0, 0);
+
+-- Agency records as a letter dataset: their results, the dataset, a letter category and a report category for their merge templates.
+INSERT OR REPLACE INTO ReportDatasetCode (Code, Name, AlternativeName, SectionCode, Keyfield) VALUES
+ ('ARRR', 'AgencyRecordResultReport', NULL, 'AREC', 'EntityUID');
+INSERT OR REPLACE INTO ReportDataset (UID, DisplayName, SearchCode, ResultCode, EntityTypes, AvailableSections, RightsSection, Letter) VALUES
+ ('6b1f4f6e-1c52-4d0a-9d1e-2a7c3e5b8f21', 'Agency Records', 'ARSR', 'ARRR', 'R', 'AREC', 'AgencyRecord', 1);
+INSERT OR REPLACE INTO LetterCategory (UID, ParentUID, DisplayName, DatasetCode) VALUES
+ ('5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b04', NULL, 'Agency Record Letters', 'ARRR');
+INSERT OR REPLACE INTO ReportCategory (UID, ParentUID, DisplayName, ResultCode, AvailableArea, FilterArea, DefaultSection, RightsSection, AvailableSections) VALUES
+ ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e21', NULL, 'Agency Record Lists', 'ARRR', 'R', 'RL', 'ARSR', 'AgencyRecord', 'ARSR,ACNSR');

@@ -608,12 +608,14 @@ namespace Reports.Merge.Classes
                     {
                         tempDataSource = _dataSource.GetRange(min, max - min);
                     }
-                    // The merge runs on its own STA thread, which the rich-edit server needs; Join
-                    // blocks the caller until every record has been saved.
+                    // The merge runs on its own STA thread, which the rich-edit server needs; the
+                    // caller waits until every record has been saved.
                     Thread thread = new Thread(() => RunBlindMergeInIMS(tempDataSource, dn, desc, locked));
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
-                    thread.Join();
+                    // The merge runs its work on the main window's thread, so that thread keeps
+                    // handling messages while it waits.
+                    while (!thread.Join(50)) Application.DoEvents();
                 }
                 else
                 {
@@ -729,9 +731,9 @@ namespace Reports.Merge.Classes
 
                 if (_rtfList.Count > 0)
                 {
-                    // The record range comes from the merge form's options and is passed to
-                    // CreateMergedLetter, which treats the last index as exclusive.
-                    if (CreateMergedLetter(true, _imsForm._mergeOptions.FirstRecordIndex, _imsForm._mergeOptions.LastRecordIndex))
+                    // The record range comes from the merge form's options; CreateMergedLetter
+                    // treats its last index as exclusive, so the printed last record is passed past.
+                    if (CreateMergedLetter(true, _imsForm._mergeOptions.FirstRecordIndex, _imsForm._mergeOptions.LastRecordIndex + 1))
                     {
                         if (_letter != null && _word == null)
                         {
@@ -834,7 +836,7 @@ namespace Reports.Merge.Classes
                 // open existing letter is saved in place, keeping its current lock state.
                 if (_imsForm != null && !_imsForm.Editing && _rtfList.Count > 0)
                 {
-                    CreateMergedLetter(false);
+                    CreateMergedLetter(false, 0, _dataSource.Count);
                 }
                 else
                 {

@@ -75,6 +75,7 @@ namespace Reports.Merge.Forms
             // 
             this.fileSaveItem1.Caption = "Save";
             this.fileSaveItem1.Name = "fileSaveItem1";
+            this.fileSaveItem1.RichEditControl = this.richEditControl1;
             this.fileSaveItem1.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.fileSaveItem1_ItemClick);
             // 
             // printItem1

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.Serialization;
+using Entities;
+
+namespace ReportEntities.ReportViews
+{
+    /// <summary>
+    /// A customer row merged into a letter: it belongs to its customer and takes the signing
+    /// user's and agency's letter fields.
+    /// </summary>
+    public partial class CustomerResultReport : IEntityInfo, ILetter
+    {
+        [DataMember]
+        public string AgencyName { get; set; }
+
+        [DataMember]
+        public string UserDisplayName { get; set; }
+
+        [DataMember]
+        public string UserReturnEmail { get; set; }
+
+        [DataMember]
+        public string UserSalutation { get; set; }
+
+        [DataMember]
+        public byte[] UserSignature { get; set; }
+
+        [DataMember]
+        public DateTime CurrentDate { get; set; }
+
+        /// <summary>
+        /// Takes the signing user's name, return address and signature, today's date and the
+        /// agency's name.
+        /// </summary>
+        public void SetUpLetterInfo(User user, AgenciesView agency)
+        {
+            UserDisplayName = user?.DisplayName;
+            UserSalutation = user?.DisplayName;
+            UserReturnEmail = user?.ReturnEmail;
+            UserSignature = user?.Signature;
+            CurrentDate = DateTime.Today;
+            AgencyName = agency?.DisplayName;
+        }
+    }
+}
