@@ -174,7 +174,7 @@ namespace DevExpress.XtraBars
 
         internal BarItemLink NewLink(IBarLinkOwner owner)
         {
-            BarItemLink link = new BarItemLink(this, owner);
+            BarItemLink link = this is BarButtonItem ? new BarButtonItemLink(this, owner) : new BarItemLink(this, owner);
             Links.AddLink(link);
             return link;
         }
@@ -557,7 +557,7 @@ namespace DevExpress.XtraBars
         }
 
         public BarItem Item { get; private set; }
-        public bool BeginGroup { get; private set; }
+        public bool BeginGroup { get; set; }
         public bool Visible { get; private set; } = true;
         public BarItemPaintStyle PaintStyle { get; private set; }
     }

@@ -39,6 +39,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         public virtual void RefreshData() { }
+        /// <summary>The object of a row of a column view, or null.</summary>
+        public object GetRow(int rowHandle) { return (this as ColumnView)?.GetRow(rowHandle); }
         public void BeginUpdate() { }
         public void EndUpdate() { RefreshData(); }
         public void BeginDataUpdate() { }
