@@ -10,10 +10,16 @@ namespace DevExpress.XtraPrinting
     /// </summary>
     public partial class Page
     {
-        public Page(IEnumerable<string> lines)
+        public Page(IEnumerable<string> lines, object document = null)
         {
             Lines = lines.ToList();
+            Document = document;
         }
+
+        /// <summary>
+        /// The report that built the page.
+        /// </summary>
+        public object Document { get; private set; }
 
         public List<string> Lines { get; private set; }
 
@@ -34,16 +40,16 @@ namespace DevExpress.XtraPrinting
         public bool ContinuousPageNumbering { get; set; } = true;
 
         /// <summary>
-        /// The pages as text, each ended by its page number (counted again after the pages a cover
-        /// brings when ContinuousPageNumbering is off).
+        /// The pages as text, each ended by its page number. With ContinuousPageNumbering off, the
+        /// pages of each report (a cover page's, the report's own) are numbered from one.
         /// </summary>
-        public string GetText(int coverPages = 0)
+        public string GetText()
         {
             var writer = new StringWriter();
             for (int i = 0; i < Pages.Count; i++)
             {
                 writer.WriteLine(Pages[i]);
-                int number = ContinuousPageNumbering || i < coverPages ? i + 1 : i + 1 - coverPages;
+                int number = ContinuousPageNumbering ? i + 1 : Pages.Take(i + 1).Count(p => p.Document == Pages[i].Document);
                 writer.WriteLine(string.Format("- {0} -", number));
                 writer.WriteLine();
             }

@@ -28,9 +28,8 @@ namespace DevExpress.XtraReports.UI
             List<string> lines = RenderLines().ToList();
             for (int i = 0; i == 0 || i < lines.Count; i += LinesPerPage)
             {
-                Pages.Add(new Page(lines.Skip(i).Take(LinesPerPage)));
+                Pages.Add(new Page(lines.Skip(i).Take(LinesPerPage), this));
             }
-            OnDocumentCreated();
         }
 
         /// <summary>
@@ -50,8 +49,6 @@ namespace DevExpress.XtraReports.UI
         /// </summary>
         protected virtual IEnumerable<string> RenderLines()
         {
-            if (Bands.Count > 0)
-                return RenderBands();
             return Rows().Select(r => r == null ? string.Empty : r.ToString());
         }
     }

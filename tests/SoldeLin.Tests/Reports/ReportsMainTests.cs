@@ -205,6 +205,45 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void BulkCleanupSetsThePickedTasksDueDate()
+        {
+            Guid taskUID = Guid.Parse("d3000000-0000-4000-8000-000000000001");
+            Answer<AdminCleanupForm>(f =>
+            {
+                Field<CustomControls.CustomDateEdit>(f, "dateCustomDateEdit").DateTime = new DateTime(2027, 3, 4);
+                AnswerMessageBox(DialogResult.Yes);
+                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
+            });
+
+            new AdminCleanupForm().Open("TSKRR", "Change Due Date", new List<Guid> { taskUID });
+
+            Assert.StartsWith("2027-03-04", ProxyManager.ReportingServiceProxy.ExecuteSQL("SELECT DueDate FROM Task WHERE UID = '" + taskUID + "'").Tables[0].Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void ACoverPageComesBeforeTheReportWhosePagesNumberFromOne()
+        {
+            var report = DisplayMethods.ReturnReport("CustomerList");
+            report.DataSource = Enumerable.Range(0, 60).Select(i => new CustomerResultReport { EntityName = "Customer " + i }).ToList();
+
+            DisplayMethods.DisplayReport(report, true, false, false, null, "City starts with Spring");
+
+            string text = Application.OpenForms.OfType<ReportPreview>().Single().PreviewText;
+            Assert.True(text.IndexOf("Prepared by: Admin User") < text.IndexOf("Customer 0"));
+            Assert.Equal(new[] { "- 1 -", "- 1 -", "- 2 -" }, text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.StartsWith("- ")).ToArray());
+        }
+
+        [Fact]
+        public void CustomerRightsAloneLimitSearchesToTheUsersOwnRecords()
+        {
+            var user = new Entities.User { Profile = new Entities.Profile { HasCustomerRights = true } };
+
+            Assert.Equal(ReportEntities.ReportConstants.EntityScopeType.UserOnly, UtilityMethods.ReturnEntityScopeFromUserRights(user));
+            user.Profile.HasAgencyRecordRights = true;
+            Assert.Equal(ReportEntities.ReportConstants.EntityScopeType.All, UtilityMethods.ReturnEntityScopeFromUserRights(user));
+        }
+
+        [Fact]
         public void SqlConsoleShowsEachResultTableAndRefusesDrop()
         {
             SQLEditor editor = new SQLEditor();

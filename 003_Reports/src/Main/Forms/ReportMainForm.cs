@@ -321,9 +321,10 @@ namespace Reports.Main.Forms
 		{
 			if (this.filterControl21.DoValidation(true))
 			{
-				// _autoReport is set by RunReport and is never cleared, so after one auto run,
-				// later executes use it over the grid selection.
+				// _autoReport is set by RunReport and is used by this one run only; later executes use
+				// the grid selection.
 				Report report = _autoReport != null ? _autoReport : this.reportSelectionControl1.SelectedReport;
+				_autoReport = null;
 
 				ReportHelper reportHelper = null;
 				if (isComplete)

@@ -70,9 +70,9 @@ namespace Reports.Shared.Forms
 
     private void PopulateDropDown()
     {
-      // Active and Comments modes need no value. The lookup is disabled, which also makes the OK
-      // check skip the "select a value" prompt.
-      if (_field == "Active" || _field.Contains("Comment"))
+      // Active, Comments, Close (Status) and Date (DueDate) modes take no value from the lookup.
+      // The lookup is disabled, which also makes the OK check skip the "select a value" prompt.
+      if (_field == "Active" || _field.Contains("Comment") || _field == "Status" || _field == "DueDate")
       {
         lookUpEdit.Enabled = false;
       }
@@ -131,6 +131,12 @@ namespace Reports.Shared.Forms
       else if (field == "WritingCompanyUID")
       {
         var allItems1 = DatasourceMethods.GetWritingCompanies(true);
+        allItems.AddRange(allItems1.Select(i => new Item(i.DisplayName, i.UID)));
+      }
+
+      else if (field.Contains("UserUID"))
+      {
+        var allItems1 = DatasourceMethods.GetUsers(true);
         allItems.AddRange(allItems1.Select(i => new Item(i.DisplayName, i.UID)));
       }
 
@@ -304,10 +310,10 @@ namespace Reports.Shared.Forms
     /// </summary>
     private void PerformChange()
     {
-      // Comment and Active modes disable the lookup, so the server gets false as the value instead
-      // of a lookup value. In DueDate mode the lookup stays enabled and its value is sent; the
-      // date picked in dateCustomDateEdit is shown in the confirmation but is not passed here.
-      ProxyManager.ReportingServiceProxy.PerformMaintenanceCleanup(SystemGlobals.User.UID, _table, _field, _uids, lookUpEdit.Enabled ? lookUpEdit.EditValue : false);
+      // Comment, Active and Close modes disable the lookup, so the server gets false as the value
+      // instead of a lookup value. DueDate mode sends the date picked in dateCustomDateEdit.
+      object value = _field == "DueDate" ? (object)dateCustomDateEdit.DateTime.Date : (lookUpEdit.Enabled ? lookUpEdit.EditValue : false);
+      ProxyManager.ReportingServiceProxy.PerformMaintenanceCleanup(SystemGlobals.User.UID, _table, _field, _uids, value);
     }
    
     #endregion
