@@ -30,6 +30,7 @@ namespace DevExpress.XtraReports.UI
             {
                 Pages.Add(new Page(lines.Skip(i).Take(LinesPerPage), this));
             }
+            OnDocumentCreated();
         }
 
         /// <summary>
@@ -49,6 +50,8 @@ namespace DevExpress.XtraReports.UI
         /// </summary>
         protected virtual IEnumerable<string> RenderLines()
         {
+            if (Bands.Count > 0)
+                return RenderBands();
             return Rows().Select(r => r == null ? string.Empty : r.ToString());
         }
     }
