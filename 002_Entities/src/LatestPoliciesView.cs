@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Entities
+namespace Entities.Policies
 {
     /// <summary>
     /// A policy with its latest term.
@@ -28,10 +28,10 @@ namespace Entities
         public string CarrierName { get; set; }
 
         [DataMember]
-        public DateTime? EffectiveDate { get; set; }
+        public DateTime EffectiveDate { get; set; }
 
         [DataMember]
-        public DateTime? ExpirationDate { get; set; }
+        public DateTime ExpirationDate { get; set; }
 
         [DataMember]
         public decimal? Premium { get; set; }
@@ -41,5 +41,32 @@ namespace Entities
 
         [DataMember]
         public string Status { get; set; }
+
+        [DataMember]
+        public Guid? AgencyUID { get; set; }
+
+        [DataMember]
+        public Guid? CSRUID { get; set; }
+
+        [DataMember]
+        public Guid? CarrierUID { get; set; }
+
+        [DataMember]
+        public string CustomerLine { get; set; }
+
+        [DataMember]
+        public Guid? PolicyLineUID { get; set; }
+
+        [DataMember]
+        public DateTime TransactionEffectiveDate { get; set; }
+
+        [DataMember]
+        public Guid PolicyTermUID { get; set; }
+
+        [DataMember]
+        public string CSR { get; set; }
+
+        [DataMember]
+        public string Producer { get; set; }
     }
 }

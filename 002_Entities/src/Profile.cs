@@ -55,6 +55,9 @@ namespace Entities
 
         [DataMember]
         public AcordRights AcordRights { get; set; } = new AcordRights();
+
+        [DataMember]
+        public PolicyRights PolicyRights { get; set; } = new PolicyRights();
     }
 
     /// <summary>

@@ -47,5 +47,17 @@ namespace Entities
         /// </summary>
         [DataMember]
         public string EntityType { get; set; }
+
+        [DataMember]
+        public string CustomerType { get; set; }
+
+        [DataMember]
+        public bool IsCompleted { get; set; }
+
+        [DataMember]
+        public DateTime? StartDate { get; set; }
+
+        [DataMember]
+        public Guid? UserUID { get; set; }
     }
 }

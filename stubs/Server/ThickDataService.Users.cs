@@ -15,7 +15,9 @@ namespace Server
             user.Profile.FileCenterRights = Db.QueryOne<FileCenterRights>("SELECT * FROM FileCenterRights WHERE UserUID = @p0", userUID) ?? new FileCenterRights();
             user.Profile.AccountingRights = Db.QueryOne<Entities.AccountingRights>("SELECT * FROM AccountingRights WHERE UserUID = @p0", userUID) ?? new Entities.AccountingRights();
             user.Profile.AgencyRecordRights = Db.QueryOne<AgencyRecordRights>("SELECT * FROM AgencyRecordRights WHERE UserUID = @p0", userUID) ?? new AgencyRecordRights();
+            user.Profile.ReportRights = Db.QueryOne<ReportRights>("SELECT * FROM ReportRights WHERE UserUID = @p0", userUID) ?? new ReportRights();
             user.Profile.AcordRights = Db.QueryOne<AcordRights>("SELECT * FROM AcordRights WHERE UserUID = @p0", userUID) ?? new AcordRights();
+            user.Profile.PolicyRights = Db.QueryOne<PolicyRights>("SELECT * FROM PolicyRights WHERE UserUID = @p0", userUID) ?? new PolicyRights();
             foreach (Agency agency in Db.Query<Agency>("SELECT a.* FROM Agency a JOIN UserAgency ua ON ua.AgencyUID = a.UID WHERE ua.UserUID = @p0", userUID))
                 user.Agencies.Add(agency);
             LoadEmailSettings(user);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using SystemShared;
-using SystemShared.Models;
 
 using Entities.Activities;
 
@@ -115,7 +114,7 @@ namespace Dashboards.Controls.Activities
                 // Until the first refresh is done, every control reloads. After that, a reload
                 // happens only when not displaying, on a manual refresh, or when no views are
                 // cached; otherwise the cached lists are just filtered again.
-                if (!Globals.InitialRefreshDone)
+                if (!Dashboards.Classes.Globals.InitialRefreshDone)
                 {
                     this.MaximizedControls.ForEach(c =>
                     {

@@ -9,12 +9,10 @@ using Entities.Activities;
 using Common.DataHelpers;
 
 using SoldeLin.Activities.Controls;
-using SoldeLin.Core.Providers;
 
 using DashboardMethods = Dashboards.Classes.DashboardMethods;
 using SystemShared;
 using Entities.Constants;
-using SystemShared.Models;
 using Dashboards.Classes;
 using Dashboards.Controls.Base;
 using CustomControls;

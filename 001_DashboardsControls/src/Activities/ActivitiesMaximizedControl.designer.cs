@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SystemShared;
-using SystemShared.Models;
 using Entities.Activities;
 using SoldeLin.Activities.Controls;
-using SoldeLin.Core.Providers;
 using Entities;
 using DashboardMethods = Dashboards.Classes.DashboardMethods;
 

@@ -58,7 +58,7 @@ namespace Dashboards.Controls.Agency
                 if (!DisplayData || manual || (DisplayData && SnapshotAgency.Count <= 0))
                 {
                     SnapshotAgency.Clear();
-                    SnapshotAgency.Add(DashboardMethods.GetSnapshotAgency(Globals.InitialRefreshDone));
+                    SnapshotAgency.Add(DashboardMethods.GetSnapshotAgency(Dashboards.Classes.Globals.InitialRefreshDone));
                 }
 
                 FilterData(null);

@@ -90,7 +90,7 @@ namespace Dashboards.Controls.Alerts
 
         public override void RefreshData()
         {
-            var alerts = DashboardMethods.GetAlertHeadersViews(ConvertFiltersToDashboardFilters(), Globals.InitialRefreshDone);
+            var alerts = DashboardMethods.GetAlertHeadersViews(ConvertFiltersToDashboardFilters(), Dashboards.Classes.Globals.InitialRefreshDone);
             RefreshData(alerts);
         }
 

@@ -112,7 +112,7 @@ namespace Dashboards.Controls.Appointments
                 // example, DisplayData true, manual false and 3 cached views reuses those 3.
                 if (!this.DisplayData || manual || (this.DisplayData && this.AppointmentViews.Count <= 0))
                 {
-                    this.AppointmentViews = DashboardMethods.GetAppointmentViews(Globals.InitialRefreshDone);
+                    this.AppointmentViews = DashboardMethods.GetAppointmentViews(Dashboards.Classes.Globals.InitialRefreshDone);
                 }
 
                 this.FilterData(null);

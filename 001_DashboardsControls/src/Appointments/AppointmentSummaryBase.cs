@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Entities.Constants;
-using Entities.Shared;
 using SoldeLin.Entity.Controls;
 using Proxies;
 using SystemShared;

@@ -30,7 +30,7 @@ namespace Dashboards.Controls.Claims
         public void GoToEntity()
         {
             UpdateManager.ShowWaitForm("Opening Customer", DevExpress.XtraWaitForm.ShowFormOnTopMode.AboveParent);
-            FormManager.DisplayCustomerPopOut(Selected().CustomerUID);
+            FormManager.DisplayCustomerPopOut(Selected().CustomerUID.GetValueOrDefault());
             UpdateManager.CloseWaitForm();
         }
 

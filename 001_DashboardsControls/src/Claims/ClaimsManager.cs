@@ -10,7 +10,6 @@ using Entities.Claims;
 using Entities.Constants;
 using ReportEntities.Classes;
 using SystemShared;
-using SoldeLin.Classes.DevExpress;
 using SoldeLin.Core.Shared;
 
 namespace Dashboards.Controls.Claims
@@ -211,7 +210,7 @@ namespace Dashboards.Controls.Claims
                         break;
                     default:
                         var timeSpan = DateTime.Today.AddDays(-(daysFilter));
-                        filteredData = filteredData.Where(l => l.LossDate.Date <= DateTime.Today && l.LossDate.Date >= timeSpan).ToList();
+                        filteredData = filteredData.Where(l => l.LossDate.GetValueOrDefault().Date <= DateTime.Today && l.LossDate.GetValueOrDefault().Date >= timeSpan).ToList();
                         break;
                 }
                 if (csrFilter != null && filteredData.Any())

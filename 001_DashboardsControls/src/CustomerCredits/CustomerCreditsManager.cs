@@ -94,7 +94,7 @@ namespace Dashboards.Controls.CustomerCredits
                 // list is not empty. For example, displayData true, manual false and 12 cached
                 // rows means no fetch, and the same 12 rows are shown again.
                 if (!this.DisplayData || manual || (this.DisplayData && this.CustomersWithCredits.Count <= 0))
-                    this.CustomersWithCredits = DashboardMethods.GetCustomersWithCredit(Globals.InitialRefreshDone);
+                    this.CustomersWithCredits = DashboardMethods.GetCustomersWithCredit(Dashboards.Classes.Globals.InitialRefreshDone);
 
                 FilterData(null);
 

@@ -3,23 +3,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraPrinting.Drawing;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraCharts;
-using Reports.Controls;
-using ReportEntities.Util;
-using ReportEntities.Profit;
-using ReportEntities.Customers;
-using ReportEntities.Sales;
-using ReportEntities.InsuranceTerm;
-using Common.Model.Customers;
-using Common.Model.ActionPlan.TypeAheads;
-using Common.Interfaces.Users;
-using SoldeLin.Util;
-using SoldeLin.Collections.Customers;
-using SoldeLin.ActionPlan;
-using SoldeLin.Sales;
-using SoldeLin.Util.Extensions;
 
 
 #endregion

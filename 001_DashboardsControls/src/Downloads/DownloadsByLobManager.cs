@@ -24,9 +24,9 @@ namespace Dashboards.Controls.Downloads
         public List<SnapshotDownload> FilteredData { get; set; }
 
         //Methods and Events
-        public Constants.DocumentStateChangedDelegate DocumentRefreshing { get; set; }
+        public Classes.Constants.DocumentStateChangedDelegate DocumentRefreshing { get; set; }
 
-        public Constants.DocumentUpdateCaptionDelegate DocumentRefreshed { get; set; }
+        public Classes.Constants.DocumentUpdateCaptionDelegate DocumentRefreshed { get; set; }
 
         public DownloadsByLobManager(DownloadsByLobMaximizedControl maximizedControl, DownloadsByLobPreviewControl previewControl)
         {

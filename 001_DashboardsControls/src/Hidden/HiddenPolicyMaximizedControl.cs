@@ -86,9 +86,9 @@ namespace Dashboards.Controls.Hidden
 
         public override void SetDefaults()
         {
-            SetDefaultAgency();
-            SetDefaultCarrier();
-            SetDefaultPolicyLine();
+            SetDefaultAgency(null);
+            SetDefaultCarrier(null);
+            SetDefaultPolicyLine(null);
         }
 
         private void policyGridControl1_CurrentChanged(object sender, EventArgs e)

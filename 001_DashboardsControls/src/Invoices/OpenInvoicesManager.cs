@@ -95,7 +95,7 @@ namespace Dashboards.Controls.Invoices
                 // cached list is empty. Otherwise the cached list is only filtered again.
                 if ((!DisplayData) || (manual) || (DisplayData && (OpenInvoicesView.Count <= 0)))
                 {
-                    OpenInvoicesView = DashboardMethods.GetOpenInvoicesView(Globals.InitialRefreshDone);
+                    OpenInvoicesView = DashboardMethods.GetOpenInvoicesView(Dashboards.Classes.Globals.InitialRefreshDone);
                 }
 
                 FilterData(null);

@@ -16,16 +16,12 @@ using Entities.Actions;
 using Entities.Constants;
 using Entities.Merge;
 using Proxies;
-using ReportEntities.Resources;
-using Reports.Core.Shared;
 using Reports.Merge.Classes;
 using SystemShared;
 using ActionsShared.Classes;
-using Constants = ActionsShared.Constants.Constants;
 using IMSGlyphs;
 using SoldeLin.Notes.Classes;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 #endregion
 

@@ -2,16 +2,11 @@ using CustomControls;
 using DevExpress.XtraWaitForm;
 using Entities.Constants;
 using Entities.Conversation;
-using Entities.CustomerInformation;
-using Entities.Products;
-using Entities.Shared;
-using SoldeLin.Classes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using SystemShared;
-using Reports.Invoice;
 using Reports.Shared.Forms;
 using SoldeLin.Core.Shared;
 using Dashboards.Classes;
@@ -107,7 +102,7 @@ namespace Dashboards.Controls.Messages
             {
                 //Get Offline Messages
                 if (!DisplayData || manual || (DisplayData && OfflineMessageList.Count <= 0))
-                    OfflineMessageList = DashboardMethods.GetConversationMessages(SystemGlobals.User.UID, Globals.InitialRefreshDone);
+                    OfflineMessageList = DashboardMethods.GetConversationMessages(SystemGlobals.User.UID, Dashboards.Classes.Globals.InitialRefreshDone);
 
                 //Filter the Results
                 FilterData(null);

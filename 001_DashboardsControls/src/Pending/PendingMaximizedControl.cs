@@ -70,7 +70,7 @@ namespace Dashboards.Controls.Pending
         /// </summary>
         public override void RefreshData()
         {
-            List<PendingTransaction> _transactions = DashboardMethods.GetPendingTransactions(ConvertFiltersToDashboardFilters(), Globals.InitialRefreshDone);
+            List<PendingTransaction> _transactions = DashboardMethods.GetPendingTransactions(ConvertFiltersToDashboardFilters(), Dashboards.Classes.Globals.InitialRefreshDone);
             RefreshData(_transactions);
         }
 

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using static Dashboards.Classes.DashboardMethods;
-using static ReportEntities.Classes.ReportSettings;
 using static SystemShared.SystemGlobals;
 using static SystemShared.SystemMethods;
 using DC = Dashboards.Controls.Renewals;
@@ -117,7 +116,7 @@ namespace Dashboards.Controls.Renewals
             }
             catch (Exception ex)
             {
-                WriteToEventLog(ex);
+                ex.WriteToEventLog();
                 EventTracking.LogException(System.Reflection.MethodBase.GetCurrentMethod(), ex, "There was an error refreshing the Renewal Dashboard.");
             }
             // Reset after the catch so that a failed refresh does not leave the manager marked as

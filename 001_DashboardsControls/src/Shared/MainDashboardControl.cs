@@ -354,7 +354,7 @@ namespace Dashboards.Controls.Shared
         private void MainDashboardControl_VisibleChanged(object sender, EventArgs e)
         {
             // Globals.Visible is updated before any refresh starts.
-            Globals.Visible = Visible;
+            Dashboards.Classes.Globals.Visible = Visible;
             dashboardControl1.StopAnimation();
             // Queued refreshes run only once setup has finished and the control is visible. Hiding
             // the control after setup starts nothing.
@@ -364,7 +364,7 @@ namespace Dashboards.Controls.Shared
             }
             else if (!_isSetUp)
             {
-                Globals.RefreshAll(string.Empty);
+                Dashboards.Classes.Globals.RefreshAll(string.Empty);
             }
         }
 
@@ -376,7 +376,7 @@ namespace Dashboards.Controls.Shared
         public void RefreshFromQueue()
         {
             // Only one queue refresh runs at a time. Calls made while one is running are dropped.
-            if (Globals.Refreshing)
+            if (Dashboards.Classes.Globals.Refreshing)
             {
                 return;
             }

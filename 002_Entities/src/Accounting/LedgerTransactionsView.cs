@@ -76,5 +76,8 @@ namespace Entities.Accounting
 
         [DataMember]
         public List<Payment> Payments { get; set; }
+
+        [DataMember]
+        public Guid? AgencyUID { get; set; }
     }
 }

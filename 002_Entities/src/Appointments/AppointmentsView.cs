@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities.Appointments
@@ -8,5 +9,22 @@ namespace Entities.Appointments
     [DataContract(IsReference = true)]
     public class AppointmentsView
     {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
+
+        [DataMember]
+        public string Location { get; set; }
+
+        [DataMember]
+        public DateTime StartDateTime { get; set; }
+
+        [DataMember]
+        public DateTime EndDateTime { get; set; }
+
+        [DataMember]
+        public Guid UserUID { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Entities.Conversation
@@ -8,5 +9,22 @@ namespace Entities.Conversation
     [DataContract]
     public class ConversationMessage
     {
+        [DataMember]
+        public Guid UID { get; set; }
+
+        [DataMember]
+        public Guid ConversationUID { get; set; }
+
+        [DataMember]
+        public Guid UserUID { get; set; }
+
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public DateTime Date { get; set; }
+
+        [DataMember]
+        public string Message { get; set; }
     }
 }

@@ -38,5 +38,11 @@ namespace Entities.Merge
 
         [DataMember]
         public string MergeActionSection { get; set; }
+
+        [DataMember]
+        public Guid? ScheduleUID { get; set; }
+
+        [DataMember]
+        public Guid UserUID { get; set; }
     }
 }

@@ -44,5 +44,23 @@ namespace Entities.Policies
 
         [DataMember]
         public DateTime? LastActionDate { get; set; }
+
+        [DataMember]
+        public bool Active { get; set; }
+
+        [DataMember]
+        public Guid? CSRUID { get; set; }
+
+        [DataMember]
+        public Guid? CarrierUID { get; set; }
+
+        [DataMember]
+        public string ExDatePrimaryStatusCode { get; set; }
+
+        [DataMember]
+        public DateTime? NotificationDate { get; set; }
+
+        [DataMember]
+        public Guid? ProducerUID { get; set; }
     }
 }

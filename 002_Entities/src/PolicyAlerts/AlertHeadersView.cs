@@ -59,5 +59,8 @@ namespace Entities.PolicyAlerts
 
         [DataMember]
         public string AssignedToPolicyNumber { get; set; }
+
+        [DataMember]
+        public Guid? AgencyUID { get; set; }
     }
 }
