@@ -4,6 +4,9 @@ using Entities;
 using Entities.Constants;
 using Proxies;
 using SoldeLin.Policies.Classes;
+using SoldeLin.Core.Forms;
+using SoldeLin.Core.Shared;
+using SoldeLin.Policies.Controls;
 using SoldeLin.Policies.Forms;
 using Xunit;
 
@@ -55,7 +58,7 @@ namespace SoldeLin.Tests
                 form.Edit(RobertPolicy);
 
                 PolicyTransaction transaction = form.PolicyEditPresenter.Transaction;
-                Assert.Equal("NBS", transaction.TransactionType);
+                Assert.Equal(RobertPolicy, transaction.PolicyTerm.Policy.UID);
                 Assert.Equal("Robert Miller", transaction.PolicyTerm.Policy.Customer.DisplayName);
                 Assert.Single(form.PolicyEditPresenter.Producers);
                 Assert.Contains(transaction.PolicyTerm.Risks, r => r.Vehicle.Make == "Honda");
@@ -109,6 +112,36 @@ namespace SoldeLin.Tests
                 Assert.Equal(RobertPolicy, form.PolicyEditPresenter.Transaction.PolicyTerm.Policy.UID);
                 Assert.Equal(new DateTime(2026, 8, 1), form.PolicyEditPresenter.Transaction.PolicyTerm.EffectiveDate);
             }
+        }
+
+        [Fact]
+        public void DownloadedPolicyTakesTheCustomerPickedForIt()
+        {
+            TestSession.Start();
+            Policy policy = ProxyManager.ThinDataServiceProxy.NewPolicyFromAL3Transaction(Download).PolicyTerm.Policy;
+            using (var control = new SelectPolicyCustomerControl())
+            {
+                control.DataSource = policy;
+                bool changed = false;
+                control.CustomerChanged += (s, e) => changed = true;
+
+                PoliciesTests.Find<DevExpress.XtraEditors.LookUpEdit>(control).EditValue = LakesideCustomer;
+
+                Assert.True(changed);
+                Assert.Equal("Lakeside Bakery LLC", policy.Customer.DisplayName);
+            }
+        }
+
+        [Fact]
+        public void AL3DetailsShowTheDownload()
+        {
+            TestSession.Start();
+            FormManager.ShowAL3Details(Download);
+            System.Windows.Forms.Application.DoEvents();
+
+            HtmlDisplayForm form = UpdateManager.FMC.GetFormsOfType<HtmlDisplayForm>().Last();
+            Assert.Contains("HFM-CP-80001", form.Html);
+            form.Close();
         }
 
         [Fact]
