@@ -81,6 +81,7 @@ namespace DevExpress.XtraEditors
                 EditorValueChanged(box.SelectedItem);
                 SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
                 SelectedValueChanged?.Invoke(this, EventArgs.Empty);
+                Properties.RaiseSelectedIndexChanged(this);
             };
             return box;
         }
