@@ -132,7 +132,12 @@ namespace Server
 
         public List<ReportFavorite> ReturnReportFavorites(Guid userUID) => Db.Query<ReportFavorite>("SELECT * FROM ReportFavorite WHERE UserUID = @p0", userUID);
 
-        public EntitiesView GetSearchEntity(Guid entityUID) => Db.QueryOne<EntitiesView>("SELECT UID, EntityName, EntityType FROM Entity WHERE UID = @p0", entityUID);
+        /// <summary>
+        /// The entity a search is opened for, typed as the search screen reads it: "R" for an
+        /// agency record, "C" for a customer or prospect.
+        /// </summary>
+        public EntitiesView GetSearchEntity(Guid entityUID) => Db.QueryOne<EntitiesView>(
+            "SELECT UID, EntityName, EntityName AS DisplayName, CASE WHEN EntityType IN ('Agency Record', 'R') THEN 'R' ELSE 'C' END AS EntityType FROM Entity WHERE UID = @p0", entityUID);
 
         public List<AL3LOBCodesView> GetAL3Lines() => Db.Query<AL3LOBCodesView>("SELECT * FROM AL3LOBCodesView ORDER BY AL3CodeDescription");
 

@@ -67,6 +67,18 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SearchScreenOpenedForACustomerFindsOnlyItsRecords()
+        {
+            Guid andersonUID = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01");
+            SearchForm form = new SearchForm();
+            form.Open("CUST", null, andersonUID);
+            TypeCity(Field<FilterControl2>(form, "filterControl1"), "Spring");
+            Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+            Assert.Equal(new List<Guid> { andersonUID }, Field<ReportGridControl>(form, "reportGridControl1").EntityUIDList);
+        }
+
+        [Fact]
         public void SearchScreenSavesAsAndDeletesASearch()
         {
             SearchForm form = new SearchForm();

@@ -40,8 +40,8 @@ namespace Reports.Shared.Controls
 
 		/// <summary>
 		/// Lists the searchable categories, selects the given one (raising CategorySelected) and
-		/// its saved searches, with the saved search given selected. The current-only box shows
-		/// only when the screen was opened for an entity.
+		/// its saved searches, with the saved search given selected. The current-only box shows,
+		/// and stays ticked, only when the screen was opened for an entity.
 		/// </summary>
 		public void SetupControl(ReportCategory category, Report savedSearch, string entityType, bool hasEntity)
 		{
@@ -55,7 +55,7 @@ namespace Reports.Shared.Controls
 			_filling = false;
 
 			this.currentCheckBox.Visible = hasEntity;
-			this.currentCheckBox.Checked = false;
+			this.currentCheckBox.Checked &= hasEntity;
 
 			this.categoryComboBox.SelectedItem = _categories.FirstOrDefault(c => category != null && c.UID == category.UID) ?? _categories.FirstOrDefault();
 			this.FillSavedReportList(savedSearch == null ? Guid.Empty : savedSearch.UID);
@@ -101,12 +101,12 @@ namespace Reports.Shared.Controls
 		}
 
 		/// <summary>
-		/// Ticks the current-only box whenever it is shown, so a screen opened for an entity starts
-		/// with that entity's records.
+		/// Ticks the current-only box, so a screen opened for an entity starts with that entity's
+		/// records.
 		/// </summary>
 		public void SetCurrentChecked()
 		{
-			this.CurrentChecked = this.currentCheckBox.Visible;
+			this.CurrentChecked = true;
 		}
 
 		public void UpdateText(string text)
