@@ -144,6 +144,42 @@ namespace SoldeLin.Tests
             form.Close();
         }
 
+        /// <summary>
+        /// Links the seeded download alert of GLM-PA-50001 to Lakeside's policy and back, picking the
+        /// policy in the dialog as a user would.
+        /// </summary>
+        [Fact]
+        public void LinkAlertToPolicyLinksTheAlertToThePickedPolicy()
+        {
+            TestSession.Start();
+            Guid alertUID = new Guid("a8000000-0000-4000-8000-000000000001");
+            int refreshes = 0;
+
+            PickPolicyInDialog("70002", () => FormManager.LinkAlertToPolicy(alertUID, "ACTNT", value => refreshes++));
+            Assert.Equal(new Guid("d1000000-0000-4000-8000-000000000002"), ProxyManager.ThinDataServiceProxy.GetAlert(alertUID, "ACTNT").PolicyUID);
+
+            PickPolicyInDialog("50001", () => FormManager.LinkAlertToPolicy(alertUID, "ACTNT", value => refreshes++));
+            Assert.Equal(RobertPolicy, ProxyManager.ThinDataServiceProxy.GetAlert(alertUID, "ACTNT").PolicyUID);
+            Assert.Equal(2, refreshes);
+        }
+
+        private static void PickPolicyInDialog(string policyNumber, Action open)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                SelectPolicyForm dialog = System.Windows.Forms.Application.OpenForms.OfType<SelectPolicyForm>().FirstOrDefault();
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                PoliciesTests.Find<DevExpress.XtraEditors.TextEdit>(dialog).EditValue = policyNumber;
+                dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+        }
+
         [Fact]
         public void SelectPolicyFindsAPolicyByItsNumber()
         {
