@@ -13,6 +13,7 @@ using Reports.Merge.Controls;
 using Reports.Merge.Forms;
 using SystemShared;
 using Xunit;
+using MergeAction = Entities.Merge.MergeAction;
 
 namespace SoldeLin.Tests
 {
@@ -117,6 +118,108 @@ namespace SoldeLin.Tests
             {
                 form.Dispose();
             }
+        }
+    
+        [Fact]
+        public void MergedLetterListViewsClonesRenamesAndDeletesALetter()
+        {
+            var letter = new MergedLetter { UID = Guid.NewGuid(), TemplateUID = CustomerTemplateUID, EntityUID = RobertUID, UserUID = SystemGlobals.User.UID, DisplayName = "Welcome" };
+            letter.RTF = MergeLetterHandler.GetBlindMergeRtf(ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID), new List<object> { new CustomerResultReport { EntityName = "Robert Miller" } });
+            ProxyManager.ReportingServiceProxy.SaveMergedLetter(letter, false);
+            var list = new MergedLetterGridControl { DataSource = Db.Query<MergedLetterView>("SELECT * FROM MergedLetterView WHERE UID = @p0", letter.UID) };
+            var menu = new DevExpress.XtraGrid.Views.Grid.GridViewMenu(Reach.Field<DevExpress.XtraGrid.Views.Grid.GridView>(list, "gridView"));
+            Reach.Call(list, "gridView_PopupMenuShowing", null, new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventArgs(DevExpress.XtraGrid.Views.Grid.GridMenuType.Row, menu, null, System.Drawing.Point.Empty));
+            Func<string, DevExpress.Utils.Menu.DXMenuItem> item = caption => menu.Items.Single(i => i.Caption == caption);
+
+            list.ViewSelectedLetter();
+            MergeIMS viewer = Application.OpenForms.OfType<MergeIMS>().Last();
+            Assert.Contains("Dear Robert Miller,", viewer.REC.Text);
+            viewer.Dispose();
+
+            item("Clone and Edit Document").PerformClick();
+            MergeIMS clone = Application.OpenForms.OfType<MergeIMS>().Last();
+            using (new DialogCloser(f => f is MergeSaveAs, f => { Reach.Field<DevExpress.XtraEditors.TextEdit>(f, "nameTextEdit").Text = "Welcome Copy"; Reach.Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); }))
+                Reach.Field<DevExpress.XtraBars.BarItem>(clone, "fileSaveItem1").PerformClick();
+            clone.Dispose();
+            MergedLetter copy = Db.QueryOne<MergedLetter>("SELECT * FROM MergedLetter WHERE DisplayName = 'Welcome Copy' AND UID <> @p0 ORDER BY DateRan DESC", letter.UID);
+            Assert.Contains("Dear Robert Miller,", MergeLetterHandler.GetTextFromRtf(copy.RTF));
+
+            using (new DialogCloser(f => f is MergeSaveAs, f => { Reach.Field<DevExpress.XtraEditors.TextEdit>(f, "nameTextEdit").Text = "Welcome Letter"; Reach.Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); }))
+                item("Edit Letter Name & Description").PerformClick();
+            Assert.Equal("Welcome Letter", MergeMethods.GetMergeLetter(letter.UID).DisplayName);
+
+            using (new DialogCloser(f => f.GetType().Name.Contains("MessageBox"), f => f.Controls.OfType<Button>().First(b => b.Text.Contains("Yes")).PerformClick()))
+                item("Delete").PerformClick();
+            Assert.Null(MergeMethods.GetMergeLetter(letter.UID));
+        }
+    
+        [Fact]
+        public void SendToNoteSavesTheMergedNoteAndQueuesAnEmailPerRecord()
+        {
+            // The host's hooks: a note template for the section (taking the merge template and the
+            // merged text), saved as a note.
+            MergeMethods.CreateNoteTemplate = (section, dataSectionCode, isEmail, templateUID, entityUID, rtf) =>
+            {
+                NoteHeader header = ProxyManager.ThinDataServiceProxy.NewNote(entityUID ?? Guid.Empty);
+                header.Description = "Welcome";
+                header.MergeTemplateUID = isEmail ? CustomerTemplateUID : (Guid?)null;
+                header.Notes.First().RTF = rtf;
+                return header;
+            };
+            MergeMethods.SaveNoteFromTemplate = (header, userUID, isNew) => ProxyManager.ThinDataServiceProxy.SaveNote(header, userUID);
+            var robert = new CustomerResultReport { UID = RobertUID, EntityUID = RobertUID, EntityName = "Robert Miller" };
+            var susan = new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" };
+            string merged = MergeLetterHandler.GetBlindMergeRtf(ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID), new List<object> { robert });
+            List<Guid> queued = Db.Query<MergeAction>("SELECT UID FROM MergeAction").Select(a => a.UID).ToList();
+
+            MergeMethods.SendToNote("NOTE", "CUSRR", robert, CustomerTemplateUID, merged);
+            MergeMethods.SendToNote("EMAIL", "CUSRR", new List<object> { robert, susan });
+
+            Assert.Contains(ProxyManager.ThinDataServiceProxy.GetNoteHeadersViews(RobertUID), n => n.Description == "Welcome");
+            List<MergeAction> emails = Db.Query<MergeAction>("SELECT * FROM MergeAction WHERE RecordType = 'EMAIL'").Where(a => !queued.Contains(a.UID)).ToList();
+            Assert.Equal(new[] { RobertUID, SusanUID }, emails.Select(a => a.EntityUID).OrderBy(u => u));
+            Assert.All(emails, a => Assert.False(a.Sent));
+            var susansEmail = (NoteHeader)Common.Methods.DeserializeDataContractByteArrayToObject(typeof(NoteHeader), emails.Single(a => a.EntityUID == SusanUID).RecordData);
+            Assert.Contains("Dear Susan Miller,", susansEmail.Notes.First().Text);
+        }
+    
+        /// <summary>A Word document as Word writes it: a paragraph with a complex MERGEFIELD field.</summary>
+        private static byte[] WordDocument(string before, string field, string after)
+        {
+            using (var stream = new MemoryStream())
+            {
+                using (var zip = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Create, true))
+                using (var writer = new StreamWriter(zip.CreateEntry("word/document.xml").Open()))
+                {
+                    writer.Write("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\"><w:body><w:p>"
+                        + "<w:r><w:t xml:space=\"preserve\">" + before + "</w:t></w:r><w:r><w:fldChar w:fldCharType=\"begin\"/></w:r>"
+                        + "<w:r><w:instrText xml:space=\"preserve\"> MERGEFIELD " + field + " </w:instrText></w:r><w:r><w:fldChar w:fldCharType=\"separate\"/></w:r>"
+                        + "<w:r><w:t>«" + field + "»</w:t></w:r><w:r><w:fldChar w:fldCharType=\"end\"/></w:r>"
+                        + "<w:r><w:t>" + after + "</w:t></w:r></w:p></w:body></w:document>");
+                }
+                return stream.ToArray();
+            }
+        }
+
+        [Fact]
+        public void AnUploadedWordDocumentBecomesATemplateThatMerges()
+        {
+            byte[] document = WordDocument("Hello ", "EntityName", "!");
+            MergeTemplateCategory category = MergeMethods.CreateCategory();
+            MergeTemplateView view = MergeMethods.CreateMergeTemplateView(category.UID);
+            view.DisplayName = "Hello";
+
+            MergeTemplate fromWord = MergeMethods.ProduceMergeTemplateFromView(view, document);
+            view.RtfContent = MergeMethods.GetRtfFromUploadedDocument(document);
+            MergeTemplate fromRtf = MergeMethods.ProduceMergeTemplateFromView(view, null);
+
+            Assert.Equal(category.UID, fromWord.MergeTemplateCategoryUID);
+            Assert.Same(document, fromWord.WordDocument);
+            Assert.Null(fromWord.RTF);
+            Assert.Contains("MERGEFIELD EntityName", fromRtf.RTF);
+            var record = new List<object> { new CustomerResultReport { EntityName = "Susan Miller" } };
+            Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(document, record)).Trim());
+            Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(fromRtf.RTF, record)).Trim());
         }
     }
 }
