@@ -25,6 +25,61 @@ namespace SoldeLin
             UpdateManager.ActionRequired = new DevExpress.XtraLayout.LayoutControlGroup();
             UpdateManager.AppointmentDesktop = appointmentDesktopControl;
             RegisterMessageHandlers();
+            BuildScreenMenus();
+        }
+
+        /// <summary>
+        /// The screens whose opener lies outside the parts of the program: each item calls the
+        /// part's own entry point, for the customer picked in the side bar where it needs one.
+        /// </summary>
+        private void BuildScreenMenus()
+        {
+            AddMenuItem("&Customer", "&Accounting", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Accounting.Controls.InvoiceDesktopControl(), "Accounting").Display(uid)));
+            AddMenuItem("&Customer", "&File Center", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.FileCenter.Controls.FileDesktopControl(), "File Center").Display(uid, "C")));
+            AddMenuItem("&Customer", "New &ACORD Form", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.NewAcordForm(uid, null)));
+            AddMenuItem("&Customer", "ACORD &Templates", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.ShowAcordTemplateDesktop(uid, null)));
+            AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
+            AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
+            AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync());
+        }
+
+        private void AddMenuItem(string menuText, string itemText, Action action)
+        {
+            ToolStripMenuItem menu = null;
+            foreach (ToolStripItem item in mainMenuStrip.Items)
+                if (item.Text == menuText)
+                    menu = (ToolStripMenuItem)item;
+            if (menu == null)
+                mainMenuStrip.Items.Add(menu = new ToolStripMenuItem(menuText));
+            menu.DropDownItems.Add(itemText, null, (sender, e) => action());
+        }
+
+        /// <summary>
+        /// Runs the screen for the customer selected in the side bar, or says that none is.
+        /// </summary>
+        private void SelectedCustomer(Action<Guid> open)
+        {
+            var customer = customerSearchControl.Selected();
+            if (customer == null)
+                MessageBox.Show("Select a customer in the side bar first.");
+            else
+                open(customer.UID);
+        }
+
+        private static void WithFiles(Action<string[]> open)
+        {
+            using (var dialog = new OpenFileDialog { Multiselect = true })
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    open(dialog.FileNames);
+        }
+
+        private static T ShowInWindow<T>(T control, string title) where T : Control
+        {
+            var form = new Form { Text = title, Width = 1000, Height = 700 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            return control;
         }
 
         /// <summary>
