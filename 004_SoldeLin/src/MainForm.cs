@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using SoldeLin.Core.Shared;
 using SystemShared;
@@ -41,6 +42,47 @@ namespace SoldeLin
             AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
             AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
             AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync());
+            AddMenuItem("&Customer", "&Notes", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Notes.Controls.NoteDesktopControl(), "Notes").Display(uid, "C", SoldeLin.Notes.Controls.NoteSection.Entity)));
+            AddMenuItem("&Customer", "New &Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNote(uid, null)));
+            AddMenuItem("&Customer", "New &Task", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewTask(uid, UpdateManager.UpdateTaskControls)));
+            AddMenuItem("&Customer", "New &E-mail", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewEmail(uid, null, null, null)));
+            AddMenuItem("&Tasks", "&Verify Tasks...", VerifyTasks);
+            AddMenuItem("Call &Center", "&Lines", ShowCallCenterLines);
+            AddMenuItem("Call &Center", "Call &History", () =>
+            {
+                using (var history = new SoldeLin.CallCenter.Forms.CallHistoryForm())
+                {
+                    history.Initialize(true);
+                    history.ShowDialog(false);
+                }
+            });
+        }
+
+        private SoldeLin.CallCenter.Forms.CallCenterLinesForm _callCenterLinesForm;
+
+        /// <summary>
+        /// One lines window, told of every call message; closing it only hides it.
+        /// </summary>
+        private void ShowCallCenterLines()
+        {
+            if (_callCenterLinesForm == null)
+            {
+                _callCenterLinesForm = new SoldeLin.CallCenter.Forms.CallCenterLinesForm();
+                UpdateManager.UpdateCall += _callCenterLinesForm.UpdateCall;
+            }
+            _callCenterLinesForm.Show();
+        }
+
+        private static void VerifyTasks()
+        {
+            UpdateManager.UpdateFilteredTasks();
+            if (UpdateManager.UnverifiedTasks == null || !UpdateManager.UnverifiedTasks.Any())
+            {
+                MessageBox.Show("No tasks are waiting for verification.");
+                return;
+            }
+            using (var form = new SoldeLin.Tasks.Forms.VerificationForm { Tasks = UpdateManager.UnverifiedTasks })
+                form.ShowDialog();
         }
 
         private void AddMenuItem(string menuText, string itemText, Action action)
