@@ -227,6 +227,9 @@ namespace DevExpress.XtraLayout
 
         internal bool IsShown { get { return _visibility == LayoutVisibility.Always || _visibility == LayoutVisibility.OnlyInRuntime; } }
 
+        /// <summary>The width of hidden items to the item's right on its row, which the item takes over.</summary>
+        internal int ExtraWidth { get; set; }
+
         public LayoutControl Owner
         {
             get
@@ -279,7 +282,7 @@ namespace DevExpress.XtraLayout
         internal override void Arrange(LayoutControl owner, Point origin, float scaleX, float scaleY, bool shown)
         {
             bool visible = shown && IsShown;
-            Rectangle bounds = Scale(origin, Location, Size, scaleX, scaleY);
+            Rectangle bounds = Scale(origin, Location, new Size(Size.Width + ExtraWidth, Size.Height), scaleX, scaleY);
             Utils.Padding pad = Padding;
             Rectangle inner = Rectangle.FromLTRB(bounds.Left + pad.Left, bounds.Top + pad.Top, bounds.Right - pad.Right, bounds.Bottom - pad.Bottom);
             bool hasText = TextVisible && !string.IsNullOrEmpty(Text);
@@ -452,7 +455,15 @@ namespace DevExpress.XtraLayout
             Point offset = ClientOffset();
             Point childOrigin = new Point(groupOrigin.X + offset.X, groupOrigin.Y + offset.Y);
             foreach (BaseLayoutItem item in Items)
+            {
+                // A hidden item on the same row leaves its space to the shown item on its left.
+                item.ExtraWidth = 0;
+                BaseLayoutItem next;
+                while (item.IsShown && (next = Items.FirstOrDefault(i => !i.IsShown && i.Location.X == item.Location.X + item.Size.Width + item.ExtraWidth
+                    && i.Location.Y == item.Location.Y && i.Size.Height == item.Size.Height)) != null)
+                    item.ExtraWidth += next.Size.Width;
                 item.Arrange(owner, childOrigin, scaleX, scaleY, visible);
+            }
         }
     }
 

@@ -180,141 +180,98 @@ namespace Dashboards.Classes {
 		/// </summary>
 		public static void CreateMaximizedControls() {
 			ActivitiesMaximizedControl = new ActivitiesMaximizedControl();
-			// This depends on the non-public CreateControl(bool) overload of Control. If GetMethod
-			// finds no match it returns null, and Invoke then fails.
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(ActivitiesMaximizedControl, new object[] { true });
+			ForceCreateControl(ActivitiesMaximizedControl);
 
 			AgencyMaximizedControl = new AgencyMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(AgencyMaximizedControl, new object[] { true });
+			ForceCreateControl(AgencyMaximizedControl);
 
 			AlertMaximizedControl = new AlertMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(AlertMaximizedControl, new object[] { true });
+			ForceCreateControl(AlertMaximizedControl);
 
 			AppointmentMaximizedControl = new AppointmentMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(AppointmentMaximizedControl, new object[] { true });
+			ForceCreateControl(AppointmentMaximizedControl);
 
 			ClaimsMaximizedControl = new ClaimsMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(ClaimsMaximizedControl, new object[] { true });
+			ForceCreateControl(ClaimsMaximizedControl);
 
 			RecentCustomerMaximizedControl = new RecentCustomerMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(RecentCustomerMaximizedControl, new object[] { true });
+			ForceCreateControl(RecentCustomerMaximizedControl);
 
 			CustomersMaximizedControl = new CustomersMaximizedControl(false);
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(CustomersMaximizedControl, new object[] { true });
+			ForceCreateControl(CustomersMaximizedControl);
 
 			DownloadsByCarrierMaximizedControl = new DownloadsByCarrierMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(DownloadsByCarrierMaximizedControl, new object[] { true });
+			ForceCreateControl(DownloadsByCarrierMaximizedControl);
 
 			ExpirationsMaximizedControl = new ExpirationsMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(ExpirationsMaximizedControl, new object[] { true });
+			ForceCreateControl(ExpirationsMaximizedControl);
 
 			HiddenPolicyMaximizedControl = new HiddenPolicyMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(HiddenPolicyMaximizedControl, new object[] { true });
+			ForceCreateControl(HiddenPolicyMaximizedControl);
 
 			OpenInvoicesMaximizedControl = new OpenInvoicesMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(OpenInvoicesMaximizedControl, new object[] { true });
+			ForceCreateControl(OpenInvoicesMaximizedControl);
 
 			OfflineMessagesMaximizedControl = new OfflineMessagesMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(OfflineMessagesMaximizedControl, new object[] { true });
+			ForceCreateControl(OfflineMessagesMaximizedControl);
 
 			CustomerCreditsMaximizedControl = new CustomerCreditsMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(CustomerCreditsMaximizedControl, new object[] { true });
+			ForceCreateControl(CustomerCreditsMaximizedControl);
 
 			LostPolicyMaximizedControl = new LostPolicyMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(LostPolicyMaximizedControl, new object[] { true });
+			ForceCreateControl(LostPolicyMaximizedControl);
 
 			MemoMaximizedControl = new MemoMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(MemoMaximizedControl, new object[] { true });
+			ForceCreateControl(MemoMaximizedControl);
 
 			MergeActionMaximizedControl = new MergeActionMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(MergeActionMaximizedControl, new object[] { true });
+			ForceCreateControl(MergeActionMaximizedControl);
 
 			MonolineMaximizedControl = new MonolineMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(MonolineMaximizedControl, new object[] { true });
+			ForceCreateControl(MonolineMaximizedControl);
 
 			NewBusinessMaximizedControl = new NewBusinessMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(NewBusinessMaximizedControl, new object[] { true });
+			ForceCreateControl(NewBusinessMaximizedControl);
 
 			PendingMaximizedControl = new PendingMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(PendingMaximizedControl, new object[] { true });
+			ForceCreateControl(PendingMaximizedControl);
 
 			PoliciesMaximizedControl = new PoliciesMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(PoliciesMaximizedControl, new object[] { true });
+			ForceCreateControl(PoliciesMaximizedControl);
 
 			RecentReceiptsMaximizedControl = new RecentReceiptsMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(RecentReceiptsMaximizedControl, new object[] { true });
+			ForceCreateControl(RecentReceiptsMaximizedControl);
 
 			RenewalMaximizedControl = new RenewalMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(RenewalMaximizedControl, new object[] { true });
+			ForceCreateControl(RenewalMaximizedControl);
 
 			ReportMaximizedControl = new ReportMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(ReportMaximizedControl, new object[] { true });
+			ForceCreateControl(ReportMaximizedControl);
 
 			RetentionMaximizedControl = new RetentionMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(RetentionMaximizedControl, new object[] { true });
+			ForceCreateControl(RetentionMaximizedControl);
 
 			SalesMaximizedControl = new SalesMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(SalesMaximizedControl, new object[] { true });
+			ForceCreateControl(SalesMaximizedControl);
 
 			TaskMaximizedControl = new TaskMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(TaskMaximizedControl, new object[] { true });
+			ForceCreateControl(TaskMaximizedControl);
 
 			XDateMaximizedControl = new XDateMaximizedControl();
-			typeof(Control)
-				.GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(XDateMaximizedControl, new object[] { true });
+			ForceCreateControl(XDateMaximizedControl);
+		}
+		/// <summary>
+		/// Calls the non-public CreateControl(bool) overload of Control with true. Mono's Control
+		/// has no such overload; there the control's handle is created by reading it.
+		/// </summary>
+		private static void ForceCreateControl(Control control) {
+			var method = typeof(Control).GetMethod("CreateControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			if (method != null) {
+				method.Invoke(control, new object[] { true });
+			}
+			else {
+				control.Handle.ToString();
+			}
 		}
 		#endregion
 
