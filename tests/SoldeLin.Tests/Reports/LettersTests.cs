@@ -145,5 +145,25 @@ namespace SoldeLin.Tests
         {
             public Guid UID { get; set; }
         }
+    
+        [Fact]
+        public void APremiumMergeFieldIsInsertedWithItsCurrencyFormat()
+        {
+            LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.RobertUID);
+            try
+            {
+                RichEditControl editor = Reach.Field<RichEditControl>(form, "LetterTextRichEditControl");
+                var command = (CustomInsertMergeFieldCommand)editor.GetService<IRichEditCommandFactoryService>().CreateCommand(RichEditCommandId.InsertMailMergeField);
+                command.FieldArgument = "TotalPremium";
+
+                command.Execute();
+
+                Assert.Contains("MERGEFIELD TotalPremium\\\\# $#,##0.00;-$#,##0.00;$0", editor.RtfText);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
     }
 }

@@ -221,5 +221,16 @@ namespace SoldeLin.Tests
             Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(document, record)).Trim());
             Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(fromRtf.RTF, record)).Trim());
         }
+    
+        [Fact]
+        public void BlindMergeInWordMergesTheExportedRecordsIntoTheTemplate()
+        {
+            var rows = new List<object> { new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } };
+            var manager = new MergeManager(MergeMethods.GetMergeTemplateView(CustomerTemplateUID), rows);
+
+            manager.RunBlindMergeInWord();
+
+            Assert.Contains("Dear Susan Miller,", MergeLetterHandler.GetTextFromRtf(manager.EditedRTF));
+        }
     }
 }
