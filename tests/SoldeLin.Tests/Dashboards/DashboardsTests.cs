@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Common;
+using Dashboards.Classes;
+using Dashboards.Controls.Base;
+using Dashboards.Controls.Customers;
+using Dashboards.Controls.Pending;
+using Dashboards.Controls.Retention.Reports;
+using Dashboards.Controls.Shared;
+using Dashboards.Controls.Tasks;
+using Proxies;
+using ReportEntities.Classes;
+using SystemShared;
+using Xunit;
+using DashboardGlobals = Dashboards.Classes.Globals;
+
+namespace SoldeLin.Tests
+{
+    /// <summary>
+    /// Dashboards (issue 15): the admin's tiles (tasks open first), the tile area and full views,
+    /// the full-view filters, and tiles' own work on the seed.
+    /// </summary>
+    [Collection("Program")]
+    public class DashboardsTests
+    {
+        private static readonly Guid Admin = new Guid("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101");
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                var found = control as T ?? Find<T>(control);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static DashboardControl ShownDashboard()
+        {
+            TestSession.Start();
+            var dashboard = Find<DashboardControl>(TestSession.MainForm);
+            dashboard.LoadControls();
+            return dashboard;
+        }
+
+        [Fact]
+        public void TheUsersTilesShowAndTheDefaultOpens()
+        {
+            var dashboard = ShownDashboard();
+            Find<MainDashboardControl>(TestSession.MainForm).SetupControl(SystemGlobals.User);
+
+            var shown = dashboard.GetVisibleControls().Select(i => (string)i.Value).ToList();
+            Assert.Contains("TASK", shown);
+            Assert.Contains("NBS", shown);
+            Assert.DoesNotContain("CLAIM", shown);
+            Assert.Equal("TASK", dashboard.MaximizedCode);
+        }
+
+        [Fact]
+        public void EditingTheTilesSavesThemForTheUser()
+        {
+            var dashboard = ShownDashboard();
+            var userBar = Find<UserEditControl>(TestSession.MainForm);
+            userBar.Edit();
+            var claims = dashboard.PreviewControls.Single(p => p.Code == "CLAIM");
+            claims.Visibility = true;
+            claims.Default = true;
+            userBar.Save();
+
+            var saved = ProxyManager.ReportingServiceProxy.GetUserDashboards(Admin);
+            Assert.Contains(saved, d => d.DashboardCode == "CLAIM" && d.UserDefault == true);
+            Assert.Contains(saved, d => d.DashboardCode == "TASK" && d.UserDefault == false);
+
+            userBar.Edit();
+            claims.Visibility = false;
+            dashboard.PreviewControls.Single(p => p.Code == "TASK").Default = true;
+            userBar.Save();
+            Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetUserDashboards(Admin), d => d.DashboardCode == "CLAIM");
+        }
+
+        [Fact]
+        public void ATileOpensInFullAndBackRestoresTheTiles()
+        {
+            var dashboard = ShownDashboard();
+            dashboard.DisplayDefault("NBS");
+            Assert.Equal("NBS", dashboard.MaximizedCode);
+            Assert.True(DashboardGlobals.DashboardManagers.Single(m => m.Code == "NBS").DisplayData);
+
+            dashboard.RestoreAll();
+            Assert.Null(dashboard.MaximizedCode);
+            Assert.False(DashboardGlobals.DashboardManagers.Single(m => m.Code == "NBS").DisplayData);
+        }
+
+        [Fact]
+        public void ManualRefreshPutsTheShownCountOnTheTile()
+        {
+            TestSession.Start();
+            var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "TASK");
+            manager.RefreshData(true, true);
+            Assert.Equal(DashboardGlobals.TaskMaximizedControl.DataCount.ToString(), manager.PreviewControl.CountText);
+            Assert.Equal(DashboardGlobals.TaskMaximizedControl.Tasks.Count, DashboardGlobals.TaskMaximizedControl.DataCount);
+        }
+
+        [Fact]
+        public void AHiddenDashboardQueuesOneUpdatePerSection()
+        {
+            TestSession.Start();
+            bool visible = DashboardGlobals.Visible;
+            DashboardGlobals.Visible = false;
+            DashboardMethods.AddRefreshQueueItem("TASK", Guid.NewGuid());
+            DashboardMethods.AddRefreshQueueItem("TASK", Guid.NewGuid());
+            Assert.Single(DashboardGlobals.RefreshQueue, i => i.Description == "TASK");
+            DashboardMethods.ClearQueue("TASK");
+            Assert.DoesNotContain(DashboardGlobals.RefreshQueue, i => i.Description == "TASK");
+            DashboardGlobals.Visible = visible;
+        }
+
+        [Fact]
+        public void SavedFiltersComeBackAndRevertClearsThem()
+        {
+            TestSession.Start();
+            var view = new TaskMaximizedControl();
+            view.LoadControls();
+            var filters = new List<DashboardFilter> { new DashboardFilter { FilterName = "CustomerType", FilterValue = "Prospects" } };
+            ProxyManager.ReportingServiceProxy.SaveUserDashboardFilters(Admin, "TASK", Entities.Methods.SerializeObjectToXML(filters));
+
+            var reopened = new TaskMaximizedControl();
+            reopened.LoadControls();
+            Assert.Equal("P", reopened.AssignedToFilter);
+
+            typeof(BaseMaximizedControl).GetMethod("barButtonItem3_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(reopened, new object[] { null, null });
+            Assert.Null(ProxyManager.ReportingServiceProxy.GetUserDashboard(Admin, "TASK").DashboardFilter);
+            Assert.Equal("All", reopened.AssignedToFilter);
+        }
+
+        [Fact]
+        public void AdvancingAPendingTransactionTakesItOffTheList()
+        {
+            TestSession.Start();
+            var pending = ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>());
+            Assert.NotEmpty(pending);
+            ProxyManager.ThinDataServiceProxy.RemovePendingStatusesFromList(new List<Guid> { pending[0].TransactionUID });
+            Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == pending[0].TransactionUID);
+        }
+
+        [Fact]
+        public void CustomersSnapshotCountsByPolicyCountAndPremiumBand()
+        {
+            TestSession.Start();
+            var report = new CustomerPolicyInfo(true)
+            {
+                DataSource = new List<SnapshotCustomer>
+                {
+                    new SnapshotCustomer { PolicyCount = 1, FullTermPremium = 900m },
+                    new SnapshotCustomer { PolicyCount = 1, FullTermPremium = 1000.50m },
+                    new SnapshotCustomer { PolicyCount = 7, FullTermPremium = 30000m }
+                }
+            };
+            report.CreateDocument();
+            string text = report.PrintingSystem.GetText();
+            Assert.Contains("One Policy  2  $1,900.50", text);
+            Assert.Contains("More Than Five  1  $30,000.00", text);
+            Assert.Contains("$1,001 - $2,500  1  $1,000.50", text);
+        }
+
+        [Fact]
+        public void RetentionReportsPercentRetainedPerCarrier()
+        {
+            var report = new RetentionReport
+            {
+                DataSource = new List<PolicyRetention>
+                {
+                    new PolicyRetention { Renewed = true, FullTermPremium = 300m },
+                    new PolicyRetention { Renewed = false, FullTermPremium = 100m }
+                }
+            };
+            report._carrierPolicyRetention = new List<CarrierPolicyRetention> { new CarrierPolicyRetention { CarrierName = "Acme", TotalRetained = 3, TotalLost = 1, PremiumRetained = 900m, PremiumLost = 100m } };
+            report.CreateDocument();
+            string text = report.PrintingSystem.GetText();
+            Assert.Contains("All policies: 1 retained, 1 lost (50.0%)", text);
+            Assert.Contains("Acme: 3 retained, 1 lost (75.0%)", text);
+        }
+
+        [Fact]
+        public void AnOfflineMessageOpensAndIsThenRead()
+        {
+            TestSession.Start();
+            var conversation = ProxyManager.ThinDataServiceProxy.GetConversations(Admin).Single();
+            using (var form = InstantMessenger.Classes.InstantMessageMethods.OpenOfflineMessage(ProxyManager.ThinDataServiceProxy.GetConversationMessages(conversation.uid), conversation.UserUID))
+                Assert.Contains("They asked for you.", Find<TextBox>(form).Text);
+            ProxyManager.ThinDataServiceProxy.UpdateOfflineConversation(conversation.uid);
+            Assert.Empty(ProxyManager.ThinDataServiceProxy.GetConversations(Admin));
+        }
+    }
+}
