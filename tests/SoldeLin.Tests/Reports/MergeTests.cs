@@ -232,5 +232,15 @@ namespace SoldeLin.Tests
 
             Assert.Contains("Dear Susan Miller,", MergeLetterHandler.GetTextFromRtf(manager.EditedRTF));
         }
+    
+        [Fact]
+        public void APolicysLetterTakesItsCustomersContactFields()
+        {
+            Guid policyUID = Guid.Parse("d1000000-0000-4000-8000-000000000001");
+
+            string rtf = new MergeLetterHandler().GetRtfFromRecord(AgencyRecordTemplateUID, policyUID, "POLRR");
+
+            Assert.StartsWith("Robert Miller\n42 Oak Lane\nSpringfield, IL\n\nDear Robert,", MergeLetterHandler.GetTextFromRtf(rtf));
+        }
     }
 }
