@@ -20,15 +20,21 @@ namespace SoldeLin.AcordForms.Forms
         public AcordTemplateSelectionForm()
         {
             InitializeComponent();
-            newFromTemplateButton.Click += (s, e) => Open(t => _policyUID.HasValue
-                ? Policies.Classes.FormManager.NewAcordFormFromTemplate(_customerUID, _policyUID.Value, t.UID, _refreshMethod)
-                : FormManager.NewAcordFormFromTemplate(_customerUID, t.UID, _refreshMethod));
+            newFromTemplateButton.Click += (s, e) => Open(t => _policyUID.HasValue ? NewFromTemplateAndPolicy(t.UID) : FormManager.NewAcordFormFromTemplate(_customerUID, t.UID, _refreshMethod));
             editTemplateButton.Click += (s, e) => Open(t => FormManager.EditAcordForm(t.UID, null));
             newTemplateButton.Click += (s, e) =>
             {
                 FormManager.NewAcordFormTemplate();
                 DialogResult = DialogResult.OK;
             };
+        }
+
+        private bool NewFromTemplateAndPolicy(Guid templateUID)
+        {
+            var content = new AcordEditForm { FMC = FormManager.FMC, RefreshCallbackMethod = _refreshMethod };
+            content.NewFromTemplateAndPolicy(_customerUID, _policyUID.Value, templateUID);
+            content.Show();
+            return true;
         }
 
         /// <summary>The templates, a new form from one being for the policy's customer with the policy linked.</summary>
