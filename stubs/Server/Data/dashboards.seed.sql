@@ -1,4 +1,4 @@
--- Dashboards: the tiles the admin chose (tasks open first), a memo for Jane, an offline conversation for the admin, a merge action's schedule, a pending downloaded change, the admin may delete (and unhide) policies.
+-- Dashboards: the codes of the tiles not listed with the reports' codes, the tiles the admin chose (tasks open first), a memo for Jane, an offline conversation for the admin, a merge action's schedule, a pending downloaded change, the admin may delete (and unhide) policies.
 INSERT INTO UserDashboard (UID, UserUID, DashboardCode, UserDefault) VALUES
  ('da000000-0000-4000-8000-000000000001', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 'TASK', 1),
  ('da000000-0000-4000-8000-000000000002', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 'ACTV', 0),
@@ -19,3 +19,9 @@ INSERT INTO ActionSchedule (UID, Description, ActionScheduleTypeCode, Subject, B
 INSERT INTO PolicyTransaction (UID, PolicyTermUID, TransactionType, EffectiveDate, ChangeInPremium, EntryStamp, Pending) VALUES
  ('df000000-0000-4000-8000-000000000001', 'd2000000-0000-4000-8000-000000000001', 'PCH', '2026-12-05 00:00:00.000', 85.00, '2026-12-04 08:30:00.000', 1);
 INSERT INTO PolicyRights (UserUID, AllowDelete) VALUES ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 1);
+INSERT OR IGNORE INTO DashboardCode (Code, Description, RightsSection) VALUES
+ ('AGNCY', 'Agency', 'All'), ('APPT', 'Appointments', 'All'), ('CLAIM', 'Claims', 'Policy'), ('CUST', 'Customers', 'Customer'),
+ ('CUSTR', 'Recently Added Customers', 'Customer'), ('DOWNL', 'Downloads by Line', 'AL3'), ('XPRD', 'Expired Policies', 'Policy'),
+ ('INVOP', 'Open Invoices', 'Accounting'), ('CCRED', 'Customer Credits', 'Accounting'), ('OFFMS', 'Offline Messages', 'All'),
+ ('LOST', 'Lost Policies', 'Policy'), ('MEMOS', 'Memos', 'All'), ('MONO', 'Monoline Customers', 'Policy'), ('RCPTR', 'Recent Receipts', 'Accounting'),
+ ('RNWL', 'Renewals', 'Policy'), ('PRTNS', 'Partners', 'All'), ('USRGP', 'User Group', 'All');
