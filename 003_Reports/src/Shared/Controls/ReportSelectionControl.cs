@@ -67,7 +67,8 @@ namespace Reports.Shared.Controls
 			_categories = SetupMethods.GetReportCategories("R", letters ? "L" : "R");
 
 			ReportCategory all = SystemTypes.ReportCategories.FirstOrDefault(c => c.UID == AllReportsCategoryUID);
-			if (allReports && all != null && !_categories.Contains(all))
+			_categories.Remove(all);
+			if (allReports && all != null)
 			{
 				_categories.Insert(0, all);
 			}
@@ -96,8 +97,20 @@ namespace Reports.Shared.Controls
 			this.FillReports(Guid.Empty);
 		}
 
+		/// <summary>
+		/// Lists the reports again with this one selected, in its own category when the picked
+		/// category does not hold it.
+		/// </summary>
 		public void ResetControl(Guid reportUID)
 		{
+			Report report = DatasourceMethods.GetReports().FirstOrDefault(r => r.UID == reportUID);
+			bool listed = this.categoryLookUpEdit.EditValue is Guid && DatasourceMethods.GetReports((Guid)this.categoryLookUpEdit.EditValue, _categories).Any(r => r.UID == reportUID);
+			if (report != null && report.CategoryUID.HasValue && !listed)
+			{
+				this.ResetControl(report.CategoryUID.Value, reportUID);
+				return;
+			}
+
 			this.FillReports(reportUID);
 		}
 

@@ -7,7 +7,7 @@ namespace SoldeLin.Core.Shared
     /// Process-wide state of the program: the message switchboard, the program's working folders
     /// and the number of customer pop-outs open.
     /// </summary>
-    public static class Globals
+    public static partial class Globals
     {
         public static MessageSwitchboard MessageSwitchboard { get; set; }
 
