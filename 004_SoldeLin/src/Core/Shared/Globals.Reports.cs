@@ -26,6 +26,11 @@ namespace SoldeLin.Core.Shared
                 return;
             }
 
+            // The records whose screens are in the program: notes and tasks (note headers) and files.
+            PopOutObjectManager.PopOutNote = PopOutObjectManager.PopOutNote ?? (uid => SoldeLin.Notes.Classes.FormManager.EditNote(uid, null));
+            PopOutObjectManager.PopOutTask = PopOutObjectManager.PopOutTask ?? (uid => SoldeLin.Notes.Classes.FormManager.EditNote(uid, null));
+            PopOutObjectManager.PopOutFile = PopOutObjectManager.PopOutFile ?? (uid => SoldeLin.FileCenter.Classes.FormManager.ViewDocument(uid, true, null));
+
             SearchForm = new SearchForm();
             SearchForm.FMC = UpdateManager.FMC;
             SearchForm.PopOutEntity = uid => PopOutObjectManager.PopOutCustomer?.Invoke(uid);
