@@ -17,8 +17,7 @@ namespace SoldeLin.Tests
         public MessageHubTests()
         {
             TestSession.Start();
-            _switchboard = new MessageSwitchboard();
-            _switchboard.LoginClient(SystemGlobals.User, SystemGlobals.ApplicationUID, 5, "127.0.0.1", true);
+            _switchboard = Globals.MessageSwitchboard;
         }
 
         [Fact]
@@ -29,7 +28,6 @@ namespace SoldeLin.Tests
             var otherReceiver = new TaskCompletionSource<Message>();
             bool customerReceiverCalled = false;
             UpdateManager.PolicyUpdated = value => updated.TrySetResult(value);
-            _switchboard.RegisterClient(Guid.NewGuid(), "POL", UpdateManager.UpdateRecord);
             _switchboard.RegisterClient(Guid.NewGuid(), "POL", message => otherReceiver.TrySetResult(message));
             _switchboard.RegisterClient(Guid.NewGuid(), "CUST", message => customerReceiverCalled = true);
 
@@ -48,7 +46,6 @@ namespace SoldeLin.Tests
             var updates = new List<object>();
             var delivered = new BlockingCollection<Message>();
             UpdateManager.InvoiceUpdated = value => updates.Add(value);
-            _switchboard.RegisterClient(Guid.NewGuid(), "INV", UpdateManager.UpdateRecord);
             _switchboard.RegisterClient(Guid.NewGuid(), "INV", message => delivered.Add(message));
 
             _switchboard.SendMessage("INV", "own", SystemGlobals.ApplicationUID);
