@@ -17,7 +17,7 @@ INSERT INTO OfflineConversationMessage (UID, ConversationUID, UserUID, Date, Mes
 INSERT INTO ActionSchedule (UID, Description, ActionScheduleTypeCode, Subject, Body) VALUES
  ('de000000-0000-4000-8000-000000000001', 'Renewal reminder', 'ONCE', 'Your policy renews soon', 'Your policy renews next month. Call us with any questions.');
 INSERT INTO PolicyTransaction (UID, PolicyTermUID, TransactionType, EffectiveDate, ChangeInPremium, EntryStamp, Pending) VALUES
- ('df000000-0000-4000-8000-000000000001', 'd2000000-0000-4000-8000-000000000001', 'PCH', '2026-12-05 00:00:00.000', 85.00, '2026-12-04 08:30:00.000', 1);
+ ('df000000-0000-4000-8000-000000000001', 'f3000000-0000-4000-8000-000000000001', 'PCH', '2026-12-05 00:00:00.000', 85.00, '2026-12-04 08:30:00.000', 1);
 INSERT INTO PolicyRights (UserUID, AllowDelete) VALUES ('1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 1);
 INSERT OR IGNORE INTO DashboardCode (Code, Description, RightsSection) VALUES
  ('AGNCY', 'Agency', 'All'), ('APPT', 'Appointments', 'All'), ('CLAIM', 'Claims', 'Policy'), ('CUST', 'Customers', 'Customer'),

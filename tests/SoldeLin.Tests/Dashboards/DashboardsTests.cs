@@ -27,6 +27,14 @@ namespace SoldeLin.Tests
     public class DashboardsTests
     {
         private static readonly Guid Admin = new Guid("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101");
+        private static readonly Guid SeededPendingChange = new Guid("df000000-0000-4000-8000-000000000001");
+        private static readonly Guid SeededConversation = new Guid("dc000000-0000-4000-8000-000000000001");
+
+        /// <summary>Puts a seeded row back as the seed has it, for a test that changes it.</summary>
+        private static void Reseed(string sql, Guid uid)
+        {
+            new Server.Db(ProxyManager.DataFile).Execute(sql, uid);
+        }
 
         private static T Find<T>(Control parent) where T : Control
         {
@@ -77,6 +85,7 @@ namespace SoldeLin.Tests
 
             userBar.Edit();
             claims.Visibility = false;
+            claims.Default = false;
             dashboard.PreviewControls.Single(p => p.Code == "TASK").Default = true;
             userBar.Save();
             Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetUserDashboards(Admin), d => d.DashboardCode == "CLAIM");
@@ -141,10 +150,10 @@ namespace SoldeLin.Tests
         public void AdvancingAPendingTransactionTakesItOffTheList()
         {
             TestSession.Start();
-            var pending = ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>());
-            Assert.NotEmpty(pending);
-            ProxyManager.ThinDataServiceProxy.RemovePendingStatusesFromList(new List<Guid> { pending[0].TransactionUID });
-            Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == pending[0].TransactionUID);
+            Reseed("UPDATE PolicyTransaction SET Pending = 1 WHERE UID = @p0", SeededPendingChange);
+            Assert.Contains(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == SeededPendingChange);
+            ProxyManager.ThinDataServiceProxy.RemovePendingStatusesFromList(new List<Guid> { SeededPendingChange });
+            Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == SeededPendingChange);
         }
 
         [Fact]
@@ -189,6 +198,7 @@ namespace SoldeLin.Tests
         public void AnOfflineMessageOpensAndIsThenRead()
         {
             TestSession.Start();
+            Reseed("UPDATE OfflineConversation SET IsRead = 0 WHERE UID = @p0", SeededConversation);
             var conversation = ProxyManager.ThinDataServiceProxy.GetConversations(Admin).Single();
             using (var form = InstantMessenger.Classes.InstantMessageMethods.OpenOfflineMessage(ProxyManager.ThinDataServiceProxy.GetConversationMessages(conversation.uid), conversation.UserUID))
                 Assert.Contains("They asked for you.", Find<TextBox>(form).Text);
