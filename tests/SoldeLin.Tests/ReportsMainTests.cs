@@ -47,7 +47,7 @@ namespace SoldeLin.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != SystemGlobals.MainForm).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace.StartsWith("Reports.")).ToList())
             {
                 form.Dispose();
             }
@@ -164,14 +164,15 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void CompletedReportRerunsItsSavedQuery()
+        public void CompletedReportRerunsItsSavedQueryWithinTheUsersAgencies()
         {
             Report report = ProxyManager.ReportingServiceProxy.ReturnReport(ActivePoliciesUID);
 
             new ReportHelper(report, null).ExecuteCompletedReport();
 
-            GridForm grid = Application.OpenForms.OfType<GridForm>().Single();
-            Assert.Equal(ProxyManager.ReportingServiceProxy.GetReportResults("PolicyResultReport", report.SqlQueryText, null, null) is System.Collections.IList list ? list.Count : -1, grid.RecordCount);
+            var rows = (List<PolicyResultReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource;
+            Assert.NotEmpty(rows);
+            Assert.All(rows, r => Assert.True(r.PolicyActive && SystemGlobals.User.Agencies.Any(a => a.UID == r.AgencyUID)));
         }
 
         [Fact]
