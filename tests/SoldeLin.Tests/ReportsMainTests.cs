@@ -54,7 +54,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void SearchScreenFindsTheSectionsRecords()
+        public void SearchScreenFindsTheSectionsRecordsAndPrintsThem()
         {
             SearchForm form = new SearchForm();
             form.Open("CUST", null, null);
@@ -64,6 +64,11 @@ namespace SoldeLin.Tests
             ReportGridControl grid = Field<ReportGridControl>(form, "reportGridControl1");
             Assert.True(grid.RecordCount > 0);
             Assert.All((List<CustomerResultReport>)grid.DataSource, r => Assert.StartsWith("Spring", r.City));
+
+            bool previewed = false;
+            Answer<PrintPreviewDialog>(d => { previewed = d.Document != null; d.Close(); });
+            Call(form, "PrintExportBarButtonItem_ItemClick", null, null);
+            Assert.True(previewed);
         }
 
         [Fact]
