@@ -7,6 +7,7 @@ using Common;
 using Dashboards.Classes;
 using Dashboards.Controls.Base;
 using Dashboards.Controls.Customers;
+using Dashboards.Controls.Hidden;
 using Dashboards.Controls.Pending;
 using Dashboards.Controls.Retention.Reports;
 using Dashboards.Controls.Shared;
@@ -27,6 +28,7 @@ namespace SoldeLin.Tests
     public class DashboardsTests
     {
         private static readonly Guid Admin = new Guid("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101");
+        private static readonly Guid Jane = new Guid("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102");
         private static readonly Guid SeededPendingChange = new Guid("df000000-0000-4000-8000-000000000001");
         private static readonly Guid SeededConversation = new Guid("dc000000-0000-4000-8000-000000000001");
 
@@ -102,6 +104,35 @@ namespace SoldeLin.Tests
             dashboard.RestoreAll();
             Assert.Null(dashboard.MaximizedCode);
             Assert.False(DashboardGlobals.DashboardManagers.Single(m => m.Code == "NBS").DisplayData);
+        }
+
+        [Fact]
+        public void AnotherUsersTilesFollowThatUsersRights()
+        {
+            var dashboard = ShownDashboard();
+            var userBar = Find<UserEditControl>(TestSession.MainForm);
+            var jane = ProxyManager.ThickDataServiceProxy.GetUser(Jane);
+            userBar.SelectUser(Jane);
+            Assert.Equal(jane.Profile.HasAdminRights || jane.Profile.HasAccountingRights, dashboard.PreviewControls.Single(p => p.Code == "INVOP").UserHasRights);
+            Assert.Equal(jane.Profile.HasAdminRights || jane.Profile.HasAL3Rights, dashboard.PreviewControls.Single(p => p.Code == "PNDTR").UserHasRights);
+            Assert.True(dashboard.PreviewControls.Single(p => p.Code == "TASK").UserHasRights);
+            userBar.SelectUser(Admin);
+            Assert.True(dashboard.PreviewControls.Single(p => p.Code == "INVOP").UserHasRights);
+        }
+
+        [Fact]
+        public void UnhideAllShowsTheHiddenPoliciesAgain()
+        {
+            TestSession.Start();
+            var policy = ProxyManager.ReportingServiceProxy.GetLatestNewBusinessPolicies(new List<DashboardFilter>()).First();
+            ProxyManager.ThinDataServiceProxy.HidePolicy(policy.UID, true);
+            var view = new HiddenPolicyMaximizedControl();
+            view.LoadControls();
+            view.RefreshData(ProxyManager.ReportingServiceProxy.GetHiddenPolicies(new List<DashboardFilter>()));
+            Assert.Contains(view.HiddenPolicies, p => p.UID == policy.UID);
+
+            typeof(HiddenPolicyMaximizedControl).GetMethod("barButtonItem2_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+            Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetHiddenPolicies(new List<DashboardFilter>()), p => p.UID == policy.UID);
         }
 
         [Fact]
