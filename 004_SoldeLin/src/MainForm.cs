@@ -35,6 +35,22 @@ namespace SoldeLin
         /// </summary>
         private void BuildScreenMenus()
         {
+            AddMenuItem("&Customer", "&New Customer", () => SoldeLin.Customers.Classes.FormManager.NewCustomer(v => UpdateManager.UpdateCustomers((Guid)v)));
+            AddMenuItem("&Customer", "&Edit Customer", () => SelectedCustomer(uid => SoldeLin.Customers.Classes.FormManager.EditCustomer(uid, v => UpdateManager.UpdateCustomers((Guid)v))));
+            AddMenuItem("&Customer", "&Open Customer", () => SelectedCustomer(uid => SoldeLin.Entity.Classes.FormManager.DisplayCustomerPopOut(uid)));
+            AddMenuItem("&Customer", "Customer &Links", () => SelectedCustomer(SoldeLin.Customers.Classes.FormManager.ShowLinkGroups));
+            AddMenuItem("&Customer", "New &Policy", () => SelectedCustomer(uid => SoldeLin.Policies.Classes.FormManager.NewTransaction(Entities.Constants.PolicyTransactionType.NewBusiness, uid, null)));
+            AddMenuItem("&Customer", "New &X-Date", () => SelectedCustomer(uid => SoldeLin.Policies.Classes.FormManager.NewExDate(uid, null)));
+            AddMenuItem("&Customer", "New &Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.NewQuote(uid, null)));
+            AddMenuItem("&Customer", "New &Third-Party Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuote(uid, null)));
+            AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));
+            AddMenuItem("&Policy", "&Display Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid)));
+            AddMenuItem("&Policy", "Third-Party Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuoteFromPolicy(uid, null)));
+            AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));
+            AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
+            AddMenuItem("A&gency Record", "&Open Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)));
+            customerSearchControl.GridDoubleClicked += (sender, e) => SelectedCustomer(uid => SoldeLin.Entity.Classes.FormManager.DisplayCustomerPopOut(uid));
+            agencyRecordSearchControl.GridDoubleClicked += (sender, e) => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid));
             AddMenuItem("&Customer", "&Accounting", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Accounting.Controls.InvoiceDesktopControl(), "Accounting").Display(uid)));
             AddMenuItem("&Customer", "&File Center", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.FileCenter.Controls.FileDesktopControl(), "File Center").Display(uid, "C")));
             AddMenuItem("&Customer", "New &ACORD Form", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.NewAcordForm(uid, null)));
@@ -106,6 +122,22 @@ namespace SoldeLin
                 MessageBox.Show("Select a customer in the side bar first.");
             else
                 open(customer.UID);
+        }
+
+        private void SelectedAgencyRecord(Action<Guid> open)
+        {
+            var agencyRecord = agencyRecordSearchControl.Selected();
+            if (agencyRecord == null)
+                MessageBox.Show("Select an agency record in the side bar first.");
+            else
+                open(agencyRecord.UID);
+        }
+
+        private static void SelectedPolicy(Action<Guid> open)
+        {
+            using (var form = new SoldeLin.Policies.Forms.SelectPolicyForm())
+                if (form.ShowDialog() == DialogResult.OK && form.SelectedPolicyUID.HasValue)
+                    open(form.SelectedPolicyUID.Value);
         }
 
         private static void WithFiles(Action<string[]> open)
