@@ -31,6 +31,8 @@ namespace SoldeLin
             this.tasksTabPage = new System.Windows.Forms.TabPage();
             this.taskFilterControl = new SoldeLin.Tasks.Controls.TaskFilterControl();
             this.mainTabControl = new System.Windows.Forms.TabControl();
+            this.dashboardsTabPage = new System.Windows.Forms.TabPage();
+            this.mainDashboardControl = new Dashboards.Controls.Shared.MainDashboardControl();
             this.appointmentsTabPage = new System.Windows.Forms.TabPage();
             this.appointmentDesktopControl = new SoldeLin.Appointments.Controls.AppointmentDesktopControl();
             this.splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager();
@@ -117,9 +119,21 @@ namespace SoldeLin
             // 
             // mainTabControl
             // 
+            this.mainTabControl.Controls.Add(this.dashboardsTabPage);
             this.mainTabControl.Controls.Add(this.appointmentsTabPage);
             this.mainTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mainTabControl.Name = "mainTabControl";
+            // 
+            // dashboardsTabPage
+            // 
+            this.dashboardsTabPage.Controls.Add(this.mainDashboardControl);
+            this.dashboardsTabPage.Name = "dashboardsTabPage";
+            this.dashboardsTabPage.Text = "Dashboards";
+            // 
+            // mainDashboardControl
+            // 
+            this.mainDashboardControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainDashboardControl.Name = "mainDashboardControl";
             // 
             // appointmentsTabPage
             // 
@@ -168,6 +182,8 @@ namespace SoldeLin
         private System.Windows.Forms.TabPage tasksTabPage;
         private SoldeLin.Tasks.Controls.TaskFilterControl taskFilterControl;
         private System.Windows.Forms.TabControl mainTabControl;
+        private System.Windows.Forms.TabPage dashboardsTabPage;
+        private Dashboards.Controls.Shared.MainDashboardControl mainDashboardControl;
         private System.Windows.Forms.TabPage appointmentsTabPage;
         private SoldeLin.Appointments.Controls.AppointmentDesktopControl appointmentDesktopControl;
     }

@@ -14,6 +14,7 @@ namespace SoldeLin
     {
         public MainForm()
         {
+            SetUpDashboards();
             InitializeComponent();
             userStatusLabel.Text = SystemGlobals.User.DisplayName;
             UpdateManager.FMC = formManagerControl;
@@ -176,6 +177,7 @@ namespace SoldeLin
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             Globals.MessageSwitchboard.UnRegisterAllClients();
+            Dashboards.Classes.DashboardMethods.StopScheduler();
             Cleanup.CleanOnStartupShutdown();
             base.OnFormClosed(e);
         }
