@@ -155,6 +155,42 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderOptionsShowTheQueryAndTheFiltersInWords()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+
+            Call(form, "queryViewerBarButtonItem_ItemClick", null, null);
+            Call(form, "summaryViewerBarButtonItem_ItemClick", null, null);
+
+            Assert.Contains("CISR.City Like @Par0", Field<TextBox>(Application.OpenForms.OfType<QueryDisplayForm>().Single(), "queryMemoEdit").Text);
+            Assert.Contains("Spring", Field<TextBox>(Application.OpenForms.OfType<EnglishDisplayForm>().Single(), "summaryMemoEdit").Text);
+        }
+
+        [Fact]
+        public void ReportBuilderSortsTheGridByTheChosenColumn()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            Field<DevExpress.XtraBars.BarCheckItem>(form, "orderByBarCheckItem").Checked = true;
+
+            Answer<OrderByForm>(f =>
+            {
+                ListBox available = Field<ListBox>(f, "availableListBox");
+                available.SelectedItem = available.Items.Cast<Entities.Item>().Single(i => i.Value.ToString() == "EntityType");
+                Call(f, "addButton_Click", null, EventArgs.Empty);
+                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
+            });
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
+
+            var rows = (List<CustomerResultReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource;
+            Assert.Equal(rows.Select(r => r.EntityType).OrderBy(t => t, StringComparer.Ordinal), rows.Select(r => r.EntityType));
+            Assert.NotEqual(rows.Select(r => r.EntityName).OrderBy(n => n, StringComparer.Ordinal), rows.Select(r => r.EntityName));
+        }
+
+        [Fact]
         public void RunningALayoutReportPreviewsItsLayout()
         {
             ReportMainForm form = new ReportMainForm();
@@ -319,14 +355,33 @@ namespace SoldeLin.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && match(f));
+                Form form = OpenForms().LastOrDefault(f => f.Visible && match(f));
                 if (form != null)
                 {
                     timer.Dispose();
-                    answer(form);
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception)
+                    {
+                        // A failed answer still closes the dialog, so the test fails instead of waiting.
+                        form.DialogResult = DialogResult.Cancel;
+                        throw;
+                    }
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>
+        /// The open forms at this moment, copied before they are read.
+        /// </summary>
+        private static Form[] OpenForms()
+        {
+            Form[] forms = new Form[Application.OpenForms.Count];
+            ((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+            return forms;
         }
 
         private static object Call(object target, string method, params object[] arguments)
