@@ -58,6 +58,8 @@ namespace SoldeLin
             AddMenuItem("&Customer", "ACORD &Templates", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.ShowAcordTemplateDesktop(uid, null)));
             AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
             AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
+            AddMenuItem("&Tools", "&Prospect Import...", () => new SoldeLin.ProspectImporter.Forms.ProspectImporter().Show());
+            AddMenuItem("&Tools", "Import Carrier &Download...", () => WithFiles(files => Array.ForEach(files, ImportCarrierDownload)));
             AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync());
             AddMenuItem("&Customer", "&Notes", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Notes.Controls.NoteDesktopControl(), "Notes").Display(uid, "C", SoldeLin.Notes.Controls.NoteSection.Entity)));
             AddMenuItem("&Customer", "New &Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNote(uid, null)));
@@ -139,6 +141,21 @@ namespace SoldeLin
             using (var form = new SoldeLin.Policies.Forms.SelectPolicyForm())
                 if (form.ShowDialog() == DialogResult.OK && form.SelectedPolicyUID.HasValue)
                     open(form.SelectedPolicyUID.Value);
+        }
+
+        /// <summary>
+        /// A claim file is read as claims first, since an ACORD claim file also passes as an alert file.
+        /// </summary>
+        private static void ImportCarrierDownload(string fileName)
+        {
+            if (SoldeLin.Claims.Classes.ClaimProcessor.IsClaimFile(fileName))
+                new SoldeLin.Claims.Classes.ClaimProcessor(SystemGlobals.User.UID).ProcessClaims(fileName);
+            else
+            {
+                var alerts = new SoldeLin.PolicyAlerts.Classes.AlertProcessor(fileName);
+                if (alerts.IsAlertFile())
+                    alerts.ProcessAlerts();
+            }
         }
 
         private static void WithFiles(Action<string[]> open)
