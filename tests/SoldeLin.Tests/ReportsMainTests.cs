@@ -72,6 +72,30 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SearchScreenGoesToTheFoundCustomer()
+        {
+            Guid opened = Guid.Empty;
+            PopOutObjectManager.PopOutCustomer = uid => { opened = uid; return true; };
+            try
+            {
+                SoldeLin.Core.Shared.Globals.SetupSearchForm();
+                SearchForm form = SoldeLin.Core.Shared.Globals.SearchForm;
+                form.Open("CUST", null, null);
+                TypeCity(Field<FilterControl2>(form, "filterControl1"), "Spring");
+                Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+                Call(form, "GoToEntityButtonItem_ItemClick", null, null);
+
+                Assert.Equal(Field<ReportGridControl>(form, "reportGridControl1").CurrentEntityUID, opened);
+                Assert.NotEqual(Guid.Empty, opened);
+            }
+            finally
+            {
+                PopOutObjectManager.PopOutCustomer = null;
+            }
+        }
+
+        [Fact]
         public void SearchScreenOpenedForACustomerFindsOnlyItsRecords()
         {
             Guid andersonUID = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01");
