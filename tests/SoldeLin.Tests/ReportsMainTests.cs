@@ -271,6 +271,23 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportStorageKeepsASavedReportWithItsSortOrderUntilDeleted()
+        {
+            Report report = DatasourceMethods.CreateReport();
+            report.DisplayName = "Stored " + Guid.NewGuid().ToString("N");
+            report.CategoryUID = Guid.Parse("c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e11");
+            report.ReportOrderBys.Add(new ReportOrderBy { UID = Guid.NewGuid(), ReportUID = report.UID, FieldName = "City" });
+
+            Guid uid = DatasourceMethods.SaveReport(report, false);
+            DatasourceMethods.RefreshReports(uid);
+
+            Assert.Equal("City", DatasourceMethods.GetReports().Single(r => r.UID == uid).ReportOrderBys.Single().FieldName);
+            DatasourceMethods.DeleteReport(uid);
+            DatasourceMethods.RefreshReports(uid, true);
+            Assert.DoesNotContain(DatasourceMethods.GetReports(), r => r.UID == uid);
+        }
+
+        [Fact]
         public void BulkCleanupMakesThePickedCustomersInactive()
         {
             Answer<AdminCleanupForm>(f => { AnswerMessageBox(DialogResult.Yes); Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });

@@ -275,8 +275,7 @@ namespace Reports.Shared.Classes
         public static void SaveOrderBys(List<ReportOrderBy> orderBys, Guid reportUID)
         {
             DeleteReportOrderBys(reportUID);
-            List<ReportOrderBy> orderByList = new List<ReportOrderBy>();
-            ProxyManager.ReportingServiceProxy.SaveOrderBys(orderByList, reportUID);
+            ProxyManager.ReportingServiceProxy.SaveOrderBys(orderBys, reportUID);
         }
 
 
