@@ -108,6 +108,15 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SearchScreenOpenedFromAnAgencyRecordSearchesAgencyRecords()
+        {
+            SearchForm form = new SearchForm();
+            form.Open("AREC", null, null);
+
+            Assert.Equal("ARSR", Field<SearchOptionsControl>(form, "searchOptionsControl1").SelectedCategory.DefaultSection);
+        }
+
+        [Fact]
         public void SearchScreenSavesAsAndDeletesASearch()
         {
             SearchForm form = new SearchForm();

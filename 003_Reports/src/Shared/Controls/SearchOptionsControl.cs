@@ -39,7 +39,7 @@ namespace Reports.Shared.Controls
 		}
 
 		/// <summary>
-		/// Lists the searchable categories, selects the given one (raising CategorySelected) and
+		/// Lists the searchable categories and the given one, selects it (raising CategorySelected) and
 		/// its saved searches, with the saved search given selected. The current-only box shows,
 		/// and stays ticked, only when the screen was opened for an entity.
 		/// </summary>
@@ -48,6 +48,10 @@ namespace Reports.Shared.Controls
 			_categories = SystemTypes.ReportCategories
 				.Where(c => !string.IsNullOrEmpty(c.DefaultSection) && c.FilterArea != null && c.FilterArea.Contains("S"))
 				.OrderBy(c => c.DisplayName).ToList();
+			if (category != null && !_categories.Any(c => c.UID == category.UID))
+			{
+				_categories.Insert(0, category);
+			}
 
 			_filling = true;
 			this.categoryComboBox.Items.Clear();
