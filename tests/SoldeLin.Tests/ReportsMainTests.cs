@@ -250,7 +250,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void FavouriteTilesRunACompleteReportOnClick()
+        public void FavouriteTilesRunTheirReportsOnClick()
         {
             TileGroup group = new TileGroup();
 
@@ -260,6 +260,10 @@ namespace SoldeLin.Tests
             Assert.Equal(2, group.Items.Count);
             group.Items.Single(i => ((ReportFavoritesView)i.Tag).ReportUID == ActivePoliciesUID).PerformItemClick();
             Assert.Single(Application.OpenForms.OfType<GridForm>());
+
+            Answer<FieldSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            group.Items.Single(i => ((ReportFavoritesView)i.Tag).ReportUID == CustomersByStateUID).PerformItemClick();
+            Assert.Equal(2, Application.OpenForms.OfType<GridForm>().Count());
         }
 
         [Fact]
