@@ -89,6 +89,13 @@ namespace SoldeLin.Notes.Controls
         /// </summary>
         private class NoteHeadersGridControl : BaseGridControl
         {
+            public NoteHeadersGridControl()
+            {
+                foreach (string field in new[] { "EntryStamp", "Description", "NoteType", "EnteredBy", "HasTask" })
+                {
+                    gridView.Columns.AddField(field).Visible = true;
+                }
+            }
         }
     }
 }
