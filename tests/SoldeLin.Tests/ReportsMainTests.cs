@@ -75,6 +75,7 @@ namespace SoldeLin.Tests
         public void SearchScreenGoesToTheFoundCustomer()
         {
             Guid opened = Guid.Empty;
+            var hook = PopOutObjectManager.PopOutCustomer;
             PopOutObjectManager.PopOutCustomer = uid => { opened = uid; return true; };
             try
             {
@@ -91,7 +92,7 @@ namespace SoldeLin.Tests
             }
             finally
             {
-                PopOutObjectManager.PopOutCustomer = null;
+                PopOutObjectManager.PopOutCustomer = hook;
             }
         }
 

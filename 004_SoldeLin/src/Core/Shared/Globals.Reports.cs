@@ -26,7 +26,12 @@ namespace SoldeLin.Core.Shared
                 return;
             }
 
-            // The records whose screens are in the program: notes and tasks (note headers) and files.
+            // The records whose screens are in the program: customers and agency records (their
+            // pop-outs), policies, notes and tasks (note headers) and files.
+            PopOutObjectManager.PopOutCustomer = PopOutObjectManager.PopOutCustomer ?? (uid => DatasourceMethods.GetSearchEntity(uid)?.EntityType == "R"
+                ? SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)
+                : SoldeLin.Entity.Classes.FormManager.DisplayCustomerPopOut(uid));
+            PopOutObjectManager.PopOutPolicy = PopOutObjectManager.PopOutPolicy ?? (uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid));
             PopOutObjectManager.PopOutNote = PopOutObjectManager.PopOutNote ?? (uid => SoldeLin.Notes.Classes.FormManager.EditNote(uid, null));
             PopOutObjectManager.PopOutTask = PopOutObjectManager.PopOutTask ?? (uid => SoldeLin.Notes.Classes.FormManager.EditNote(uid, null));
             PopOutObjectManager.PopOutFile = PopOutObjectManager.PopOutFile ?? (uid => SoldeLin.FileCenter.Classes.FormManager.ViewDocument(uid, true, null));
