@@ -148,9 +148,8 @@ namespace SoldeLin.Accounting.Controls
 
             if (value != null)
             {
-                // Read by reflection, so any object with a public UID property works. An object
-                // without one makes GetProperty return null, and the call then throws.
-                object uid = value.GetType().GetProperty("UID").GetValue(value, null);
+                // The edit forms hand back the saved record's UID; a record is read by reflection.
+                object uid = value is Guid ? value : value.GetType().GetProperty("UID").GetValue(value, null);
 
                 if (xtraTabControl1.SelectedTabPage == invoiceTabPage)
                 {
