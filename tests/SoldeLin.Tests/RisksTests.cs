@@ -25,6 +25,7 @@ namespace SoldeLin.Tests
         public void NewVehicleOnATermIsSavedWithThePolicyAndItsDriver()
         {
             TestSession.Start();
+            Guid fordUID;
             using (var policyForm = new PolicyEditForm())
             {
                 policyForm.Edit(RobertPolicy);
@@ -40,6 +41,7 @@ namespace SoldeLin.Tests
                     form.DriversGridControl.CheckedRows.SelectRow(0, true);
 
                     form.Presenter.Save();
+                    fordUID = risk.UID;
 
                     Assert.Equal(drivers[0].DriverUID, risk.Vehicle.VehicleDrivers.Single().DriverUID);
                 }
@@ -47,7 +49,7 @@ namespace SoldeLin.Tests
                 policyForm.Presenter.Save();
             }
 
-            var ford = ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer).Single(v => v.Make == "Ford");
+            var ford = ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer).Single(v => v.RiskUID == fordUID);
             Assert.Equal("GLM-PA-50001", ford.PolicyNumber);
             Assert.Single(ProxyManager.ThinDataServiceProxy.GetVehicleRisk(ford.RiskUID).Vehicle.VehicleDrivers);
         }
