@@ -325,7 +325,7 @@ namespace DevExpress.XtraGrid
             {
                 object row = view.GetRow(current);
                 int position = row == null ? -1 : _watched.IndexOf(row);
-                if (position >= 0 && position != _watched.Position)
+                if (position >= 0 && position != _watched.Position && _watched.Position < _watched.Count)
                     _watched.Position = position;
             }
             view.RaiseFocusedRowChanged(previous, current);
