@@ -12,6 +12,8 @@ namespace SoldeLin
     /// </summary>
     public partial class MainForm : Form
     {
+        private Reports.Main.Forms.ReportMainForm reportMainForm;
+
         public MainForm()
         {
             SetUpDashboards();
@@ -58,6 +60,12 @@ namespace SoldeLin
             AddMenuItem("&Customer", "ACORD &Templates", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.ShowAcordTemplateDesktop(uid, null)));
             AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
             AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
+            AddMenuItem("&Reports", "&Search...", () => { Globals.SetupSearchForm(); Globals.SearchForm.Open("CUST", null, null); });
+            AddMenuItem("&Reports", "&Create or Edit Report...", () => (reportMainForm ?? (reportMainForm = new Reports.Main.Forms.ReportMainForm { FMC = UpdateManager.FMC })).Open());
+            AddMenuItem("&Reports", "&Favorite Reports", () => { });
+            ((ToolStripMenuItem)FindMenu("&Reports").DropDownItems[2]).DropDownOpening += FavoriteReports_DropDownOpening;
+            FavoriteReports_DropDownOpening(FindMenu("&Reports").DropDownItems[2], EventArgs.Empty);
+            AddMenuItem("&Tools", "S&QL Console...", () => new Reports.Shared.Forms.SQLEditor().Show());
             AddMenuItem("&Tools", "&Prospect Import...", () => new SoldeLin.ProspectImporter.Forms.ProspectImporter().Show());
             AddMenuItem("&Tools", "Import Carrier &Download...", () => WithFiles(files => Array.ForEach(files, ImportCarrierDownload)));
             AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync());
@@ -106,13 +114,31 @@ namespace SoldeLin
 
         private void AddMenuItem(string menuText, string itemText, Action action)
         {
-            ToolStripMenuItem menu = null;
-            foreach (ToolStripItem item in mainMenuStrip.Items)
-                if (item.Text == menuText)
-                    menu = (ToolStripMenuItem)item;
+            ToolStripMenuItem menu = FindMenu(menuText);
             if (menu == null)
                 mainMenuStrip.Items.Add(menu = new ToolStripMenuItem(menuText));
             menu.DropDownItems.Add(itemText, null, (sender, e) => action());
+        }
+
+        private ToolStripMenuItem FindMenu(string menuText)
+        {
+            foreach (ToolStripItem item in mainMenuStrip.Items)
+                if (item.Text == menuText)
+                    return (ToolStripMenuItem)item;
+            return null;
+        }
+
+        /// <summary>
+        /// Lists the user's favourite reports as the tiles the report screens build, one item each.
+        /// </summary>
+        private void FavoriteReports_DropDownOpening(object sender, EventArgs e)
+        {
+            var favorites = (ToolStripMenuItem)sender;
+            var group = new DevExpress.XtraEditors.TileGroup();
+            Reports.Shared.Classes.DisplayMethods.SetUpFavoriteTiles(SystemGlobals.User.UID, group);
+            favorites.DropDownItems.Clear();
+            foreach (var tile in group.Items)
+                favorites.DropDownItems.Add(tile.Text, null, (s, a) => tile.PerformItemClick());
         }
 
         /// <summary>

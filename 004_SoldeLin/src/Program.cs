@@ -31,6 +31,7 @@ namespace SoldeLin
             SystemGlobals.AgencyName = ConfigurationManager.AppSettings["AgencyName"];
             SystemGlobals.SpellChecker = new DevExpress.XtraSpellChecker.SpellChecker();
             SystemTypes.GetSystemTypes();
+            Reports.Shared.Classes.DatasourceMethods.FillReportLists();
             Cleanup.CleanOnStartupShutdown();
             // The working files of attachments, documents and exports go to the temp folder beside the program.
             SystemMethods.CheckForAndCreateFolder(Globals.TempPath);
