@@ -44,6 +44,18 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void An_agency_record_pops_out_with_its_pane()
+        {
+            var opened = UpdateManager.FMC.GetFormsOfType<EntityPopoutForm>();
+            Assert.True(EntityFormManager.DisplayAgencyRecordPopOut(Guid.Parse("a1000000-0000-4000-8000-000000000001")));
+
+            EntityPopoutForm popOut = UpdateManager.FMC.GetFormsOfType<EntityPopoutForm>().Except(opened).Single();
+            Assert.Equal("First Prairie Bank - Loss Payee Dept. - Pop Out", popOut.Text);
+            Assert.Single(popOut.Controls.OfType<SoldeLin.AgencyRecords.Controls.AgencyRecordPaneControl>());
+            popOut.Close();
+        }
+
+        [Fact]
         public void Merging_moves_the_sources_notes_to_the_picked_customer_and_removes_the_source()
         {
             Customer source = ProxyManager.ThinDataServiceProxy.NewCustomer();
