@@ -7,11 +7,8 @@ namespace ReportEntities.ReportViews
     /// A row of the policy results (POLRR): one policy with its customer.
     /// </summary>
     [DataContract]
-    public class PolicyResultReport
+    public partial class PolicyResultReport
     {
-        [DataMember]
-        public Guid UID { get; set; }
-
         [DataMember]
         public Guid PolicyUID { get; set; }
 
