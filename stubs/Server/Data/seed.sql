@@ -75,7 +75,7 @@ INSERT INTO RiskType (Code, Description, Line, NotARisk) VALUES
  ('LOC', 'Location', 'BOP', 0), ('BOPPOL', 'Policy coverages', 'BOP', 1),
  ('CVEH', 'Commercial vehicle', 'AUTOB', 0), ('CAPOL', 'Policy coverages', 'AUTOB', 1),
  ('WCST', 'State', 'WORK', 0);
-INSERT INTO AdditionalFieldNames (EntityType, Field1Name, Field2Name, Field3Name) VALUES ('CUST', 'Referral Source', 'Preferred Language', 'Spouse Name');
+INSERT INTO AdditionalFieldNames VALUES ('CUST', 'Referral Source', 'Preferred Language', 'Spouse Name', '', '', '', '', '', '', '', '', '');
 INSERT INTO StampSection (Code, Description) VALUES ('NOTE', 'Notes'), ('TASK', 'Tasks'), ('EMAIL', 'E-mails'), ('APPT', 'Appointments'), ('CC', 'Call center');
 INSERT INTO NAICSCode (Code, Description) VALUES ('524210', 'Insurance Agencies and Brokerages'), ('236118', 'Residential Remodelers'),
  ('238220', 'Plumbing, Heating, and Air-Conditioning Contractors'), ('445110', 'Supermarkets and Other Grocery Retailers'),
