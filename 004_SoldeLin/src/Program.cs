@@ -26,6 +26,9 @@ namespace SoldeLin
         public static MainForm Start()
         {
             SystemGlobals.EventTracking = new TelneniaEventAPI.EventCollection(AppDomain.CurrentDomain.BaseDirectory, "SoldeLinLog");
+            // A window's unhandled error is logged and the program goes on, as Windows Forms does by
+            // default; Mono would otherwise close every window.
+            Application.ThreadException += (sender, e) => SystemGlobals.EventTracking.LogException(System.Reflection.MethodBase.GetCurrentMethod(), e.Exception, true);
             SystemGlobals.User = SignIn.SignInUser(ConfigurationManager.AppSettings["UserName"]);
             SystemGlobals.ApplicationUID = Guid.NewGuid();
             SystemGlobals.AgencyName = ConfigurationManager.AppSettings["AgencyName"];

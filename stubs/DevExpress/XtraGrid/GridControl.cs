@@ -61,7 +61,7 @@ namespace DevExpress.XtraGrid
         {
             ViewCollection = new ViewCollection(this);
             RepositoryItems = new RepositoryItemCollection();
-            _grid = new DataGridView
+            _grid = new RepaintingDataGridView
             {
                 Dock = DockStyle.Fill,
                 VirtualMode = true,
@@ -111,6 +111,25 @@ namespace DevExpress.XtraGrid
         /// <summary>The table that shows the rows.</summary>
         [Browsable(false)]
         public DataGridView Table { get { return _grid; } }
+
+        /// <summary>
+        /// Mono's grid throws while painting a cell of a column that a refresh has just taken away;
+        /// that paint is dropped and the next one shows the new columns.
+        /// </summary>
+        private class RepaintingDataGridView : DataGridView
+        {
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                try
+                {
+                    base.OnPaint(e);
+                }
+                catch (InvalidOperationException)
+                {
+                    Invalidate();
+                }
+            }
+        }
 
         public BaseView MainView
         {
