@@ -148,7 +148,7 @@ namespace SoldeLin
             // 
             // MainForm
             // 
-            this.ClientSize = new System.Drawing.Size(1024, 700);
+            this.ClientSize = new System.Drawing.Size(1260, 860);
             this.Controls.Add(this.mainTabControl);
             this.Controls.Add(this.sideTabControl);
             this.Controls.Add(this.formManagerControl);

@@ -46,6 +46,8 @@ namespace SoldeLin
             AddMenuItem("&Customer", "New &X-Date", () => SelectedCustomer(uid => SoldeLin.Policies.Classes.FormManager.NewExDate(uid, null)));
             AddMenuItem("&Customer", "New &Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.NewQuote(uid, null)));
             AddMenuItem("&Customer", "New &Third-Party Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuote(uid, null)));
+            AddMenuItem("&Customer", "&Schedules", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Schedules.Controls.ScheduleDesktopControl(), "Schedules").Display(uid)));
+            AddMenuItem("&Policy", "New &Claim...", () => SelectedPolicy(uid => SoldeLin.Claims.Classes.FormManager.NewClaim(uid, null)));
             AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));
             AddMenuItem("&Policy", "&Display Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid)));
             AddMenuItem("&Policy", "Third-Party Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuoteFromPolicy(uid, null)));
