@@ -35,6 +35,9 @@ namespace SoldeLin
             SystemGlobals.SpellChecker = new DevExpress.XtraSpellChecker.SpellChecker();
             SystemTypes.GetSystemTypes();
             Reports.Shared.Classes.DatasourceMethods.FillReportLists();
+            // The merge editor sends its letters to notes, tasks and e-mails through the notes' own screens.
+            Reports.Merge.Classes.MergeMethods.CreateNoteTemplate = (section, dataSectionCode, isEmail, template, uid, rtf) => SoldeLin.Notes.Classes.FormManager.NewNoteTemplate(section, dataSectionCode, isEmail, template, uid, rtf);
+            Reports.Merge.Classes.MergeMethods.SaveNoteFromTemplate = (noteHeader, userUID, isNew) => Proxies.ProxyManager.ThinDataServiceProxy.SaveNote(noteHeader, userUID);
             Cleanup.CleanOnStartupShutdown();
             // The working files of attachments, documents and exports go to the temp folder beside the program.
             SystemMethods.CheckForAndCreateFolder(Globals.TempPath);
