@@ -66,7 +66,22 @@ namespace SoldeLin.Tests
             Assert.All((List<CustomerResultReport>)grid.DataSource, r => Assert.StartsWith("Spring", r.City));
 
             bool previewed = false;
-            Answer<PrintPreviewDialog>(d => { previewed = d.Document != null; d.Close(); });
+            // Mono's preview says "No printers are installed" in a message box on a machine without
+            // one: that box is answered first, then the preview is closed.
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in OpenForms().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
+                    box.DialogResult = DialogResult.OK;
+                PrintPreviewDialog preview = OpenForms().OfType<PrintPreviewDialog>().LastOrDefault(f => f.Visible);
+                if (preview != null && !OpenForms().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
+                {
+                    timer.Dispose();
+                    previewed = preview.Document != null;
+                    preview.Close();
+                }
+            };
+            timer.Start();
             Call(form, "PrintExportBarButtonItem_ItemClick", null, null);
             Assert.True(previewed);
         }
