@@ -146,6 +146,8 @@ namespace MailBee.SmtpMail
                 {
                     client.Send(message);
                 }
+                // Mono's MailMessage.Dispose leaves the attachments' files open.
+                foreach (Attachment attachment in message.Attachments) attachment.Dispose();
             }
 
             Log.WriteLine("Message accepted for " + To.AsString);

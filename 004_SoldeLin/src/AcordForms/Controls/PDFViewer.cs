@@ -21,6 +21,7 @@ namespace SoldeLin.AcordForms.Controls
         private readonly Panel _pagesPanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.DimGray };
         private readonly PictureBox _signatureBox = new PictureBox { Dock = DockStyle.Top, Height = 0, SizeMode = PictureBoxSizeMode.Zoom, BackColor = Color.White };
         private readonly ToolTip _toolTip = new ToolTip();
+        private readonly Dictionary<IacObject, TextBox> _boxes = new Dictionary<IacObject, TextBox>();
         private bool _highlight = true;
 
         public SaveFileDialog saveFileDialog = new SaveFileDialog { DefaultExt = "pdf", Filter = "PDF files (*.pdf)|*.pdf", AddExtension = true };
@@ -103,6 +104,10 @@ namespace SoldeLin.AcordForms.Controls
             foreach (IacObject field in Document.Objects.Where(o => o.Name == fieldName))
             {
                 field.Text = value ?? string.Empty;
+                if (_boxes.TryGetValue(field, out TextBox box))
+                {
+                    box.Text = field.Text;
+                }
             }
         }
 
@@ -184,6 +189,7 @@ namespace SoldeLin.AcordForms.Controls
         public override void Refresh()
         {
             _pagesPanel.SuspendLayout();
+            _boxes.Clear();
             foreach (Control control in _pagesPanel.Controls.Cast<Control>().ToList())
             {
                 control.Dispose();
@@ -203,6 +209,7 @@ namespace SoldeLin.AcordForms.Controls
                     };
                     box.TextChanged += (s, e) => current.Text = box.Text;
                     _toolTip.SetToolTip(box, field.Name);
+                    _boxes[field] = box;
                     pagePanel.Controls.Add(box);
                 }
                 _pagesPanel.Controls.Add(pagePanel);
