@@ -15,6 +15,7 @@ namespace Proxies.ReportingServiceProxy
         byte[] GetWordDocFromTemplate(Guid templateUID);
         void SaveMergedLetter(MergedLetter letter, bool update);
         MergedLetter GetMergedLetter(Guid letterUID);
+        List<MergedLetterView> GetMergedLetterViews(Guid entityUID);
         void DeleteMergedLetter(Guid letterUID);
         void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent);
     }

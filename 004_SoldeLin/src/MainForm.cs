@@ -54,6 +54,8 @@ namespace SoldeLin
             AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));
             AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
             AddMenuItem("A&gency Record", "&Open Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)));
+            AddMenuItem("&Customer", "Merged &Letters", () => SelectedCustomer(ShowMergedLetters));
+            AddMenuItem("A&gency Record", "Merged &Letters", () => SelectedAgencyRecord(ShowMergedLetters));
             customerSearchControl.GridDoubleClicked += (sender, e) => SelectedCustomer(uid => SoldeLin.Entity.Classes.FormManager.DisplayCustomerPopOut(uid));
             agencyRecordSearchControl.GridDoubleClicked += (sender, e) => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid));
             AddMenuItem("&Customer", "&Accounting", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Accounting.Controls.InvoiceDesktopControl(), "Accounting").Display(uid)));
@@ -194,6 +196,17 @@ namespace SoldeLin
             using (var dialog = new OpenFileDialog { Multiselect = true })
                 if (dialog.ShowDialog() == DialogResult.OK)
                     open(dialog.FileNames);
+        }
+
+        /// <summary>
+        /// Lists the letters merged for the customer or agency record; the list is read again when a cloned letter closes
+        /// or a letter's name changes.
+        /// </summary>
+        private static void ShowMergedLetters(Guid entityUID)
+        {
+            var list = ShowInWindow(new Reports.Merge.Controls.MergedLetterGridControl(), "Merged Letters");
+            list.DataSource = Proxies.ProxyManager.ReportingServiceProxy.GetMergedLetterViews(entityUID);
+            list.OnCloseLetter = (sender, e) => list.DataSource = Proxies.ProxyManager.ReportingServiceProxy.GetMergedLetterViews(entityUID);
         }
 
         private static T ShowInWindow<T>(T control, string title) where T : Control

@@ -7,7 +7,7 @@ namespace ReportEntities.ReportViews
     /// A policy row of a letter's data: a note sent from its letter is linked to the policy.
     /// </summary>
     [DataContract]
-    public class Policies
+    public class Policies : LetterResultReport
     {
         [DataMember]
         public Guid UID { get; set; }

@@ -25,6 +25,8 @@ namespace Server
 
         public MergedLetter GetMergedLetter(Guid letterUID) => Db.QueryOne<MergedLetter>("SELECT * FROM MergedLetter WHERE UID = @p0", letterUID);
 
+        public List<MergedLetterView> GetMergedLetterViews(Guid entityUID) => Db.Query<MergedLetterView>("SELECT * FROM MergedLetterView WHERE EntityUID = @p0", entityUID);
+
         public void DeleteMergedLetter(Guid letterUID) => Db.Execute("DELETE FROM MergedLetter WHERE UID = @p0", letterUID);
 
         public void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent)

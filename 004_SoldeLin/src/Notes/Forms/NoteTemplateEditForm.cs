@@ -25,9 +25,11 @@ namespace SoldeLin.Notes.Forms
             DataSectionCode = dataSectionCode;
             FromReports = fromReports;
 
-            NoteHeader = templateUID.HasValue
-                ? ProxyManager.ThinDataServiceProxy.GetNoteHeader(templateUID.Value)
-                : ProxyManager.ThinDataServiceProxy.NewNote(entityUID ?? Guid.Empty);
+            NoteHeader = ProxyManager.ThinDataServiceProxy.NewNote(entityUID ?? Guid.Empty);
+            if (templateUID.HasValue && templateUID.Value != Guid.Empty)
+            {
+                NoteHeader.MergeTemplateUID = templateUID;
+            }
 
             Note note = NoteHeader.Notes.FirstOrDefault();
             if (!string.IsNullOrEmpty(rtf))

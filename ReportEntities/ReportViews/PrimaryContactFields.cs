@@ -1,18 +1,15 @@
 using System;
 using System.Runtime.Serialization;
-using Entities;
 
 namespace ReportEntities.ReportViews
 {
     /// <summary>
-    /// A policy row (its UID is the policy's) merged into a letter: it belongs to its customer, takes the customer's primary
-    /// contact's extended letter fields and the signing user's and agency's letter fields.
+    /// The primary contact's fields of an agency record or customer that a letter row takes
+    /// (ILetterExtended) and AuxiliaryPrimaryContactReportView reads.
     /// </summary>
-    public partial class PolicyResultReport : Policies, IEntityInfo, ILetter, ILetterExtended
+    [DataContract]
+    public class PrimaryContactFields
     {
-        [DataMember]
-        public DateTime? DOB { get; set; }
-
         [DataMember]
         public DateTime? SpouseDOB { get; set; }
 
@@ -27,12 +24,6 @@ namespace ReportEntities.ReportViews
 
         [DataMember]
         public string CompanyName { get; set; }
-
-        [DataMember]
-        public string CustomerCSRName { get; set; }
-
-        [DataMember]
-        public string CustomerProducerName { get; set; }
 
         [DataMember]
         public string Email { get; set; }
@@ -135,37 +126,5 @@ namespace ReportEntities.ReportViews
 
         [DataMember]
         public string SpouseMobileNumber { get; set; }
-
-        [DataMember]
-        public string AgencyName { get; set; }
-
-        [DataMember]
-        public string UserDisplayName { get; set; }
-
-        [DataMember]
-        public string UserReturnEmail { get; set; }
-
-        [DataMember]
-        public string UserSalutation { get; set; }
-
-        [DataMember]
-        public byte[] UserSignature { get; set; }
-
-        [DataMember]
-        public DateTime CurrentDate { get; set; }
-
-        /// <summary>
-        /// Takes the signing user's name, return address and signature, today's date and the
-        /// agency's name.
-        /// </summary>
-        public void SetUpLetterInfo(User user, AgenciesView agency)
-        {
-            UserDisplayName = user?.DisplayName;
-            UserSalutation = user?.DisplayName;
-            UserReturnEmail = user?.ReturnEmail;
-            UserSignature = user?.Signature;
-            CurrentDate = DateTime.Today;
-            AgencyName = agency?.DisplayName;
-        }
     }
 }
