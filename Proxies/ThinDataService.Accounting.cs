@@ -36,6 +36,8 @@ namespace Proxies.ThinDataServiceProxy
         void SaveCommissionTransaction(object commissionTransaction, Guid userUID);
         CommissionTransactionsView GetCommissionTransactionsView(Guid commissionTransactionUID);
         CommissionMapping GetCommissionMapping(Guid commissionMappingUID);
+        List<CommissionTransactionsView> GetCommissionTransactionsViews();
+        List<CommissionMapping> GetCommissionMappings();
         Carrier GetCarrier(Guid carrierUID);
         Guid GetCarrierUIDByMachineAddress(string machineAddress);
         PolicyTermsView GetPolicyTermsViewByDate(Guid policyUID, DateTime date);

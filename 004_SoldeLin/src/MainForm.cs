@@ -64,6 +64,10 @@ namespace SoldeLin
             AddMenuItem("&Customer", "ACORD &Templates", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.ShowAcordTemplateDesktop(uid, null)));
             AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
             AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
+            AddMenuItem("&Accounting", "&Open Commission Sheet...", () => PickCommissionSheet(uid => SoldeLin.Accounting.Classes.FormManager.EditCommissionSheet(uid, null)));
+            AddMenuItem("&Accounting", "&Show Commission Sheet...", () => PickCommissionSheet(SoldeLin.Accounting.Classes.FormManager.ShowCommissionSheet));
+            AddMenuItem("&Accounting", "Import &Mapped Commission Sheet...", () => WithFiles(files => PickCommissionMapping(uid => Array.ForEach(files, file => new CommissionMapping.Classes.CustomCommissionSheet(file, uid).ProcessWorksheet()))));
+            AddMenuItem("&File", "New &Batch from File...", () => WithFiles(files => Array.ForEach(files, file => SoldeLin.FileCenter.Classes.FormManager.NewBatchFromFile(file, null))));
             AddMenuItem("&Reports", "&Search...", () => { Globals.SetupSearchForm(); Globals.SearchForm.Open("CUST", null, null); });
             AddMenuItem("&Reports", "&Create or Edit Report...", () => (reportMainForm ?? (reportMainForm = new Reports.Main.Forms.ReportMainForm { FMC = UpdateManager.FMC })).Open());
             AddMenuItem("&Reports", "&Favorite Reports", () => { });
@@ -207,6 +211,37 @@ namespace SoldeLin
             var list = ShowInWindow(new Reports.Merge.Controls.MergedLetterGridControl(), "Merged Letters");
             list.DataSource = Proxies.ProxyManager.ReportingServiceProxy.GetMergedLetterViews(entityUID);
             list.OnCloseLetter = (sender, e) => list.DataSource = Proxies.ProxyManager.ReportingServiceProxy.GetMergedLetterViews(entityUID);
+        }
+
+        private static void PickCommissionSheet(Action<Guid> open)
+        {
+            PickFromList("Commission Sheets", Proxies.ProxyManager.ThinDataServiceProxy.GetCommissionTransactionsViews().ToDictionary(v => v.UID,
+                v => string.Format("{0:yyyy-MM}  {1}  {2}  {3:0.00}{4}", v.TransactionDate, v.CarrierName, v.Description, v.TotalAmount, v.Paid ? "  (final)" : string.Empty)), open);
+        }
+
+        private static void PickCommissionMapping(Action<Guid> open)
+        {
+            var carriers = Proxies.ProxyManager.ThinDataServiceProxy.GetCarriersView(false);
+            PickFromList("Commission Mappings", Proxies.ProxyManager.ThinDataServiceProxy.GetCommissionMappings().ToDictionary(m => m.UID,
+                m => carriers.Where(c => c.UID == m.CarrierUID).Select(c => c.DisplayName).FirstOrDefault() + " (" + m.FileType + ")"), open);
+        }
+
+        /// <summary>
+        /// A list of the items' texts; OK or a double-click opens the chosen item's UID.
+        /// </summary>
+        private static void PickFromList(string title, System.Collections.Generic.Dictionary<Guid, string> items, Action<Guid> open)
+        {
+            using (var form = new Form { Text = title, Width = 500, Height = 320, StartPosition = FormStartPosition.CenterScreen })
+            {
+                var list = new ListBox { Dock = DockStyle.Fill, DataSource = items.ToList(), DisplayMember = "Value", ValueMember = "Key" };
+                var ok = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                list.DoubleClick += (s, e) => form.DialogResult = DialogResult.OK;
+                form.Controls.Add(list);
+                form.Controls.Add(ok);
+                form.AcceptButton = ok;
+                if (form.ShowDialog() == DialogResult.OK && list.SelectedValue is Guid uid)
+                    open(uid);
+            }
         }
 
         private static T ShowInWindow<T>(T control, string title) where T : Control

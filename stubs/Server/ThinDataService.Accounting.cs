@@ -169,6 +169,10 @@ namespace Server
 
         public CommissionMapping GetCommissionMapping(Guid commissionMappingUID) => Db.QueryOne<CommissionMapping>("SELECT * FROM CommissionMapping WHERE UID = @p0", commissionMappingUID);
 
+        public List<CommissionTransactionsView> GetCommissionTransactionsViews() => Db.Query<CommissionTransactionsView>("SELECT * FROM CommissionTransactionsView ORDER BY TransactionDate DESC");
+
+        public List<CommissionMapping> GetCommissionMappings() => Db.Query<CommissionMapping>("SELECT * FROM CommissionMapping");
+
         public Carrier GetCarrier(Guid carrierUID) => Db.QueryOne<Carrier>("SELECT * FROM Carrier WHERE UID = @p0", carrierUID);
 
         /// <summary>

@@ -22,6 +22,7 @@ namespace SoldeLin.Accounting.Forms
         private DevExpress.XtraGrid.Columns.GridColumn entriesGridColRate;
         private DevExpress.XtraGrid.Columns.GridColumn entriesGridColCommissionAmount;
         private DevExpress.XtraGrid.Columns.GridColumn entriesGridColProducerName;
+        private DevExpress.XtraEditors.SimpleButton addEntryButton;
         private DevExpress.XtraEditors.SimpleButton matchButton;
         private DevExpress.XtraEditors.SimpleButton refreshProducersButton;
         private DevExpress.XtraEditors.SimpleButton saveInProgressButton;
@@ -48,6 +49,7 @@ namespace SoldeLin.Accounting.Forms
             this.entriesGridColRate = new DevExpress.XtraGrid.Columns.GridColumn();
             this.entriesGridColCommissionAmount = new DevExpress.XtraGrid.Columns.GridColumn();
             this.entriesGridColProducerName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.addEntryButton = new DevExpress.XtraEditors.SimpleButton();
             this.matchButton = new DevExpress.XtraEditors.SimpleButton();
             this.refreshProducersButton = new DevExpress.XtraEditors.SimpleButton();
             this.saveInProgressButton = new DevExpress.XtraEditors.SimpleButton();
@@ -169,13 +171,19 @@ namespace SoldeLin.Accounting.Forms
             this.layoutPanel.Controls.Add(this.entriesGrid, 0, 4);
             this.layoutPanel.SetColumnSpan(this.entriesGrid, 2);
             // 
+            // addEntryButton
+            // 
+            this.addEntryButton.Name = "addEntryButton";
+            this.addEntryButton.Text = "Add Entry";
+            this.addEntryButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.layoutPanel.Controls.Add(this.addEntryButton, 0, 5);
+            // 
             // matchButton
             // 
             this.matchButton.Name = "matchButton";
             this.matchButton.Text = "Match Entries";
             this.matchButton.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.layoutPanel.Controls.Add(this.matchButton, 0, 5);
-            this.layoutPanel.SetColumnSpan(this.matchButton, 2);
+            this.layoutPanel.Controls.Add(this.matchButton, 1, 5);
             // 
             // refreshProducersButton
             // 

@@ -25,6 +25,7 @@ namespace SoldeLin.Accounting.Forms
                 cancelButtonItem.ItemClick += (s, e) => Presenter.Cancel();
                 saveInProgressButton.Click += (s, e) => EditPresenter.SaveInProgress();
                 saveAndFinalizeButton.Click += (s, e) => EditPresenter.SaveAndFinalize();
+                addEntryButton.Click += (s, e) => { AddEntry(); entriesGrid.RefreshDataSource(); };
                 matchButton.Click += (s, e) => { EditPresenter.MatchTransaction(); entriesGrid.RefreshDataSource(); };
                 refreshProducersButton.Click += (s, e) => { EditPresenter.RefreshProducers(); entriesGrid.RefreshDataSource(); };
             }
@@ -43,6 +44,15 @@ namespace SoldeLin.Accounting.Forms
         public void Edit(Guid uid)
         {
             DefaultEdit(uid);
+        }
+
+        /// <summary>
+        /// A typed entry is read as an imported row: the Policy # column is the import's number, matched on the carrier.
+        /// </summary>
+        private void AddEntry()
+        {
+            CommissionTransaction transaction = EditPresenter.CommissionTransaction;
+            transaction.AddCommissionEntry(new CommissionEntry { UID = Guid.NewGuid(), SequenceNumber = transaction.CommissionEntries.Count + 1, IsCustomImport = true, TransactionDate = DateTime.Today });
         }
 
         public override void SetBindings()
