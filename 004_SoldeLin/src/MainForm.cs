@@ -83,7 +83,12 @@ namespace SoldeLin
             AddMenuItem("&Customer", "New &Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNote(uid, null)));
             AddMenuItem("&Customer", "New &Task", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewTask(uid, UpdateManager.UpdateTaskControls)));
             AddMenuItem("&Customer", "New &E-mail", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewEmail(uid, null, null, null)));
-            AddMenuItem("&Customer", "&Merge Into...", () => SelectedCustomer(uid => SoldeLin.Entity.Classes.FormManager.MergeEntities(SoldeLin.Entity.Forms.EntityMergeForm.MergeMode.Customer, uid)));
+            AddMenuItem("&Customer", "&Merge Into...", () => SelectedCustomer(uid =>
+            {
+                Guid merged = SoldeLin.Entity.Classes.FormManager.MergeEntities(SoldeLin.Entity.Forms.EntityMergeForm.MergeMode.Customer, uid);
+                if (merged != Guid.Empty)
+                    UpdateManager.UpdateCustomers(merged);
+            }));
             AddMenuItem("&Tasks", "&Verify Tasks...", VerifyTasks);
             AddMenuItem("Call &Center", "&Lines", ShowCallCenterLines);
             AddMenuItem("Call &Center", "Call &History", () =>

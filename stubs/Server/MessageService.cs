@@ -11,6 +11,7 @@ namespace Server
         public MessageService(string dataFile, MessageCallback callback)
         {
             _callback = callback;
+            TakeLines(dataFile);
         }
 
         public CommunicationState State => CommunicationState.Opened;

@@ -21,6 +21,13 @@ namespace SoldeLin.CallCenter.Controls
         public CallHistoryViewControl()
         {
             GridDoubleClicked += RowDoubleClicked;
+            foreach (string[] column in new[] { new[] { "EntryStamp", "Date" }, new[] { "EntityDisplayName", "Caller" }, new[] { "Text", "Phone" },
+                new[] { "Description", "Description" }, new[] { "EnteredBy", "Taken By" } })
+            {
+                DevExpress.XtraGrid.Columns.GridColumn gridColumn = gridView.Columns.AddField(column[0]);
+                gridColumn.Caption = column[1];
+                gridColumn.Visible = true;
+            }
         }
 
         public DelegatePopOutEntity PopOutEntity { get; set; }

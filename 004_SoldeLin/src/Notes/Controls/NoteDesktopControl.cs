@@ -31,8 +31,18 @@ namespace SoldeLin.Notes.Controls
             Controls.Add(_grid);
             Controls.Add(_display);
             Controls.Add(toolbar);
+            // Filled last, below the base desktop's bars.
+            _grid.BringToFront();
             _grid.CurrentChanged += (s, e) => ShowSelected();
             _grid.GridDoubleClicked += (s, e) => SelectedDo(uid => FormManager.AppendNote(uid, RefreshNotes));
+            // Tasks and notes saved elsewhere (the main window's New Task, other users) list here too.
+            UpdateManager.TaskUpdated += RefreshNotes;
+            UpdateManager.NoteUpdated += RefreshNotes;
+            Disposed += (s, e) =>
+            {
+                UpdateManager.TaskUpdated -= RefreshNotes;
+                UpdateManager.NoteUpdated -= RefreshNotes;
+            };
         }
 
         public Guid EntityUID { get; private set; }

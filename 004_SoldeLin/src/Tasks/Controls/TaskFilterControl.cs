@@ -21,7 +21,7 @@ namespace SoldeLin.Tasks.Controls
         public TaskFilterControl()
         {
             TaskGrid = new TaskSummaryGridControl { Dock = DockStyle.Fill };
-            var filterPanel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 56, WrapContents = true };
+            var filterPanel = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 84, WrapContents = true };
             _startDatePicker = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 110 };
             _endDatePicker = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, Width = 110 };
             _mineCheckBox = new CheckBox { Text = "My tasks", Checked = true, AutoSize = true };
@@ -53,6 +53,15 @@ namespace SoldeLin.Tasks.Controls
         public bool IncludeCompleted { get; set; }
 
         public string TaskContains { get; set; }
+
+        /// <summary>
+        /// The side bar lists the tasks of the filter it starts with.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            FilterChanged(this, e);
+        }
 
         /// <summary>
         /// Takes the filter's values from its editors and lists the tasks again.

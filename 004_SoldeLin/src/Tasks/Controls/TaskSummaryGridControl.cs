@@ -14,6 +14,13 @@ namespace SoldeLin.Tasks.Controls
         public TaskSummaryGridControl()
         {
             gridControl = new GridControl { Dock = DockStyle.Fill };
+            var gridView = new DevExpress.XtraGrid.Views.Grid.GridView(gridControl);
+            gridView.OptionsBehavior.Editable = false;
+            foreach (string field in new[] { "Description", "EntityDisplayName", "DueDate" })
+            {
+                gridView.Columns.AddField(field).Visible = true;
+            }
+            gridControl.MainView = gridView;
             gridControl.DoubleClick += (s, e) => OpenTask((gridControl.MainView as DevExpress.XtraGrid.Views.Grid.GridView)?.GetFocusedRow() as Entities.TasksView);
             Controls.Add(gridControl);
         }
