@@ -41,6 +41,8 @@ namespace SoldeLin
             Cleanup.CleanOnStartupShutdown();
             // The working files of attachments, documents and exports go to the temp folder beside the program.
             SystemMethods.CheckForAndCreateFolder(Globals.TempPath);
+            // The NY ID card's XML goes to the xml folder beside the program.
+            SystemMethods.CheckForAndCreateFolder(Globals.XMLPath);
             Globals.MessageSwitchboard = new MessageSwitchboard();
             // One seat: the message service turns away a second user while this one is signed in.
             if (Globals.MessageSwitchboard.LoginClient(SystemGlobals.User, SystemGlobals.ApplicationUID, 1, "127.0.0.1", true).Topic == Topics.KillIms)

@@ -1,4 +1,5 @@
-// Stand-in for Vintasoft's PDF codec: pages written as one image each through PDFsharp, and read back from their image.
+// Stand-in for Vintasoft's PDF codec: pages written as one image each through PDFsharp, and read back from their image
+// (a page of form fields without an image is drawn from its fields).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -116,12 +117,41 @@ namespace Vintasoft.Imaging
                         largest = image;
                     }
                 }
-                if (largest != null)
-                {
-                    result.Add(ToBitmap(largest));
-                }
+                result.Add(largest != null ? ToBitmap(largest) : DrawFields(page));
             }
             return result;
+        }
+
+        /// <summary>
+        /// A page without an image (a form such as an ACORD edition) is drawn as its text widgets:
+        /// each field's box and value.
+        /// </summary>
+        private static Bitmap DrawFields(PdfPage page)
+        {
+            const double scale = 96 / 72.0;
+            double height = page.Height.Point;
+            Bitmap bitmap = new Bitmap((int)(page.Width.Point * scale), (int)(height * scale));
+            bitmap.SetResolution(96, 96);
+            PdfArray annotations = page.Elements.GetArray("/Annots");
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 7f))
+            {
+                graphics.Clear(Color.White);
+                for (int i = 0; annotations != null && i < annotations.Elements.Count; i++)
+                {
+                    PdfDictionary field = (annotations.Elements[i] is PdfReference reference ? reference.Value : annotations.Elements[i]) as PdfDictionary;
+                    PdfArray rect = field?.Elements.GetArray("/Rect");
+                    if (rect == null)
+                    {
+                        continue;
+                    }
+                    RectangleF box = new RectangleF((float)(rect.Elements.GetReal(0) * scale), (float)((height - rect.Elements.GetReal(3)) * scale),
+                        (float)((rect.Elements.GetReal(2) - rect.Elements.GetReal(0)) * scale), (float)((rect.Elements.GetReal(3) - rect.Elements.GetReal(1)) * scale));
+                    graphics.DrawRectangle(Pens.LightGray, box.X, box.Y, box.Width, box.Height);
+                    graphics.DrawString(field.Elements.GetString("/V"), font, Brushes.Black, box);
+                }
+            }
+            return bitmap;
         }
 
         internal static IEnumerable<PdfDictionary> Images(PdfPage page)
