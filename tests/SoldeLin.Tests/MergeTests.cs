@@ -182,7 +182,17 @@ namespace SoldeLin.Tests
             var susansEmail = (NoteHeader)Common.Methods.DeserializeDataContractByteArrayToObject(typeof(NoteHeader), emails.Single(a => a.EntityUID == SusanUID).RecordData);
             Assert.Contains("Dear Susan Miller,", susansEmail.Notes.First().Text);
         }
-    
+
+        [Fact]
+        public void SendingALettersTextOpensANewNoteOfTheRecordThatKeepsTheMergeTemplate()
+        {
+            using (var form = new SoldeLin.Notes.Forms.NoteTemplateEditForm("NOTE", "", false, BankUID, AgencyRecordTemplateUID, @"{\rtf1 Dear Loss,}"))
+            {
+                Assert.Equal(BankUID, form.NoteHeader.EntityUID);
+                Assert.Equal(AgencyRecordTemplateUID, form.NoteHeader.MergeTemplateUID);
+            }
+        }
+
         /// <summary>A Word document as Word writes it: a paragraph with a complex MERGEFIELD field.</summary>
         private static byte[] WordDocument(string before, string field, string after)
         {

@@ -348,7 +348,9 @@ namespace DevExpress.XtraRichEdit.Internal
             StringBuilder rtf = new StringBuilder("{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0\\fnil Calibri;}}\\f0\\fs22 ");
             foreach (DocAtom atom in atoms)
             {
-                if (atom.IsField)
+                if (atom.IsField && merged)
+                    rtf.Append(EscapeRtf(FieldDisplay(atom, record, true)));
+                else if (atom.IsField)
                     rtf.Append("{\\field{\\*\\fldinst {").Append(EscapeRtf(atom.Code)).Append("}}{\\fldrslt {")
                        .Append(EscapeRtf(FieldDisplay(atom, record, merged))).Append("}}}");
                 else if (atom.Ch == '\n') rtf.Append("\\par\r\n");
