@@ -141,7 +141,23 @@ namespace DevExpress.XtraEditors.Repository
         private object _dataSource;
         private string _displayMember = string.Empty, _valueMember = string.Empty;
 
-        public object DataSource { get { return _dataSource; } set { _dataSource = value; OnPropertiesChanged(); } }
+        public object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                // A list that tells of its changes (a binding source refilled later) shows its new rows.
+                if (_dataSource is IBindingList old) old.ListChanged -= DataSourceListChanged;
+                _dataSource = value;
+                if (value is IBindingList list) list.ListChanged += DataSourceListChanged;
+                OnPropertiesChanged();
+            }
+        }
+
+        private void DataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemChanged) OnPropertiesChanged();
+        }
         public string DisplayMember { get { return _displayMember; } set { _displayMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public string ValueMember { get { return _valueMember; } set { _valueMember = value ?? string.Empty; OnPropertiesChanged(); } }
         public int DropDownRows { get; set; } = 7;
