@@ -71,7 +71,7 @@ namespace Server
         {
             if (transaction == null)
                 return null;
-            PolicyTerm term = Db.QueryOne<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment FROM PolicyTerm WHERE UID = @p0", transaction.PolicyTermUID);
+            PolicyTerm term = Db.QueryOne<PolicyTerm>("SELECT UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, FullTermPremium AS OriginalPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment FROM PolicyTerm WHERE UID = @p0", transaction.PolicyTermUID);
             Policy policy = GetPolicy(term.PolicyUID, false);
             policy.Customer = GetThinCustomer(policy.CustomerUID);
             policy.PolicyTerms.Add(term);

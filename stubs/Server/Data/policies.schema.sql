@@ -42,6 +42,9 @@ CREATE TABLE QuoteLineTransactionResult (UID TEXT PRIMARY KEY, QuoteUID TEXT NOT
   ITCCompanyName TEXT, ITCDownPayment NUMERIC, ITCNumOfPayments INTEGER, ITCPaymentTotal NUMERIC, EntryStamp TEXT);
 CREATE TABLE DriverViolation (UID TEXT PRIMARY KEY, DriverUID TEXT NOT NULL, ViolationType TEXT, Description TEXT, ViolationDate TEXT NOT NULL, Points INTEGER);
 CREATE TABLE CommercialDriverFinancialResponsibility (UID TEXT PRIMARY KEY, DriverUID TEXT NOT NULL, IncidentDate TEXT NOT NULL, Description TEXT, Amount NUMERIC);
+-- The third-party raters a user may send a quote to (the quote window's Save and Rate items).
+CREATE TABLE Rater (Code TEXT PRIMARY KEY, DisplayName TEXT, HasExternalEXE INTEGER NOT NULL DEFAULT 0);
+CREATE TABLE UserRater (UID TEXT PRIMARY KEY, UserUID TEXT NOT NULL, RaterCode TEXT NOT NULL, UserName TEXT, Password TEXT, ExternalEXEPath TEXT);
 
 -- A policy with its latest term (the term with the latest effective date).
 CREATE VIEW PoliciesView AS
@@ -60,7 +63,7 @@ SELECT tx.UID, tx.PolicyTermUID, tx.TransactionType, c.AL3CodeDescription AS Tra
 FROM PolicyTransaction tx LEFT JOIN AL3TransactionCodes c ON c.AL3CodeValue = tx.TransactionType;
 CREATE VIEW ExDatesView AS
 SELECT x.UID, x.EntityUID AS CustomerUID, e.EntityName AS CustomerName, x.PolicyLineUID, l.DisplayName AS PolicyLine, ca.DisplayName AS CarrierName, x.XDate AS ExDate, x.Premium,
-  pr.DisplayName AS ProducerName, x.Comments, x.Status, x.LastActionDate
+  pr.DisplayName AS ProducerName, x.Comments, x.Status, x.LastActionDate, x.XDate AS NotificationDate
 FROM ExDate x LEFT JOIN Entity e ON e.UID = x.EntityUID LEFT JOIN PolicyLine l ON l.UID = x.PolicyLineUID LEFT JOIN Carrier ca ON ca.UID = x.CarrierUID
   LEFT JOIN Producer pr ON pr.UID = x.ProducerUID;
 CREATE VIEW VehicleSchedule AS

@@ -33,3 +33,5 @@ INSERT INTO DriverViolation (UID, DriverUID, ViolationType, Description, Violati
 INSERT OR IGNORE INTO AL3Transaction (UID, PolicyNumber, TransactionType, CustomerName, WritingCompanyUID, PolicyLineUID, EffectiveDate, ExpirationDate, Premium) VALUES
  ('d9000000-0000-4000-8000-000000000001', 'HFM-CP-80001', 'NBS', 'Lakeside Bakery LLC', '3b2c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d01', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e01',
   '2026-08-01 00:00:00.000', '2027-08-01 00:00:00.000', 2750.00);
+INSERT INTO Rater (Code, DisplayName, HasExternalEXE) VALUES ('XanaR', 'XanaRate', 0);
+INSERT INTO UserRater (UID, UserUID, RaterCode) VALUES ('d0000000-0000-4000-8000-000000000001', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101', 'XanaR');

@@ -335,6 +335,7 @@ namespace SoldeLin.Policies.Classes
         {
             Transaction.PolicyTerm.InstallmentsChanged += ResetInstallmentsBindings;
             Transaction.PolicyTerm.Policy.PolicyLineUIDChanged += UpdateViewState;
+            Transaction.PolicyTerm.EnableChangeEvents();
         }
 
         public void GenerateInstallments()
