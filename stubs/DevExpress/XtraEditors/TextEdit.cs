@@ -76,6 +76,13 @@ namespace DevExpress.XtraEditors
             return box;
         }
 
+        /// <summary>Mono does not lay out the docked box on a resize made before the handles exist: without this it keeps one line's height.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         protected override void ApplyProperties()
         {
             base.ApplyProperties();

@@ -68,9 +68,10 @@ namespace SoldeLin.Customers.Forms
             // 
             // tableLayoutPanel
             // 
-            this.tableLayoutPanel.ColumnCount = 2;
+            this.tableLayoutPanel.ColumnCount = 3;
             this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 110F));
             this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 22F));
             this.tableLayoutPanel.Controls.Add(this.nameTextEditLabel, 0, 0);
             this.tableLayoutPanel.Controls.Add(this.nameTextEdit, 1, 0);
             this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 24F));
@@ -130,11 +131,12 @@ namespace SoldeLin.Customers.Forms
             this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tableLayoutPanel.Controls.Add(this.tagsSimpleButtonLabel, 0, 19);
             this.tableLayoutPanel.Controls.Add(this.tagsSimpleButton, 1, 19);
-            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 24F));
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel.Name = "tableLayoutPanel";
             this.tableLayoutPanel.Padding = new System.Windows.Forms.Padding(6);
-            this.tableLayoutPanel.RowCount = 20;
+            this.tableLayoutPanel.RowCount = 21;
             // 
             // nameTextEditLabel
             // 
@@ -393,7 +395,7 @@ namespace SoldeLin.Customers.Forms
             // 
             this.tagsSimpleButton.Dock = System.Windows.Forms.DockStyle.Top;
             this.tagsSimpleButton.Name = "tagsSimpleButton";
-            this.tagsSimpleButton.Size = new System.Drawing.Size(200, 20);
+            this.tagsSimpleButton.Size = new System.Drawing.Size(200, 24);
             this.tagsSimpleButton.TabIndex = 19;
             this.tagsSimpleButton.Text = "Tags...";
             this.tagsSimpleButton.Click += new System.EventHandler(this.tagsSimpleButton_Click);
