@@ -294,6 +294,7 @@ namespace DevExpress.XtraLayout
                 if (!AppearanceItemCaption.ForeColor.IsEmpty) label.ForeColor = AppearanceItemCaption.ForeColor;
                 if (AppearanceItemCaption.Font != null) label.Font = AppearanceItemCaption.Font;
             }
+            int lineHeight = LineHeight(_control);
             if (hasText && visible)
             {
                 int textWidth = TextSize.Width > 0 ? TextSize.Width : TextRenderer.MeasureText(Text, label.Font).Width + 2;
@@ -305,7 +306,7 @@ namespace DevExpress.XtraLayout
                 }
                 else
                 {
-                    label.Bounds = new Rectangle(inner.Left, inner.Top, textWidth, Math.Max(inner.Height, 1));
+                    label.Bounds = new Rectangle(inner.Left, inner.Top, textWidth, Math.Max(lineHeight > 0 ? Math.Min(inner.Height, lineHeight) : inner.Height, 1));
                     inner = Rectangle.FromLTRB(inner.Left + textWidth + TextToControlDistance, inner.Top, inner.Right, inner.Bottom);
                 }
             }
@@ -316,10 +317,22 @@ namespace DevExpress.XtraLayout
             _control.Visible = visible;
             if (!visible)
                 return;
-            int height = inner.Height;
-            if (_control is TextBoxBase && !((TextBoxBase)_control).Multiline || _control is ComboBox || _control is DevExpress.XtraEditors.BaseEdit && !(_control is DevExpress.XtraEditors.MemoEdit))
-                height = Math.Min(height, Math.Max(_control.PreferredSize.Height, 20));
+            int height = lineHeight > 0 ? Math.Min(inner.Height, lineHeight) : inner.Height;
             _control.Bounds = new Rectangle(inner.Left, inner.Top, Math.Max(inner.Width, 1), Math.Max(height, 1));
+        }
+
+        /// <summary>The height of a one-line editor or one-row layout, or of a control holding only such (and labels), 0 for anything else.</summary>
+        private static int LineHeight(Control control)
+        {
+            if (control is TextBoxBase && !((TextBoxBase)control).Multiline || control is ComboBox || control is DevExpress.XtraEditors.BaseEdit && !(control is DevExpress.XtraEditors.MemoEdit))
+                return Math.Max(control.PreferredSize.Height, 20);
+            LayoutControl layout = control as LayoutControl;
+            if (layout != null && layout.Root != null && layout.Root.Size.Height > 0 && layout.Root.Size.Height <= 24)
+                return Math.Max(layout.Root.Size.Height, 20);
+            Func<Control, int> height = c => c is Label ? c.Height : LineHeight(c);
+            if (control == null || control.Controls.Count == 0 || control.Controls.Cast<Control>().Any(c => height(c) == 0))
+                return 0;
+            return control.Controls.Cast<Control>().Max(c => c.Top + height(c));
         }
     }
 

@@ -131,6 +131,8 @@ namespace DevExpress.XtraSplashScreen
             _default = this;
             _form.Show();
             _form.Refresh();
+            foreach (Control child in _form.Controls)
+                child.Refresh();
         }
 
         public void CloseWaitForm()

@@ -125,6 +125,11 @@ namespace Reports.Shared.Forms
 					this.SetCompleteQuery();
 				}
 			}
+			else if (_isSearch)
+			{
+				// The search screen hands over no filter; its saved pieces come back in the simple filter only.
+				_report.Simple = true;
+			}
 
 			// DatasetUID carries the category, as a report run from the grid sets it.
 			_report.DatasetUID = _report.CategoryUID;

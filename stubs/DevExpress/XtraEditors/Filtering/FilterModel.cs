@@ -148,7 +148,8 @@ namespace DevExpress.XtraEditors.Filtering
                 if (ClauseTypes.TakesValues(Operation))
                 {
                     int index = 2;
-                    foreach (CriteriaOperator operand in AdditionalOperands)
+                    // A clause not yet given a value shows one empty value, as the control's "<enter a value>".
+                    foreach (CriteriaOperator operand in AdditionalOperands.Count > 0 ? AdditionalOperands.ToList() : new List<CriteriaOperator> { new OperandValue(null) })
                     {
                         object value = (operand as OperandValue)?.Value;
                         elements.Add(new NodeEditableElement(this, ElementType.Value, index++, column != null ? column.GetDisplayText(value) : Convert.ToString(value), operand));
