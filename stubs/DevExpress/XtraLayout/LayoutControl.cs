@@ -306,7 +306,7 @@ namespace DevExpress.XtraLayout
                 }
                 else
                 {
-                    label.Bounds = new Rectangle(inner.Left, inner.Top, textWidth, Math.Max(lineHeight > 0 ? Math.Min(inner.Height, lineHeight) : inner.Height, 1));
+                    label.Bounds = new Rectangle(inner.Left, inner.Top, textWidth, Math.Max(lineHeight > 0 ? Math.Min(inner.Height, Math.Max(lineHeight, TextRenderer.MeasureText(Text, label.Font, new Size(textWidth, int.MaxValue), TextFormatFlags.WordBreak).Height)) : inner.Height, 1));
                     inner = Rectangle.FromLTRB(inner.Left + textWidth + TextToControlDistance, inner.Top, inner.Right, inner.Bottom);
                 }
             }
