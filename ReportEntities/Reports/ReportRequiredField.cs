@@ -25,7 +25,9 @@ namespace ReportEntities.Reports
         [DataMember]
         public string DefaultValue { get; set; }
 
+        // Tracked from the start, as a self-tracking report starts tracking the parts added to it,
+        // so a part made on the client can be marked Deleted when the report is saved again.
         [DataMember]
-        public ObjectChangeTracker ChangeTracker { get; set; } = new ObjectChangeTracker();
+        public ObjectChangeTracker ChangeTracker { get; set; } = new ObjectChangeTracker { ChangeTrackingEnabled = true };
     }
 }

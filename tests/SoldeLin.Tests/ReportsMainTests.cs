@@ -133,7 +133,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void SearchScreenSavesAsAndDeletesASearch()
+        public void SearchScreenSavesAsSavesOverAndDeletesASearch()
         {
             SearchForm form = new SearchForm();
             form.Open("CUST", null, null);
@@ -146,6 +146,11 @@ namespace SoldeLin.Tests
             Report saved = ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name);
             Assert.True(saved.IsFind);
             Assert.Equal(UtilityMethods.GetCategoryFromSection("CUST").UID, saved.CategoryUID);
+
+            TypeCity(Field<FilterControl2>(form, "filterControl1"), "Chatham");
+            Answer<SaveReportForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            Call(form, "SaveMenuBarButtonItem_ItemClick", null, null);
+            Assert.Contains("Chatham", System.Text.Encoding.UTF8.GetString(ProxyManager.ReportingServiceProxy.ReturnReport(saved.UID).ReportPieces.Single().SerializedData));
 
             AnswerMessageBox(DialogResult.Yes);
             Call(form, "deleteBarButtonItem_ItemClick", null, null);
