@@ -83,6 +83,55 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void PremiumOfANewPolicyIsItsChangeInPremiumAndIsSplitOverTheInstallments()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.NewBusiness, SusanCustomer);
+                PolicyTerm term = form.PolicyEditPresenter.Transaction.PolicyTerm;
+                term.FullTermPremium = 1200m;
+                term.NumberOfInstallments = 4;
+                term.DownPayment = 300m;
+                form.PolicyEditPresenter.GenerateInstallments();
+
+                Assert.Equal(1200m, form.PolicyEditPresenter.Transaction.ChangeInPremium);
+                Assert.Equal(new[] { 300m, 300m, 300m, 300m }, term.PolicyTermInstallments.Select(i => i.Amount));
+            }
+        }
+
+        /// <summary>
+        /// Moves Lakeside's renewal term into the term before it and answers No to the overlap warning.
+        /// </summary>
+        [Fact]
+        public void AnOverlappingTermIsRefused()
+        {
+            TestSession.Start();
+            Guid renewalTerm = new Guid("d2000000-0000-4000-8000-000000000003");
+            var answered = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().Where(f => f.Text == "Policy Term Overlap Warning" || f.Text == "Save Error").ToList())
+                {
+                    answered.Add(box.Text);
+                    box.DialogResult = box.Text == "Save Error" ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.No;
+                }
+            };
+            using (var form = new PolicyEditForm())
+            {
+                form.EditTerm(renewalTerm);
+                form.PolicyEditPresenter.Transaction.PolicyTerm.EffectiveDate = new DateTime(2026, 6, 1);
+                timer.Start();
+                form.Presenter.Save();
+                timer.Dispose();
+            }
+
+            Assert.Equal(new[] { "Policy Term Overlap Warning", "Save Error" }, answered);
+            Assert.Equal(new DateTime(2026, 7, 1), ProxyManager.ThinDataServiceProxy.GetPolicyTermTransaction(renewalTerm).PolicyTerm.EffectiveDate);
+        }
+
+        [Fact]
         public void EditTermOpensTheTermsLatestTransaction()
         {
             TestSession.Start();

@@ -1,4 +1,4 @@
--- Policies of the seeded customers with terms, transactions and producers; a vehicle with its driver; x-dates; a third-party quote with rating results; a violation.
+-- Policies of the seeded customers with terms (the Lakeside policy renewed once), transactions and producers; a vehicle with its driver; x-dates; a third-party quote with rating results; a violation.
 INSERT OR IGNORE INTO Producer (UID, DisplayName, Active) VALUES ('8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', 'Sam Whitfield', 1);
 INSERT INTO Policy (UID, EntityUID, PolicyNumber, PolicyLineUID, WritingCompanyUID, AgencyUID, EffectiveDate, ExpirationDate, FullTermPremium, Active, TermLength) VALUES
  ('d1000000-0000-4000-8000-000000000001', 'c1000000-0000-4000-8000-000000000001', 'GLM-PA-50001', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e01', '3b2c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d01',
@@ -7,10 +7,12 @@ INSERT INTO Policy (UID, EntityUID, PolicyNumber, PolicyLineUID, WritingCompanyU
   '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '2025-07-01 00:00:00.000', '2026-07-01 00:00:00.000', 3100.00, 1, 12);
 INSERT INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle) VALUES
  ('d2000000-0000-4000-8000-000000000001', 'd1000000-0000-4000-8000-000000000001', '2026-02-01 00:00:00.000', '2027-02-01 00:00:00.000', 1420.00, 'D', 'M'),
- ('d2000000-0000-4000-8000-000000000002', 'd1000000-0000-4000-8000-000000000002', '2025-07-01 00:00:00.000', '2026-07-01 00:00:00.000', 3100.00, 'D', 'A');
+ ('d2000000-0000-4000-8000-000000000002', 'd1000000-0000-4000-8000-000000000002', '2025-07-01 00:00:00.000', '2026-07-01 00:00:00.000', 3100.00, 'D', 'A'),
+ ('d2000000-0000-4000-8000-000000000003', 'd1000000-0000-4000-8000-000000000002', '2026-07-01 00:00:00.000', '2027-07-01 00:00:00.000', 3250.00, 'D', 'A');
 INSERT INTO PolicyTransaction (UID, PolicyTermUID, TransactionType, EffectiveDate, ChangeInPremium, EntryStamp) VALUES
  ('d3000000-0000-4000-8000-000000000001', 'd2000000-0000-4000-8000-000000000001', 'NBS', '2026-02-01 00:00:00.000', 1420.00, '2026-01-20 10:00:00.000'),
- ('d3000000-0000-4000-8000-000000000002', 'd2000000-0000-4000-8000-000000000002', 'RWL', '2025-07-01 00:00:00.000', 3100.00, '2025-06-10 10:00:00.000');
+ ('d3000000-0000-4000-8000-000000000002', 'd2000000-0000-4000-8000-000000000002', 'RWL', '2025-07-01 00:00:00.000', 3100.00, '2025-06-10 10:00:00.000'),
+ ('d3000000-0000-4000-8000-000000000003', 'd2000000-0000-4000-8000-000000000003', 'RWL', '2026-07-01 00:00:00.000', 3250.00, '2026-06-10 10:00:00.000');
 INSERT INTO PolicyTermProducer (PolicyTermUID, ProducerUID, SplitPercent, Rate, RateType, OverrideRate) VALUES
  ('d2000000-0000-4000-8000-000000000001', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', 100, 10, 'PCT', 0);
 INSERT INTO Risk (UID, PolicyTermUID, CustomerUID, RiskType, Description) VALUES
