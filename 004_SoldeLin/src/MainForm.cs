@@ -48,6 +48,7 @@ namespace SoldeLin
             AddMenuItem("&Customer", "New &Third-Party Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuote(uid, null)));
             AddMenuItem("&Customer", "&Schedules", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Schedules.Controls.ScheduleDesktopControl(), "Schedules").Display(uid)));
             AddMenuItem("&Policy", "New &Claim...", () => SelectedPolicy(uid => SoldeLin.Claims.Classes.FormManager.NewClaim(uid, null)));
+            AddMenuItem("&Policy", "&Move Claim...", () => SelectedClaim(uid => SoldeLin.Claims.Classes.FormManager.MoveClaim(uid, v => UpdateManager.UpdateClaim(uid))));
             AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));
             AddMenuItem("&Policy", "&Display Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid)));
             AddMenuItem("&Policy", "Edit &Term...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditTerm(Proxies.ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(uid).PolicyTermUID, null)));
@@ -177,6 +178,19 @@ namespace SoldeLin
                 MessageBox.Show("Select an agency record in the side bar first.");
             else
                 open(agencyRecord.UID);
+        }
+
+        /// <summary>
+        /// The claim selected on the Claims dashboard.
+        /// </summary>
+        private static void SelectedClaim(Action<Guid> open)
+        {
+            var claims = Dashboards.Classes.Globals.DashboardManagers.FirstOrDefault(m => m.Code == "CLAIM")?.PrimaryMaximizedControl as Dashboards.Controls.Claims.ClaimsMaximizedControl;
+            var claim = claims?.Grid.Selected();
+            if (claim == null)
+                MessageBox.Show("Select a claim on the Claims dashboard first.");
+            else
+                open(claim.UID);
         }
 
         private static void SelectedPolicy(Action<Guid> open)

@@ -514,7 +514,7 @@ namespace SoldeLin.PolicyAlerts.Controls
 
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-
+            UpdateMenuItems();
         }
 
         private void AlertGridControl_CurrentChanged(object sender, EventArgs e)
