@@ -84,6 +84,7 @@ namespace SoldeLin
             AddMenuItem("&Customer", "&Notes", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Notes.Controls.NoteDesktopControl(), "Notes").Display(uid, "C", SoldeLin.Notes.Controls.NoteSection.Entity)));
             AddMenuItem("&Customer", "New &Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNote(uid, null)));
             AddMenuItem("&Customer", "New &Task", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewTask(uid, UpdateManager.UpdateTaskControls)));
+            AddMenuItem("&Customer", "New &Mandatory Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNoteForPrompt(Proxies.ProxyManager.ThinDataServiceProxy.NewNote(uid).Notes[0])));
             AddMenuItem("&Customer", "New &E-mail", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewEmail(uid, null, null, null)));
             AddMenuItem("&Customer", "&Merge Into...", () => SelectedCustomer(uid =>
             {

@@ -21,8 +21,9 @@ namespace Server
         public ClaimsView GetClaimsView(Guid claimUID) =>
             Db.QueryOne<ClaimsView>("SELECT * FROM ClaimsView WHERE UID = @p0", claimUID);
 
+        /// <summary>The task, by its own UID or its note thread's (the UID task messages carry).</summary>
         public TasksView GetTaskView(Guid taskUID) =>
-            Db.QueryOne<TasksView>("SELECT v.*, v.AssignedToUID AS UserUID, v.Completed AS IsCompleted, e.CustomerType FROM TasksView v LEFT JOIN Entity e ON e.UID = v.EntityUID WHERE v.UID = @p0", taskUID);
+            Db.QueryOne<TasksView>("SELECT v.*, v.AssignedToUID AS UserUID, v.Completed AS IsCompleted, e.CustomerType FROM TasksView v LEFT JOIN Entity e ON e.UID = v.EntityUID WHERE @p0 IN (v.UID, v.NoteHeaderUID)", taskUID);
 
         /// <summary>The conversations that came to the user while away and are not read yet.</summary>
         public List<OfflineMessage> GetConversations(Guid userUID) =>

@@ -21,5 +21,5 @@ INSERT OR IGNORE INTO EmailHost (UID, DisplayName, Host, Port, Timeout, Authenti
  ('c5f3f5fa-d740-401c-a084-4473224d7cd0', 'Microsoft 365', 'smtp.office365.com', 587, 30, 1, 1);
 UPDATE [User] SET EmailHostUID = 'e1000000-0000-4000-8000-000000000001', EmailLogin = 'admin', EmailPassword = 'admin', ReturnEmail = 'admin@mainstreetins.example',
   UseTextEmail = 1, TextHostUID = 'e1000000-0000-4000-8000-000000000001', TextLogin = 'admin', TextPassword = 'admin', TextReturnEmail = 'texts@mainstreetins.example',
-  TextSignature = 'Main Street Insurance'
+  TextSignature = 'Main Street Insurance', EmailSignature = '{\rtf1 Best regards,\par Admin User, Main Street Insurance}'
 WHERE UID = '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e101';
