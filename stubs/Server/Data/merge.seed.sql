@@ -2,7 +2,7 @@
 INSERT OR REPLACE INTO MergeTemplateCategory (UID, ParentUID, DisplayName, Description) VALUES
  ('9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d01', NULL, 'General', 'Templates for any record');
 INSERT OR REPLACE INTO MergeTemplate (UID, DisplayName, Description, MergeTemplateCategoryUID, DataCategoryUID, Hidden, Sections, RTF, WordDocument) VALUES
- ('9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d11', 'Customer Welcome', 'Welcomes a customer', '9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d01', 'c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e11', 0, 'CUST',
+ ('9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d11', 'Customer Welcome', 'Welcomes a customer', '9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d01', 'c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e01', 0, 'CUST',
   '{\rtf1\ansi\deff0{\fonttbl{\f0\fnil Calibri;}}\f0\fs22 Dear {\field{\*\fldinst {MERGEFIELD EntityName}}{\fldrslt {«EntityName»}}},\par\par Welcome to our agency.\par}', NULL);
 INSERT OR REPLACE INTO MergeTemplate (UID, DisplayName, Description, MergeTemplateCategoryUID, DataCategoryUID, Hidden, Sections, RTF, WordDocument) VALUES
  ('9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d12', 'Agency Record Notice', 'Writes to an agency record''s contact', '9b2d3e4f-5a61-4b7c-8d9e-0f1a2b3c4d01', 'c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e21', 0, 'AREC',

@@ -11,7 +11,7 @@ namespace SoldeLin.Notes.Forms
 {
     /// <summary>
     /// Edits a note template (for an action or a report): its description and text, and, for an
-    /// e-mail (section "EML") or a task (section "TASK"), the e-mail or task details. OK returns
+    /// e-mail (section "EML", or "EMAIL" as a merge sends it) or a task (section "TASK"), the e-mail or task details. OK returns
     /// with the header filled; the caller reads the details from EmailEditControl and
     /// TaskEditControl.
     /// </summary>
@@ -37,7 +37,7 @@ namespace SoldeLin.Notes.Forms
                 note.RTF = rtf;
             }
 
-            if (section == "EML")
+            if (section == "EML" || section == "EMAIL")
             {
                 note.NoteType = "EML";
                 if (!note.HasEmail)
