@@ -52,6 +52,7 @@ namespace SoldeLin
             AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));
             AddMenuItem("&Policy", "&Display Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid)));
             AddMenuItem("&Policy", "Edit &Term...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditTerm(Proxies.ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(uid).PolicyTermUID, null)));
+            AddMenuItem("&Policy", "&Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.NewQuoteFromPolicy(uid, null)));
             AddMenuItem("&Policy", "Third-Party Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuoteFromPolicy(uid, null)));
             AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));
             AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
