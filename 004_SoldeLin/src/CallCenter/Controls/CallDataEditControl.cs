@@ -38,6 +38,16 @@ namespace SoldeLin.CallCenter.Controls
             get { return DataSource as CallData; }
         }
 
+        /// <summary>
+        /// A call already matched to an entity shows that entity.
+        /// </summary>
+        protected override void OnDataSourceAssigned(object sender, EventArgs e)
+        {
+            Entities.MainEntity entity = CallData != null && CallData.EntityAssigned ? Proxies.ProxyManager.ThinDataServiceProxy.GetMainEntity(CallData.EntityUID.Value) : null;
+            _entityLabel.Text = entity?.DisplayName ?? "Unassigned";
+            base.OnDataSourceAssigned(sender, e);
+        }
+
         private void FindClick(object sender, EventArgs e)
         {
             if (CallData == null)

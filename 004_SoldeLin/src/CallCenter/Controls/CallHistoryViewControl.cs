@@ -21,7 +21,7 @@ namespace SoldeLin.CallCenter.Controls
         public CallHistoryViewControl()
         {
             GridDoubleClicked += RowDoubleClicked;
-            foreach (string[] column in new[] { new[] { "EntryStamp", "Date" }, new[] { "EntityDisplayName", "Caller" }, new[] { "Text", "Phone" },
+            foreach (string[] column in new[] { new[] { "EntryStamp", "Date" }, new[] { "EntityDisplayName", "Caller" }, new[] { "Text", "Call" },
                 new[] { "Description", "Description" }, new[] { "EnteredBy", "Taken By" } })
             {
                 DevExpress.XtraGrid.Columns.GridColumn gridColumn = gridView.Columns.AddField(column[0]);
