@@ -51,13 +51,15 @@ namespace Server
         }
 
         /// <summary>
-        /// Writes the customer, its primary contact and tags; the first save records who created it. The customer's tracking state is left as it was.
+        /// Writes the customer, its primary contact, tags and the note threads added to it (the prospect import's notes); the first save records who created it. The customer's tracking state is left as it was.
         /// </summary>
         public void SaveCustomer(Customer customer, Guid userUID, bool logActivity)
         {
             SaveEntity(customer.UID, customer.DisplayName, customer.CustomerType == "P" ? "Prospect" : "Customer", customer.CustomerType, customer.CustomerLine, null,
                 customer.AgencyUID, customer.CSRUID, customer.ProducerUID, customer.CustomerSince, customer.Active, customer.Comments, customer.InactiveDate,
                 customer.InactiveReason, customer.PrimaryContact, customer.PrimaryContactUID, customer.Tags);
+            foreach (NoteHeader noteHeader in customer.NoteHeaders)
+                SaveNote(noteHeader, userUID);
             Db.Execute("INSERT OR IGNORE INTO CustomerCreated (CustomerUID, CreateDate, CreateUserUID) VALUES (@p0, @p1, @p2)", customer.UID, DateTime.Now, userUID);
             if (logActivity)
                 LogSave(customer.UID, userUID, "CUST", customer.ChangeTracker.State == ObjectState.Added);

@@ -162,6 +162,7 @@ namespace SoldeLin.Tests
             Assert.Equal("12 Elm St", john.PrimaryContact.BillingStreet1);
             Assert.Equal("Springfield", john.PrimaryContact.BillingCity);
             Assert.Equal("62701", john.PrimaryContact.BillingZip);
+            Assert.Contains("Met at the fair", ProxyManager.ThinDataServiceProxy.GetNoteHeadersViews(john.UID).Single().Text);
             Customer jane = ProxyManager.ThinDataServiceProxy.GetCustomer(keys.Select(k => k.NewID).Single(uid => uid != john.UID));
             Assert.Equal("Peoria", jane.PrimaryContact.BillingCity);
             Assert.Equal("IL", jane.PrimaryContact.BillingState);
