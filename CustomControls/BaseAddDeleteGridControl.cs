@@ -47,8 +47,9 @@ namespace CustomControls
             {
                 ListHelper.SetValue(item, SequenceColumn.FieldName, bindingSource.Count - 1);
             }
-            bindingSource.Position = bindingSource.IndexOf(item);
+            // Made current after the grid is refreshed, as the refresh puts back the row that was focused.
             gridControl.RefreshDataSource();
+            bindingSource.Position = bindingSource.IndexOf(item);
         }
 
         public virtual void DeleteCurrent()

@@ -185,6 +185,25 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void FieldSelectionAddsTheChosenFieldAfterTheOthers()
+        {
+            List<string> fields = null;
+            Answer<FieldSelectionForm>(f =>
+            {
+                ListBox available = Field<ListBox>(f, "availableListBox");
+                available.SelectedItem = available.Items.Cast<Entities.Item>().First(i => i.Value.ToString() == "AgencyName");
+                Call(f, "addButton_Click", null, EventArgs.Empty);
+                fields = f.DisplayFields.Select(d => d.FieldName).ToList();
+                Call(f, "okCancelControl1_CancelClick", null, EventArgs.Empty);
+            });
+
+            new FieldSelectionForm().Open(ProxyManager.ReportingServiceProxy.ReturnReport(CustomersByStateUID), new List<string>());
+
+            Assert.Equal("EntityName", fields.First());
+            Assert.Equal("AgencyName", fields.Last());
+        }
+
+        [Fact]
         public void ReportBuilderSavesAReportAsANewOneAndDeletesIt()
         {
             ReportMainForm form = new ReportMainForm();
