@@ -81,7 +81,9 @@ namespace Vintasoft.Imaging
 
         public void Flip(ImageRotateFlipType flip)
         {
-            Bitmap.RotateFlip(flip == ImageRotateFlipType.Rotate0FlipX ? RotateFlipType.RotateNoneFlipX : RotateFlipType.RotateNoneFlipY);
+            // libgdiplus leaves a copied bitmap as it was for a flip without a turn: a quarter turn back, then a turn with the flip.
+            Bitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            Bitmap.RotateFlip(flip == ImageRotateFlipType.Rotate0FlipX ? RotateFlipType.Rotate90FlipX : RotateFlipType.Rotate270FlipX);
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
