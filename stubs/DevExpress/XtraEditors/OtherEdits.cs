@@ -34,6 +34,12 @@ namespace DevExpress.XtraEditors
         {
             NumericUpDown box = new NumericUpDown { Minimum = -1000000000000m, Maximum = 1000000000000m, DecimalPlaces = 0 };
             box.ValueChanged += (s, e) => { if (!_filling) EditorValueChanged(box.Value); };
+            box.TextChanged += (s, e) =>
+            {
+                decimal typed;
+                if (!_filling && decimal.TryParse(box.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed))
+                    EditorValueChanged(Math.Max(box.Minimum, Math.Min(box.Maximum, typed)));
+            };
             return box;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress: ComboBoxEdit, LookUpEdit and DateEdit on Windows Forms ComboBox and DateTimePicker.
+// Stand-in for DevExpress: ComboBoxEdit, LookUpEdit and DateEdit on Windows Forms ComboBox, TextBox and MonthCalendar.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -252,43 +252,83 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A date picker; EditValue is a DateTime, or null when the check box is cleared.</summary>
+    /// <summary>A date box with a drop-down calendar; EditValue is a DateTime, or null when the box is blank.</summary>
     public partial class DateEdit : PopupBaseEdit
     {
         private bool _filling;
+        private readonly Button _dropButton;
+        private readonly MonthCalendar _calendar = new MonthCalendar { MaxSelectionCount = 1 };
+        private readonly ToolStripDropDown _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
 
         public DateEdit() : this(new RepositoryItemDateEdit()) { }
 
-        public DateEdit(RepositoryItemDateEdit properties) : base(properties) { }
+        public DateEdit(RepositoryItemDateEdit properties) : base(properties)
+        {
+            _dropButton = new Button { Dock = DockStyle.Right, Width = 20, Text = "v", FlatStyle = FlatStyle.Flat, TabStop = false, Padding = Padding.Empty };
+            _dropButton.Click += (s, e) => { if (IsPopupOpen) ClosePopup(); else ShowPopup(); };
+            Controls.Add(_dropButton);
+            Editor.BringToFront();
+            _dropDown.Items.Add(new ToolStripControlHost(_calendar) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = System.Drawing.ContentAlignment.TopLeft });
+            _dropDown.Closed += (s, e) => RaiseClosed();
+            _calendar.DateSelected += (s, e) => { ClosePopup(); EditorValueChanged(e.Start.Date + (EditValue is DateTime ? ((DateTime)EditValue).TimeOfDay : TimeSpan.Zero)); ShowEditValue(EditValue); };
+            ApplyProperties();
+        }
 
         public new RepositoryItemDateEdit Properties { get { return (RepositoryItemDateEdit)base.Properties; } }
 
         public event EventHandler DateTimeChanged;
 
-        protected DateTimePicker Picker { get { return (DateTimePicker)Editor; } }
-
         protected override Control CreateEditor()
         {
-            DateTimePicker picker = new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false };
-            picker.ValueChanged += (s, e) => { if (!_filling) EditorValueChanged(picker.Checked ? (object)picker.Value : null); };
-            picker.DropDown += (s, e) => RaisePopup();
-            picker.CloseUp += (s, e) => RaiseClosed();
-            return picker;
+            TextBox box = new TextBox();
+            box.TextChanged += (s, e) => { if (!_filling) TakeTypedDate(box.Text); };
+            box.KeyDown += (s, e) => { if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down)) ShowPopup(); };
+            return box;
+        }
+
+        /// <summary>A typed date becomes the value; a blank box clears it; text that is no date yet is left as typed.</summary>
+        private void TakeTypedDate(string text)
+        {
+            DateTime parsed;
+            if (string.IsNullOrWhiteSpace(text))
+                EditorValueChanged(null);
+            else if (DateTime.TryParse(text, out parsed))
+                EditorValueChanged(parsed);
+        }
+
+        protected override void OnEditorLeave()
+        {
+            base.OnEditorLeave();
+            ShowEditValue(EditValue);
+        }
+
+        public override bool IsPopupOpen { get { return _dropDown.Visible; } }
+
+        public override void ShowPopup()
+        {
+            if (Properties.ReadOnly)
+                return;
+            _calendar.SetDate(EditValue is DateTime ? (DateTime)EditValue : DateTime.Today);
+            _dropDown.Items[0].Size = _calendar.Size;
+            _dropDown.AutoSize = false;
+            _dropDown.Size = _calendar.Size;
+            RaisePopup();
+            _dropDown.Show(this, new System.Drawing.Point(0, Height));
+        }
+
+        public override void ClosePopup()
+        {
+            _dropDown.Close();
         }
 
         protected override void ApplyProperties()
         {
-            DateTimePicker picker = Editor as DateTimePicker;
-            if (picker == null)
+            TextBox box = Editor as TextBox;
+            if (box == null)
                 return;
-            picker.Enabled = !Properties.ReadOnly;
-            picker.ShowCheckBox = Properties.AllowNullInput != DefaultBoolean.False;
-            string format = Properties.DisplayFormat.FormatString;
-            if (!string.IsNullOrEmpty(format) && !format.Contains("{"))
-            {
-                picker.Format = DateTimePickerFormat.Custom;
-                picker.CustomFormat = format.Length == 1 ? (format == "g" || format == "G" ? "M/d/yyyy h:mm tt" : "M/d/yyyy") : format;
-            }
+            box.ReadOnly = Properties.ReadOnly;
+            if (_dropButton != null)
+                _dropButton.Enabled = !Properties.ReadOnly;
         }
 
         protected override void OnEditValueChanged()
@@ -300,18 +340,7 @@ namespace DevExpress.XtraEditors
         protected override void ShowEditValue(object value)
         {
             _filling = true;
-            try
-            {
-                if (value is DateTime && (DateTime)value > DateTimePicker.MinimumDateTime && (DateTime)value < DateTimePicker.MaximumDateTime)
-                {
-                    Picker.Value = (DateTime)value;
-                    Picker.Checked = true;
-                }
-                else
-                {
-                    Picker.Checked = false;
-                }
-            }
+            try { Editor.Text = value is DateTime && (DateTime)value != Properties.NullDate ? Properties.GetDisplayText(value) : string.Empty; }
             finally { _filling = false; }
         }
 

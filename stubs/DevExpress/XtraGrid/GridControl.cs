@@ -191,11 +191,17 @@ namespace DevExpress.XtraGrid
         public void EndUpdate() { EndInit(); }
         public void ForceInitialize() { RefreshDataSource(); }
 
-        /// <summary>Re-reads the rows of the data source into the main view.</summary>
+        /// <summary>Re-reads the rows of the data source into the main view (a default grid view when none is set).</summary>
         public void RefreshDataSource()
         {
-            if (_initializing || _mainView == null)
+            if (_initializing)
                 return;
+            if (_mainView == null)
+            {
+                if (_dataSource != null)
+                    MainView = new GridView(this);
+                return;
+            }
             ColumnView view = _mainView as ColumnView;
             if (view != null && view.Columns.Count == 0 && _dataSource != null)
                 PopulateColumns(view);

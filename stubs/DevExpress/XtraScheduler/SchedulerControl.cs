@@ -117,8 +117,8 @@ namespace DevExpress.XtraScheduler
     {
         private readonly TextBox _subject = new TextBox();
         private readonly TextBox _location = new TextBox();
-        private readonly DateTimePicker _start = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "g" };
-        private readonly DateTimePicker _end = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "g" };
+        private readonly DevExpress.XtraEditors.DateEdit _start = new DevExpress.XtraEditors.DateEdit();
+        private readonly DevExpress.XtraEditors.DateEdit _end = new DevExpress.XtraEditors.DateEdit();
         private readonly CheckBox _allDay = new CheckBox { Text = "All day" };
         private readonly CheckedListBox _users = new CheckedListBox { Height = 80, CheckOnClick = true };
         private readonly TextBox _description = new TextBox { Multiline = true, Height = 80 };
@@ -151,8 +151,9 @@ namespace DevExpress.XtraScheduler
 
             _subject.Text = appointment.Subject;
             _location.Text = appointment.Location;
-            _start.Value = appointment.Start < DateTimePicker.MinimumDateTime ? DateTime.Now : appointment.Start;
-            _end.Value = appointment.End < DateTimePicker.MinimumDateTime ? DateTime.Now : appointment.End;
+            _start.Properties.DisplayFormat.FormatString = _end.Properties.DisplayFormat.FormatString = "g";
+            _start.DateTime = appointment.Start < DateTimePicker.MinimumDateTime ? DateTime.Now : appointment.Start;
+            _end.DateTime = appointment.End < DateTimePicker.MinimumDateTime ? DateTime.Now : appointment.End;
             _allDay.Checked = appointment.AllDay;
             _description.Text = appointment.Description;
             List<string> ids = appointment.ResourceIds.Select(id => id.ToString()).ToList();
@@ -166,8 +167,8 @@ namespace DevExpress.XtraScheduler
         {
             appointment.Subject = _subject.Text;
             appointment.Location = _location.Text;
-            appointment.Start = _start.Value;
-            appointment.End = _end.Value < _start.Value ? _start.Value : _end.Value;
+            appointment.Start = _start.DateTime;
+            appointment.End = _end.DateTime < _start.DateTime ? _start.DateTime : _end.DateTime;
             appointment.AllDay = _allDay.Checked;
             appointment.Description = _description.Text;
             AppointmentResourceIdCollection ids = appointment.ResourceIds;
