@@ -118,6 +118,14 @@ namespace DevExpress.XtraBars
                 Add(item);
         }
 
+        /// <summary>Takes the item off the manager together with its links on bars and menus.</summary>
+        public new bool Remove(BarItem item)
+        {
+            foreach (BarItemLink link in item.Links.ToList())
+                link.Owner?.ItemLinks.Remove(link);
+            return base.Remove(item);
+        }
+
         public BarItem this[string name] { get { return this.FirstOrDefault(i => i.Name == name); } }
     }
 
@@ -314,6 +322,9 @@ namespace DevExpress.XtraBars
         /// <summary>Sizes the dock control to the bars it holds.</summary>
         internal void Arrange()
         {
+            // Hidden, every bar reads as hidden: keep the sizes until shown.
+            if (!Visible)
+                return;
             int extent = 0;
             foreach (Control child in Controls)
             {
