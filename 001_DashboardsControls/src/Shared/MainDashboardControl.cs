@@ -380,9 +380,9 @@ namespace Dashboards.Controls.Shared
             {
                 return;
             }
-            // A background thread does not keep the process alive at exit.
-            var thread = new Thread(DashboardMethods.RefreshFromQueue) {IsBackground = true};
-            thread.Start();
+            // The replay fills the tiles' grids and bars, so it runs on this control's thread once
+            // the showing is done (Mono's X11 and GDI+ break when a second thread draws).
+            BeginInvoke(new MethodInvoker(DashboardMethods.RefreshFromQueue));
         }
         #endregion
 

@@ -257,8 +257,8 @@ namespace DevExpress.XtraEditors
     {
         private bool _filling;
         private readonly Button _dropButton;
-        private readonly MonthCalendar _calendar = new MonthCalendar { MaxSelectionCount = 1 };
-        private readonly ToolStripDropDown _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+        private MonthCalendar _calendar;
+        private ToolStripDropDown _dropDown;
 
         public DateEdit() : this(new RepositoryItemDateEdit()) { }
 
@@ -268,9 +268,6 @@ namespace DevExpress.XtraEditors
             _dropButton.Click += (s, e) => { if (IsPopupOpen) ClosePopup(); else ShowPopup(); };
             Controls.Add(_dropButton);
             Editor.BringToFront();
-            _dropDown.Items.Add(new ToolStripControlHost(_calendar) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = System.Drawing.ContentAlignment.TopLeft });
-            _dropDown.Closed += (s, e) => RaiseClosed();
-            _calendar.DateSelected += (s, e) => { ClosePopup(); EditorValueChanged(e.Start.Date + (EditValue is DateTime ? ((DateTime)EditValue).TimeOfDay : TimeSpan.Zero)); ShowEditValue(EditValue); };
             ApplyProperties();
         }
 
@@ -302,12 +299,21 @@ namespace DevExpress.XtraEditors
             ShowEditValue(EditValue);
         }
 
-        public override bool IsPopupOpen { get { return _dropDown.Visible; } }
+        public override bool IsPopupOpen { get { return _dropDown != null && _dropDown.Visible; } }
 
+        /// <summary>Shows the calendar, made on first use (an unused one would be left to the finalizer thread).</summary>
         public override void ShowPopup()
         {
             if (Properties.ReadOnly)
                 return;
+            if (_dropDown == null)
+            {
+                _calendar = new MonthCalendar { MaxSelectionCount = 1 };
+                _calendar.DateSelected += (s, e) => { ClosePopup(); EditorValueChanged(e.Start.Date + (EditValue is DateTime ? ((DateTime)EditValue).TimeOfDay : TimeSpan.Zero)); ShowEditValue(EditValue); };
+                _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+                _dropDown.Items.Add(new ToolStripControlHost(_calendar) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = System.Drawing.ContentAlignment.TopLeft });
+                _dropDown.Closed += (s, e) => RaiseClosed();
+            }
             _calendar.SetDate(EditValue is DateTime ? (DateTime)EditValue : DateTime.Today);
             _dropDown.Items[0].Size = _calendar.Size;
             _dropDown.AutoSize = false;
@@ -318,7 +324,17 @@ namespace DevExpress.XtraEditors
 
         public override void ClosePopup()
         {
-            _dropDown.Close();
+            _dropDown?.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _dropDown != null)
+            {
+                _dropDown.Dispose();
+                _calendar.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         protected override void ApplyProperties()
