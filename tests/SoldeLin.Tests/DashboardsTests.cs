@@ -146,6 +146,22 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ASavedTaskReachesTheVisibleTasksTile()
+        {
+            TestSession.Start();
+            bool visible = DashboardGlobals.Visible, done = DashboardGlobals.InitialRefreshDone;
+            DashboardGlobals.Visible = DashboardGlobals.InitialRefreshDone = true;
+            Guid note = Guid.NewGuid();
+            new Server.Db(ProxyManager.DataFile).Execute("INSERT INTO Task (UID, NoteHeaderUID, EntityUID, EntityType, AssignedToUID, DueDate, Description, Completed, Verified) VALUES (@p0, @p1, 'c1000000-0000-4000-8000-000000000001', 'C', @p2, @p3, 'Live task', 0, 0)", Guid.NewGuid(), note, Admin, DateTime.Today);
+
+            SoldeLin.Core.Shared.UpdateManager.UpdateTaskControls(note);
+
+            Assert.Contains(DashboardGlobals.TaskMaximizedControl.Tasks, t => t.NoteHeaderUID == note);
+            DashboardGlobals.Visible = visible;
+            DashboardGlobals.InitialRefreshDone = done;
+        }
+
+        [Fact]
         public void AHiddenDashboardQueuesOneUpdatePerSection()
         {
             TestSession.Start();

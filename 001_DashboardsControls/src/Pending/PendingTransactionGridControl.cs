@@ -13,10 +13,11 @@ namespace Dashboards.Controls.Pending
     {
         public PendingTransactionGridControl()
         {
-            bindingSource.DataSource = typeof(PendingTransaction);
             gridView.OptionsView.ShowGroupPanel = false;
             foreach (var column in new[] { new[] { "ImportStamp", "Downloaded" }, new[] { "CustomerName", "Customer" }, new[] { "PolicyNumber", "Policy #" }, new[] { "PolicyLine", "Line" }, new[] { "Carrier", "Carrier" }, new[] { "TransactionType", "Transaction" }, new[] { "TransactionEffectiveDate", "Effective" }, new[] { "Status", "Status" } })
                 gridView.Columns.Add(new GridColumn { FieldName = column[0], Caption = column[1], Name = "col" + column[0], Visible = true, VisibleIndex = gridView.Columns.Count, OptionsColumn = { AllowEdit = false } });
+            // Typed after the columns are set, or the grid would make a column of every property.
+            bindingSource.DataSource = typeof(PendingTransaction);
             StartCheckSelection(gridView);
         }
 

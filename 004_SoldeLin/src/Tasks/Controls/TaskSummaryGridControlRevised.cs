@@ -8,7 +8,7 @@ namespace SoldeLin.Tasks.Controls
     /// <summary>
     /// The task list of the tasks dashboard: one row per task and assigned user.
     /// </summary>
-    public class TaskSummaryGridControlRevised : BaseGridControl
+    public class TaskSummaryGridControlRevised : BaseGridControl, Core.Shared.IGoTo
     {
         /// <summary>
         /// A double click does not open the task (the dashboard handles its rows itself).
@@ -41,6 +41,20 @@ namespace SoldeLin.Tasks.Controls
             {
                 gridView.Columns.AddField(field).Visible = true;
             }
+        }
+
+        /// <summary>
+        /// The dashboard's Go To: the task's customer or agency record, or the task itself.
+        /// </summary>
+        public void GoToEntity()
+        {
+            if (Selected() != null)
+                Entity.Classes.FormManager.DisplayEntityPopOut(Selected().EntityUID);
+        }
+
+        public void GoToRecord()
+        {
+            TaskSummaryGridControl.OpenTask(Selected());
         }
 
         public void RefreshDashboardData(object data)
