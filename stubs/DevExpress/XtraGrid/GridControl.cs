@@ -237,6 +237,13 @@ namespace DevExpress.XtraGrid
         {
             if (view != _mainView || _initializing)
                 return;
+            // A refresh from another thread (a save's update thread, the message service's) is shown
+            // on the grid's own thread: under Mono two threads drawing at once break the native heap.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => ShowRows(view)));
+                return;
+            }
             GridView grid = view as GridView;
             _showing = true;
             try
