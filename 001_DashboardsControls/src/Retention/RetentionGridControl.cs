@@ -9,11 +9,12 @@ namespace Dashboards.Controls.Retention
     {
         public RetentionGridControl()
         {
-            bindingSource.DataSource = typeof(PolicyRetention);
             gridView.OptionsBehavior.Editable = false;
             gridView.OptionsView.ShowGroupPanel = false;
             foreach (var column in new[] { new[] { "CustomerName", "Customer" }, new[] { "PolicyNumber", "Policy #" }, new[] { "PolicyLine", "Line" }, new[] { "Carrier", "Carrier" }, new[] { "ExpirationDate", "Expiration" }, new[] { "FullTermPremium", "Premium" }, new[] { "Renewed", "Renewed" } })
                 gridView.Columns.Add(new GridColumn { FieldName = column[0], Caption = column[1], Name = "col" + column[0], Visible = true, VisibleIndex = gridView.Columns.Count });
+            // Typed after the columns are set, or the grid would make a column of every property.
+            bindingSource.DataSource = typeof(PolicyRetention);
         }
 
         public PolicyRetention Selected()

@@ -15,7 +15,6 @@ namespace Dashboards.Controls.Shared
 
         public LatestPolicyGridControl()
         {
-            bindingSource.DataSource = typeof(LatestPoliciesView);
             gridView.OptionsBehavior.Editable = false;
             gridView.OptionsView.ShowGroupPanel = false;
             AddColumn("CustomerName", "Customer");
@@ -28,6 +27,8 @@ namespace Dashboards.Controls.Shared
             AddColumn("CSR", "CSR");
             AddColumn("Producer", "Producer");
             colEffectiveDate.Visible = false;
+            // Typed after the columns are set, or the grid would make a column of every property.
+            bindingSource.DataSource = typeof(LatestPoliciesView);
         }
 
         public LatestPoliciesView Selected()

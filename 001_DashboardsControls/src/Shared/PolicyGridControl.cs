@@ -15,7 +15,6 @@ namespace Dashboards.Controls.Shared
 
         public PolicyGridControl()
         {
-            bindingSource.DataSource = typeof(PoliciesView);
             gridView.OptionsBehavior.Editable = false;
             gridView.OptionsView.ShowGroupPanel = false;
             AddColumn("CustomerName", "Customer");
@@ -28,6 +27,8 @@ namespace Dashboards.Controls.Shared
             AddColumn("Status", "Status");
             AddColumn("ProducerName", "Producer");
             colEffectiveDate.Visible = false;
+            // Typed after the columns are set, or the grid would make a column of every property.
+            bindingSource.DataSource = typeof(PoliciesView);
         }
 
         public PoliciesView Selected()
