@@ -64,12 +64,12 @@ namespace SoldeLin.Entity.Controls
 
         /// <summary>
         /// Runs the current search again, so a changed record shows its new values, and keeps the
-        /// focus on it.
+        /// focus on it (a saved record the search text misses is found among all of them).
         /// </summary>
         public void RefreshByUID(Guid uid)
         {
             Search(searchTextEdit.EditValue as string);
-            Locate("UID", uid);
+            SetByUID(uid);
         }
 
         public void AssignDataSource(List<TView> records)
