@@ -230,6 +230,9 @@ namespace DevExpress.XtraLayout
         /// <summary>The width of hidden items to the item's right on its row, which the item takes over.</summary>
         internal int ExtraWidth { get; set; }
 
+        /// <summary>The width of hidden items that start the item's row on its left, which the item takes over.</summary>
+        internal int ExtraLeft { get; set; }
+
         public LayoutControl Owner
         {
             get
@@ -282,7 +285,7 @@ namespace DevExpress.XtraLayout
         internal override void Arrange(LayoutControl owner, Point origin, float scaleX, float scaleY, bool shown)
         {
             bool visible = shown && IsShown;
-            Rectangle bounds = Scale(origin, Location, new Size(Size.Width + ExtraWidth, Size.Height), scaleX, scaleY);
+            Rectangle bounds = Scale(origin, new Point(Location.X - ExtraLeft, Location.Y), new Size(Size.Width + ExtraWidth + ExtraLeft, Size.Height), scaleX, scaleY);
             Utils.Padding pad = Padding;
             Rectangle inner = Rectangle.FromLTRB(bounds.Left + pad.Left, bounds.Top + pad.Top, bounds.Right - pad.Right, bounds.Bottom - pad.Bottom);
             bool hasText = TextVisible && !string.IsNullOrEmpty(Text);
@@ -475,6 +478,11 @@ namespace DevExpress.XtraLayout
                 while (item.IsShown && (next = Items.FirstOrDefault(i => !i.IsShown && i.Location.X == item.Location.X + item.Size.Width + item.ExtraWidth
                     && i.Location.Y == item.Location.Y && i.Size.Height == item.Size.Height)) != null)
                     item.ExtraWidth += next.Size.Width;
+                item.ExtraLeft = 0;
+                while (item.IsShown && (next = Items.FirstOrDefault(i => !i.IsShown && i.Location.X + i.Size.Width == item.Location.X - item.ExtraLeft
+                    && i.Location.Y == item.Location.Y && i.Size.Height == item.Size.Height
+                    && !Items.Any(o => o.IsShown && o.Location.X + o.Size.Width == i.Location.X && o.Location.Y == i.Location.Y))) != null)
+                    item.ExtraLeft += next.Size.Width;
                 item.Arrange(owner, childOrigin, scaleX, scaleY, visible);
             }
         }
