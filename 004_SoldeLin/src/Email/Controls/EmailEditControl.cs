@@ -78,6 +78,23 @@ namespace SoldeLin.Email.Controls
             get { return DataSource as Entities.Email; }
         }
 
+        /// <summary>
+        /// The To box shows an address set on the e-mail after it was bound (the primary contact's).
+        /// </summary>
+        protected override void OnDataSourceAssigned(object sender, EventArgs e)
+        {
+            Entities.Email email = Email;
+            if (email != null)
+            {
+                ((System.ComponentModel.INotifyPropertyChanged)email).PropertyChanged += (s, a) =>
+                {
+                    if (a.PropertyName == "SendTo" && _toTextBox.Text != (email.SendTo ?? string.Empty))
+                        _toTextBox.Text = email.SendTo;
+                };
+            }
+            base.OnDataSourceAssigned(sender, e);
+        }
+
         public void AddFileAttachments(List<string> fileAttachments)
         {
             if (Email == null || fileAttachments == null || !fileAttachments.Any())
