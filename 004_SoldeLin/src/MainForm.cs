@@ -58,6 +58,7 @@ namespace SoldeLin
             AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
             AddMenuItem("A&gency Record", "&Open Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)));
             AddMenuItem("&Customer", "Merged &Letters", () => SelectedCustomer(ShowMergedLetters));
+            AddMenuItem("&Customer", "Le&tter...", () => SelectedCustomer(uid => new Reports.Letters.Classes.LetterProcessor(Guid.Empty, uid, "CUST", "C").OpenLetter()));
             AddMenuItem("A&gency Record", "Merged &Letters", () => SelectedAgencyRecord(ShowMergedLetters));
             customerSearchControl.GridDoubleClicked += (sender, e) => SelectedCustomer(uid => SoldeLin.Entity.Classes.FormManager.DisplayCustomerPopOut(uid));
             agencyRecordSearchControl.GridDoubleClicked += (sender, e) => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid));

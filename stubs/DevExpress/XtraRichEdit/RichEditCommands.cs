@@ -169,19 +169,21 @@ namespace DevExpress.XtraRichEdit.UI
         public InsertMergeFieldItem()
         {
             Caption = "Insert Merge Field";
+            // The drop-down lists the data source's merge fields as it opens; each inserts its field.
+            Popup += (s, e) =>
+            {
+                ClearLinks();
+                if (RichEditControl == null)
+                    return;
+                foreach (MergeFieldName field in RichEditControl.GetMergeFieldNames())
+                {
+                    BarButtonItem item = new BarButtonItem { Caption = field.DisplayName };
+                    item.ItemClick += (o, a) => RichEditControl.ExecuteCommand(RichEditCommandId.InsertMailMergeField, field.Name);
+                    AddItem(item);
+                }
+            };
         }
 
         public RichEditControl RichEditControl { get; set; }
-
-        protected internal override void OnClick(BarItemLink link)
-        {
-            base.OnClick(link);
-            if (RichEditControl == null)
-                return;
-            ContextMenuStrip menu = new ContextMenuStrip();
-            foreach (MergeFieldName field in RichEditControl.GetMergeFieldNames())
-                menu.Items.Add(field.DisplayName, null, (s, e) => RichEditControl.ExecuteCommand(RichEditCommandId.InsertMailMergeField, field.Name));
-            menu.Show(System.Windows.Forms.Cursor.Position);
-        }
     }
 }

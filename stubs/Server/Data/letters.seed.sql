@@ -13,3 +13,12 @@ INSERT OR REPLACE INTO LetterCategory (UID, ParentUID, DisplayName, DatasetCode)
  ('5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b04', NULL, 'Agency Record Letters', 'ARRR');
 INSERT OR REPLACE INTO ReportCategory (UID, ParentUID, DisplayName, ResultCode, AvailableArea, FilterArea, DefaultSection, RightsSection, AvailableSections) VALUES
  ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e21', NULL, 'Agency Record Lists', 'ARRR', 'R', 'RL', 'ARSR', 'AgencyRecord', 'ARSR,ACNSR');
+
+-- The agency record letter fields the merge editor offers (Insert Merge Field).
+INSERT OR REPLACE INTO ReportCustomField (UID, DatasetCode, TableCode, FieldName, Description, IsLetter, Action, MergeFieldsNames) VALUES
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a21', 'ARRR', 'ARSR', 'EntityName', 'Agency Record Name', 1, NULL, 'EntityName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a22', 'ARRR', 'ARSR', 'FirstName', 'Contact First Name', 1, NULL, 'FirstName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a23', 'ARRR', 'ARSR', 'MailingStreet1', 'Mailing Street', 1, NULL, 'MailingStreet1'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a24', 'ARRR', 'ARSR', 'MailingCity', 'Mailing City', 1, NULL, 'MailingCity'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a25', 'ARRR', 'ARSR', 'MailingState', 'Mailing State', 1, NULL, 'MailingState'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a26', 'ARRR', 'ARSR', 'UserDisplayName', 'Signing User', 1, NULL, 'UserDisplayName');
