@@ -6,7 +6,7 @@ namespace SoldeLin.Policies.Forms
         private System.Windows.Forms.TableLayoutPanel layoutPanel;
         private System.Windows.Forms.Label searchTextEditLabel;
         private DevExpress.XtraEditors.TextEdit searchTextEdit;
-        private CustomControls.BaseGridControl policyGridControl;
+        private Dashboards.Controls.Shared.PolicyGridControl policyGridControl;
         private CustomControls.OkCancelControl okCancelControl;
 
         protected override void Dispose(bool disposing)
@@ -23,7 +23,7 @@ namespace SoldeLin.Policies.Forms
             this.layoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.searchTextEditLabel = new System.Windows.Forms.Label();
             this.searchTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.policyGridControl = new CustomControls.BaseGridControl();
+            this.policyGridControl = new Dashboards.Controls.Shared.PolicyGridControl();
             this.okCancelControl = new CustomControls.OkCancelControl();
             this.layoutPanel.SuspendLayout();
             this.SuspendLayout();
