@@ -15,6 +15,8 @@ namespace SoldeLin.Quotes.Controls
         public QuoteLineTransactionResultsDesktopControl()
         {
             Controls.Add(_gridControl);
+            // Filled last, below the base desktop's bars.
+            _gridControl.BringToFront();
         }
 
         public void SetUp(List<QuoteLineTransactionResult> transactionResults)
