@@ -10,6 +10,10 @@ namespace SoldeLin.FileCenter.Forms
         private DevExpress.XtraEditors.MemoEdit summaryMemoEdit;
         private System.Windows.Forms.Button tagsButton;
         private System.Windows.Forms.Label tagsLabel;
+        private System.Windows.Forms.Label entityLabel;
+        private DevExpress.XtraEditors.LookUpEdit entityLookUpEdit;
+        private System.Windows.Forms.Label folderLabel;
+        private DevExpress.XtraEditors.LookUpEdit folderLookUpEdit;
         private System.Windows.Forms.ToolStrip actionToolStrip;
         private System.Windows.Forms.ToolStripButton printButton;
         private System.Windows.Forms.ToolStripButton exportAllButton;
@@ -34,6 +38,10 @@ namespace SoldeLin.FileCenter.Forms
             this.summaryMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.tagsButton = new System.Windows.Forms.Button();
             this.tagsLabel = new System.Windows.Forms.Label();
+            this.entityLabel = new System.Windows.Forms.Label();
+            this.entityLookUpEdit = new DevExpress.XtraEditors.LookUpEdit();
+            this.folderLabel = new System.Windows.Forms.Label();
+            this.folderLookUpEdit = new DevExpress.XtraEditors.LookUpEdit();
             this.actionToolStrip = new System.Windows.Forms.ToolStrip();
             this.printButton = new System.Windows.Forms.ToolStripButton();
             this.exportAllButton = new System.Windows.Forms.ToolStripButton();
@@ -74,10 +82,16 @@ namespace SoldeLin.FileCenter.Forms
             this.layoutPanel.Controls.Add(this.summaryMemoEdit, 1, 1);
             this.layoutPanel.Controls.Add(this.tagsButton, 0, 2);
             this.layoutPanel.Controls.Add(this.tagsLabel, 1, 2);
+            this.layoutPanel.Controls.Add(this.entityLabel, 0, 3);
+            this.layoutPanel.Controls.Add(this.entityLookUpEdit, 1, 3);
+            this.layoutPanel.Controls.Add(this.folderLabel, 0, 4);
+            this.layoutPanel.Controls.Add(this.folderLookUpEdit, 1, 4);
             this.layoutPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.layoutPanel.Name = "layoutPanel";
             this.layoutPanel.Padding = new System.Windows.Forms.Padding(6);
-            this.layoutPanel.RowCount = 3;
+            this.layoutPanel.RowCount = 5;
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
+            this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.layoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
@@ -117,6 +131,18 @@ namespace SoldeLin.FileCenter.Forms
             this.tagsLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.tagsLabel.AutoSize = true;
             this.tagsLabel.Name = "tagsLabel";
+            this.entityLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.entityLabel.AutoSize = true;
+            this.entityLabel.Name = "entityLabel";
+            this.entityLabel.Text = "Customer";
+            this.entityLookUpEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.entityLookUpEdit.Name = "entityLookUpEdit";
+            this.folderLabel.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.folderLabel.AutoSize = true;
+            this.folderLabel.Name = "folderLabel";
+            this.folderLabel.Text = "Folder";
+            this.folderLookUpEdit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.folderLookUpEdit.Name = "folderLookUpEdit";
             // 
             // actionToolStrip
             // 

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CustomControls;
 using Entities;
+using Proxies;
 using SoldeLin.FileCenter.Classes;
 using SoldeLin.FileCenter.Controls;
 using SoldeLin.FileCenter.Interfaces;
@@ -88,6 +90,7 @@ namespace SoldeLin.FileCenter.Forms
             descriptionTextEdit.DataBindings.Add("EditValue", FileHeader, "Description", true, DataSourceUpdateMode.OnPropertyChanged);
             summaryMemoEdit.DataBindings.Add("EditValue", FileHeader, "Summary", true, DataSourceUpdateMode.OnPropertyChanged);
             ShowTags();
+            ShowFiling();
             if (FileHeader.IsDocument)
             {
                 imageViewerControl.LoadDocument(FileHeader.File.FileData);
@@ -154,6 +157,27 @@ namespace SoldeLin.FileCenter.Forms
         {
             addNoteButton.Visible = hasComments;
             addTaskButton.Visible = hasComments;
+        }
+
+        /// <summary>
+        /// A batch transferred with no entity (from a file or from memory) is filed here under a customer and a folder.
+        /// </summary>
+        private void ShowFiling()
+        {
+            bool unfiled = FileHeader.EntityUID == Guid.Empty;
+            entityLabel.Visible = entityLookUpEdit.Visible = folderLabel.Visible = folderLookUpEdit.Visible = unfiled;
+            entityLookUpEdit.DataBindings.Clear();
+            folderLookUpEdit.DataBindings.Clear();
+            if (!unfiled)
+                return;
+            entityLookUpEdit.Properties.DataSource = ProxyManager.ThinDataServiceProxy.GetCustomerSearchViews(string.Empty);
+            entityLookUpEdit.Properties.DisplayMember = "DisplayName";
+            entityLookUpEdit.Properties.ValueMember = "UID";
+            entityLookUpEdit.DataBindings.Add("EditValue", FileHeader, "EntityUID", true, DataSourceUpdateMode.OnPropertyChanged);
+            folderLookUpEdit.Properties.DataSource = ProxyManager.ThinDataServiceProxy.GetFileFolders("C").Where(f => f.AllowFiles).ToList();
+            folderLookUpEdit.Properties.DisplayMember = "DisplayName";
+            folderLookUpEdit.Properties.ValueMember = "UID";
+            folderLookUpEdit.DataBindings.Add("EditValue", FileHeader, "FileFolderUID", true, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void ShowTags()
