@@ -467,7 +467,8 @@ namespace DevExpress.XtraGrid
             if (view.OptionsView.EnableAppearanceOddRow && e.RowIndex % 2 == 1) ApplyAppearance(view.Appearance.OddRow, e.CellStyle);
             if (!view.HasStyleHandlers)
                 return;
-            AppearanceObject appearance = new AppearanceObject();
+            // The handlers start from the cell's font, as they derive fonts from it (bold, struck out).
+            AppearanceObject appearance = new AppearanceObject { Font = e.CellStyle.Font ?? _grid.Font };
             view.RaiseRowStyle(new RowStyleEventArgs(e.RowIndex, appearance));
             GridColumn column = ColumnAt(e.ColumnIndex);
             if (column != null)
