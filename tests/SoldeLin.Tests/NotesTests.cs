@@ -149,6 +149,21 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void The_notes_window_lists_a_task_saved_from_the_main_window()
+        {
+            using (var notes = new SoldeLin.Notes.Controls.NoteDesktopControl())
+            {
+                notes.Display(Robert, "C", SoldeLin.Notes.Controls.NoteSection.Entity);
+                NoteEditForm form = OpenNote(() => NoteFormManager.NewTask(Robert, UpdateManager.UpdateTaskControls));
+                NoteHeader header = Write(form, "Call the adjuster", "Task text.");
+                form.Presenter.Save();
+
+                var listed = (List<NoteHeadersView>)Reach.Field<CustomControls.BaseGridControl>(notes, "_grid").DataSource;
+                Assert.Contains(listed, v => v.UID == header.UID);
+            }
+        }
+
+        [Fact]
         public void A_mandatory_note_cannot_be_closed_before_it_is_saved()
         {
             NoteHeader header = ProxyManager.ThinDataServiceProxy.NewNote(Robert);

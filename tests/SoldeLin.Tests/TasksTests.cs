@@ -52,9 +52,13 @@ namespace SoldeLin.Tests
             return header;
         }
 
+        /// <summary>
+        /// The rows the side panel's grid shows.
+        /// </summary>
         private static List<TasksView> Listed()
         {
-            return (List<TasksView>)UpdateManager.TaskOnSideBar.TaskGrid.DataSource;
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(UpdateManager.TaskOnSideBar.TaskGrid, "gridControl").MainView;
+            return Enumerable.Range(0, view.RowCount).Select(i => (TasksView)view.GetRow(i)).ToList();
         }
 
         [Fact]
