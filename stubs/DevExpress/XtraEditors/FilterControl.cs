@@ -68,7 +68,7 @@ namespace DevExpress.XtraEditors
                 if (value != null)
                 {
                     foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(value))
-                        FilterColumns.Add(new UnboundFilterColumn(property.DisplayName, property.Name, property.PropertyType, null,
+                        FilterColumns.Add(new SourceFilterColumn(property.DisplayName, property.Name, property.PropertyType, null,
                             property.PropertyType == typeof(string) ? FilterColumnClauseClass.String : property.PropertyType == typeof(DateTime) || property.PropertyType == typeof(DateTime?) ? FilterColumnClauseClass.DateTime : FilterColumnClauseClass.Generic));
                 }
                 ShowTree();

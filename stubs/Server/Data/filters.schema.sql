@@ -86,7 +86,7 @@ FROM Policy p;
 CREATE VIEW IF NOT EXISTS ActivePolicySearchReport AS
 SELECT UID AS PolicyUID, EntityUID, PolicyLineUID, CarrierUID AS PolicyCarrierUID FROM Policy WHERE Active = 1;
 CREATE VIEW IF NOT EXISTS NoteSearchReport AS
-SELECT n.UID AS NoteHeaderUID, n.EntityUID, e.EntityType, n.Description, n.Text AS NoteText, n.CategoryUID, n.EnteredByUID, n.EntryStamp, NULL AS NoteTagUID, NULL AS LinkedToPolicy
+SELECT n.UID AS NoteHeaderUID, n.EntityUID, e.EntityName, e.EntityType, n.Description, n.Text AS NoteText, n.CategoryUID, n.EnteredByUID, n.EntryStamp, NULL AS NoteTagUID, NULL AS LinkedToPolicy
 FROM NoteHeader n JOIN Entity e ON e.UID = n.EntityUID WHERE n.IsEmail = 0;
 CREATE VIEW IF NOT EXISTS EmailSearchReport AS
 SELECT n.UID AS NoteHeaderUID, n.EntityUID, e.EntityType, n.Subject, n.EmailTo, n.EntryStamp FROM NoteHeader n JOIN Entity e ON e.UID = n.EntityUID WHERE n.IsEmail = 1;
@@ -94,7 +94,8 @@ CREATE VIEW IF NOT EXISTS NoteTextView AS SELECT UID AS NoteHeaderUID, Text FROM
 CREATE VIEW IF NOT EXISTS FileSearchReport AS
 SELECT f.UID AS FileHeaderUID, f.EntityUID, e.EntityType, f.Description, f.FileTypeUID, f.FolderUID, f.EntryStamp, NULL AS FileTagUID FROM FileHeader f JOIN Entity e ON e.UID = f.EntityUID;
 CREATE VIEW IF NOT EXISTS TaskSearchReport AS
-SELECT UID, EntityUID, Description, AssignedToUID, DueDate, Completed FROM Task;
+SELECT t.UID, t.EntityUID, e.EntityName, t.Description, t.AssignedToUID, t.DueDate, t.Completed, n.EntryStamp
+FROM Task t LEFT JOIN Entity e ON e.UID = t.EntityUID LEFT JOIN NoteHeader n ON n.UID = t.NoteHeaderUID;
 CREATE VIEW IF NOT EXISTS ActivitySearchReport AS SELECT UID, EntityUID, Section, ActivityTypeUID, UserUID, ActivityDate FROM Activity;
 CREATE VIEW IF NOT EXISTS CommissionSearchReport AS
 SELECT UID, CarrierUID, ProducerUID, PolicyNumber, StatementDate, CommissionAmount, CustomerAgencyUID, PolicyAgencyUID FROM CommissionStatementLine;

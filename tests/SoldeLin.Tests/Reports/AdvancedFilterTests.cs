@@ -70,5 +70,26 @@ namespace SoldeLin.Tests.Reports
                 Assert.Equal(" AND (ENT.UID  in (select entityUID FROM CustomerTotalPolicyAggragatesResultsReport WHERE  PolicyCount  >= @Par1 ))", customerManager.SQLString);
             }
         }
+
+        [Fact]
+        public void ANoteTextSearchFindsItsNotesAndARebuiltSearchPanelDropsIt()
+        {
+            var notes = new ReportCategory { DisplayName = "Notes", AvailableSections = "NOTSR", DefaultSection = "NOTSR" };
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(null, notes, ReportConstants.EntityScopeType.All, true, true);
+                var page = panel.CurrentFilterPageControl;
+                page.CurrentMode = FilterMethods.FilterMode.Advanced;
+                page.AdvancedFilterControl.FilterCriteria = new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("NoteText"), new OperandValue("deductible"));
+
+                string where = panel.GetSqlQuery("NOTRR", false);
+                var rows = (List<NoteSearchReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("NOTRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("NOTRR"), false, null);
+                Assert.Contains("Renewal call", rows.Select(r => r.Description));
+                Assert.Contains("Call back about the homeowners quote", rows.Select(r => r.Description));
+
+                panel.SetUpFilter(null, notes, ReportConstants.EntityScopeType.All, true, true);
+                Assert.False(page.ContentExists);
+            }
+        }
     }
 }

@@ -361,7 +361,14 @@ namespace DevExpress.XtraEditors.Filtering
         }
     }
 
-    public class UnboundFilterColumn : FilterColumn
+    /// <summary>A column the caller adds by hand; the columns read from the source are the plain SourceFilterColumn.</summary>
+    public class UnboundFilterColumn : SourceFilterColumn
+    {
+        public UnboundFilterColumn(string caption, string fieldName, Type type, RepositoryItem editor, FilterColumnClauseClass clauseClass)
+            : base(caption, fieldName, type, editor, clauseClass) { }
+    }
+
+    public class SourceFilterColumn : FilterColumn
     {
         private string _caption;
         private readonly string _fieldName;
@@ -369,7 +376,7 @@ namespace DevExpress.XtraEditors.Filtering
         private readonly RepositoryItem _editor;
         private readonly FilterColumnClauseClass _clauseClass;
 
-        public UnboundFilterColumn(string caption, string fieldName, Type type, RepositoryItem editor, FilterColumnClauseClass clauseClass)
+        public SourceFilterColumn(string caption, string fieldName, Type type, RepositoryItem editor, FilterColumnClauseClass clauseClass)
         {
             _caption = caption;
             _fieldName = fieldName;

@@ -87,14 +87,14 @@ namespace Reports.Filters.Controls.Base
             }
         }
 
+        /// <summary>
+        /// The kind of record the page links to (the designer's AgencyRecordLinked). The advanced
+        /// filter keeps its own entity scope, which covers every kind of entity.
+        /// </summary>
         public ReportConstants.EntityScopeType EntityScope
         {
             get { return _entityScope; }
-            set
-            {
-                _entityScope = value;
-                FilterControlManager.EntityScope = value;
-            }
+            set { _entityScope = value; }
         }
 
         public virtual bool ContentExists => CurrentMode == FilterMethods.FilterMode.Advanced
@@ -126,6 +126,12 @@ namespace Reports.Filters.Controls.Base
         public virtual void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
         {
             ReportPiece piece = report?.ReportPieces.FirstOrDefault(p => p.Section == Section);
+            // The search screen rebuilds its pages for each category or saved search, so a hidden
+            // page keeps no filter of the last one.
+            if (isSearch)
+            {
+                ResetValues();
+            }
             List<ReportRequiredField> requiredFields = report == null ? new List<ReportRequiredField>() : FilterMethods.GetRequiredFieldsBySection(report.ReportRequiredFields, Section);
 
             if (AdvancedModeAvailable)
