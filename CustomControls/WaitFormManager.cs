@@ -33,12 +33,13 @@ namespace CustomControls
                 _manager = new SplashScreenManager();
             }
 
+            // Set first, so a new wait form is drawn with it.
+            _manager.SetWaitFormDescription(description);
+
             if (!_manager.IsSplashFormVisible)
             {
                 _manager.ShowWaitForm(mode);
             }
-
-            _manager.SetWaitFormDescription(description);
         }
 
         public static void CloseWaitForm()

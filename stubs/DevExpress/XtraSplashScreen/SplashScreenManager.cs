@@ -74,6 +74,7 @@ namespace DevExpress.XtraSplashScreen
     {
         private static SplashScreenManager _default;
         private Form _form;
+        private string _description;
 
         public SplashScreenManager() : this((IContainer)null) { }
 
@@ -115,6 +116,8 @@ namespace DevExpress.XtraSplashScreen
             WaitForm wait = _form as WaitForm;
             if (wait != null)
                 wait.ShowOnTopMode = mode;
+            if (wait != null && _description != null)
+                wait.SetDescription(_description);
             _form.TopMost = mode == ShowFormOnTopMode.AboveAll;
             Form parent = ParentForm != null && !ParentForm.IsDisposed && ParentForm.Visible ? ParentForm : Form.ActiveForm;
             if (parent != null && parent != _form)
@@ -137,6 +140,7 @@ namespace DevExpress.XtraSplashScreen
 
         public void CloseWaitForm()
         {
+            _description = null;
             if (_form == null)
                 return;
             Form form = _form;
@@ -157,8 +161,10 @@ namespace DevExpress.XtraSplashScreen
             if (wait != null) wait.SetCaption(caption);
         }
 
+        /// <summary>Sets the open wait form's description, or the one the next wait form opens with.</summary>
         public void SetWaitFormDescription(string description)
         {
+            _description = description;
             WaitForm wait = _form as WaitForm;
             if (wait != null) wait.SetDescription(description);
         }
