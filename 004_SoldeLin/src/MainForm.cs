@@ -52,6 +52,8 @@ namespace SoldeLin
             AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));
             AddMenuItem("&Policy", "&Display Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.DisplayPolicy(uid)));
             AddMenuItem("&Policy", "Edit &Term...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditTerm(Proxies.ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(uid).PolicyTermUID, null)));
+            AddMenuItem("&Policy", "New &ACORD Form...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.NewAcordForm(Proxies.ProxyManager.ThinDataServiceProxy.GetPolicy(uid, false), null)));
+            AddMenuItem("&Policy", "ACORD &Templates...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.ShowAcordTemplateDesktop(Proxies.ProxyManager.ThinDataServiceProxy.GetPolicy(uid, false), null)));
             AddMenuItem("&Policy", "&Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.NewQuoteFromPolicy(uid, null)));
             AddMenuItem("&Policy", "Third-Party Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuoteFromPolicy(uid, null)));
             AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));

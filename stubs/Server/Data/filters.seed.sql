@@ -278,6 +278,16 @@ INSERT OR IGNORE INTO Policy (UID, EntityUID, PolicyNumber, PolicyLineUID, Carri
  ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a02', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01', 'PSC-HO-2001', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e02', '2a1b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '2026-05-15 00:00:00.000', '2027-05-15 00:00:00.000', 980.00, 1),
  ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a03', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02', 'HFM-BP-3001', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e05', '2a1b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c03', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '2026-01-01 00:00:00.000', '2027-01-01 00:00:00.000', 4300.00, 1),
  ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a04', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e03', 'GLM-AU-1002', '4c3d5e6f-7a8b-4c9d-8e0f-2a3b4c5d6e01', '2a1b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c01', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '2025-08-01 00:00:00.000', '2026-08-01 00:00:00.000', 760.00, 0);
+INSERT OR IGNORE INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium) VALUES
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b01', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a01', '2026-03-01 00:00:00.000', '2027-03-01 00:00:00.000', 1250.00),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b02', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a02', '2026-05-15 00:00:00.000', '2027-05-15 00:00:00.000', 980.00),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b03', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a03', '2026-01-01 00:00:00.000', '2027-01-01 00:00:00.000', 4300.00),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b04', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a04', '2025-08-01 00:00:00.000', '2026-08-01 00:00:00.000', 760.00);
+INSERT OR IGNORE INTO PolicyTransaction (UID, PolicyTermUID, TransactionType, EffectiveDate, ChangeInPremium, EntryStamp) VALUES
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5c01', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b01', 'NBS', '2026-03-01 00:00:00.000', 1250.00, '2026-02-20 10:00:00.000'),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5c02', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b02', 'NBS', '2026-05-15 00:00:00.000', 980.00, '2026-05-05 10:00:00.000'),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5c03', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b03', 'NBS', '2026-01-01 00:00:00.000', 4300.00, '2025-12-20 10:00:00.000'),
+ ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5c04', '7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5b04', 'NBS', '2025-08-01 00:00:00.000', 760.00, '2025-07-20 10:00:00.000');
 INSERT OR IGNORE INTO EntityTags (EntityUID, TagUID) VALUES ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02', '6c5d4e3f-2a1b-4c0d-8e9f-7a6b5c4d3e01');
 INSERT OR IGNORE INTO PolicyTags (PolicyUID, TagUID) VALUES ('7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a02', '6c5d4e3f-2a1b-4c0d-8e9f-7a6b5c4d3e02');
 INSERT OR IGNORE INTO ExDate (UID, EntityUID, XDate, PolicyLineUID, ProducerUID, ActivityTypeUID) VALUES
