@@ -15,6 +15,7 @@ namespace Proxies.ThinDataServiceProxy
     public partial interface IThinDataService
     {
         AL3Transaction GetAL3Transaction(Guid al3TransactionUID);
+        List<AL3Transaction> GetAL3Transactions();
         PolicyTransaction NewPolicyFromAL3Transaction(Guid al3TransactionUID);
         PolicyTransaction NewPolicyTransactionFromAL3Transaction(Guid al3TransactionUID, Guid policyUID);
         PolicyTransaction GetLatestPolicyTransaction(Guid policyUID);

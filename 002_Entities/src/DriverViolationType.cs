@@ -8,5 +8,10 @@ namespace Entities
     [DataContract(IsReference = true)]
     public class DriverViolationType
     {
+        [DataMember]
+        public string Code { get; set; }
+
+        [DataMember]
+        public string Description { get; set; }
     }
 }

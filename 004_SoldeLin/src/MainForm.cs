@@ -56,6 +56,14 @@ namespace SoldeLin
             AddMenuItem("&Policy", "ACORD &Templates...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.ShowAcordTemplateDesktop(Proxies.ProxyManager.ThinDataServiceProxy.GetPolicy(uid, false), null)));
             AddMenuItem("&Policy", "&Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.NewQuoteFromPolicy(uid, null)));
             AddMenuItem("&Policy", "Third-Party Quote from Policy...", () => SelectedPolicy(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuoteFromPolicy(uid, null)));
+            AddMenuItem("&Policy", "New T&ransaction...", () => SelectedPolicy(uid => NewPolicyTransaction(Proxies.ProxyManager.ThinDataServiceProxy.GetPolicyView(uid, false))));
+            AddMenuItem("&Policy", "New Policy from Do&wnload...", () => PickDownload(uid => SoldeLin.Policies.Classes.FormManager.NewTransactionFromAL3(uid, null, null, null, null)));
+            AddMenuItem("&Policy", "Download Detai&ls...", () => PickDownload(SoldeLin.Policies.Classes.FormManager.ShowAL3Details));
+            AddMenuItem("&Policy", "Link &Alert to Policy...", PickAlertToLink);
+            AddMenuItem("&Customer", "Display X-&Date...", () => SelectedCustomer(customerUID => PickFromList("X-Dates", Proxies.ProxyManager.ReportingServiceProxy.GetAllExDateViews(null)
+                .Where(x => x.CustomerUID == customerUID).ToDictionary(x => x.UID, x => string.Format("{0:MM/dd/yyyy}  {1}  {2}  {3}", x.ExDate, x.PolicyLine, x.CarrierName, x.Status)), uid => SoldeLin.Policies.Classes.FormManager.DisplayExDate(uid))));
+            AddMenuItem("&Customer", "New Driver &Violation...", () => SelectedCustomer(uid => PickDriver(uid, driverUID => SoldeLin.Drivers.Classes.FormManager.NewViolation(driverUID, null))));
+            AddMenuItem("&Customer", "New Driver &Responsibility...", () => SelectedCustomer(uid => PickDriver(uid, driverUID => SoldeLin.Drivers.Classes.FormManager.NewResponsibility(driverUID, null))));
             AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));
             AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
             AddMenuItem("A&gency Record", "&Open Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)));
@@ -252,9 +260,53 @@ namespace SoldeLin
         }
 
         /// <summary>
-        /// A list of the items' texts; OK or a double-click opens the chosen item's UID.
+        /// Lists the transaction kinds the policy offers (TransactionRights); the chosen kind opens a new transaction for its customer.
         /// </summary>
-        private static void PickFromList(string title, System.Collections.Generic.Dictionary<Guid, string> items, Action<Guid> open)
+        private static void NewPolicyTransaction(Entities.PoliciesView policy)
+        {
+            var rights = new System.Collections.Generic.Dictionary<Entities.Constants.PolicyTransactionType, Func<Entities.PoliciesView, bool>>
+            {
+                { Entities.Constants.PolicyTransactionType.Binder, SoldeLin.Policies.Classes.TransactionRights.AllowNewBinder },
+                { Entities.Constants.PolicyTransactionType.NewBusiness, SoldeLin.Policies.Classes.TransactionRights.AllowNewBusiness },
+                { Entities.Constants.PolicyTransactionType.Renewal, SoldeLin.Policies.Classes.TransactionRights.AllowRenewal },
+                { Entities.Constants.PolicyTransactionType.Reinstatement, SoldeLin.Policies.Classes.TransactionRights.AllowReinstate },
+                { Entities.Constants.PolicyTransactionType.Rewrite, SoldeLin.Policies.Classes.TransactionRights.AllowRewrite },
+                { Entities.Constants.PolicyTransactionType.Reissue, SoldeLin.Policies.Classes.TransactionRights.AllowReissue },
+                { Entities.Constants.PolicyTransactionType.PolicyChange, SoldeLin.Policies.Classes.TransactionRights.AllowEndorse },
+                { Entities.Constants.PolicyTransactionType.CancellationConfirmation, SoldeLin.Policies.Classes.TransactionRights.AllowCancelConfirmation },
+                { Entities.Constants.PolicyTransactionType.CancellationRequest, SoldeLin.Policies.Classes.TransactionRights.AllowCancelRequest },
+                { Entities.Constants.PolicyTransactionType.NonRenewal, SoldeLin.Policies.Classes.TransactionRights.AllowNonRenew },
+                { Entities.Constants.PolicyTransactionType.RemoveBinderStatus, SoldeLin.Policies.Classes.TransactionRights.AllowRemoveBinderStatus }
+            };
+            PickFromList("Transactions of " + policy.PolicyNumber, rights.Where(r => r.Value(policy)).ToDictionary(r => r.Key, r => r.Key.ToString()),
+                kind => SoldeLin.Policies.Classes.FormManager.NewTransaction(kind, policy.CustomerUID, null));
+        }
+
+        /// <summary>
+        /// The downloaded (AL3) policy transactions.
+        /// </summary>
+        private static void PickDownload(Action<Guid> open)
+        {
+            PickFromList("Policy Downloads", Proxies.ProxyManager.ThinDataServiceProxy.GetAL3Transactions().ToDictionary(t => t.UID,
+                t => string.Format("{0}  {1}  {2}  {3:MM/dd/yyyy}  {4:0.00}", t.PolicyNumber, t.TransactionType, t.CustomerName, t.EffectiveDate, t.Premium)), open);
+        }
+
+        private static void PickAlertToLink()
+        {
+            var alerts = Proxies.ProxyManager.ReportingServiceProxy.GetAlertHeadersViews(true, null);
+            PickFromList("Alerts", alerts.ToDictionary(a => a.UID, a => string.Format("{0:MM/dd/yyyy}  {1}  {2}  {3}", a.ImportStamp, a.AlertType, a.PolicyNumber, a.InsuredName)),
+                uid => SoldeLin.Policies.Classes.FormManager.LinkAlertToPolicy(uid, alerts.First(a => a.UID == uid).AlertTypeCode, UpdateManager.UpdateAlert));
+        }
+
+        private static void PickDriver(Guid customerUID, Action<Guid> open)
+        {
+            PickFromList("Drivers", Proxies.ProxyManager.ThinDataServiceProxy.GetDrivers(customerUID).ToDictionary(d => d.DriverUID, d => d.DisplayName), open);
+        }
+
+        /// <summary>
+        /// A list of the items' texts; OK or a double-click opens the chosen item's key.
+        /// </summary>
+        private static void PickFromList<T>(string title, System.Collections.Generic.Dictionary<T, string> items, Action<T> open)
         {
             using (var form = new Form { Text = title, Width = 500, Height = 320, StartPosition = FormStartPosition.CenterScreen })
             {
@@ -264,7 +316,7 @@ namespace SoldeLin
                 form.Controls.Add(list);
                 form.Controls.Add(ok);
                 form.AcceptButton = ok;
-                if (form.ShowDialog() == DialogResult.OK && list.SelectedValue is Guid uid)
+                if (form.ShowDialog() == DialogResult.OK && list.SelectedValue is T uid)
                     open(uid);
             }
         }

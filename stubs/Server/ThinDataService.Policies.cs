@@ -17,6 +17,8 @@ namespace Server
 
         public AL3Transaction GetAL3Transaction(Guid al3TransactionUID) => Db.QueryOne<AL3Transaction>("SELECT * FROM AL3Transaction WHERE UID = @p0", al3TransactionUID);
 
+        public List<AL3Transaction> GetAL3Transactions() => Db.Query<AL3Transaction>("SELECT * FROM AL3Transaction ORDER BY EffectiveDate DESC");
+
         /// <summary>
         /// A new policy built from a downloaded AL3 transaction: one term and one transaction of the download's type.
         /// </summary>
@@ -148,6 +150,8 @@ namespace Server
                 Db.Execute("INSERT OR REPLACE INTO PolicyTermProducer (PolicyTermUID, ProducerUID, SplitPercent, Rate, RateType, OverrideRate) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
                     term.UID, producer.ProducerUID, producer.SplitPercent, producer.Rate, producer.RateType, producer.OverrideRate);
             SavePolicyTermRisks(term);
+            foreach (AL3Transaction al3 in transaction.AL3Transactions)
+                Db.Execute("UPDATE AL3Transaction SET PolicyUID = @p1 WHERE UID = @p0", al3.UID, policy.UID);
             const string latestTerm = "FROM PolicyTerm WHERE PolicyUID = @p0 ORDER BY EffectiveDate DESC LIMIT 1";
             Db.Execute("UPDATE Policy SET EffectiveDate = (SELECT EffectiveDate " + latestTerm + "), ExpirationDate = (SELECT ExpirationDate " + latestTerm + ")," +
                 " FullTermPremium = (SELECT FullTermPremium " + latestTerm + ") WHERE UID = @p0", policy.UID);
