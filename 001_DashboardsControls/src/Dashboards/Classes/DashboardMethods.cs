@@ -293,7 +293,9 @@ namespace Dashboards.Classes
         {
             if (Globals.Visible)
             {
-                RefreshDashboard(section, value);
+                // Saves and messages report from their own threads (a policy save's, the message
+                // service's); the tiles are filled on the main window's thread.
+                Common.Methods.InvokeMethod(() => RefreshDashboard(section, value), SystemGlobals.MainForm);
             }
             else
             {
