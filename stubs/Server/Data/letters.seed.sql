@@ -4,9 +4,17 @@ INSERT OR REPLACE INTO Letter (UID, DisplayName, Description, CategoryUID, Datas
   '{\rtf1\ansi\deff0{\fonttbl{\f0\fnil Calibri;}}\f0\fs22 {\field{\*\fldinst {MERGEFIELD EntityName}}{\fldrslt {«EntityName»}}}\par {\field{\*\fldinst {MERGEFIELD City}}{\fldrslt {«City»}}}, {\field{\*\fldinst {MERGEFIELD State}}{\fldrslt {«State»}}}\par\par Thank you for your business.\par}',
   NULL, 0, 0);
 
--- Agency records as a letter dataset: their results, the dataset, a letter category and a report category for their merge templates.
+-- Agency records as a letter dataset: their results (joined to their search views; default grid columns), the dataset, a letter category and a report category for their merge templates.
 INSERT OR REPLACE INTO ReportDatasetCode (Code, Name, AlternativeName, SectionCode, Keyfield) VALUES
  ('ARRR', 'AgencyRecordResultReport', NULL, 'AREC', 'EntityUID');
+INSERT OR REPLACE INTO ReportTableLink (UID, ResultCode, TableCode, ResultField, TableField, InterTableCode, InterTableField, InterTableResultField) VALUES
+ ('7e4d0900-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'ARRR', 'ARSR', 'EntityUID', 'EntityUID', NULL, NULL, NULL),
+ ('7e4d0901-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'ARRR', 'ACNSR', 'EntityUID', 'EntityUID', NULL, NULL, NULL),
+ ('7e4d0902-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'ARRR', 'ENT', 'EntityUID', 'UID', NULL, NULL, NULL);
+INSERT OR REPLACE INTO ReportDisplayField (UID, ReportUID, DatasetCode, FieldName, AliasFieldName, SequenceNumber, DisplayInSearch, DistinctField, Locked) VALUES
+ ('3a7f1b20-4c5d-4e6f-9a0b-1c2d3e4f5a31', NULL, 'ARRR', 'EntityName', 'Name', 0, 1, 0, 0),
+ ('3a7f1b20-4c5d-4e6f-9a0b-1c2d3e4f5a32', NULL, 'ARRR', 'LastName', 'Contact', 1, 1, 0, 0),
+ ('3a7f1b20-4c5d-4e6f-9a0b-1c2d3e4f5a33', NULL, 'ARRR', 'MailingCity', 'City', 2, 1, 0, 0);
 INSERT OR REPLACE INTO ReportDataset (UID, DisplayName, SearchCode, ResultCode, EntityTypes, AvailableSections, RightsSection, Letter) VALUES
  ('6b1f4f6e-1c52-4d0a-9d1e-2a7c3e5b8f21', 'Agency Records', 'ARSR', 'ARRR', 'R', 'AREC', 'AgencyRecord', 1);
 INSERT OR REPLACE INTO LetterCategory (UID, ParentUID, DisplayName, DatasetCode) VALUES
