@@ -110,12 +110,15 @@ CREATE VIEW IF NOT EXISTS PolicyAlertSearchReport AS
 SELECT a.UID, a.PolicyUID, p.PolicyNumber, a.AlertType, a.AlertLOB, a.County, a.AlertDate, a.Resolved, p.AgencyUID AS PolicyAgencyUID, e.AgencyUID AS CustomerAgencyUID
 FROM PolicyAlert a JOIN Policy p ON p.UID = a.PolicyUID JOIN Entity e ON e.UID = p.EntityUID;
 
--- Result views
+-- Result views: each row with the letter fields (LetterResultReport) of its customer's primary contact, CSR and producer, and its agency's name
 CREATE VIEW IF NOT EXISTS CustomerResultReport AS
-SELECT UID, UID AS EntityUID, EntityName, EntityType, AgencyUID, City, State, Active FROM Entity WHERE EntityType <> 'Agency Record';
+SELECT e.UID, e.EntityName, e.EntityType, e.AgencyUID, e.City, e.State, e.Active, x.*, x.DateOfBirth AS DOB, x.CsrName AS CustomerCSRName,
+  x.ProducerName AS CustomerProducerName, a.DisplayName AS AgencyName
+FROM Entity e JOIN AuxiliaryPrimaryContactReportView x ON x.EntityUID = e.UID LEFT JOIN Agency a ON a.UID = e.AgencyUID WHERE e.EntityType <> 'Agency Record';
 CREATE VIEW IF NOT EXISTS PolicyResultReport AS
-SELECT p.UID, p.UID AS PolicyUID, p.EntityUID, e.EntityName, p.PolicyNumber, p.EffectiveDate, p.ExpirationDate, p.AgencyUID, p.Active AS PolicyActive
-FROM Policy p JOIN Entity e ON e.UID = p.EntityUID;
+SELECT p.UID, p.UID AS PolicyUID, e.EntityName, p.PolicyNumber, p.EffectiveDate, p.ExpirationDate, p.AgencyUID, p.Active AS PolicyActive, x.*,
+  x.DateOfBirth AS DOB, x.CsrName AS CustomerCSRName, x.ProducerName AS CustomerProducerName, a.DisplayName AS AgencyName
+FROM Policy p JOIN Entity e ON e.UID = p.EntityUID JOIN AuxiliaryPrimaryContactReportView x ON x.EntityUID = p.EntityUID LEFT JOIN Agency a ON a.UID = p.AgencyUID;
 
 -- Counts the customer filter's "Open Tasks" and "X Date" clauses test
 CREATE VIEW IF NOT EXISTS EntityTaskCountView AS SELECT e.UID AS EntityUID, (SELECT COUNT(*) FROM Task t WHERE t.EntityUID = e.UID AND t.Completed = 0) AS TaskCount FROM Entity e;

@@ -19,11 +19,11 @@ LEFT JOIN Contact s ON s.UID = (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.Enti
 LEFT JOIN [User] csr ON csr.UID = e.CSRUID
 LEFT JOIN Producer p ON p.UID = e.ProducerUID;
 
--- The agency record results (ARRR) that letters merge: each agency record with its primary contact's letter fields.
+-- The agency record results (ARRR) that letters merge: each agency record with its primary contact's letter fields and its agency's name.
 CREATE VIEW IF NOT EXISTS AgencyRecordResultReport AS
 SELECT e.UID, e.UID AS EntityUID, e.EntityName, e.AgencyUID, x.CompanyName, x.Salutation, x.FirstName, x.LastName, x.MI, x.Email, x.BusinessPhoneNumber,
   x.ResidentialPhoneNumber, x.MobilePhoneNumber, x.FaxPhoneNumber, x.DateOfBirth AS DOB, x.MailingStreet1, x.MailingStreet2, x.MailingCity, x.MailingState,
   x.MailingZip, x.PhysicalStreet1, x.PhysicalStreet2, x.PhysicalCity, x.PhysicalState, x.PhysicalZip, x.CsrName AS CustomerCSRName, x.CSREmail,
   x.ProducerName AS CustomerProducerName, x.SecondaryFirstName, x.SecondaryLastName, x.SecondarySalutation, x.SpouseEmailAddress, x.SpouseMI,
-  x.SpouseMobileNumber, x.SpouseDOB
-FROM Entity e LEFT JOIN AuxiliaryPrimaryContactReportView x ON x.EntityUID = e.UID WHERE e.EntityType = 'Agency Record';
+  x.SpouseMobileNumber, x.SpouseDOB, a.DisplayName AS AgencyName
+FROM Entity e LEFT JOIN AuxiliaryPrimaryContactReportView x ON x.EntityUID = e.UID LEFT JOIN Agency a ON a.UID = e.AgencyUID WHERE e.EntityType = 'Agency Record';
