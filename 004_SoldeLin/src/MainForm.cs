@@ -87,7 +87,7 @@ namespace SoldeLin
             AddMenuItem("&Reports", "&Favorite Reports", () => { });
             ((ToolStripMenuItem)FindMenu("&Reports").DropDownItems[2]).DropDownOpening += FavoriteReports_DropDownOpening;
             FavoriteReports_DropDownOpening(FindMenu("&Reports").DropDownItems[2], EventArgs.Empty);
-            AddMenuItem("&Reports", "&Letters", () => new Reports.Letters.Forms.LetterProcessingForm().Show());
+            AddMenuItem("&Reports", "&Letters", () => SelectedCustomer(uid => new Reports.Letters.Classes.LetterProcessor(Guid.Empty, uid, "CUST", "C").OpenLetter()));
             AddMenuItem("&Reports", "&Upload Letter...", () => Reports.Letters.Classes.LetterProcessor.UploadLetter(Guid.Empty));
             AddMenuItem("&Tools", "S&QL Console...", () => new Reports.Shared.Forms.SQLEditor().Show());
             AddMenuItem("&Tools", "&Prospect Import...", () => new SoldeLin.ProspectImporter.Forms.ProspectImporter().Show());
