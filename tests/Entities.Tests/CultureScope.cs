@@ -2,6 +2,10 @@ using System;
 using System.Globalization;
 using System.Threading;
 
+// One test at a time, as in the program's tests: Mono's test host crashed natively now and then
+// while several of these ran at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Entities.Tests
 {
     /// <summary>
