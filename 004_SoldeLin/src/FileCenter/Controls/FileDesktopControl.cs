@@ -19,6 +19,8 @@ namespace SoldeLin.FileCenter.Controls
         public FileDesktopControl()
         {
             InitializeComponent();
+            // Only a document has pages; an attachment (a TXT file) opens in its own program.
+            filesContextMenu.Opening += (s, e) => editPagesMenuItem.Enabled = SelectedFile()?.IsDocument == true;
         }
 
         public Guid EntityUID { get; private set; }
