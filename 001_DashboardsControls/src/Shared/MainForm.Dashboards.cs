@@ -73,6 +73,7 @@ namespace SoldeLin
             AddDashboardManager(new CustomerCreditsManager(DashboardGlobals.CustomerCreditsMaximizedControl, DashboardGlobals.CustomerCreditsPreviewControl));
             AddDashboardManager(new UserGroupManager(null, DashboardGlobals.UserGroupPreviewControl));
             AddDashboardManager(new PartnerManager(null, DashboardGlobals.PartnerPreviewControl));
+            AddDashboardManager(new Dashboards.Controls.IVANS_Exchange.IvansExchangeManager(null, new Dashboards.Controls.IVANS_Exchange.IvansExchangePreviewControl()));
         }
 
         private static void AddDashboardManager(BaseDashboardManager manager)
