@@ -64,6 +64,7 @@ namespace SoldeLin.Tests
             ReportGridControl grid = Field<ReportGridControl>(form, "reportGridControl1");
             Assert.True(grid.RecordCount > 0);
             Assert.All((List<CustomerResultReport>)grid.DataSource, r => Assert.StartsWith("Spring", r.City));
+            Assert.All((List<CustomerResultReport>)grid.DataSource, r => Assert.Equal("Main Street Insurance", r.AgencyName));
 
             bool previewed = false;
             // Mono's preview says "No printers are installed" in a message box on a machine without
@@ -169,6 +170,30 @@ namespace SoldeLin.Tests
             Call(form, "ClearButtonItem_ItemClick", null, null);
 
             Assert.Equal(0, Field<ReportGridControl>(form, "reportGridControl1").RecordCount);
+        }
+
+        [Fact]
+        public void AgencyRecordSearchFindsTheCurrentRecord()
+        {
+            Guid greatLakesUID = Guid.Parse("a1000000-0000-4000-8000-000000000002");
+            SearchForm form = new SearchForm();
+            form.Open("AREC", null, greatLakesUID);
+            FilterControl2 panel = Field<FilterControl2>(form, "filterControl1");
+            object city = FilterMethods.GetBaseFilterControls(panel.CurrentFilterPageControl.SimpleFilterControl).First(c => Field<string>(c, "_description") == "City");
+            Field<TextEdit>(city, "trimEdit1").Text = "Chicago";
+            Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+            Assert.Equal(new List<Guid> { greatLakesUID }, Field<ReportGridControl>(form, "reportGridControl1").EntityUIDList);
+        }
+
+        [Fact]
+        public void ReportBuilderOpensWithTheSelectedReportLoaded()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+
+            Assert.Equal(Field<ReportSelectionControl>(form, "reportSelectionControl1").SelectedReport.DisplayName,
+                Field<DevExpress.XtraBars.BarStaticItem>(form, "nameBarStaticItem").Caption);
         }
 
         [Fact]

@@ -115,6 +115,10 @@ namespace Reports.Main.Forms
 				this.letterBarCheckItem.Visibility = (user.Profile.ReportRights.AllowExport) ? BarItemVisibility.Always : BarItemVisibility.Never;
 
 				this.findBarCheckItem.Checked = true;
+
+				// Called by hand, as in RunReport, so the report the control selected while the
+				// handler was blocked is loaded (clicking it again changes no selection).
+				this.reportSelectionControl1_ReportSelected(null, null);
 			}
 
 			this.Show();
