@@ -20,6 +20,18 @@ namespace DevExpress.XtraEditors
         public SpinEdit(RepositoryItemSpinEdit properties) : base(properties)
         {
             base.EditValue = 0m;
+            DataBindings.CollectionChanged += (s, e) => { if (e.Action == System.ComponentModel.CollectionChangeAction.Add) WholeNumbers((Binding)e.Element); };
+        }
+
+        /// <summary>Bound to a whole-number field (int?, short...), the box shows no decimals and hands the field its own type (a binding does not convert the decimal).</summary>
+        private void WholeNumbers(Binding binding)
+        {
+            Type type = binding.DataSource?.GetType().GetProperty(binding.BindingMemberInfo.BindingField)?.PropertyType;
+            type = type == null ? null : Nullable.GetUnderlyingType(type) ?? type;
+            if (type == null || !type.IsPrimitive)
+                return;
+            Properties.IsFloatValue = false;
+            binding.Parse += (s, e) => { if (e.Value is decimal) e.Value = Convert.ChangeType(e.Value, type, CultureInfo.CurrentCulture); };
         }
 
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
