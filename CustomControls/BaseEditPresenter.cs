@@ -39,6 +39,7 @@ namespace CustomControls
         public IBaseEditView View
         {
             get { return _view; }
+            set { _view = value; }
         }
 
         public bool HasView

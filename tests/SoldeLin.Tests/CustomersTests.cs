@@ -12,11 +12,14 @@ using SoldeLin.Activities.Controls;
 using SoldeLin.AgencyRecords.Controls;
 using SoldeLin.AgencyRecords.Forms;
 using SoldeLin.Contacts.Controls;
+using SoldeLin.Contacts.Forms;
 using SoldeLin.Core.Shared;
 using SoldeLin.Customers.Controls;
 using SoldeLin.Customers.Forms;
 using SoldeLin.Entity.Forms;
 using SoldeLin.Mapping.Classes;
+using SoldeLin.Policies.Forms;
+using SoldeLin.Risks.Forms;
 using SystemShared;
 using Xunit;
 
@@ -275,6 +278,57 @@ namespace SoldeLin.Tests
                 var popOut = UpdateManager.FMC.GetFormsOfType<EntityPopoutForm>().Except(opened).Single();
                 Assert.StartsWith("Robert Miller", popOut.Text);
                 popOut.Close();
+            }
+        }
+
+        [Fact]
+        public void A_contact_is_made_in_the_contact_window_refused_without_a_last_name_and_edited_on_reopening()
+        {
+            var before = UpdateManager.FMC.GetFormsOfType<ContactEditForm>();
+            Guid uid = SoldeLin.Contacts.Classes.FormManager.NewContact(Bank, null);
+            ContactEditForm form = UpdateManager.FMC.GetFormsOfType<ContactEditForm>().Except(before).Single();
+            Reach.Field<TextEdit>(form, "firstNameTextEdit").EditValue = "Nora";
+            Reach.Call(form, "SaveClick", null, null);
+            Assert.False(form.IsDisposed);
+            Assert.Null(Thin.GetContact(uid));
+
+            Reach.Field<TextEdit>(form, "lastNameTextEdit").EditValue = "Quill";
+            Reach.Call(form, "SaveClick", null, null);
+            Assert.True(form.IsDisposed);
+
+            SoldeLin.Contacts.Classes.FormManager.EditContact(uid, null);
+            form = UpdateManager.FMC.GetFormsOfType<ContactEditForm>().Except(before).Single();
+            Assert.Equal("Nora", Reach.Field<TextEdit>(form, "firstNameTextEdit").EditValue);
+            Reach.Field<TextEdit>(form, "mobilePhoneTextEdit").EditValue = "(217) 555-0177";
+            Reach.Call(form, "SaveClick", null, null);
+            Assert.True(form.IsDisposed);
+            Assert.Equal("(217) 555-0177", Thin.GetContact(uid).MobilePhoneNumber);
+        }
+
+        [Fact]
+        public void A_new_location_from_the_vehicle_window_is_saved_and_becomes_the_vehicles_location()
+        {
+            using (var policyForm = new PolicyEditForm())
+            using (var form = new VehicleEditForm())
+            {
+                policyForm.Edit(Guid.Parse("d1000000-0000-4000-8000-000000000001"));
+                form.New(policyForm.PolicyEditPresenter.Transaction.PolicyTerm, null, "5VEH");
+                using (DialogCloser.MessageBoxes())
+                using (new DialogCloser(f => f is AddressEditForm, f =>
+                {
+                    Reach.Field<LookUpEdit>(f, "typeLookUpEdit").EditValue = "GARG";
+                    foreach (var field in new[] { "street1TextEdit=88 Oak Ave", "cityTextEdit=Springfield", "stateTextEdit=IL", "zipTextEdit=62704" })
+                        Reach.Field<TextEdit>(f, field.Split('=')[0]).EditValue = field.Split('=')[1];
+                    Reach.Call(f, "SaveClick", null, null);
+                    if (f.DialogResult == DialogResult.None)
+                        f.Close();
+                }))
+                {
+                    Reach.Call(form, "NewLocation");
+                }
+
+                Guid? location = ((Entities.Risks.Risk)form.Presenter.Entity).LocationUID;
+                Assert.Equal("GARG", Thin.GetAddress(location.Value).AddressType);
             }
         }
 

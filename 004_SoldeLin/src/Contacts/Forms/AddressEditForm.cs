@@ -26,6 +26,7 @@ namespace SoldeLin.Contacts.Forms
                 typeLookUpEdit.Properties.ValueMember = "Code";
                 Presenter = new BaseEditPresenter
                 {
+                    View = this,
                     NewMethod = customerUID => ProxyManager.ThinDataServiceProxy.NewAddress(customerUID),
                     SaveMethod = address => ProxyManager.ThinDataServiceProxy.SaveAddress((Address)address)
                 };

@@ -24,6 +24,7 @@ namespace SoldeLin.Contacts.Forms
             {
                 Presenter = new BaseEditPresenter
                 {
+                    View = this,
                     NewMethod = entityUID => ProxyManager.ThinDataServiceProxy.NewContact(entityUID),
                     SelectMethod = uid => ProxyManager.ThinDataServiceProxy.GetContact(uid),
                     SaveMethod = contact => ProxyManager.ThinDataServiceProxy.SaveContact((Contact)contact),
