@@ -162,8 +162,17 @@ namespace Server
 
         public Contact GetContact(Guid contactUID) => Db.QueryOne<Contact>("SELECT * FROM Contact WHERE UID = @p0", contactUID);
 
+        /// <summary>
+        /// Phones and e-mail that come as lists (an imported prospect's; phone types B, R, M, F) are kept in the row's own columns.
+        /// </summary>
         public void SaveContact(Contact contact)
         {
+            Func<string, string> phone = type => contact.PhoneNumbers.FirstOrDefault(p => p.PhoneType == type)?.PhoneNumber1;
+            contact.BusinessPhoneNumber = contact.BusinessPhoneNumber ?? phone("B");
+            contact.ResidentialPhoneNumber = contact.ResidentialPhoneNumber ?? phone("R");
+            contact.MobilePhoneNumber = contact.MobilePhoneNumber ?? phone("M");
+            contact.FaxPhoneNumber = contact.FaxPhoneNumber ?? phone("F");
+            contact.Email = contact.Email ?? contact.EmailAddresses.FirstOrDefault()?.Email;
             Db.Save("Contact", contact);
             Db.Execute("UPDATE Contact SET State = COALESCE(LocationState, BillingState) WHERE UID = @p0", contact.UID);
         }

@@ -83,8 +83,8 @@ namespace SoldeLin.Tests
         private static string CsvFile(string tag)
         {
             string path = Path.Combine(Path.GetTempPath(), "prospects-" + tag + ".csv");
-            File.WriteAllText(path, "Name,Address,Notes\r\n\"Doe" + tag + ", John A\",12 Elm St Springfield IL 62701,Met at the fair\r\n" +
-                "\"Roe" + tag + ", Jane\",\"400 Oak Ave, Peoria, IL 61602\",\r\n");
+            File.WriteAllText(path, "Name,Address,Notes,Phone,Email\r\n\"Doe" + tag + ", John A\",12 Elm St Springfield IL 62701,Met at the fair,(217) 555-0150,jd@example.com\r\n" +
+                "\"Roe" + tag + ", Jane\",\"400 Oak Ave, Peoria, IL 61602\",,,\r\n");
             return path;
         }
 
@@ -125,6 +125,8 @@ namespace SoldeLin.Tests
             Map(form, "Name", "DisplayName", "LFM");
             Map(form, "Address", "Full Address");
             Map(form, "Notes", "Append to Note");
+            Map(form, "Phone", "MobilePhone");
+            Map(form, "Email", "EmailAddress");
         }
 
         private static void WaitFor(Func<bool> done)
@@ -162,6 +164,8 @@ namespace SoldeLin.Tests
             Assert.Equal("12 Elm St", john.PrimaryContact.BillingStreet1);
             Assert.Equal("Springfield", john.PrimaryContact.BillingCity);
             Assert.Equal("62701", john.PrimaryContact.BillingZip);
+            Assert.Equal("(217) 555-0150", john.PrimaryContact.MobilePhoneNumber);
+            Assert.Equal("jd@example.com", john.PrimaryContact.Email);
             Assert.Contains("Met at the fair", ProxyManager.ThinDataServiceProxy.GetNoteHeadersViews(john.UID).Single().Text);
             Customer jane = ProxyManager.ThinDataServiceProxy.GetCustomer(keys.Select(k => k.NewID).Single(uid => uid != john.UID));
             Assert.Equal("Peoria", jane.PrimaryContact.BillingCity);
