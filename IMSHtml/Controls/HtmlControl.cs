@@ -16,7 +16,7 @@ namespace IMSHtml.Controls
 {
     /// <summary>
     /// A browser that shows an HTML template filled from a data source. A field is written
-    /// {{Name}} or {{Name.SubName}} and is replaced by the property value, HTML-encoded;
+    /// {{Name}} or {{Name.SubName}} (of a list: of its first item) and is replaced by the property value, HTML-encoded;
     /// {{{Name}}} inserts the value as it is, for properties that already hold HTML. A list value is
     /// written as a table with a row per item and a column per simple property.
     /// </summary>
@@ -154,7 +154,7 @@ namespace IMSHtml.Controls
 
         /// <summary>
         /// False when a property on the path does not exist. A null object part-way gives a null
-        /// value.
+        /// value; a list part-way stands for its first item.
         /// </summary>
         private static bool TryGetValue(object source, string path, out object value)
         {
@@ -162,6 +162,8 @@ namespace IMSHtml.Controls
 
             foreach (string name in path.Split('.'))
             {
+                if (value is IEnumerable && !(value is string))
+                    value = ((IEnumerable)value).Cast<object>().FirstOrDefault();
                 if (value == null)
                     return true;
 

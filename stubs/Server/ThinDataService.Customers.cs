@@ -149,7 +149,15 @@ namespace Server
             return summary;
         }
 
-        public ContactSummaryView GetContactSummary(Guid contactUID) => Db.QueryOne<ContactSummaryView>("SELECT * FROM ContactSummaryView WHERE UID = @p0", contactUID);
+        /// <summary>
+        /// The contact with its customer or agency record, whose name its summary shows.
+        /// </summary>
+        public ContactSummaryView GetContactSummary(Guid contactUID)
+        {
+            ContactSummaryView contact = Db.QueryOne<ContactSummaryView>("SELECT * FROM ContactSummaryView WHERE UID = @p0", contactUID);
+            contact?.EntitySummaryView.Add(Db.QueryOne<EntitySummaryView>("SELECT * FROM EntitySummaryView WHERE UID = @p0", contact.EntityUID));
+            return contact;
+        }
 
         public List<ContactSummaryView> GetContactSummaries(Guid entityUID) =>
             Db.Query<ContactSummaryView>("SELECT * FROM ContactSummaryView WHERE EntityUID = @p0 ORDER BY NameFormatted", entityUID);

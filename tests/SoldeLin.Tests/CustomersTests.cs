@@ -270,8 +270,7 @@ namespace SoldeLin.Tests
                 display.Display(RobertContact);
                 UpdateManager.CloseWaitForm();
                 string html = Reach.Field<HtmlControl>(display, "htmlDisplayControl1").DocumentText;
-                Assert.Contains("Robert Miller", html);
-                Assert.Contains("entity:" + Robert, html);
+                Assert.Contains("entity:" + Robert + "\">Robert Miller</a>", html);
 
                 var opened = UpdateManager.FMC.GetFormsOfType<EntityPopoutForm>();
                 Reach.Call(display, "HyperlinkActions", "entity", Robert.ToString());
