@@ -50,7 +50,7 @@ table.list th, table.list td { border: 1px solid #ddd; padding: 2px 6px; text-al
 <tr><td class=""label"">Phone</td><td>{{PrimaryPhoneNumber}}</td></tr>
 <tr><td class=""label"">Email</td><td><a href=""email:{{ContactSummaryView.Email}}"">{{ContactSummaryView.Email}}</a></td></tr>
 <tr><td class=""label"">Address</td><td>{{ContactSummaryView.LocationStreet1}}<br>{{ContactSummaryView.LocationCity}}, {{ContactSummaryView.LocationState}} {{ContactSummaryView.LocationZip}}</td></tr>
-<tr><td class=""label"">Tags</td><td>{{FormattedTags}}</td></tr>
+<tr><td class=""label"">Tags</td><td>{{{FormattedTags}}}</td></tr>
 </table>
 <h2>Comments</h2>
 <p>{{Comments}}</p>

@@ -247,6 +247,7 @@ namespace SoldeLin.Tests
                 string html = Reach.Field<HtmlControl>(display, "htmlDisplayControl1").DocumentText;
                 Assert.Contains("First Prairie Bank", html);
                 Assert.Contains("email:losspayee@firstprairie.example", html);
+                Assert.Contains("<td><div class=\"tag\">Mortgagee</div></td>", html);
                 Assert.Equal(8, Reach.Field<DevExpress.XtraBars.PopupMenu>(desktop, "mapMenu").ItemLinks.Count);
                 UpdateManager.SummaryBars.Remove(bar);
             }
