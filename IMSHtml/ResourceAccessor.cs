@@ -3,7 +3,7 @@ namespace IMSHtml
     /// <summary>
     /// The HTML templates of the summary displays, filled by Controls.HtmlControl: {{Name}} is a
     /// property of the displayed record (encoded), {{{Name}}} one that already holds HTML. Links
-    /// are written code:value (email:, entity:, policy:, exdate:, nav:...) and handled by the
+    /// are written code:value (email:, sms:, ringout:, entity:, policy:, exdate:, nav:...) and handled by the
     /// display that shows them.
     /// </summary>
     public static class ResourceAccessor
@@ -24,10 +24,10 @@ table.list th, table.list td { border: 1px solid #ddd; padding: 2px 6px; text-al
 <table>
 <tr><td class=""label"">Customer</td><td><a href=""entity:{{EntityUID}}"">{{EntitySummaryView.DisplayName}}</a></td></tr>
 <tr><td class=""label"">Email</td><td><a href=""email:{{Email}}"">{{Email}}</a></td></tr>
-<tr><td class=""label"">Primary Phone</td><td>{{PrimaryPhoneNumber}}</td></tr>
-<tr><td class=""label"">Residential</td><td>{{ResidentialPhoneNumber}}</td></tr>
-<tr><td class=""label"">Business</td><td>{{BusinessPhoneNumber}}</td></tr>
-<tr><td class=""label"">Mobile</td><td><a href=""sms:{{MobilePhoneNumber}}"">{{MobilePhoneNumber}}</a></td></tr>
+<tr><td class=""label"">Primary Phone</td><td><a href=""ringout:{{PrimaryPhoneNumber}}"">{{PrimaryPhoneNumber}}</a></td></tr>
+<tr><td class=""label"">Residential</td><td><a href=""ringout:{{ResidentialPhoneNumber}}"">{{ResidentialPhoneNumber}}</a></td></tr>
+<tr><td class=""label"">Business</td><td><a href=""ringout:{{BusinessPhoneNumber}}"">{{BusinessPhoneNumber}}</a></td></tr>
+<tr><td class=""label"">Mobile</td><td><a href=""ringout:{{MobilePhoneNumber}}"">{{MobilePhoneNumber}}</a> <a href=""sms:{{MobilePhoneNumber}}"">Text</a></td></tr>
 <tr><td class=""label"">Fax</td><td>{{FaxPhoneNumber}}</td></tr>
 <tr><td class=""label"">Mailing Address</td><td>{{BillingStreet1}} {{BillingStreet2}}<br>{{BillingCity}}, {{BillingState}} {{BillingZip}}</td></tr>
 <tr><td class=""label"">Physical Address</td><td>{{LocationStreet1}} {{LocationStreet2}}<br>{{LocationCity}}, {{LocationState}} {{LocationZip}}</td></tr>
@@ -47,7 +47,7 @@ table.list th, table.list td { border: 1px solid #ddd; padding: 2px 6px; text-al
 <tr><td class=""label"">Status</td><td>{{ActiveStatus}} {{FormattedInactiveDate}} {{InactiveReason}}</td></tr>
 <tr><td class=""label"">Agency</td><td>{{AgencyDisplayName}}</td></tr>
 <tr><td class=""label"">Contact</td><td>{{FormattedSalutation}} {{PrimaryContactNameFormatted}}</td></tr>
-<tr><td class=""label"">Phone</td><td>{{PrimaryPhoneNumber}}</td></tr>
+<tr><td class=""label"">Phone</td><td><a href=""ringout:{{PrimaryPhoneNumber}}"">{{PrimaryPhoneNumber}}</a></td></tr>
 <tr><td class=""label"">Email</td><td><a href=""email:{{ContactSummaryView.Email}}"">{{ContactSummaryView.Email}}</a></td></tr>
 <tr><td class=""label"">Address</td><td>{{ContactSummaryView.LocationStreet1}}<br>{{ContactSummaryView.LocationCity}}, {{ContactSummaryView.LocationState}} {{ContactSummaryView.LocationZip}}</td></tr>
 <tr><td class=""label"">Tags</td><td>{{{FormattedTags}}}</td></tr>

@@ -28,6 +28,7 @@ namespace SoldeLin
             UpdateManager.TasksInScheduler = taskFilterControl.TaskGrid;
             UpdateManager.ActionRequired = new DevExpress.XtraLayout.LayoutControlGroup();
             UpdateManager.AppointmentDesktop = appointmentDesktopControl;
+            UpdateManager.CloudPhoneSystem = new CloudPhoneSystems.PlainPhoneSystem();
             RegisterMessageHandlers();
             BuildScreenMenus();
         }

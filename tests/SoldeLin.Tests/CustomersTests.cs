@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -18,6 +19,7 @@ using SoldeLin.Customers.Controls;
 using SoldeLin.Customers.Forms;
 using SoldeLin.Entity.Forms;
 using SoldeLin.Mapping.Classes;
+using SoldeLin.Notes.Forms;
 using SoldeLin.Policies.Forms;
 using SoldeLin.Risks.Forms;
 using SystemShared;
@@ -278,6 +280,27 @@ namespace SoldeLin.Tests
                 var popOut = UpdateManager.FMC.GetFormsOfType<EntityPopoutForm>().Except(opened).Single();
                 Assert.StartsWith("Robert Miller", popOut.Text);
                 popOut.Close();
+            }
+        }
+
+        [Fact]
+        public void The_contact_summarys_phone_link_dials_through_the_phone_system_and_its_mobile_has_a_text_link()
+        {
+            using (var display = new ContactDisplayControl())
+            {
+                display.Display(RobertContact);
+                UpdateManager.CloseWaitForm();
+                string html = Reach.Field<HtmlControl>(display, "htmlDisplayControl1").DocumentText;
+                Assert.Contains("href=\"sms:(217) 555-0112\"", html);
+
+                // The display's browser splits a followed link's address at its colons: code, then number.
+                string[] link = new Uri(Regex.Match(html, "href=\"(ringout:[^\"]+)\"").Groups[1].Value).AbsoluteUri.Split(':');
+                NoteEditForm note = NotesTests.OpenNote(() => { Reach.Call(display, "HyperlinkActions", link.First(), link.Last()); return true; });
+                Assert.Equal(Robert, ((NoteHeader)note.Entity).CallData.EntityUID);
+                using (DialogCloser.MessageBoxes())
+                {
+                    note.Close();
+                }
             }
         }
 

@@ -13,10 +13,12 @@ namespace SoldeLin.CloudPhoneSystems
     {
         /// <summary>
         /// Calls the number for the signed-in user; the call belongs to the one entity whose
-        /// contact has that number, if there is exactly one.
+        /// contact has that number, if there is exactly one. A number from a display's link has
+        /// its spaces as "%20".
         /// </summary>
         public void RingOut(string phoneNumber)
         {
+            phoneNumber = phoneNumber.RemovePhoneFormatting();
             var entities = ProxyManager.ThinDataServiceProxy.FindEntitiesByPhone(phoneNumber);
             var callData = new CallData
             {
