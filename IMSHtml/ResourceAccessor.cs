@@ -27,7 +27,7 @@ table.list th, table.list td { border: 1px solid #ddd; padding: 2px 6px; text-al
 <tr><td class=""label"">Primary Phone</td><td><a href=""ringout:{{PrimaryPhoneNumber}}"">{{PrimaryPhoneNumber}}</a></td></tr>
 <tr><td class=""label"">Residential</td><td><a href=""ringout:{{ResidentialPhoneNumber}}"">{{ResidentialPhoneNumber}}</a></td></tr>
 <tr><td class=""label"">Business</td><td><a href=""ringout:{{BusinessPhoneNumber}}"">{{BusinessPhoneNumber}}</a></td></tr>
-<tr><td class=""label"">Mobile</td><td><a href=""ringout:{{MobilePhoneNumber}}"">{{MobilePhoneNumber}}</a> <a href=""sms:{{MobilePhoneNumber}}"">Text</a></td></tr>
+<tr><td class=""label"">Mobile</td><td><a href=""sms:{{MobilePhoneNumber}}"">{{MobilePhoneNumber}}</a></td></tr>
 <tr><td class=""label"">Fax</td><td>{{FaxPhoneNumber}}</td></tr>
 <tr><td class=""label"">Mailing Address</td><td>{{BillingStreet1}} {{BillingStreet2}}<br>{{BillingCity}}, {{BillingState}} {{BillingZip}}</td></tr>
 <tr><td class=""label"">Physical Address</td><td>{{LocationStreet1}} {{LocationStreet2}}<br>{{LocationCity}}, {{LocationState}} {{LocationZip}}</td></tr>
