@@ -207,6 +207,8 @@ namespace SoldeLin.Tests
 
             GridForm grid = Application.OpenForms.OfType<GridForm>().Single();
             Assert.True(grid.RecordCount > 0);
+            var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(Field<ReportGridControl>(grid, "reportGridControl1"), "gridView");
+            Assert.Equal(new[] { "EntityName", "State" }, view.VisibleColumns.Select(c => c.FieldName));
         }
 
         [Fact]

@@ -47,14 +47,9 @@ namespace Reports.Shared.Controls
         public void SetupControl(string datasetCode, Report report, List<string> fieldsList)
         {
             _fieldsList = fieldsList;
-            // The dataset differs from the one loaded last, so the stock fields for the new
-            // dataset are loaded instead of the report's saved ones.
-            if (_datasetCode != datasetCode)
-            {
-                _fieldItems = null;
-                SetupControl(datasetCode, DatasourceMethods.GetDisplayFields(datasetCode, false, true), fieldsList);
-            }
-            else if (_datasetCode != UtilityMethods.GetCategory(report.CategoryUID.GetValueOrDefault()).ResultCode)
+            // The category's result dataset loads the report's saved fields (the category's stock
+            // fields when it has none saved); any other dataset loads its own stock fields.
+            if (datasetCode == UtilityMethods.GetCategory(report.CategoryUID.GetValueOrDefault()).ResultCode)
             {
                 SetupControl(datasetCode, DatasourceMethods.GetDisplayFields(report.UID, report.CategoryUID), fieldsList);
             }
