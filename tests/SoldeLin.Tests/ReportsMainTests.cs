@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Common;
+using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using Proxies;
 using ReportEntities.Classes;
@@ -13,6 +14,7 @@ using ReportEntities.Reports;
 using ReportEntities.ReportViews;
 using Reports.Filters.Classes;
 using Reports.Filters.Controls;
+using Reports.Filters.Controls.Page;
 using Reports.Main.Forms;
 using Reports.Shared.Classes;
 using Reports.Shared.Controls;
@@ -252,6 +254,42 @@ namespace SoldeLin.Tests
             Call(form, "deleteBarButtonItem_ItemClick", null, null);
 
             Assert.Null(ProxyManager.ReportingServiceProxy.ReturnReport(saved.UID));
+        }
+
+        [Fact]
+        public void ReportBuilderRunsATaskReportSavedFromACustomerReport()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            string name = "Tasks " + Guid.NewGuid().ToString("N");
+            Answer<FieldSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            Answer<SaveReportForm>(f =>
+            {
+                Field<TextBox>(f, "nameTextBox").Text = name;
+                ComboBox category = Field<ComboBox>(f, "categoryComboBox");
+                category.SelectedItem = category.Items.Cast<ReportCategory>().Single(c => c.DisplayName == "Tasks");
+                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
+            });
+            Call(form, "saveAsBarButtonItem_ItemClick", null, null);
+
+            // The customer filter saved with it has no tab in the Tasks category: the task tab shows.
+            FilterControl2 panel = Field<FilterControl2>(form, "filterControl21");
+            Assert.IsType<TaskFilterPageControl>(panel.CurrentFilterPageControl);
+            panel.CurrentFilterPageControl.AdvancedFilterControl.FilterCriteria =
+                new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("Description"), new OperandValue("homeowners"));
+            Answer<FieldSelectionForm>(f =>
+            {
+                ListBox available = Field<ListBox>(f, "availableListBox");
+                available.SelectedItem = available.Items.Cast<Entities.Item>().Single(i => i.Value.ToString() == "Description");
+                Call(f, "addButton_Click", null, EventArgs.Empty);
+                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
+            });
+            Call(form, "filterControl21_FindButtonBarItemClicked", null, EventArgs.Empty);
+
+            var rows = (List<TaskSearchReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource;
+            Assert.Equal(new[] { "Call back about the homeowners quote" }, rows.Select(r => r.Description));
+            DatasourceMethods.DeleteReport(ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name).UID);
         }
 
         [Fact]

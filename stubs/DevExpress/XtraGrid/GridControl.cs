@@ -282,7 +282,8 @@ namespace DevExpress.XtraGrid
                 _grid.MultiSelect = grid != null && grid.OptionsSelection.MultiSelect && !selector;
                 if (grid != null && grid.OptionsView.EnableAppearanceOddRow && !grid.Appearance.OddRow.BackColor.IsEmpty)
                     _grid.AlternatingRowsDefaultCellStyle.BackColor = grid.Appearance.OddRow.BackColor;
-                _grid.RowCount = view.RowCount;
+                // With every column hidden the grid shows no rows, as DevExpress does (a DataGridView takes no rows without columns).
+                _grid.RowCount = _grid.Columns.Count == 0 ? 0 : view.RowCount;
                 _grid.ClearSelection();
             }
             finally { _showing = false; }

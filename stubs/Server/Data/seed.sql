@@ -169,7 +169,7 @@ INSERT INTO ReportCategory (UID, ParentUID, DisplayName, ResultCode, AvailableAr
  ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e01', NULL, 'Customers', 'CUSRR', 'R', 'RS', 'CISR', 'Customer'),
  ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e02', NULL, 'Contacts', 'CONSR', 'S', 'S', 'CONSR', 'Customer'),
  ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e03', NULL, 'Policies', 'POLRR', 'R', 'RS', 'POLSR', 'Policy'),
- ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e04', NULL, 'Tasks', 'TSKSR', 'R', 'RS', 'TSKSR', NULL),
+ ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e04', NULL, 'Tasks', 'TSKRR', 'R', 'RS', 'TSKSR', NULL),
  ('c41d8e0a-6f27-4b3c-9e15-8a7b6c5d4e05', NULL, 'Notes', 'NOTSR', 'S', 'S', 'NOTSR', 'Note');
 
 INSERT INTO LetterCategory (UID, ParentUID, DisplayName, DatasetCode) VALUES

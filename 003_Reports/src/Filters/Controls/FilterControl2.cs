@@ -662,15 +662,15 @@ namespace Reports.Filters.Controls
         }
 
         /// <summary>
-        /// Pages used by the report, through its pieces or required fields, are set up. With no
-        /// report, every page is set up. Unused pages that still hold criteria are cleared so stale
-        /// values do not reach the query.
+        /// Pages used by the report, through its pieces or required fields in a section its
+        /// category offers, are set up. With no report, every page is set up. Unused pages that
+        /// still hold criteria are cleared so stale values do not reach the query.
         /// </summary>
         private void SetUpControls()
         {
             foreach(BaseFilterPageControl control in FilterMethods.GetFilterPageControls(this))
             {
-                if(_report == null || _report.ReportPieces.Any(r=> r.Section == control.Section) || _report.ReportRequiredFields.Any(r => r.Section == control.Section))
+                if(_report == null || _reportCategory.AvailableSections.Contains(control.Section) && (_report.ReportPieces.Any(r=> r.Section == control.Section) || _report.ReportRequiredFields.Any(r => r.Section == control.Section)))
                 {
                     control.SetupControl(_activeFilters, _report, _isSearch);
                 }
