@@ -1,4 +1,4 @@
-// Stand-in for the missing server: a user with the user's rights profile and agencies.
+// Stand-in for the missing server: a user with the user's rights profile, agencies and file center folders.
 using System;
 using Entities;
 
@@ -20,6 +20,7 @@ namespace Server
             user.Profile.PolicyRights = Db.QueryOne<PolicyRights>("SELECT * FROM PolicyRights WHERE UserUID = @p0", userUID) ?? new PolicyRights();
             foreach (Agency agency in Db.Query<Agency>("SELECT a.* FROM Agency a JOIN UserAgency ua ON ua.AgencyUID = a.UID WHERE ua.UserUID = @p0", userUID))
                 user.Agencies.Add(agency);
+            user.UserFolders = Db.Query<UserFolder>("SELECT * FROM UserFolder WHERE UserUID = @p0", userUID);
             foreach (Entities.Quotes.UserRater userRater in Db.Query<Entities.Quotes.UserRater>("SELECT * FROM UserRater WHERE UserUID = @p0", userUID))
             {
                 userRater.Rater = Db.QueryOne<Entities.Quotes.Rater>("SELECT * FROM Rater WHERE Code = @p0", userRater.RaterCode);

@@ -162,6 +162,18 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SearchScreenFindsAFileInTheUsersFolders()
+        {
+            SearchForm form = new SearchForm();
+            form.Open("FILE", null, null);
+            FilterControl2 panel = Field<FilterControl2>(form, "filterControl1");
+            Field<TextEdit>(FilterMethods.GetBaseFilterControls(panel.CurrentFilterPageControl.SimpleFilterControl)[0], "trimEdit1").Text = "Driver";
+            Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "Driver list" }, ((List<FileResultReport>)Field<ReportGridControl>(form, "reportGridControl1").DataSource).Select(r => r.Description));
+        }
+
+        [Fact]
         public void SearchScreenClearEmptiesTheResults()
         {
             SearchForm form = new SearchForm();

@@ -24,5 +24,5 @@ CREATE VIEW IF NOT EXISTS ReportFavoritesView AS
 SELECT f.UID, f.UserUID, f.ReportUID, IFNULL(r.DisplayName, r.Name) AS DisplayName, r.CategoryUID, f.Sequence FROM ReportFavorite f JOIN Report r ON r.UID = f.ReportUID;
 -- Result views of the search screen's file section
 CREATE VIEW IF NOT EXISTS FileResultReport AS
-SELECT f.UID, f.EntityUID, e.EntityName, e.AgencyUID, f.Description AS FileName, f.Description, d.DisplayName AS FolderName, f.EntryStamp
+SELECT f.UID, f.EntityUID, e.EntityName, e.AgencyUID, f.Description AS FileName, f.Description, f.FolderUID, d.DisplayName AS FolderName, f.EntryStamp
 FROM FileHeader f JOIN Entity e ON e.UID = f.EntityUID LEFT JOIN FileFolder d ON d.UID = f.FolderUID;
