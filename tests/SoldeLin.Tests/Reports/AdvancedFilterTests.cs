@@ -50,6 +50,24 @@ namespace SoldeLin.Tests.Reports
         }
 
         [Fact]
+        public void ATagOrAnOpenTaskFindsTheCustomersWithEither()
+        {
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(null, new ReportCategory { DisplayName = "Customers", AvailableSections = "CISR", DefaultSection = "CISR" }, ReportConstants.EntityScopeType.UserLinked, true);
+                var page = panel.CurrentFilterPageControl;
+                page.CurrentMode = FilterMethods.FilterMode.Advanced;
+                page.AdvancedFilterControl.FilterCriteria = new GroupOperator(GroupOperatorType.Or,
+                    new BinaryOperator("EntityTagUID", FilterPanel.VipTagUID, BinaryOperatorType.Equal),
+                    new BinaryOperator("OpenTasks", true, BinaryOperatorType.Equal));
+
+                string where = panel.GetSqlQuery("CUSRR", false);
+                var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
+                Assert.Equal(new[] { "Baker Hardware LLC", "Lakeside Bakery LLC", "Robert Miller" }, rows.Select(r => r.EntityName).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
         public void NoteTextAndPolicyCountClausesBecomeSubqueries()
         {
             using (var notes = new FilterControl())

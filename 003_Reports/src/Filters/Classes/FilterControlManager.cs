@@ -1851,7 +1851,8 @@ namespace Reports.Filters.Classes {
             // (".
             string check = cleanString.Substring(cleanString.Length - 5, 5).ToLower();
 
-            return check.Contains(" and ") || //Endswith " and " 
+            return check.EndsWith("(") || //Endswith "(": a group just opened, as in "AND  (" 
+                    check.Contains(" and ") || //Endswith " and " 
                     check.Contains("and (") || //Endswith "and ("
                     check.Contains(" and")  || //Endswith " and" 
                     check.Contains(" or ") || //Endswith " or " 
