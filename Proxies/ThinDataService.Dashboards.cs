@@ -15,6 +15,7 @@ namespace Proxies.ThinDataServiceProxy
     public partial interface IThinDataService
     {
         bool DoesUserHaveUnreadMemo(Guid userUID);
+        List<Memo> GetUserMemos(Guid userUID);
         List<AppointmentsView> GetAppointmentSummary(DateTime start, DateTime end, Guid userUID);
         ClaimsView GetClaimsView(Guid claimUID);
         TasksView GetTaskView(Guid taskUID);

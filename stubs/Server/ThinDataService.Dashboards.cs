@@ -15,6 +15,9 @@ namespace Server
         public bool DoesUserHaveUnreadMemo(Guid userUID) =>
             Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DashboardMemo WHERE UserUID = @p0 AND IsRead = 0", userUID)) > 0;
 
+        public List<Memo> GetUserMemos(Guid userUID) =>
+            Db.Query<Memo>("SELECT UID, Subject, SentDate, IsRead FROM DashboardMemo WHERE UserUID = @p0 ORDER BY SentDate DESC", userUID);
+
         public List<AppointmentsView> GetAppointmentSummary(DateTime start, DateTime end, Guid userUID) =>
             Db.Query<AppointmentsView>("SELECT a.UID, a.Description, a.Location, a.StartDateTime, a.EndDateTime, au.UserUID FROM Appointment a JOIN AppointmentUser au ON au.AppointmentUID = a.UID WHERE au.UserUID = @p0 AND a.StartDateTime <= @p2 AND a.EndDateTime >= @p1 ORDER BY a.StartDateTime", userUID, start, end);
 

@@ -252,5 +252,18 @@ namespace SoldeLin.Tests
             ProxyManager.ThinDataServiceProxy.UpdateOfflineConversation(conversation.uid);
             Assert.Empty(ProxyManager.ThinDataServiceProxy.GetConversations(Admin));
         }
+
+        [Fact]
+        public void TheMemosViewListsTheUsersMemos()
+        {
+            TestSession.Start();
+            Guid memo = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            db.Execute("INSERT INTO DashboardMemo (UID, UserUID, Subject, SentDate, IsRead) VALUES (@p0, @p1, 'Staff meeting Monday', @p2, 1)", memo, Admin, DateTime.Today);
+            DashboardGlobals.DisplayData("MEMOS");
+            db.Execute("DELETE FROM DashboardMemo WHERE UID = @p0", memo);
+            Assert.Contains(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Staff meeting Monday");
+            Assert.DoesNotContain(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Office closed Friday");
+        }
     }
 }
