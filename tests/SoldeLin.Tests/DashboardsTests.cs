@@ -265,5 +265,16 @@ namespace SoldeLin.Tests
             Assert.Contains(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Staff meeting Monday");
             Assert.DoesNotContain(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Office closed Friday");
         }
+
+        [Fact]
+        public void AFreshTasksTileShowsItsTasksOnTheFirstDisplay()
+        {
+            TestSession.Start();
+            var view = new TaskMaximizedControl();
+            var manager = new TaskManager(view, new TaskPreviewControl());
+            manager.RefreshData(false);
+            manager.RefreshData(true);
+            Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
+        }
     }
 }

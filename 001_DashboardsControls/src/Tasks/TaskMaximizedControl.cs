@@ -27,6 +27,8 @@ namespace Dashboards.Controls.Tasks
             InitializeComponent();
 
             Code = "TASK";
+            // The manager's filters read this list before the first load sets it.
+            Tasks = new List<TasksView>();
             GridControl = taskSummaryGridControlRevised1;
 
             taskSummaryGridControlRevised1.SetupForDashboard();
