@@ -276,5 +276,19 @@ namespace SoldeLin.Tests
             manager.RefreshData(true);
             Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
         }
+
+        [Fact]
+        public void APoppedOutViewShowsTheTilesRows()
+        {
+            TestSession.Start();
+            var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "TASK");
+            manager.RefreshData(true, true);
+            DashboardGlobals.TaskMaximizedControl.PopOutClicked(DashboardGlobals.TaskMaximizedControl);
+            var popped = (TaskMaximizedControl)manager.MaximizedControls.Last();
+            popped.FindForm().Close();
+            Assert.True(popped.DataCount > 0);
+            Assert.Equal(DashboardGlobals.TaskMaximizedControl.DataCount, popped.DataCount);
+            Assert.Equal(popped.DataCount.ToString(), manager.PreviewControl.CountText);
+        }
     }
 }

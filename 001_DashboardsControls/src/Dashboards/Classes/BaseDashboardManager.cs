@@ -63,13 +63,13 @@ namespace Dashboards.Classes
 
         protected virtual void PopOutControl(BaseMaximizedControl sender)
         {
-            // The control is registered and filtered before the form is shown, so the pop-out
-            // opens with data.
+            // The control is registered and refreshed, as the Refresh button does, before the
+            // form is shown, so the pop-out opens with the tile's rows (its own list is empty).
             this.AddMaximizedControl(sender);
 
             sender.HideControls(true, false);
 
-            this.FilterData(sender);
+            this.RefreshData(true, true);
 
             PopOutForm popOut = new PopOutForm();
 
