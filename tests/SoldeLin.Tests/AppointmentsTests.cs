@@ -126,5 +126,24 @@ namespace SoldeLin.Tests
             new OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync();
             Assert.Equal("Warehouse", Stored(subject + " (moved)").Location);
         }
+
+        [Fact]
+        public void Outlook_sync_writes_an_appointment_made_on_the_desktop_into_outlook()
+        {
+            var desktop = new AppointmentDesktopControl();
+            desktop.UpdateAppointments();
+            string subject = "Renewal call " + Guid.NewGuid().ToString("N");
+            Appointment appointment = desktop.Storage.CreateAppointment(AppointmentType.Normal);
+            appointment.Subject = subject;
+            appointment.Start = DateTime.Today.AddDays(5).AddHours(10);
+            appointment.End = appointment.Start.AddHours(1);
+            appointment.ResourceIds.Add(SystemGlobals.User.UID);
+            desktop.Storage.Appointments.Add(appointment);
+
+            new OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync();
+
+            AppointmentItem item = Calendar.Items(Calendar.DefaultFolderPath).Single(i => i.Subject == subject);
+            Assert.Equal(item.EntryID, Stored(subject).AppointmentUsers.Single().OutlookSyncItems.Single().OutlookID);
+        }
     }
 }

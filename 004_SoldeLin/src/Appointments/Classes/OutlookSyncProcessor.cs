@@ -378,9 +378,9 @@ namespace SoldeLin.Appointments.Classes
             {
                 OutlookAppointmentSynchronizingEventArgs eArgs = (OutlookAppointmentSynchronizingEventArgs)e;
                 _AppointmentItem outlookAppointment = eArgs.OutlookAppointment;
-                // A new Outlook item is created only when a stored sync key already holds this
-                // EntryID and is not yet tied to any appointment user.
-                e.Cancel = !_originalSyncList.Any(s => s.OutlookID == outlookAppointment.EntryID && !s.AppointmentUserUID.HasValue);
+                // A new Outlook item is created only when a stored sync key of an appointment
+                // user still holds this (new item's empty) EntryID.
+                e.Cancel = !_originalSyncList.Any(s => s.OutlookID == outlookAppointment.EntryID && s.AppointmentUserUID.HasValue);
             }
             else if (e.Appointment != null && e.Operation == SynchronizeOperation.Replace)
             {
