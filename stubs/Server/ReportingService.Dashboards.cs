@@ -57,11 +57,11 @@ namespace Server
         public List<ClaimsView> GetDashboardClaimsViews(List<DashboardFilter> filters) =>
             Db.Query<ClaimsView>("SELECT * FROM ClaimsView WHERE IsClosed = 0 ORDER BY LossDate DESC");
 
-        /// <summary>The active customers with the policies and premium in force on the date.</summary>
+        /// <summary>The active customers holding a policy in force on the date, with those policies' count and premium.</summary>
         public SnapshotCustomerContainer GetSnapshotCustomers(DateTime date) => new SnapshotCustomerContainer
         {
             Date = date,
-            CurrentCustomers = Db.Query<SnapshotCustomer>("SELECT c.UID AS CustomerUID, c.DisplayName AS CustomerName, COUNT(t.PolicyTermUID) AS PolicyCount, IFNULL(SUM(t.FullTermPremium), 0) AS FullTermPremium FROM Customer c LEFT JOIN DashboardPolicyTermsView t ON t.CustomerUID = c.UID AND t.Active = 1 AND t.EffectiveDate <= @p0 AND t.ExpirationDate > @p0 WHERE c.Active = 1 GROUP BY c.UID", date)
+            CurrentCustomers = Db.Query<SnapshotCustomer>("SELECT c.UID AS CustomerUID, c.DisplayName AS CustomerName, COUNT(t.PolicyTermUID) AS PolicyCount, IFNULL(SUM(t.FullTermPremium), 0) AS FullTermPremium FROM Customer c JOIN DashboardPolicyTermsView t ON t.CustomerUID = c.UID AND t.Active = 1 AND t.EffectiveDate <= @p0 AND t.ExpirationDate > @p0 WHERE c.Active = 1 GROUP BY c.UID", date)
         };
 
         public List<CustomerTotalPolicyAggragatesResultsReport> GetCustomerTotalPolicyAggragatesResultsReports() =>

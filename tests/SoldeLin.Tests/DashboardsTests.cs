@@ -290,5 +290,29 @@ namespace SoldeLin.Tests
             Assert.Equal(DashboardGlobals.TaskMaximizedControl.DataCount, popped.DataCount);
             Assert.Equal(popped.DataCount.ToString(), manager.PreviewControl.CountText);
         }
+
+        [Fact]
+        public void TheCustomersSnapshotCountsCustomersHoldingAPolicyAndItsTileTakesInANewOne()
+        {
+            TestSession.Start();
+            bool visible = DashboardGlobals.Visible, done = DashboardGlobals.InitialRefreshDone;
+            DashboardGlobals.Visible = DashboardGlobals.InitialRefreshDone = true;
+            var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "CUST");
+            var view = DashboardGlobals.CustomersMaximizedControl;
+            manager.RefreshData(true, true);
+            Assert.DoesNotContain(view.SnapshotContainer.SnapshotCustomerContainer.CurrentCustomers, c => c.PolicyCount == 0);
+            int before = view.DataCount;
+
+            Guid customer = Guid.NewGuid(), policy = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            db.Execute("INSERT INTO Entity (UID, EntityName, EntityType, CustomerType, Active) VALUES (@p0, 'Snapshot Test', 'Customer', 'C', 1)", customer);
+            db.Execute("INSERT INTO Policy (UID, EntityUID, PolicyNumber, Active) VALUES (@p0, @p1, 'SNAP-1', 1)", policy, customer);
+            db.Execute("INSERT INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium) VALUES (@p0, @p1, @p2, @p3, 500)", Guid.NewGuid(), policy, DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(11));
+            view.RefreshTimeChanged(DateTime.Now.AddMinutes(-10));
+            manager.RefreshData(false);
+            DashboardGlobals.Visible = visible;
+            DashboardGlobals.InitialRefreshDone = done;
+            Assert.Equal((before + 1).ToString(), manager.PreviewControl.CountText);
+        }
     }
 }

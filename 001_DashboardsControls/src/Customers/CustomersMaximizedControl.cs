@@ -49,13 +49,17 @@ namespace Dashboards.Controls.Customers
         /// <summary>The report, for following its count links.</summary>
         public CustomerPolicyInfo Report { get { return _report; } }
 
+        /// <summary>
+        /// Fetches the snapshot also for a refresh that does not display it (the tiles' reload after
+        /// changes), so the tile's total follows; only a displayed one sets the date picker.
+        /// </summary>
         public void GetData(bool displayData)
         {
             if (displayData)
             {
                 SetMinDateFilter(DashboardMethods.GetSnapshotCustomerDateForDatePicker());
-                SnapshotContainer.SnapshotCustomerContainer = DashboardMethods.GetSnapshotCustomerContainer(FilterDate.Date, Globals.InitialRefreshDone);
             }
+            SnapshotContainer.SnapshotCustomerContainer = DashboardMethods.GetSnapshotCustomerContainer(FilterDate.Date, Globals.InitialRefreshDone);
         }
 
         public override void RefreshData(object data)
