@@ -363,6 +363,20 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void TheBatchToolBarDeleteRemovesTheSelectedPage()
+        {
+            TestSession.Start();
+            FileFormManager.EditBatch(SavedDocument("Three pages", Page("a.png"), Page("b.png"), Page("c.png")), Robert, null);
+            ImageBatchForm batch = LastOpen<ImageBatchForm>();
+            ThumbnailControl thumbnails = Reach.Field<ThumbnailControl>(batch, "thumbnailControl");
+            thumbnails.SelectedIndices.Add(1);
+            Reach.Call(batch, "deleteButton_Click", null, EventArgs.Empty);
+            Assert.Equal(2, thumbnails.Images.Count);
+            Assert.Equal(new[] { 0 }, thumbnails.SelectedIndices.Cast<int>());
+            batch.Close();
+        }
+
+        [Fact]
         public void ThumbnailsTurnResizeDropBlanksAndExportToEveryFormat()
         {
             TestSession.Start();

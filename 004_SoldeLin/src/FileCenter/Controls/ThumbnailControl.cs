@@ -263,15 +263,15 @@ namespace SoldeLin.FileCenter.Controls
         }
 
         /// <summary>
-        /// Deletion goes through a simulated Delete key so the viewer's own delete handling runs;
-        /// focus must be set first. DoEvents lets that key be processed before the first page is
-        /// reselected.
+        /// Deletion hands a Delete key (WM_KEYDOWN) straight to the viewer's key handling so its own
+        /// delete runs; a key sent through the system's input (SendKeys) reaches only an active
+        /// window, which the form need not be. The first page is then reselected.
         /// </summary>
         public void DeleteSelected()
         {
             Focus();
-            SendKeys.Send("{DELETE}");
-            Application.DoEvents();
+            Message deleteKey = Message.Create(Handle, 0x0100, (IntPtr)Keys.Delete, IntPtr.Zero);
+            PreProcessMessage(ref deleteKey);
             if (Images.Count > 0)
             {
                 SelectedIndices.Add(0);
