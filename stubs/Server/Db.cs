@@ -54,7 +54,8 @@ namespace Server
                     var item = new T();
                     for (int i = 0; i < properties.Length; i++)
                         if (properties[i] != null && properties[i].CanWrite && !reader.IsDBNull(i))
-                            properties[i].SetValue(item, FromDb(reader.GetValue(i), properties[i].PropertyType));
+                            // A REAL column comes as a float; read as double it keeps the value stored.
+                            properties[i].SetValue(item, FromDb(reader.GetFieldType(i) == typeof(float) ? reader.GetDouble(i) : reader.GetValue(i), properties[i].PropertyType));
                     // As a self-tracking entity arrives from a server: unchanged, with tracking on.
                     (item as IObjectWithChangeTracker)?.MarkAsUnchanged();
                     result.Add(item);

@@ -217,7 +217,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void A_commission_sheet_saves_in_progress_but_finalizes_only_once_every_entry_is_matched()
+        public void A_commission_sheet_keeps_its_rates_and_is_saved_unpaid_until_every_entry_is_matched()
         {
             Guid customerUID = NewCustomer();
             string policyNumber = "Q" + customerUID.ToString("N").Substring(0, 2).ToUpper() + "-" + (DateTime.Now.Ticks % 10000000).ToString("D7");
@@ -228,10 +228,10 @@ namespace SoldeLin.Tests
                 form.New();
                 CommissionTransaction sheet = (CommissionTransaction)form.Presenter.Entity;
                 sheet.MachineAddress = "GEN814ERIEINS";
-                sheet.AddCommissionEntry(new CommissionEntry { UID = Guid.NewGuid(), SequenceNumber = 1, CustomImportCode = "ERIE", IsCustomImport = true, CustomImportPolicyNumber = policyNumber, TransactionDate = DateTime.Today, CommissionAmount = 12.5m });
+                sheet.AddCommissionEntry(new CommissionEntry { UID = Guid.NewGuid(), SequenceNumber = 1, CustomImportCode = "ERIE", IsCustomImport = true, CustomImportPolicyNumber = policyNumber, TransactionDate = DateTime.Today, CommissionAmount = 12.5m, Rate = 0.12 });
 
                 Call(form.Presenter, "SaveAndFinalize");
-                Assert.Null(ProxyManager.ThinDataServiceProxy.GetCommissionTransaction(sheet.UID));
+                Assert.Equal(0.12, ProxyManager.ThinDataServiceProxy.GetCommissionTransaction(sheet.UID).CommissionEntries.Single().Rate);
 
                 Call(form.Presenter, "SaveInProgress");
                 Assert.False(ProxyManager.ThinDataServiceProxy.GetCommissionTransaction(sheet.UID).Paid);

@@ -81,7 +81,7 @@ namespace SoldeLin.Accounting.Classes
 
         /// <summary>
         /// The transaction is marked paid only when the view validates; on failure it is still
-        /// saved, unpaid.
+        /// saved, unpaid, as in progress (so Save does not validate and warn a second time).
         /// </summary>
         public void SaveAndFinalize()
         {
@@ -90,6 +90,10 @@ namespace SoldeLin.Accounting.Classes
             if (CommissionEditView.ValidateData())
             {
                 CommissionTransaction.Paid = true;
+            }
+            else
+            {
+                InProgress = true;
             }
 
             Save();
