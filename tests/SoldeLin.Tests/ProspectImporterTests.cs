@@ -173,7 +173,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void A_template_saves_the_mapping_and_choosing_it_restores_the_mapping()
+        public void A_template_saves_the_mapping_choosing_it_restores_the_mapping_and_warns_for_a_file_without_its_columns()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             ProspectImporterForm form = Open(CsvFile(tag));
@@ -192,6 +192,18 @@ namespace SoldeLin.Tests
 
             Assert.Equal("Full Address", Row(form, "Address").Cells["IMSTableColumns"].Value);
             Assert.Equal("LFM", ((DataGridViewDisableButtonCell)Row(form, "Name").Cells["Button"]).SelectedValue);
+            form.Close();
+
+            // Chosen for a file without the template's Address column, it warns.
+            string path = Path.Combine(Path.GetTempPath(), "prospects-" + tag + "-short.csv");
+            File.WriteAllText(path, "Name,Notes\r\n\"Doe, John\",Met at the fair\r\n");
+            form = Open(path);
+            templates = Reach.Field<ComboBox>(form, "cmbSelectTemplate");
+            using (Answers answers = new Answers(f => false))
+            {
+                templates.SelectedItem = templates.Items.Cast<ProspectComboBoxClass>().Single(i => i.Value == template.UID.ToString());
+                Assert.Contains(answers.Seen, d => d.StartsWith("Template Warning"));
+            }
             form.Close();
         }
 

@@ -1365,11 +1365,11 @@ namespace SoldeLin.ProspectImporter.Forms
                 // Grids with a single row or none are not checked.
                 if (dataGridView1.Rows.Count > 1)
                 {
-                    // test is set only once, before the loop, so after the first matched mapping
-                    // it stays false and later unmatched mappings raise no warning.
-                    var test = true;
+                    // test is set again for each mapping, so any mapping whose column the file
+                    // lacks raises the warning.
                     foreach (var map in maps.Mappings)
                     {
+                        var test = true;
                         foreach (DataGridViewRow row in dataGridView1.Rows)
                         {
                             if (row.Cells[0].Value.ToString().Contains(map.OriginalColumn))
