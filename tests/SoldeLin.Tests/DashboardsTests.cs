@@ -295,9 +295,10 @@ namespace SoldeLin.Tests
         public void TheCustomersSnapshotCountsCustomersHoldingAPolicyAndItsTileTakesInANewOne()
         {
             TestSession.Start();
-            bool visible = DashboardGlobals.Visible, done = DashboardGlobals.InitialRefreshDone;
-            DashboardGlobals.Visible = DashboardGlobals.InitialRefreshDone = true;
             var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "CUST");
+            bool shown = manager.PreviewControl.Visibility, visible = DashboardGlobals.Visible, done = DashboardGlobals.InitialRefreshDone;
+            manager.PreviewControl.Visibility = true;
+            DashboardGlobals.Visible = DashboardGlobals.InitialRefreshDone = true;
             var view = DashboardGlobals.CustomersMaximizedControl;
             manager.RefreshData(true, true);
             Assert.DoesNotContain(view.SnapshotContainer.SnapshotCustomerContainer.CurrentCustomers, c => c.PolicyCount == 0);
@@ -312,6 +313,7 @@ namespace SoldeLin.Tests
             manager.RefreshData(false);
             DashboardGlobals.Visible = visible;
             DashboardGlobals.InitialRefreshDone = done;
+            manager.PreviewControl.Visibility = shown;
             Assert.Equal((before + 1).ToString(), manager.PreviewControl.CountText);
         }
     }
