@@ -252,5 +252,69 @@ namespace SoldeLin.Tests
             ProxyManager.ThinDataServiceProxy.UpdateOfflineConversation(conversation.uid);
             Assert.Empty(ProxyManager.ThinDataServiceProxy.GetConversations(Admin));
         }
+
+        [Fact]
+        public void TheMemosViewListsTheUsersMemos()
+        {
+            TestSession.Start();
+            Guid memo = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            db.Execute("INSERT INTO DashboardMemo (UID, UserUID, Subject, SentDate, IsRead) VALUES (@p0, @p1, 'Staff meeting Monday', @p2, 1)", memo, Admin, DateTime.Today);
+            DashboardGlobals.DisplayData("MEMOS");
+            db.Execute("DELETE FROM DashboardMemo WHERE UID = @p0", memo);
+            Assert.Contains(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Staff meeting Monday");
+            Assert.DoesNotContain(DashboardGlobals.MemoMaximizedControl.Memos, m => m.Subject == "Office closed Friday");
+        }
+
+        [Fact]
+        public void AFreshTasksTileShowsItsTasksOnTheFirstDisplay()
+        {
+            TestSession.Start();
+            var view = new TaskMaximizedControl();
+            var manager = new TaskManager(view, new TaskPreviewControl());
+            manager.RefreshData(false);
+            manager.RefreshData(true);
+            Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
+        }
+
+        [Fact]
+        public void APoppedOutViewShowsTheTilesRows()
+        {
+            TestSession.Start();
+            var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "TASK");
+            manager.RefreshData(true, true);
+            DashboardGlobals.TaskMaximizedControl.PopOutClicked(DashboardGlobals.TaskMaximizedControl);
+            var popped = (TaskMaximizedControl)manager.MaximizedControls.Last();
+            popped.FindForm().Close();
+            Assert.True(popped.DataCount > 0);
+            Assert.Equal(DashboardGlobals.TaskMaximizedControl.DataCount, popped.DataCount);
+            Assert.Equal(popped.DataCount.ToString(), manager.PreviewControl.CountText);
+        }
+
+        [Fact]
+        public void TheCustomersSnapshotCountsCustomersHoldingAPolicyAndItsTileTakesInANewOne()
+        {
+            TestSession.Start();
+            var manager = DashboardGlobals.DashboardManagers.Single(m => m.Code == "CUST");
+            bool shown = manager.PreviewControl.Visibility, visible = DashboardGlobals.Visible, done = DashboardGlobals.InitialRefreshDone;
+            manager.PreviewControl.Visibility = true;
+            DashboardGlobals.Visible = DashboardGlobals.InitialRefreshDone = true;
+            var view = DashboardGlobals.CustomersMaximizedControl;
+            manager.RefreshData(true, true);
+            Assert.DoesNotContain(view.SnapshotContainer.SnapshotCustomerContainer.CurrentCustomers, c => c.PolicyCount == 0);
+            int before = view.DataCount;
+
+            Guid customer = Guid.NewGuid(), policy = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            db.Execute("INSERT INTO Entity (UID, EntityName, EntityType, CustomerType, Active) VALUES (@p0, 'Snapshot Test', 'Customer', 'C', 1)", customer);
+            db.Execute("INSERT INTO Policy (UID, EntityUID, PolicyNumber, Active) VALUES (@p0, @p1, 'SNAP-1', 1)", policy, customer);
+            db.Execute("INSERT INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium) VALUES (@p0, @p1, @p2, @p3, 500)", Guid.NewGuid(), policy, DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(11));
+            view.RefreshTimeChanged(DateTime.Now.AddMinutes(-10));
+            manager.RefreshData(false);
+            DashboardGlobals.Visible = visible;
+            DashboardGlobals.InitialRefreshDone = done;
+            manager.PreviewControl.Visibility = shown;
+            Assert.Equal((before + 1).ToString(), manager.PreviewControl.CountText);
+        }
     }
 }
