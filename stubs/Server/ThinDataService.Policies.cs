@@ -49,7 +49,7 @@ namespace Server
 
         private static PolicyTransaction NewTermTransaction(Policy policy, AL3Transaction al3)
         {
-            var term = new PolicyTerm { UID = Guid.NewGuid(), PolicyUID = policy.UID, FullTermPremium = al3.Premium.GetValueOrDefault(), BillingMethod = "D", BillingCycle = "M" };
+            var term = new PolicyTerm { UID = Guid.NewGuid(), PolicyUID = policy.UID, FullTermPremium = al3.Premium.GetValueOrDefault(), OriginalPremium = al3.Premium.GetValueOrDefault(), BillingMethod = "D", BillingCycle = "M" };
             policy.PolicyTerms.Add(term);
             term.EffectiveDate = al3.EffectiveDate.GetValueOrDefault(DateTime.Today);
             term.ExpirationDate = al3.ExpirationDate.GetValueOrDefault(term.EffectiveDate.AddMonths(policy.TermLength));

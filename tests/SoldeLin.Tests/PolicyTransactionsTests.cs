@@ -182,6 +182,22 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void InstallmentsOfADownloadedPolicySplitItsPremium()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.NewFromAL3(Download, null, LakesideCustomer);
+                PolicyTerm term = form.PolicyEditPresenter.Transaction.PolicyTerm;
+                term.NumberOfInstallments = 2;
+                term.DownPayment = 1000m;
+                form.PolicyEditPresenter.GenerateInstallments();
+
+                Assert.Equal(new[] { 1000m, 1750m }, term.PolicyTermInstallments.Select(i => i.Amount));
+            }
+        }
+
+        [Fact]
         public void AL3DetailsShowTheDownload()
         {
             TestSession.Start();
