@@ -181,6 +181,27 @@ namespace SoldeLin.Tests
             }
         }
 
+        /// <summary>
+        /// The customer made with New for a download is saved, picked in the list and put on the policy.
+        /// </summary>
+        [Fact]
+        public void CustomerMadeForADownloadGoesOnThePolicy()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.NewFromAL3(Download, null, null);
+                Reach.Call(PoliciesTests.Find<SelectPolicyCustomerControl>(form), "customSimpleButton1_Click", null, EventArgs.Empty);
+                var customerForm = System.Windows.Forms.Application.OpenForms.OfType<SoldeLin.Customers.Forms.RevisedCustomerEditForm>().Last();
+                ((Customer)customerForm.Entity).DisplayName = "Lakeside Bakery East";
+                customerForm.Presenter.Save();
+
+                Policy policy = form.PolicyEditPresenter.Transaction.PolicyTerm.Policy;
+                Assert.Equal("Lakeside Bakery East", policy.Customer.DisplayName);
+                Assert.Equal(policy.Customer.UID, policy.CustomerUID);
+            }
+        }
+
         [Fact]
         public void InstallmentsOfADownloadedPolicySplitItsPremium()
         {

@@ -34,14 +34,17 @@ namespace SoldeLin.Policies.Controls
 
         /// <summary>
         /// Matches the refresh callback shape so it can be handed to NewCustomerFromAL3 and reload
-        /// the list once the new client exists; value is not read.
+        /// the list once the new client exists; value is the saved client's UID.
         /// </summary>
         public void UpdateCustomerList(object value = null)
         {
+            if (value is Guid) this.CustomerUID = (Guid)value;
             this.customerBindingSource.DataSource = ProxyManager.ThinDataServiceProxy.GetCustomerSearchResults(string.Empty, false, string.Empty, string.Empty);
 
             var policy = this.DataSource as Policy;
-            // Copies the stored CustomerUID into the bound policy after every reload.
+            // Picks the new client in the list, which puts it on the policy (CustomerChanged), and
+            // copies the stored CustomerUID into the bound policy after every reload.
+            if (policy != null && this.CustomerUID != Guid.Empty) this.customLookUpEdit1.EditValue = this.CustomerUID;
             if (policy != null) policy.CustomerUID = this.CustomerUID;
         }
 		
