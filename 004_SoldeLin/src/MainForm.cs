@@ -260,7 +260,8 @@ namespace SoldeLin
         }
 
         /// <summary>
-        /// Lists the transaction kinds the policy offers (TransactionRights); the chosen kind opens a new transaction for its customer.
+        /// Lists the transaction kinds the policy offers (TransactionRights); the chosen kind opens a new policy for its customer
+        /// (new business, binder) or a new transaction of its latest term.
         /// </summary>
         private static void NewPolicyTransaction(Entities.PoliciesView policy)
         {
@@ -279,7 +280,8 @@ namespace SoldeLin
                 { Entities.Constants.PolicyTransactionType.RemoveBinderStatus, SoldeLin.Policies.Classes.TransactionRights.AllowRemoveBinderStatus }
             };
             PickFromList("Transactions of " + policy.PolicyNumber, rights.Where(r => r.Value(policy)).ToDictionary(r => r.Key, r => r.Key.ToString()),
-                kind => SoldeLin.Policies.Classes.FormManager.NewTransaction(kind, policy.CustomerUID, null));
+                kind => SoldeLin.Policies.Classes.FormManager.NewTransaction(kind, kind == Entities.Constants.PolicyTransactionType.NewBusiness || kind == Entities.Constants.PolicyTransactionType.Binder
+                    ? policy.CustomerUID : Proxies.ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(policy.UID).PolicyTermUID, null));
         }
 
         /// <summary>

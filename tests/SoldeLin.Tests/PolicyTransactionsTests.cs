@@ -218,6 +218,38 @@ namespace SoldeLin.Tests
             }
         }
 
+        /// <summary>
+        /// Lakeside's latest term is renewed, then the renewal term gets a policy change; the policy shows both.
+        /// </summary>
+        [Fact]
+        public void NewTransactionOfAPolicyIsItsNextTermOrATransactionOfItsTerm()
+        {
+            TestSession.Start();
+            Guid lakesidePolicy = new Guid("d1000000-0000-4000-8000-000000000002");
+            PolicyTerm latest = ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(lakesidePolicy).PolicyTerm;
+            Guid renewalTerm;
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.Renewal, latest.UID);
+                PolicyTerm term = form.PolicyEditPresenter.Transaction.PolicyTerm;
+                Assert.Equal(latest.ExpirationDate, term.EffectiveDate);
+                term.FullTermPremium = 3400m;
+                renewalTerm = term.UID;
+                form.Presenter.Save();
+            }
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.PolicyChange, renewalTerm);
+                form.PolicyEditPresenter.Transaction.PolicyTerm.FullTermPremium = 3500m;
+                form.Presenter.Save();
+            }
+
+            PoliciesView policy = ProxyManager.ThinDataServiceProxy.GetPolicyView(lakesidePolicy, false);
+            Assert.Equal(latest.ExpirationDate.AddMonths(12), policy.ExpirationDate);
+            Assert.Equal(3500m, policy.Premium);
+            Assert.Equal("PCH", policy.Status);
+        }
+
         [Fact]
         public void AL3DetailsShowTheDownload()
         {

@@ -53,11 +53,18 @@ namespace SoldeLin.Policies.Classes
         }
 
         /// <summary>
-        /// A new policy for the customer, with one term starting today and a first transaction of
-        /// the given type.
+        /// New business and binders are a new policy for the customer (the UID), with one term
+        /// starting today. Every other type goes on the policy term the UID names (as the display's
+        /// term audit link hands it): a renewal as the term's next term, the others as a transaction
+        /// of the term.
         /// </summary>
-        public void New(Entities.Constants.PolicyTransactionType transactionType, Guid customerUID)
+        public void New(Entities.Constants.PolicyTransactionType transactionType, Guid uid)
         {
+            if (transactionType != Entities.Constants.PolicyTransactionType.NewBusiness && transactionType != Entities.Constants.PolicyTransactionType.Binder)
+            {
+                NewOnTerm(transactionType, uid);
+                return;
+            }
             var policy = new Policy { UID = Guid.NewGuid(), TermLength = 12, Active = true };
             var term = new PolicyTerm { UID = Guid.NewGuid(), PolicyUID = policy.UID, BillingMethod = "D", BillingCycle = "M" };
             policy.PolicyTerms.Add(term);
@@ -67,7 +74,30 @@ namespace SoldeLin.Policies.Classes
             term.PolicyTransactions.Add(transaction);
 
             _entity = transaction;
-            UpdateCustomerInfo(customerUID);
+            UpdateCustomerInfo(uid);
+            DataState = CustomControls.Constants.DataState.New;
+            UpdateView("New");
+        }
+
+        /// <summary>
+        /// A transaction within the term is effective today, or when the term starts if that is later.
+        /// </summary>
+        private void NewOnTerm(Entities.Constants.PolicyTransactionType transactionType, Guid policyTermUID)
+        {
+            PolicyTerm term = ((PolicyTransaction)GetPolicyTermTransaction(policyTermUID)).PolicyTerm;
+            if (transactionType == Entities.Constants.PolicyTransactionType.Renewal)
+            {
+                var renewal = new PolicyTerm { UID = Guid.NewGuid(), PolicyUID = term.PolicyUID, BillingMethod = term.BillingMethod, BillingCycle = term.BillingCycle };
+                term.Policy.PolicyTerms.Add(renewal);
+                renewal.EffectiveDate = term.ExpirationDate;
+                renewal.ExpirationDate = term.ExpirationDate.AddMonths(term.Policy.TermLength);
+                term = renewal;
+            }
+            var transaction = new PolicyTransaction { UID = Guid.NewGuid(), PolicyTermUID = term.UID, EffectiveDate = transactionType == Entities.Constants.PolicyTransactionType.Renewal ? term.EffectiveDate : new[] { term.EffectiveDate, DateTime.Today }.Max(),
+                TransactionType = TransactionCode(transactionType == Entities.Constants.PolicyTransactionType.termAudit ? Entities.Constants.PolicyTransactionType.Audit : transactionType) };
+            term.PolicyTransactions.Add(transaction);
+
+            _entity = transaction;
             DataState = CustomControls.Constants.DataState.New;
             UpdateView("New");
         }
