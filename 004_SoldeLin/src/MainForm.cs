@@ -46,7 +46,7 @@ namespace SoldeLin
             AddMenuItem("&Customer", "New &X-Date", () => SelectedCustomer(uid => SoldeLin.Policies.Classes.FormManager.NewExDate(uid, null)));
             AddMenuItem("&Customer", "New &Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.NewQuote(uid, null)));
             AddMenuItem("&Customer", "New &Third-Party Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuote(uid, null)));
-            AddMenuItem("&Customer", "&Schedules", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Schedules.Controls.ScheduleDesktopControl(), "Schedules").Display(uid)));
+            AddMenuItem("&Customer", "&Schedules", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Schedules.Controls.ScheduleDesktopControl { CustomerLine = Proxies.ProxyManager.ThinDataServiceProxy.GetThinCustomer(uid).CustomerLine }, "Schedules").Display(uid)));
             AddMenuItem("&Policy", "New &Claim...", () => SelectedPolicy(uid => SoldeLin.Claims.Classes.FormManager.NewClaim(uid, null)));
             AddMenuItem("&Policy", "&Move Claim...", () => SelectedClaim(uid => SoldeLin.Claims.Classes.FormManager.MoveClaim(uid, v => UpdateManager.UpdateClaim(uid))));
             AddMenuItem("&Policy", "&Edit Policy...", () => SelectedPolicy(uid => SoldeLin.Policies.Classes.FormManager.EditLatestTransaction(uid, null)));

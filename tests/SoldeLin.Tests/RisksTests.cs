@@ -87,5 +87,48 @@ namespace SoldeLin.Tests
                 Assert.False(((RiskEditPresenter)form.Presenter).ValidateDrivers());
             }
         }
+
+        /// <summary>
+        /// Robert (personal) gets a car from his auto policy, Lakeside (commercial) a commercial vehicle from the schedules.
+        /// </summary>
+        [Fact]
+        public void VehicleWindowShowsTheFieldsAndBodyTypesOfAPersonalOrCommercialVehicle()
+        {
+            TestSession.Start();
+            using (var policyForm = new PolicyEditForm())
+            {
+                policyForm.Edit(RobertPolicy);
+                Assert.Matches("^personal:.*Sedan", OpenedVehicle(() => Reach.Call(policyForm, "NewVehicle")));
+            }
+            using (var desktop = new SoldeLin.Schedules.Controls.ScheduleDesktopControl { CustomerLine = "C" })
+            {
+                desktop.Display(new Guid("c1000000-0000-4000-8000-000000000003"));
+                Assert.Matches("^commercial:.*Tractor", OpenedVehicle(() => Reach.Field<DevExpress.XtraBars.BarItem>(desktop, "newVehicleBarButtonItem").PerformClick()));
+            }
+        }
+
+        /// <summary>
+        /// The kind of fields shown by the vehicle window that opens and its body types; the window is then cancelled.
+        /// </summary>
+        private static string OpenedVehicle(Action open)
+        {
+            string shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                VehicleEditForm form = System.Windows.Forms.Application.OpenForms.OfType<VehicleEditForm>().FirstOrDefault();
+                if (form == null)
+                    return;
+                timer.Stop();
+                bool personal = form.PersonalVehicleEditControl.Visible;
+                var bodyTypes = Reach.Field<DevExpress.XtraEditors.LookUpEdit>(personal ? (object)form.PersonalVehicleEditControl : form.VehicleEditControl, "bodyTypeLookUpEdit").Properties.DataSource;
+                shown = (personal ? "personal:" : "commercial:") + string.Join(",", ((IEnumerable<AL3VehicleBodyTypeCodesView>)bodyTypes ?? new AL3VehicleBodyTypeCodesView[0]).Select(b => b.AL3CodeDescription));
+                form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            return shown;
+        }
     }
 }

@@ -68,12 +68,13 @@ INSERT INTO LedgerEntryType (Code, Description, IsLineItem) VALUES ('PREM', 'Pre
 INSERT INTO AcordSection (Code, Description) VALUES ('APP', 'Applicant'), ('POL', 'Policy'), ('LOC', 'Locations'), ('VEH', 'Vehicles'), ('DRV', 'Drivers'), ('COV', 'Coverages'), ('REM', 'Remarks');
 INSERT INTO PaymentMethod (Code, Description) VALUES ('CHK', 'Check'), ('CASH', 'Cash'), ('CC', 'Credit card'), ('ACH', 'Bank transfer (ACH)');
 INSERT INTO ActionScheduleType (Code, Description) VALUES ('ONCE', 'One time'), ('DAY', 'Daily'), ('WK', 'Weekly'), ('MON', 'Monthly');
+-- Vehicles take the codes the program's code uses: 5CAR a private car (body types CBDCD), 5VEH a commercial vehicle (BODCD).
 INSERT INTO RiskType (Code, Description, Line, NotARisk) VALUES
- ('VEH', 'Vehicle', 'AUTOP', 0), ('AUTOPOL', 'Policy coverages', 'AUTOP', 1),
+ ('5CAR', 'Vehicle', 'AUTOP', 0), ('AUTOPOL', 'Policy coverages', 'AUTOP', 1),
  ('DWELL', 'Dwelling', 'HOME', 0), ('HOMEPOL', 'Policy coverages', 'HOME', 1),
  ('DFDWL', 'Dwelling', 'DFIRE', 0),
  ('LOC', 'Location', 'BOP', 0), ('BOPPOL', 'Policy coverages', 'BOP', 1),
- ('CVEH', 'Commercial vehicle', 'AUTOB', 0), ('CAPOL', 'Policy coverages', 'AUTOB', 1),
+ ('5VEH', 'Commercial vehicle', 'AUTOB', 0), ('CAPOL', 'Policy coverages', 'AUTOB', 1),
  ('WCST', 'State', 'WORK', 0);
 INSERT INTO AdditionalFieldNames VALUES ('CUST', 'Referral Source', 'Preferred Language', 'Spouse Name', '', '', '', '', '', '', '', '', '');
 INSERT INTO StampSection (Code, Description) VALUES ('NOTE', 'Notes'), ('TASK', 'Tasks'), ('EMAIL', 'E-mails'), ('APPT', 'Appointments'), ('CC', 'Call center');
@@ -110,9 +111,9 @@ INSERT INTO AL3Code (AL3ReferenceID, AL3CodeValue, AL3CodeDescription) VALUES
  ('USECD', 'PL', 'Pleasure'), ('USECD', 'WK', 'To and from work'), ('USECD', 'BU', 'Business'), ('USECD', 'FM', 'Farm'),
  ('ATDCD', 'A', 'Alarm only'), ('ATDCD', 'P', 'Passive disabling device'), ('ATDCD', 'V', 'Vehicle recovery system'), ('ATDCD', 'E', 'Etching'),
  ('ENGCD', 'G', 'Gasoline'), ('ENGCD', 'D', 'Diesel'), ('ENGCD', 'E', 'Electric'), ('ENGCD', 'H', 'Hybrid'),
- ('BODCD', 'SD', 'Sedan'), ('BODCD', 'CP', 'Coupe'), ('BODCD', 'CV', 'Convertible'), ('BODCD', 'HB', 'Hatchback'), ('BODCD', 'SW', 'Station wagon'),
- ('BODCD', 'PU', 'Pickup'), ('BODCD', 'VN', 'Van'), ('BODCD', 'SU', 'Sport utility'), ('BODCD', 'MC', 'Motorcycle'),
- ('CBDCD', 'TR', 'Tractor'), ('CBDCD', 'ST', 'Straight truck'), ('CBDCD', 'DU', 'Dump truck'), ('CBDCD', 'FL', 'Flatbed'), ('CBDCD', 'BX', 'Box truck');
+ ('CBDCD', 'SD', 'Sedan'), ('CBDCD', 'CP', 'Coupe'), ('CBDCD', 'CV', 'Convertible'), ('CBDCD', 'HB', 'Hatchback'), ('CBDCD', 'SW', 'Station wagon'),
+ ('CBDCD', 'PU', 'Pickup'), ('CBDCD', 'VN', 'Van'), ('CBDCD', 'SU', 'Sport utility'), ('CBDCD', 'MC', 'Motorcycle'),
+ ('BODCD', 'TR', 'Tractor'), ('BODCD', 'ST', 'Straight truck'), ('BODCD', 'DU', 'Dump truck'), ('BODCD', 'FL', 'Flatbed'), ('BODCD', 'BX', 'Box truck');
 
 -- Reports and dashboards
 INSERT INTO DashboardCode (Code, Description, RightsSection) VALUES

@@ -135,12 +135,12 @@ namespace SoldeLin.Policies.Forms
         public void UpdateRiskState(List<RiskType> riskTypes)
         {
             _riskTypes = riskTypes;
-            risksButtonPanel.Enabled = riskTypes.Any(r => r.Code == "VEH" || r.Code == "CVEH");
+            risksButtonPanel.Enabled = riskTypes.Any(r => r.Code == "5CAR" || r.Code == "5VEH");
         }
 
         private void NewVehicle()
         {
-            var riskType = _riskTypes.FirstOrDefault(r => r.Code == "VEH" || r.Code == "CVEH");
+            var riskType = _riskTypes.FirstOrDefault(r => r.Code == "5CAR" || r.Code == "5VEH");
             if (riskType == null)
                 return;
             Risks.Classes.FormManager.NewVehicle(PolicyEditPresenter.Transaction.PolicyTerm, null, riskType.Code, null);

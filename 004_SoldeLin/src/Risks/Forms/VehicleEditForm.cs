@@ -67,8 +67,9 @@ namespace SoldeLin.Risks.Forms
             descriptionTextEdit.DataBindings.Add("EditValue", risk, "Description", true, DataSourceUpdateMode.OnPropertyChanged);
             locationLookUpEdit.DataBindings.Add("EditValue", risk, "LocationUID", true, DataSourceUpdateMode.OnPropertyChanged);
 
-            // Commercial vehicles (5CAR) show the fleet fields; the others the personal ones.
-            bool commercial = risk.RiskType == "5CAR" || risk.RiskType == "CVEH";
+            // Commercial vehicles (5VEH, a commercial customer's on the schedules) show the fleet fields;
+            // the others the personal ones.
+            bool commercial = risk.RiskType == "5VEH";
             vehicleEditControl.Visible = commercial;
             personalVehicleEditControl.Visible = !commercial;
             var bodyTypes = RiskEditPresenter.GetBodyTypeCodes();
