@@ -67,6 +67,24 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void PolicyWindowGridsShowCaptionedColumns()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.Edit(RobertPolicy);
+                Func<string, DevExpress.XtraGrid.Views.Grid.GridView> grid = name => (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(form, name).MainView;
+
+                Assert.Equal("Producer,Split %,Rate,Rate Type,Override Rate", string.Join(",", grid("producersGridControl").VisibleColumns.Select(c => c.GetCaption())));
+                Assert.Equal("Sam Whitfield", grid("producersGridControl").GetRowCellDisplayText(0, "ProducerUID"));
+                Assert.Equal("Effective,Billing,Due,Down Payment,Amount", string.Join(",", grid("installmentsGridControl").VisibleColumns.Select(c => c.GetCaption())));
+                Assert.Contains("Vehicle 2019 Honda Accord", Enumerable.Range(0, grid("risksGridControl").RowCount)
+                    .Select(i => grid("risksGridControl").GetRowCellDisplayText(i, "RiskType") + " " + grid("risksGridControl").GetRowCellDisplayText(i, "Description")));
+                Assert.Equal(2, grid("risksGridControl").VisibleColumns.Count());
+            }
+        }
+
+        [Fact]
         public void GeneratedInstallmentsAreSavedWithTheTerm()
         {
             TestSession.Start();

@@ -101,6 +101,8 @@ namespace SoldeLin.Policies.Forms
             downPaymentSpinEdit.DataBindings.Add("EditValue", term, "DownPayment", true, DataSourceUpdateMode.OnPropertyChanged);
             selectPolicyCustomerControl.DataSource = term.Policy;
 
+            producerRepositoryItemLookUpEdit.DataSource = ProxyManager.ThinDataServiceProxy.GetProducers(false);
+            riskTypeRepositoryItemLookUpEdit.DataSource = SystemShared.SystemTypes.RiskTypes;
             producersGridControl.DataSource = PolicyEditPresenter.Producers;
             ResetInstallmentBindings();
             risksGridControl.DataSource = term.Risks;
