@@ -15,6 +15,7 @@ namespace Proxies.ThinDataServiceProxy
         AcordEdition GetAcordEdition(string name, DateTime edition, string state);
         List<AcordEdition> GetAcordEditions();
         List<AcordForm> GetAcordTemplates();
+        List<AcordForm> GetAcordForms(Guid customerUID);
         List<Holder> GetHolders(Guid acordFormUID);
         List<PoliciesView> GetPoliciesView(Guid customerUID);
         List<VehicleSchedule> GetVehicles(Guid policyUID);

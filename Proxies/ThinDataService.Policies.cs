@@ -49,6 +49,7 @@ namespace Proxies.ThinDataServiceProxy
 
         Quote NewQuote(Guid customerUID);
         Quote GetQuote(Guid quoteUID);
+        List<Quote> GetQuotes(Guid customerUID);
         void SaveQuote(Quote quote, Guid userUID, bool logActivity);
         List<QuoteLineTransactionResult> GetQuoteLineTransactionResults(Guid quoteUID);
         Contact GetContact(Guid? contactUID, bool includeAddresses);
@@ -63,9 +64,11 @@ namespace Proxies.ThinDataServiceProxy
 
         DriverViolation NewDriverViolation(Guid driverUID);
         DriverViolation GetDriverViolation(Guid driverViolationUID);
+        List<DriverViolation> GetDriverViolations(Guid customerUID);
         void SaveDriverViolation(object driverViolation, Guid userUID, bool logActivity);
         CommercialDriverFinancialResponsibility NewCommercialDriverFinancialResponsibility(Guid driverUID);
         CommercialDriverFinancialResponsibility GetCommercialDriverFinancialResponsibility(Guid responsibilityUID);
+        List<CommercialDriverFinancialResponsibility> GetCommercialDriverFinancialResponsibilities(Guid customerUID);
         void SaveCommercialDriverFinancialResponsibility(object responsibility, Guid userUID, bool logActivity);
 
         List<VehicleSchedule> GetVehicleSchedules(Guid customerUID);

@@ -46,6 +46,9 @@ namespace SoldeLin
             AddMenuItem("&Customer", "New &X-Date", () => SelectedCustomer(uid => SoldeLin.Policies.Classes.FormManager.NewExDate(uid, null)));
             AddMenuItem("&Customer", "New &Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.NewQuote(uid, null)));
             AddMenuItem("&Customer", "New &Third-Party Quote", () => SelectedCustomer(uid => SoldeLin.Quotes.Classes.FormManager.New3rdPartyQuote(uid, null)));
+            AddMenuItem("&Customer", "Open Quote...", () => SelectedCustomer(customerUID => PickFromList("Quotes", Proxies.ProxyManager.ThinDataServiceProxy.GetQuotes(customerUID)
+                .ToDictionary(q => q.UID, q => string.Format("{0:MM/dd/yyyy}  {1}  {2}  effective {3:MM/dd/yyyy}", q.EntryStamp, q.RaterCode, q.TransactionType, q.EffectiveDate)),
+                uid => SoldeLin.Quotes.Classes.FormManager.EditQuote(uid, null))));
             AddMenuItem("&Customer", "&Schedules", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Schedules.Controls.ScheduleDesktopControl { CustomerLine = Proxies.ProxyManager.ThinDataServiceProxy.GetThinCustomer(uid).CustomerLine }, "Schedules").Display(uid)));
             AddMenuItem("&Policy", "New &Claim...", () => SelectedPolicy(uid => SoldeLin.Claims.Classes.FormManager.NewClaim(uid, null)));
             AddMenuItem("&Policy", "&Move Claim...", () => SelectedClaim(uid => SoldeLin.Claims.Classes.FormManager.MoveClaim(uid, v => UpdateManager.UpdateClaim(uid))));
@@ -64,6 +67,11 @@ namespace SoldeLin
                 .Where(x => x.CustomerUID == customerUID).ToDictionary(x => x.UID, x => string.Format("{0:MM/dd/yyyy}  {1}  {2}  {3}", x.ExDate, x.PolicyLine, x.CarrierName, x.Status)), uid => SoldeLin.Policies.Classes.FormManager.DisplayExDate(uid))));
             AddMenuItem("&Customer", "New Driver &Violation...", () => SelectedCustomer(uid => PickDriver(uid, driverUID => SoldeLin.Drivers.Classes.FormManager.NewViolation(driverUID, null))));
             AddMenuItem("&Customer", "New Driver &Responsibility...", () => SelectedCustomer(uid => PickDriver(uid, driverUID => SoldeLin.Drivers.Classes.FormManager.NewResponsibility(driverUID, null))));
+            AddMenuItem("&Customer", "Open Driver Violation...", () => SelectedCustomer(customerUID => PickFromList("Driver Violations", Proxies.ProxyManager.ThinDataServiceProxy.GetDriverViolations(customerUID)
+                .ToDictionary(v => v.UID, v => string.Format("{0:MM/dd/yyyy}  {1}  {2}", v.ViolationDate, v.ViolationType, v.Description)), uid => SoldeLin.Drivers.Classes.FormManager.EditViolation(uid, null))));
+            AddMenuItem("&Customer", "Open Driver Responsibility...", () => SelectedCustomer(customerUID => PickFromList("Driver Responsibilities", Proxies.ProxyManager.ThinDataServiceProxy
+                .GetCommercialDriverFinancialResponsibilities(customerUID).ToDictionary(r => r.UID, r => string.Format("{0:MM/dd/yyyy}  {1}  {2:0.00}", r.IncidentDate, r.Description, r.Amount)),
+                uid => SoldeLin.Drivers.Classes.FormManager.EditResponsibility(uid, null))));
             AddMenuItem("A&gency Record", "&New Agency Record", () => SoldeLin.AgencyRecords.Classes.FormManager.NewAgencyRecord(v => UpdateManager.UpdateAgencyRecords((Guid)v)));
             AddMenuItem("A&gency Record", "&Edit Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.AgencyRecords.Classes.FormManager.EditAgencyRecord(uid, v => UpdateManager.UpdateAgencyRecords((Guid)v))));
             AddMenuItem("A&gency Record", "&Open Agency Record", () => SelectedAgencyRecord(uid => SoldeLin.Entity.Classes.FormManager.DisplayAgencyRecordPopOut(uid)));
@@ -76,6 +84,8 @@ namespace SoldeLin
             AddMenuItem("&Customer", "&File Center", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.FileCenter.Controls.FileDesktopControl(), "File Center").Display(uid, "C")));
             AddMenuItem("&Customer", "New &ACORD Form", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.NewAcordForm(uid, null)));
             AddMenuItem("&Customer", "ACORD &Templates", () => SelectedCustomer(uid => SoldeLin.AcordForms.Classes.FormManager.ShowAcordTemplateDesktop(uid, null)));
+            AddMenuItem("&Customer", "Open ACORD Form...", () => SelectedCustomer(uid => PickAcordForm(uid, acordUID => SoldeLin.AcordForms.Classes.FormManager.EditAcordForm(acordUID, null))));
+            AddMenuItem("&Customer", "View ACORD Form...", () => SelectedCustomer(uid => PickAcordForm(uid, acordUID => SoldeLin.AcordForms.Classes.FormManager.ViewAcordForm(acordUID, null))));
             AddMenuItem("&Accounting", "New &Commission Sheet", () => SoldeLin.Accounting.Classes.FormManager.NewCommissionSheet(null));
             AddMenuItem("&Accounting", "Import &Erie Commission Sheet...", () => WithFiles(SoldeLin.Accounting.Classes.Methods.ProcessErieCommissionSheets));
             AddMenuItem("&Accounting", "&Open Commission Sheet...", () => PickCommissionSheet(uid => SoldeLin.Accounting.Classes.FormManager.EditCommissionSheet(uid, null)));
@@ -298,6 +308,15 @@ namespace SoldeLin
             var alerts = Proxies.ProxyManager.ReportingServiceProxy.GetAlertHeadersViews(true, null);
             PickFromList("Alerts", alerts.ToDictionary(a => a.UID, a => string.Format("{0:MM/dd/yyyy}  {1}  {2}  {3}", a.ImportStamp, a.AlertType, a.PolicyNumber, a.InsuredName)),
                 uid => SoldeLin.Policies.Classes.FormManager.LinkAlertToPolicy(uid, alerts.First(a => a.UID == uid).AlertTypeCode, UpdateManager.UpdateAlert));
+        }
+
+        /// <summary>
+        /// The customer's saved ACORD forms.
+        /// </summary>
+        private static void PickAcordForm(Guid customerUID, Action<Guid> open)
+        {
+            PickFromList("ACORD Forms", Proxies.ProxyManager.ThinDataServiceProxy.GetAcordForms(customerUID).ToDictionary(f => f.UID,
+                f => string.Format("ACORD {0} ({1:yyyy/MM}) {2}  {3}", f.Name, f.Edition, f.State, f.AlternateDescription)), open);
         }
 
         private static void PickDriver(Guid customerUID, Action<Guid> open)

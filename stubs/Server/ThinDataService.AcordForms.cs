@@ -36,6 +36,10 @@ namespace Server
         public List<AcordForm> GetAcordTemplates() =>
             Db.Query<AcordForm>("SELECT UID, AlternateDescription FROM AcordForm WHERE EntityUID IS NULL ORDER BY AlternateDescription");
 
+        /// <summary>The customer's saved forms, latest first.</summary>
+        public List<AcordForm> GetAcordForms(Guid customerUID) =>
+            Db.Query<AcordForm>("SELECT UID, Name, Edition, State, AlternateDescription FROM AcordForm WHERE EntityUID = @p0 ORDER BY EntryStamp DESC", customerUID);
+
         public List<Holder> GetHolders(Guid acordFormUID)
         {
             var holders = Db.Query<Holder>("SELECT * FROM Holder WHERE AcordFormUID = @p0", acordFormUID);

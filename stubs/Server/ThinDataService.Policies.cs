@@ -282,6 +282,9 @@ namespace Server
             return quote;
         }
 
+        /// <summary>The customer's saved quotes, latest first.</summary>
+        public List<Quote> GetQuotes(Guid customerUID) => Db.Query<Quote>("SELECT * FROM Quote WHERE CustomerUID = @p0 ORDER BY EntryStamp DESC", customerUID);
+
         public void SaveQuote(Quote quote, Guid userUID, bool logActivity)
         {
             Db.Execute("INSERT OR IGNORE INTO Quote (UID, CustomerUID, EntryUserUID) VALUES (@p0, @p1, @p2)", quote.UID, quote.CustomerUID, userUID);
@@ -366,6 +369,10 @@ namespace Server
             return violation;
         }
 
+        /// <summary>The violations of the customer's drivers (contacts), latest first.</summary>
+        public List<DriverViolation> GetDriverViolations(Guid customerUID) =>
+            Db.Query<DriverViolation>("SELECT v.* FROM DriverViolation v JOIN Contact c ON c.UID = v.DriverUID WHERE c.EntityUID = @p0 ORDER BY v.ViolationDate DESC", customerUID);
+
         public void SaveDriverViolation(object driverViolation, Guid userUID, bool logActivity) => Db.Save("DriverViolation", driverViolation);
 
         public CommercialDriverFinancialResponsibility NewCommercialDriverFinancialResponsibility(Guid driverUID) =>
@@ -381,6 +388,11 @@ namespace Server
             }
             return responsibility;
         }
+
+        /// <summary>The financial responsibilities of the customer's drivers (contacts), latest first.</summary>
+        public List<CommercialDriverFinancialResponsibility> GetCommercialDriverFinancialResponsibilities(Guid customerUID) =>
+            Db.Query<CommercialDriverFinancialResponsibility>("SELECT r.* FROM CommercialDriverFinancialResponsibility r JOIN Contact c ON c.UID = r.DriverUID WHERE c.EntityUID = @p0" +
+                " ORDER BY r.IncidentDate DESC", customerUID);
 
         public void SaveCommercialDriverFinancialResponsibility(object responsibility, Guid userUID, bool logActivity) => Db.Save("CommercialDriverFinancialResponsibility", responsibility);
 

@@ -87,6 +87,26 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void A_saved_form_is_opened_and_viewed_from_the_customer_menu_and_saved_again()
+        {
+            AcordEditForm form = NewCertificate();
+            AcordForm acordForm = (AcordForm)form.Entity;
+            acordForm.AlternateDescription = "COI " + acordForm.UID;
+            form.Presenter.Save();
+
+            using (AcordEditForm edit = PoliciesTests.OpenFromCustomerMenu<AcordEditForm>(Robert, "Open ACORD Form...", acordForm.AlternateDescription))
+            {
+                edit.PDFViewer.WriteToField("NamedInsured_FullName_A", "Robert Miller Jr");
+                edit.Presenter.Save();
+            }
+            using (AcordEditForm view = PoliciesTests.OpenFromCustomerMenu<AcordEditForm>(Robert, "View ACORD Form...", acordForm.AlternateDescription))
+            {
+                Assert.Equal("Robert Miller Jr", view.PDFViewer.ReadFromField("NamedInsured_FullName_A"));
+                Assert.All(view.PDFViewer.GetFields(), f => Assert.True(f.Locked));
+            }
+        }
+
+        [Fact]
         public void Viewing_a_form_needs_the_view_right_and_locks_its_fields()
         {
             AcordEditForm form = NewCertificate();

@@ -33,6 +33,75 @@ namespace SoldeLin.Tests
             return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
         }
 
+        /// <summary>
+        /// Picks the customer in the main window's side bar, clicks the Customer menu's item and, in the list it shows, the first
+        /// item whose text has the given part; returns the window that opens.
+        /// </summary>
+        internal static T OpenFromCustomerMenu<T>(Guid customerUID, string menuItem, string listed) where T : Form
+        {
+            Reach.Field<SoldeLin.Customers.Controls.CustomerSearchControl>(TestSession.MainForm, "customerSearchControl").SetByUID(customerUID);
+            var before = Application.OpenForms.OfType<T>().ToList();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                ListBox list = Application.OpenForms.Cast<Form>().Select(f => f.Controls.OfType<ListBox>().FirstOrDefault()).FirstOrDefault(l => l != null);
+                if (list == null)
+                    return;
+                timer.Stop();
+                list.SelectedIndex = Enumerable.Range(0, list.Items.Count).Where(i => list.GetItemText(list.Items[i]).Contains(listed)).DefaultIfEmpty(-1).First();
+                list.FindForm().DialogResult = DialogResult.OK;
+            };
+            ToolStripItem item = Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "&Customer")
+                .DropDownItems.OfType<ToolStripItem>().Single(i => i.Text == menuItem);
+            timer.Start();
+            item.PerformClick();
+            timer.Dispose();
+            return Application.OpenForms.OfType<T>().Except(before).Single();
+        }
+
+        [Fact]
+        public void SavedQuotesAreReopenedFromTheCustomerMenuAndSavedAgain()
+        {
+            TestSession.Start();
+            var rater = OpenFromCustomerMenu<Raters.Forms.XanaRateForm>(DanielCustomer, "Open Quote...", "XanaR");
+            Reach.Field<DevExpress.XtraEditors.TextEdit>(rater, "termTextEdit").EditValue = "6";
+            Reach.Call(rater, "SaveAndClose");
+            Assert.Equal("6", ProxyManager.ThinDataServiceProxy.GetQuote(RatedQuote).Term);
+
+            Quote thirdParty = ProxyManager.ThinDataServiceProxy.NewQuote(DanielCustomer);
+            thirdParty.RaterCode = "EZLynx";
+            ProxyManager.ThinDataServiceProxy.SaveQuote(thirdParty, SystemShared.SystemGlobals.User.UID, false);
+            using (var form = OpenFromCustomerMenu<QuoteEditForm>(DanielCustomer, "Open Quote...", "EZLynx"))
+            {
+                Assert.Equal(thirdParty.UID, form.QuoteEditPresenter.Quote.UID);
+                form.QuoteEditPresenter.Quote.LeadSource = "Walk-in";
+                form.QuoteEditPresenter.Save();
+            }
+            Assert.Equal("Walk-in", ProxyManager.ThinDataServiceProxy.GetQuote(thirdParty.UID).LeadSource);
+        }
+
+        [Fact]
+        public void SavedViolationAndResponsibilityAreReopenedFromTheCustomerMenuAndSavedAgain()
+        {
+            TestSession.Start();
+            using (var form = OpenFromCustomerMenu<DriverViolationEditForm>(RobertCustomer, "Open Driver Violation...", "Speeding 15 over"))
+            {
+                ((DriverViolation)form.Presenter.Entity).Points = 3;
+                form.Presenter.Save();
+            }
+            Assert.Equal(3, ProxyManager.ThinDataServiceProxy.GetDriverViolation(SpeedingViolation).Points);
+
+            var responsibility = ProxyManager.ThinDataServiceProxy.NewCommercialDriverFinancialResponsibility(RobertContact);
+            responsibility.Description = "Loading dock " + responsibility.UID;
+            ProxyManager.ThinDataServiceProxy.SaveCommercialDriverFinancialResponsibility(responsibility, SystemShared.SystemGlobals.User.UID, false);
+            using (var form = OpenFromCustomerMenu<CommercialDriverResponsibilityEditForm>(RobertCustomer, "Open Driver Responsibility...", responsibility.Description))
+            {
+                ((CommercialDriverFinancialResponsibility)form.Presenter.Entity).Amount = 1350m;
+                form.Presenter.Save();
+            }
+            Assert.Equal(1350m, ProxyManager.ThinDataServiceProxy.GetCommercialDriverFinancialResponsibility(responsibility.UID).Amount);
+        }
+
         [Fact]
         public void TransactionRightsFollowTheActiveBinderAndCancelledStates()
         {
