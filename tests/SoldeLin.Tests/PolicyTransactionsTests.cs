@@ -67,6 +67,24 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void PolicyWindowGridsShowCaptionedColumns()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.Edit(RobertPolicy);
+                Func<string, DevExpress.XtraGrid.Views.Grid.GridView> grid = name => (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(form, name).MainView;
+
+                Assert.Equal("Producer,Split %,Rate,Rate Type,Override Rate", string.Join(",", grid("producersGridControl").VisibleColumns.Select(c => c.GetCaption())));
+                Assert.Equal("Sam Whitfield", grid("producersGridControl").GetRowCellDisplayText(0, "ProducerUID"));
+                Assert.Equal("Effective,Billing,Due,Down Payment,Amount", string.Join(",", grid("installmentsGridControl").VisibleColumns.Select(c => c.GetCaption())));
+                Assert.Contains("Vehicle 2019 Honda Accord", Enumerable.Range(0, grid("risksGridControl").RowCount)
+                    .Select(i => grid("risksGridControl").GetRowCellDisplayText(i, "RiskType") + " " + grid("risksGridControl").GetRowCellDisplayText(i, "Description")));
+                Assert.Equal(2, grid("risksGridControl").VisibleColumns.Count());
+            }
+        }
+
+        [Fact]
         public void GeneratedInstallmentsAreSavedWithTheTerm()
         {
             TestSession.Start();
@@ -179,6 +197,75 @@ namespace SoldeLin.Tests
                 Assert.True(changed);
                 Assert.Equal("Lakeside Bakery LLC", policy.Customer.DisplayName);
             }
+        }
+
+        /// <summary>
+        /// The customer made with New for a download is saved, picked in the list and put on the policy.
+        /// </summary>
+        [Fact]
+        public void CustomerMadeForADownloadGoesOnThePolicy()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.NewFromAL3(Download, null, null);
+                Reach.Call(PoliciesTests.Find<SelectPolicyCustomerControl>(form), "customSimpleButton1_Click", null, EventArgs.Empty);
+                var customerForm = System.Windows.Forms.Application.OpenForms.OfType<SoldeLin.Customers.Forms.RevisedCustomerEditForm>().Last();
+                ((Customer)customerForm.Entity).DisplayName = "Lakeside Bakery East";
+                customerForm.Presenter.Save();
+
+                Policy policy = form.PolicyEditPresenter.Transaction.PolicyTerm.Policy;
+                Assert.Equal("Lakeside Bakery East", policy.Customer.DisplayName);
+                Assert.Equal(policy.Customer.UID, policy.CustomerUID);
+            }
+        }
+
+        [Fact]
+        public void InstallmentsOfADownloadedPolicySplitItsPremium()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.NewFromAL3(Download, null, LakesideCustomer);
+                PolicyTerm term = form.PolicyEditPresenter.Transaction.PolicyTerm;
+                term.NumberOfInstallments = 2;
+                term.DownPayment = 1000m;
+                form.PolicyEditPresenter.GenerateInstallments();
+
+                Assert.Equal(new[] { 1000m, 1750m }, term.PolicyTermInstallments.Select(i => i.Amount));
+            }
+        }
+
+        /// <summary>
+        /// Lakeside's latest term is renewed, then the renewal term gets a policy change; the policy shows both.
+        /// </summary>
+        [Fact]
+        public void NewTransactionOfAPolicyIsItsNextTermOrATransactionOfItsTerm()
+        {
+            TestSession.Start();
+            Guid lakesidePolicy = new Guid("d1000000-0000-4000-8000-000000000002");
+            PolicyTerm latest = ProxyManager.ThinDataServiceProxy.GetLatestPolicyTransaction(lakesidePolicy).PolicyTerm;
+            Guid renewalTerm;
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.Renewal, latest.UID);
+                PolicyTerm term = form.PolicyEditPresenter.Transaction.PolicyTerm;
+                Assert.Equal(latest.ExpirationDate, term.EffectiveDate);
+                term.FullTermPremium = 3400m;
+                renewalTerm = term.UID;
+                form.Presenter.Save();
+            }
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.PolicyChange, renewalTerm);
+                form.PolicyEditPresenter.Transaction.PolicyTerm.FullTermPremium = 3500m;
+                form.Presenter.Save();
+            }
+
+            PoliciesView policy = ProxyManager.ThinDataServiceProxy.GetPolicyView(lakesidePolicy, false);
+            Assert.Equal(latest.ExpirationDate.AddMonths(12), policy.ExpirationDate);
+            Assert.Equal(3500m, policy.Premium);
+            Assert.Equal("PCH", policy.Status);
         }
 
         [Fact]
