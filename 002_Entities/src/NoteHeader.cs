@@ -314,7 +314,7 @@ namespace Entities
 
         public bool HasTask
         {
-            get { return Task != null; }
+            get { return Task != null && Task.ChangeTracker.State != ObjectState.Deleted; }
         }
 
         public bool HasCallData
@@ -323,13 +323,14 @@ namespace Entities
         }
 
         /// <summary>
-        /// Puts a new task on the thread (assigned to nobody yet, due today), or takes the task off.
+        /// Puts a new task on the thread (assigned to nobody yet, due today), or marks the task deleted:
+        /// the presenter still reads the removed task when it saves.
         /// </summary>
         public void ToggleTaskAssigned()
         {
             if (HasTask)
             {
-                Task = null;
+                Task.MarkAsDeleted();
             }
             else
             {

@@ -112,7 +112,8 @@ namespace Server
                     call.UID, call.EntityUID, call.CallerName, call.PhoneNumber, call.UserUID ?? userUID, call.DateTime == DateTime.MinValue ? now : call.DateTime, noteHeader.UID, call.LineNumber);
             }
 
-            noteHeader.Task?.AcceptChanges();
+            if (noteHeader.HasTask)
+                noteHeader.Task.AcceptChanges();
             foreach (Note note in noteHeader.Notes)
                 note.AcceptChanges();
             noteHeader.AcceptChanges();
@@ -121,7 +122,7 @@ namespace Server
         private void SaveTask(NoteHeader noteHeader)
         {
             Task task = noteHeader.Task;
-            if (task == null)
+            if (!noteHeader.HasTask)
             {
                 Db.Execute("DELETE FROM TaskResource WHERE TaskUID IN (SELECT UID FROM Task WHERE NoteHeaderUID = @p0)", noteHeader.UID);
                 Db.Execute("DELETE FROM Task WHERE NoteHeaderUID = @p0", noteHeader.UID);

@@ -27,7 +27,7 @@ namespace SoldeLin.Tests
         private static readonly Guid ThankYouLetterUID = Guid.Parse("8a1c2d3e-4f50-4a6b-9c7d-0e1f2a3b4c01");
         private static readonly Guid CustomerLettersUID = Guid.Parse("5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b02");
 
-        private static Server.Db ThinDb
+        internal static Server.Db ThinDb
         {
             get { return (Server.Db)typeof(Server.ThinDataService).GetField("Db", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ProxyManager.ThinDataServiceProxy); }
         }

@@ -205,6 +205,25 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void Unmarking_a_saved_task_removes_it_logs_the_removal_and_closes_the_note()
+        {
+            NoteEditForm first = OpenNote(() => NoteFormManager.NewTask(Robert, null));
+            NoteHeader header = Write(first, "Task to drop", "No longer needed.");
+            first.Presenter.Save();
+
+            NoteEditForm form = OpenNote(() => NoteFormManager.EditNote(header.UID, null));
+            Reach.Call(form, "ToggleTaskClick", null, null);
+            using (DialogCloser.MessageBoxes())
+            {
+                form.Presenter.Save();
+            }
+
+            Assert.Null(ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Task);
+            Assert.Equal(1L, LettersTests.ThinDb.Scalar("SELECT COUNT(*) FROM Activity WHERE RecordUID = @p0 AND Section = 'TASK' AND ActivityCode = 'D'", header.UID));
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
         public void A_new_email_is_sent_with_its_attachment_and_saved_as_an_email_note()
         {
             string file = Path.Combine(Path.GetTempPath(), "quote-" + Guid.NewGuid().ToString("N") + ".txt");
