@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -269,9 +270,9 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void The_history_button_shows_and_hides_the_threads_notes()
+        public void The_history_button_shows_and_hides_the_threads_notes_and_gives_the_task_page_back()
         {
-            NoteEditForm first = OpenNote(() => NoteFormManager.NewNote(Robert, null));
+            NoteEditForm first = OpenNote(() => NoteFormManager.NewTask(Robert, null));
             NoteHeader header = Write(first, "History", "Earlier entry.");
             first.Presenter.Save();
 
@@ -287,6 +288,11 @@ namespace SoldeLin.Tests
             Reach.Call(form, "HistoryClick", null, null);
             Assert.False(history.Visible);
             Assert.Equal("Show History", button.Caption);
+            Assert.True(Reach.Field<Control>(form, "taskEditControl1").Visible);
+            TabControl tabs = form.Controls.OfType<CustomControls.CustomLayoutControl>().Single().Controls.OfType<TabControl>().Single();
+            Rectangle task = tabs.GetTabRect(0);
+            Assert.Equal("Task", tabs.TabPages[0].Text);
+            Assert.Same(tabs, tabs.Parent.GetChildAtPoint(tabs.Parent.PointToClient(tabs.PointToScreen(new Point(task.X + task.Width / 2, task.Y + task.Height / 2)))));
             using (DialogCloser.MessageBoxes())
             {
                 form.Close();

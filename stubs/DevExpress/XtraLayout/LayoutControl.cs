@@ -521,7 +521,8 @@ namespace DevExpress.XtraLayout
 
         public LayoutGroup SelectedTabPage
         {
-            get { return _selected ?? TabPages.FirstOrDefault(); }
+            // A hidden page hands the selection to the first shown one.
+            get { return _selected != null && _selected.IsShown ? _selected : TabPages.FirstOrDefault(p => p.IsShown) ?? _selected ?? TabPages.FirstOrDefault(); }
             set
             {
                 LayoutGroup previous = SelectedTabPage;
@@ -543,7 +544,9 @@ namespace DevExpress.XtraLayout
         internal override void Arrange(LayoutControl owner, Point origin, float scaleX, float scaleY, bool shown)
         {
             bool visible = shown && IsShown;
-            Rectangle bounds = Scale(origin, Location, Size, scaleX, scaleY);
+            // A width of 0 leaves the width to the layout: the rest of the parent's row.
+            Size size = new Size(Size.Width > 0 || Parent == null ? Size.Width : Parent.Size.Width - Location.X, Size.Height);
+            Rectangle bounds = Scale(origin, Location, size, scaleX, scaleY);
             if (_tabs == null)
             {
                 _tabs = new TabControl();
