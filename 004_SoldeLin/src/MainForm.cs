@@ -108,7 +108,7 @@ namespace SoldeLin
             AddMenuItem("Call &Center", "&Lines", ShowCallCenterLines);
             AddMenuItem("Call &Center", "Call &History", () =>
             {
-                using (var history = new SoldeLin.CallCenter.Forms.CallHistoryForm())
+                using (var history = new SoldeLin.CallCenter.Forms.CallHistoryForm { PopOutEntity = SoldeLin.Entity.Classes.FormManager.DisplayEntityPopOut })
                 {
                     history.Initialize(true);
                     history.ShowDialog(false);

@@ -84,6 +84,27 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void Ctrl_double_click_in_the_main_windows_call_history_pops_out_the_callers_record()
+        {
+            var opened = UpdateManager.FMC.GetFormsOfType<SoldeLin.Entity.Forms.EntityPopoutForm>();
+            var menu = (ToolStripMenuItem)Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Call &Center");
+            using (DialogCloser.MessageBoxes())
+            using (new DialogCloser(f => f is CallHistoryForm, f =>
+            {
+                // What a double click with the Ctrl key calls for the row's entity.
+                Reach.Field<CallHistoryViewControl>(f, "callHistoryViewControl1").PopOutEntity?.Invoke(NotesTests.Robert);
+                f.Close();
+            }))
+            {
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Call &History").PerformClick();
+            }
+
+            var popOut = UpdateManager.FMC.GetFormsOfType<SoldeLin.Entity.Forms.EntityPopoutForm>().Except(opened).Single();
+            Assert.Equal(NotesTests.Robert, popOut.EntityUID);
+            popOut.Close();
+        }
+
+        [Fact]
         public void Transferring_a_call_hands_it_to_the_chosen_user()
         {
             NoteEditForm form = TakeCall(33);

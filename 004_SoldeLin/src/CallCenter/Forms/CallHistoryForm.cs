@@ -11,16 +11,9 @@ namespace SoldeLin.CallCenter.Forms
     {
         #region Constructor
 
-        /// <summary>
-        /// The pop-out delegates are read while the constructor runs, so any values set on
-        /// PopOutEntity or PopOutNote after construction do not reach the view control.
-        /// </summary>
         public CallHistoryForm()
         {
             InitializeComponent();
-
-            this.callHistoryViewControl1.PopOutEntity = this.PopOutEntity;
-            this.callHistoryViewControl1.PopOutNote = this.PopOutNote;
         }
 
         #endregion Constructor
@@ -55,8 +48,17 @@ namespace SoldeLin.CallCenter.Forms
 
         #region Public Properties
 
-        public CallHistoryViewControl.DelegatePopOutEntity PopOutEntity { get; set; }
-        public CallHistoryViewControl.DelegatePopOutNote PopOutNote { get; set; }
+        public CallHistoryViewControl.DelegatePopOutEntity PopOutEntity
+        {
+            get { return this.callHistoryViewControl1.PopOutEntity; }
+            set { this.callHistoryViewControl1.PopOutEntity = value; }
+        }
+
+        public CallHistoryViewControl.DelegatePopOutNote PopOutNote
+        {
+            get { return this.callHistoryViewControl1.PopOutNote; }
+            set { this.callHistoryViewControl1.PopOutNote = value; }
+        }
 
         #endregion Public Properties
 
