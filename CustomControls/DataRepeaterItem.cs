@@ -17,6 +17,14 @@ namespace CustomControls
         public DataRepeaterItem()
         {
             InitializeComponent();
+
+            // The row shows a change its record raises: Mono's CurrencyManager hands an item change
+            // on to no binding, a reset it does.
+            bindingSource.ListChanged += (s, e) =>
+            {
+                if (e.ListChangedType == ListChangedType.ItemChanged)
+                    bindingSource.ResetBindings(false);
+            };
         }
 
         internal event EventHandler ItemSubmitted;

@@ -38,15 +38,16 @@ namespace SoldeLin.Tests
             return call;
         }
 
-        private static NoteEditForm TakeCall(int lineNumber)
+        private static NoteEditForm TakeCall(int lineNumber, out CallCenterLineDataRepeaterItem line)
         {
             Ring(lineNumber);
             var lines = new CallCenterLinesForm();
-            CallCenterLineDataRepeaterItem line = Reach.Field<CustomControls.DataRepeaterContainer>(lines, "callCenterLinesDataRepeaterContainer").Items
+            lines.Show();
+            CallCenterLineDataRepeaterItem item = line = Reach.Field<CustomControls.DataRepeaterContainer>(lines, "callCenterLinesDataRepeaterContainer").Items
                 .Cast<CallCenterLineDataRepeaterItem>().Single(i => i.CallData.LineNumber == lineNumber);
             return NotesTests.OpenNote(() =>
             {
-                line.TakeCall();
+                item.TakeCall();
                 return true;
             });
         }
@@ -54,7 +55,7 @@ namespace SoldeLin.Tests
         [Fact]
         public void The_lines_window_lists_an_incoming_call_and_taking_it_opens_a_call_center_note()
         {
-            NoteEditForm form = TakeCall(31);
+            NoteEditForm form = TakeCall(31, out _);
 
             var header = (NoteHeader)form.Entity;
             Assert.Equal("CC", header.Notes[0].NoteType);
@@ -71,7 +72,7 @@ namespace SoldeLin.Tests
         [Fact]
         public void A_saved_call_note_is_in_the_entitys_call_history()
         {
-            NoteEditForm form = TakeCall(32);
+            NoteEditForm form = TakeCall(32, out _);
             var header = (NoteHeader)form.Entity;
             form.RTFControl.Text = "Wants to add a driver.";
             form.Presenter.Save();
@@ -105,10 +106,12 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void Transferring_a_call_hands_it_to_the_chosen_user()
+        public void Transferring_a_call_hands_it_to_the_chosen_user_and_the_line_shows_who_holds_it()
         {
-            NoteEditForm form = TakeCall(33);
+            NoteEditForm form = TakeCall(33, out CallCenterLineDataRepeaterItem line);
             var header = (NoteHeader)form.Entity;
+            Control holder = Reach.Field<Control>(line, "customLabel2");
+            Assert.Equal(SystemGlobals.User.DisplayName, holder.Text);
 
             using (DialogCloser.MessageBoxes())
             using (new DialogCloser(f => f is TransferCallForm, f =>
@@ -122,7 +125,7 @@ namespace SoldeLin.Tests
             }
 
             Assert.True(header.CallData.Transferred);
-            Assert.Equal("Jane Carter", header.CallData.UserName);
+            Assert.Equal("Jane Carter", holder.Text);
             var wait = Stopwatch.StartNew();
             while (!Globals.MessageSwitchboard.GetCurrentCalls().Any(c => c.LineNumber == 33 && c.Transferred) && wait.ElapsedMilliseconds < 5000)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -6,11 +7,14 @@ namespace Entities.CallCenter.Classes
 {
     /// <summary>
     /// One call on a call-center line, as the message service holds it: the line, the caller, the
-    /// entity the caller was matched to and the user who took the call.
+    /// entity the caller was matched to and the user who took the call (the line row shows that user
+    /// as it changes).
     /// </summary>
     [DataContract]
-    public class CallData
+    public class CallData : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
         [DataMember]
         public Guid UID { get; set; }
 
@@ -33,7 +37,16 @@ namespace Entities.CallCenter.Classes
         public Guid? UserUID { get; set; }
 
         [DataMember]
-        public string UserName { get; set; }
+        public string UserName
+        {
+            get { return _userName; }
+            set
+            {
+                _userName = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("UserName"));
+            }
+        }
+        private string _userName;
 
         [DataMember]
         public CallPoint CallPoint { get; set; }
