@@ -104,6 +104,7 @@ namespace SoldeLin
                 if (merged != Guid.Empty)
                     UpdateManager.UpdateCustomers(merged);
             }));
+            AddMenuItem("&Tasks", "&Tasks", () => ShowInWindow(new SoldeLin.Tasks.Controls.TaskDesktopControl(), "Tasks"));
             AddMenuItem("&Tasks", "&Verify Tasks...", VerifyTasks);
             AddMenuItem("Call &Center", "&Lines", ShowCallCenterLines);
             AddMenuItem("Call &Center", "Call &History", () =>

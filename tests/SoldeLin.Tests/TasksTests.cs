@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraLayout;
 using Entities;
 using Entities.Constants;
@@ -53,11 +54,11 @@ namespace SoldeLin.Tests
         }
 
         /// <summary>
-        /// The rows the side panel's grid shows.
+        /// The rows the side panel's grid (or another task grid) shows.
         /// </summary>
-        private static List<TasksView> Listed()
+        private static List<TasksView> Listed(TaskSummaryGridControl grid = null)
         {
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(UpdateManager.TaskOnSideBar.TaskGrid, "gridControl").MainView;
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(grid ?? UpdateManager.TaskOnSideBar.TaskGrid, "gridControl").MainView;
             return Enumerable.Range(0, view.RowCount).Select(i => (TasksView)view.GetRow(i)).ToList();
         }
 
@@ -72,6 +73,21 @@ namespace SoldeLin.Tests
             UpdateManager.TaskOnSideBar.TaskContains = "no task has this text";
             UpdateManager.UpdateFilteredTasks();
             Assert.Empty(Listed());
+        }
+
+        [Fact]
+        public void The_tasks_menu_shows_the_tasks_desktop_with_the_users_own_tasks()
+        {
+            NoteHeader mine = SaveTask("Mine " + Guid.NewGuid().ToString("N"), SystemGlobals.User.UID);
+            SaveTask("Jane's " + Guid.NewGuid().ToString("N"), Jane);
+            var menu = (ToolStripMenuItem)Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks");
+            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks").PerformClick();
+
+            Form window = Application.OpenForms.Cast<Form>().Last(f => f.Text == "Tasks");
+            List<TasksView> listed = Listed(window.Controls.OfType<TaskDesktopControl>().Single().TaskFilter.TaskGrid);
+            Assert.Contains(listed, t => t.NoteHeaderUID == mine.UID);
+            Assert.All(listed, t => Assert.Equal(SystemGlobals.User.UID, t.AssignedToUID));
+            window.Close();
         }
 
         [Fact]

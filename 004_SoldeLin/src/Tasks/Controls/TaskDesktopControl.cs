@@ -18,6 +18,8 @@ namespace SoldeLin.Tasks.Controls
             verifyButton.Click += VerifyClick;
             Controls.Add(TaskFilter);
             Controls.Add(verifyButton);
+            // The filter fills what the desktop's bars leave (its editors lay under the top bar).
+            TaskFilter.BringToFront();
         }
 
         public TaskFilterControl TaskFilter { get; private set; }

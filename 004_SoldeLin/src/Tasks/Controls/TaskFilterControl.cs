@@ -1,14 +1,16 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Entities;
 using SoldeLin.Core.Shared;
 using SystemShared;
 
 namespace SoldeLin.Tasks.Controls
 {
     /// <summary>
-    /// The task filter of the side bar: its values pick the tasks UpdateManager lists in TaskGrid.
-    /// Changing a value lists the tasks again (UpdateManager.UpdateFilteredTasks).
+    /// The task filter of the side bar (and of the tasks desktop): its values pick the tasks listed in
+    /// TaskGrid. Changing a value lists the tasks again (for the side bar: UpdateManager.UpdateFilteredTasks).
     /// </summary>
     public class TaskFilterControl : XtraUserControl
     {
@@ -77,6 +79,13 @@ namespace SoldeLin.Tasks.Controls
             if (UpdateManager.TaskOnSideBar == this)
             {
                 UpdateManager.UpdateFilteredTasks();
+            }
+            else
+            {
+                // Another filter (the tasks desktop's) lists its own tasks, by the side bar's agency rule.
+                User user = SystemGlobals.User;
+                TaskGrid.DataSource = Proxies.ProxyManager.ThinDataServiceProxy.GetFilteredTasks(StartDate, EndDate, UserUID, IncludeCompleted, TaskContains)
+                    .Where(d => user.Agencies.Any(a => !d.AgencyUID.HasValue || a.UID == d.AgencyUID.Value) && (user.Profile.HasAgencyRecordRights || d.EntityType != "R")).ToList();
             }
         }
     }
