@@ -115,11 +115,12 @@ namespace SoldeLin
                 if (merged != Guid.Empty)
                     UpdateManager.UpdateCustomers(merged);
             }));
+            AddMenuItem("&Tasks", "&Tasks", () => ShowInWindow(new SoldeLin.Tasks.Controls.TaskDesktopControl(), "Tasks"));
             AddMenuItem("&Tasks", "&Verify Tasks...", VerifyTasks);
             AddMenuItem("Call &Center", "&Lines", ShowCallCenterLines);
             AddMenuItem("Call &Center", "Call &History", () =>
             {
-                using (var history = new SoldeLin.CallCenter.Forms.CallHistoryForm())
+                using (var history = new SoldeLin.CallCenter.Forms.CallHistoryForm { PopOutEntity = SoldeLin.Entity.Classes.FormManager.DisplayEntityPopOut })
                 {
                     history.Initialize(true);
                     history.ShowDialog(false);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -205,6 +206,25 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void Unmarking_a_saved_task_removes_it_logs_the_removal_and_closes_the_note()
+        {
+            NoteEditForm first = OpenNote(() => NoteFormManager.NewTask(Robert, null));
+            NoteHeader header = Write(first, "Task to drop", "No longer needed.");
+            first.Presenter.Save();
+
+            NoteEditForm form = OpenNote(() => NoteFormManager.EditNote(header.UID, null));
+            Reach.Call(form, "ToggleTaskClick", null, null);
+            using (DialogCloser.MessageBoxes())
+            {
+                form.Presenter.Save();
+            }
+
+            Assert.Null(ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Task);
+            Assert.Equal(1L, LettersTests.ThinDb.Scalar("SELECT COUNT(*) FROM Activity WHERE RecordUID = @p0 AND Section = 'TASK' AND ActivityCode = 'D'", header.UID));
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
         public void A_new_email_is_sent_with_its_attachment_and_saved_as_an_email_note()
         {
             string file = Path.Combine(Path.GetTempPath(), "quote-" + Guid.NewGuid().ToString("N") + ".txt");
@@ -250,9 +270,9 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void The_history_button_shows_and_hides_the_threads_notes()
+        public void The_history_button_shows_and_hides_the_threads_notes_and_gives_the_task_page_back()
         {
-            NoteEditForm first = OpenNote(() => NoteFormManager.NewNote(Robert, null));
+            NoteEditForm first = OpenNote(() => NoteFormManager.NewTask(Robert, null));
             NoteHeader header = Write(first, "History", "Earlier entry.");
             first.Presenter.Save();
 
@@ -268,6 +288,11 @@ namespace SoldeLin.Tests
             Reach.Call(form, "HistoryClick", null, null);
             Assert.False(history.Visible);
             Assert.Equal("Show History", button.Caption);
+            Assert.True(Reach.Field<Control>(form, "taskEditControl1").Visible);
+            TabControl tabs = form.Controls.OfType<CustomControls.CustomLayoutControl>().Single().Controls.OfType<TabControl>().Single();
+            Rectangle task = tabs.GetTabRect(0);
+            Assert.Equal("Task", tabs.TabPages[0].Text);
+            Assert.Same(tabs, tabs.Parent.GetChildAtPoint(tabs.Parent.PointToClient(tabs.PointToScreen(new Point(task.X + task.Width / 2, task.Y + task.Height / 2)))));
             using (DialogCloser.MessageBoxes())
             {
                 form.Close();
