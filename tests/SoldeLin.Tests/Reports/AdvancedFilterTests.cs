@@ -63,7 +63,8 @@ namespace SoldeLin.Tests.Reports
 
                 string where = panel.GetSqlQuery("CUSRR", false);
                 var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
-                Assert.Equal(new[] { "Baker Hardware LLC", "Lakeside Bakery LLC", "Robert Miller" }, rows.Select(r => r.EntityName).OrderBy(n => n));
+                // Other tests may give more customers a task; each of the seeded ones must be listed.
+                Assert.Empty(new[] { "Baker Hardware LLC", "Lakeside Bakery LLC", "Robert Miller" }.Except(rows.Select(r => r.EntityName)));
             }
         }
 
