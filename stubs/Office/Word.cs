@@ -1,11 +1,14 @@
-// Stand-in for Microsoft Office interop (Word): Word as a host program; documents open from and save to their files, and a mail merge fills the document from its data source file (the HTML table a grid export writes).
+// Stand-in for Microsoft Office interop (Word): Word as a host program; documents open from and save to their files, shown in Word's windows until Word quits, and a mail merge fills the document from its data source file (the HTML table a grid export writes).
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 
 namespace Microsoft.Office.Interop.Word
@@ -21,7 +24,7 @@ namespace Microsoft.Office.Interop.Word
     public delegate void ApplicationEvents4_MailMergeBeforeMergeEventHandler(Document Doc, int StartRecord, int EndRecord, ref bool Cancel);
     public delegate void ApplicationEvents4_MailMergeAfterMergeEventHandler(Document Doc, Document DocResult);
 
-    /// <summary>Word: its open documents; shown, it hands its documents to the desktop's program for them.</summary>
+    /// <summary>Word: its open documents; shown, each document has its window, and Word quits when it is told to or its last window closes.</summary>
     public class Application
     {
         private bool _visible;
@@ -46,15 +49,8 @@ namespace Microsoft.Office.Interop.Word
             set
             {
                 _visible = value;
-                if (!value || Documents == null)
-                    return;
-                foreach (Document document in Documents.Items)
-                {
-                    try { Process.Start(new ProcessStartInfo(document.FullName) { UseShellExecute = true }); }
-                    catch (Exception) { }
-                }
-                // The desktop's program holds the documents now; this host has nothing left open.
-                Quit();
+                if (value && Documents != null)
+                    Documents.Items.ForEach(d => d.ShowWindow());
             }
         }
 
@@ -62,7 +58,16 @@ namespace Microsoft.Office.Interop.Word
 
         public void Quit()
         {
+            List<Document> open = Documents?.Items ?? new List<Document>();
             Documents = null;
+            open.ForEach(d => d.CloseWindow());
+        }
+
+        internal void Closed(Document document)
+        {
+            Documents?.Items.Remove(document);
+            if (_visible && Documents != null && Documents.Count == 0)
+                Quit();
         }
 
         internal bool RaiseBeforeSave(Document document, bool saveAsUI)
@@ -115,14 +120,14 @@ namespace Microsoft.Office.Interop.Word
         {
             Document document = new Document(_application, Path.GetFullPath(fileName));
             document.Server.LoadDocument(fileName);
-            Items.Add(document);
-            return document;
+            return Add(document);
         }
 
-        internal Document Add()
+        internal Document Add(Document document)
         {
-            Document document = new Document(_application, null);
             Items.Add(document);
+            if (_application.Visible)
+                document.ShowWindow();
             return document;
         }
     }
@@ -132,6 +137,7 @@ namespace Microsoft.Office.Interop.Word
     {
         internal readonly RichEditDocumentServer Server = new RichEditDocumentServer();
         private readonly Application _application;
+        private DocumentWindow _window;
 
         internal Document(Application application, string fullName)
         {
@@ -170,7 +176,119 @@ namespace Microsoft.Office.Interop.Word
             _application.RaiseBeforeClose(this);
             if (SaveChanges is WdSaveOptions options && options == WdSaveOptions.wdSaveChanges)
                 Save();
-            _application.Documents?.Items.Remove(this);
+            CloseWindow();
+            _application.Closed(this);
+        }
+
+        /// <summary>Saves under a name the user gives (the save events may cancel it).</summary>
+        internal void SaveAsAsked()
+        {
+            if (!_application.RaiseBeforeSave(this, true))
+                return;
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Word Documents (*.docx)|*.docx|Rich Text Format (*.rtf)|*.rtf" })
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    SaveAs(dialog.FileName, dialog.FilterIndex == 2 ? WdSaveFormat.wdFormatRTF : WdSaveFormat.wdFormatXMLDocument);
+        }
+
+        internal void Print()
+        {
+            if (_application.RaiseBeforePrint(this))
+                using (RichEditControl printed = new RichEditControl { RtfText = Server.RtfText })
+                    printed.ShowPrintDialog();
+        }
+
+        private static Control _wordThread;
+
+        /// <summary>Runs on Word's own thread: Word's windows are a program of their own, whatever thread drives Word.</summary>
+        private static void OnWordThread(Action action)
+        {
+            lock (typeof(Document))
+            {
+                if (_wordThread == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread thread = new Thread(() =>
+                    {
+                        Control control = new Control();
+                        IntPtr handle = control.Handle;
+                        _wordThread = control;
+                        ready.Set();
+                        System.Windows.Forms.Application.Run();
+                    }) { IsBackground = true, Name = "Word" };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+            _wordThread.BeginInvoke(action);
+        }
+
+        internal void ShowWindow() => OnWordThread(() => (_window = _window ?? new DocumentWindow(this)).Show());
+
+        internal void CloseWindow() => OnWordThread(() =>
+        {
+            DocumentWindow window = _window;
+            _window = null;
+            window?.Close();
+        });
+
+        /// <summary>The user closed the window: the document closes without saving.</summary>
+        internal void WindowClosed()
+        {
+            if (_window == null)
+                return;
+            _window = null;
+            object doNotSave = WdSaveOptions.wdDoNotSaveChanges, missing = null;
+            Close(ref doNotSave, ref missing, ref missing);
+        }
+    }
+
+    /// <summary>Word's window of a document: its text to edit, File (Save, Save As, Print, Close) and Mailings (Finish &amp; Merge).</summary>
+    internal class DocumentWindow : Form
+    {
+        private readonly Document _document;
+        private readonly RichEditControl _editor = new RichEditControl { Dock = DockStyle.Fill };
+
+        internal DocumentWindow(Document document)
+        {
+            _document = document;
+            Text = (document.FullName == null ? "Document" : Path.GetFileName(document.FullName)) + " - Word";
+            Size = new Size(800, 600);
+            _editor.RtfText = document.Server.RtfText;
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem file = new ToolStripMenuItem("&File"), mailings = new ToolStripMenuItem("&Mailings");
+            file.DropDownItems.Add("&Save", null, (s, e) => { Keep(); if (_document.FullName == null) _document.SaveAsAsked(); else _document.Save(); });
+            file.DropDownItems.Add("Save &As...", null, (s, e) => { Keep(); _document.SaveAsAsked(); });
+            file.DropDownItems.Add("&Print", null, (s, e) => { Keep(); _document.Print(); });
+            file.DropDownItems.Add("&Close", null, (s, e) => Close());
+            mailings.DropDownItems.Add("&Edit Individual Documents", null, (s, e) => Merge(WdMailMergeDestination.wdSendToNewDocument));
+            mailings.DropDownItems.Add("&Print Documents", null, (s, e) => Merge(WdMailMergeDestination.wdSendToPrinter));
+            menu.Items.AddRange(new ToolStripItem[] { file, mailings });
+            Controls.Add(_editor);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+
+        /// <summary>The edited text becomes the document's.</summary>
+        private void Keep()
+        {
+            if (_editor.Modified)
+                _document.Server.RtfText = _editor.RtfText;
+            _editor.Modified = false;
+        }
+
+        private void Merge(WdMailMergeDestination destination)
+        {
+            Keep();
+            object pause = false;
+            _document.MailMerge.Destination = destination;
+            _document.MailMerge.Execute(ref pause);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            _document.WindowClosed();
         }
     }
 
@@ -244,13 +362,15 @@ namespace Microsoft.Office.Interop.Word
             options.FirstRecordIndex = first - 1;
             options.LastRecordIndex = last - 1;
             options.MergeMode = DevExpress.XtraRichEdit.API.Native.MergeMode.NewSection;
-            Document result = _application.Documents?.Add() ?? new Document(_application, null);
+            Document result = new Document(_application, null);
             _document.Server.MailMerge(options, result.Server.Document);
-            if (Destination == WdMailMergeDestination.wdSendToPrinter && _application.RaiseBeforePrint(result))
+            if (Destination == WdMailMergeDestination.wdSendToPrinter)
             {
+                result.Print();
                 _application.RaiseAfterMerge(_document, null);
                 return;
             }
+            _application.Documents?.Add(result);
             _application.RaiseAfterMerge(_document, result);
         }
     }

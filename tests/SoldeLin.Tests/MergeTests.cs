@@ -45,6 +45,26 @@ namespace SoldeLin.Tests
             return before;
         }
 
+        /// <summary>The text of Word's newest document window, once Word (on its own thread) has shown more than the given windows.</summary>
+        internal static string WordWindow(int after = 0)
+        {
+            for (int i = 0; i < 100 && WordWindows().Count <= after; i++)
+                System.Threading.Thread.Sleep(50);
+            Form window = WordWindows().Last();
+            return (string)window.Invoke(new Func<string>(() => window.Controls.OfType<DevExpress.XtraRichEdit.RichEditControl>().Single().Text));
+        }
+
+        internal static List<Form> WordWindows() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DocumentWindow").ToList();
+
+        /// <summary>Clicks a menu item of Word's window (File or Mailings), or closes it.</summary>
+        internal static void InWord(Form window, string item) => window.Invoke(new Action(() =>
+        {
+            if (item == "Close")
+                window.Close();
+            else
+                window.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).First(i => i.Text.Replace("&", "") == item).PerformClick();
+        }));
+
         public MergeTests()
         {
             TestSession.Start();
@@ -243,6 +263,23 @@ namespace SoldeLin.Tests
             Assert.Contains("Dear Susan Miller,", MergeLetterHandler.GetTextFromRtf(manager.EditedRTF));
         }
     
+        [Fact]
+        public void OpenInWordKeepsWordOpenWithTheTemplateAndItsMergeFillsEachRecord()
+        {
+            var rows = new List<object> { new CustomerResultReport { UID = RobertUID, EntityUID = RobertUID, EntityName = "Robert Miller" },
+                new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } };
+            new MergeManager(MergeMethods.GetMergeTemplateView(CustomerTemplateUID), rows).RunMergeInWord();
+            Assert.Contains("Dear «EntityName»,", WordWindow());
+            Form template = WordWindows().Last();
+
+            InWord(template, "Edit Individual Documents");
+
+            string merged = WordWindow(1);
+            Assert.Contains("Dear Robert Miller,", merged);
+            Assert.Contains("Dear Susan Miller,", merged);
+            WordWindows().ForEach(w => InWord(w, "Close"));
+        }
+
         [Fact]
         public void APolicysLetterTakesItsCustomersContactFields()
         {
