@@ -69,6 +69,16 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void OpenInWordOpensTheLetterInWord()
+        {
+            new LetterProcessor(ThankYouLetterUID, MergeTests.RobertUID, "CUST", "C") { UseWord = true }.OpenLetter();
+
+            Assert.StartsWith("«EntityName»", MergeTests.WordWindow());
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is DevExpress.XtraWaitForm.WaitForm && f.Visible);
+            MergeTests.WordWindows().ForEach(w => MergeTests.InWord(w, "Close"));
+        }
+
+        [Fact]
         public void TheEditorsSaveCommandGoesToTheFormWhichSavesTheLetterToTheSystem()
         {
             LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.SusanUID);

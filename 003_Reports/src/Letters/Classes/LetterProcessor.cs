@@ -482,7 +482,7 @@ namespace Reports.Letters.Classes
             var directory = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\temp\" + Guid.NewGuid() + ".xlsx";
             // The temp folder under the executable's directory is created on demand; each export
             // gets a new GUID name so runs never collide.
-            directory.CheckForAndCreateFolder();
+            Path.GetDirectoryName(directory).CheckForAndCreateFolder();
 
             //Create new instance
             var grid = new GridControl { BindingContext = new System.Windows.Forms.BindingContext(), DataSource = DataSource };
@@ -597,7 +597,7 @@ namespace Reports.Letters.Classes
 
             //Setup the path
             var directory = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + @"\temp\" + Guid.NewGuid() + ".docx";
-            directory.CheckForAndCreateFolder();
+            Path.GetDirectoryName(directory).CheckForAndCreateFolder();
 
            //Create new instance of RichEdit
             var richEditControl = new RichEditDocumentServer();

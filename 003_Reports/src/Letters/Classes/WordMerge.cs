@@ -24,9 +24,9 @@ namespace Reports.Letters.Classes
             _wordPath = wordPath;
             _excelPath = excelPath;
             _letterUID = letterUID;
-            // Word is started through its COM class ID, so this constructor fails when Word is not
-            // registered.
-            _wordDocument = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            // Word is started through its application class (the interop's CoClass for Word's COM
+            // class ID), so this constructor fails when Word is not registered.
+            _wordDocument = new Microsoft.Office.Interop.Word.Application();
         }
 
         /// <summary>
