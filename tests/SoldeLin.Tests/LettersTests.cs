@@ -79,6 +79,24 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void InsertMergeFieldOffersTheCustomersLetterFields()
+        {
+            LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.RobertUID);
+            try
+            {
+                List<string> offered = Reach.Field<RichEditControl>(form, "LetterTextRichEditControl").GetMergeFieldNames().Select(f => f.DisplayName).ToList();
+
+                Assert.Contains("Customer Name", offered);
+                Assert.Contains("Mailing Street", offered);
+                Assert.Contains("Signing User", offered);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheEditorsSaveCommandGoesToTheFormWhichSavesTheLetterToTheSystem()
         {
             LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.SusanUID);

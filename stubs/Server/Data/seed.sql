@@ -147,9 +147,18 @@ INSERT INTO ReportDataset (UID, DisplayName, SearchCode, ResultCode, EntityTypes
  ('6b1f4f6e-1c52-4d0a-9d1e-2a7c3e5b8f05', 'Notes', 'NOTSR', 'NOTSR', 'CPU', 'NOTE', 'Note');
 
 INSERT INTO ReportCustomField (UID, DatasetCode, TableCode, FieldName, Description, IsLetter, Action, MergeFieldsNames) VALUES
- ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a01', 'CUSRR', 'CISR', 'DisplayName', 'Customer Name', 1, NULL, 'CustomerName'),
- ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a02', 'CUSRR', 'CISR', 'CustomerNumber', 'Customer Number', 1, NULL, 'CustomerNumber'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a01', 'CUSRR', 'CISR', 'EntityName', 'Customer Name', 1, NULL, 'EntityName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a02', 'CUSRR', 'CISR', 'Salutation', 'Salutation', 1, NULL, 'Salutation'),
  ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a03', 'CUSRR', 'CISR', 'Email', 'E-mail', 1, 'Remove', 'Email'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a09', 'CUSRR', 'CISR', 'FirstName', 'Contact First Name', 1, NULL, 'FirstName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a10', 'CUSRR', 'CISR', 'LastName', 'Contact Last Name', 1, NULL, 'LastName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a11', 'CUSRR', 'CISR', 'MailingStreet1', 'Mailing Street', 1, NULL, 'MailingStreet1'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a12', 'CUSRR', 'CISR', 'MailingCity', 'Mailing City', 1, NULL, 'MailingCity'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a13', 'CUSRR', 'CISR', 'MailingState', 'Mailing State', 1, NULL, 'MailingState'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a14', 'CUSRR', 'CISR', 'MailingZip', 'Mailing Zip', 1, NULL, 'MailingZip'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a15', 'CUSRR', 'CISR', 'AgencyName', 'Agency Name', 1, NULL, 'AgencyName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a16', 'CUSRR', 'CISR', 'UserDisplayName', 'Signing User', 1, NULL, 'UserDisplayName'),
+ ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a17', 'CUSRR', 'CISR', 'CurrentDate', 'Current Date', 1, NULL, 'CurrentDate'),
  ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a04', 'POLRR', 'POLSR', 'PolicyNumber', 'Policy Number', 1, NULL, 'PolicyNumber'),
  ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a05', 'POLRR', 'POLSR', 'EffectiveDate', 'Effective Date', 1, NULL, 'EffectiveDate'),
  ('0c5d2a71-8e44-4b7e-a0f3-5d1b9c2e7a06', 'POLRR', 'CISR', 'DisplayName', 'Customer Name', 1, NULL, 'CustomerName'),
