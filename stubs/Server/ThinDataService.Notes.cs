@@ -314,12 +314,12 @@ namespace Server
                 "AND (@p2 IS NULL OR EntityUID = @p2) AND (@p3 IS NULL OR UserUID = @p3) ORDER BY EntryStamp DESC", startDate, endDate, entityUID, userUID);
 
         /// <summary>
-        /// Moves the source entity's notes, tasks, calls, contacts, policies, files, activities and
-        /// tags to the destination, then removes the source.
+        /// Moves the source entity's notes, tasks, calls, contacts, policies, files, activities,
+        /// merged letters, merge actions and tags to the destination, then removes the source.
         /// </summary>
         public Guid MergeEntities(Guid sourceUID, Guid destinationUID)
         {
-            foreach (string table in new[] { "NoteHeader", "Task", "CallLog", "Contact", "Policy", "FileHeader", "Activity", "AcordForm", "ExDate" })
+            foreach (string table in new[] { "NoteHeader", "Task", "CallLog", "Contact", "Policy", "FileHeader", "Activity", "AcordForm", "ExDate", "MergedLetter", "MergeAction" })
                 Db.Execute(string.Format("UPDATE [{0}] SET EntityUID = @p1 WHERE EntityUID = @p0", table), sourceUID, destinationUID);
             Db.Execute("INSERT OR IGNORE INTO EntityTags (EntityUID, TagUID) SELECT @p1, TagUID FROM EntityTags WHERE EntityUID = @p0", sourceUID, destinationUID);
             Db.Execute("DELETE FROM EntityTags WHERE EntityUID = @p0", sourceUID);

@@ -65,6 +65,10 @@ namespace SoldeLin.Tests
             NoteHeader note = ProxyManager.ThinDataServiceProxy.NewNote(source.UID);
             note.Description = "Before the merge";
             ProxyManager.ThinDataServiceProxy.SaveNote(note, SystemGlobals.User.UID);
+            var letter = new Entities.Merge.MergedLetter { UID = Guid.NewGuid(), EntityUID = source.UID, DisplayName = "Welcome" };
+            ProxyManager.ReportingServiceProxy.SaveMergedLetter(letter, false);
+            var action = new Entities.Merge.MergeAction { UID = Guid.NewGuid(), EntityUID = source.UID, MergeActionSection = "EMAIL" };
+            ProxyManager.ReportingServiceProxy.SaveMergeAction(action, SystemGlobals.User.UID, false);
 
             Guid destination;
             using (new DialogCloser(f => f is EntityMergeForm, f =>
@@ -80,6 +84,33 @@ namespace SoldeLin.Tests
             Assert.Equal(Susan, destination);
             Assert.Equal(Susan, ProxyManager.ThinDataServiceProxy.GetNoteHeader(note.UID).EntityUID);
             Assert.Null(ProxyManager.ThinDataServiceProxy.GetMainEntity(source.UID));
+            Assert.Equal(Susan, ProxyManager.ReportingServiceProxy.GetMergedLetter(letter.UID).EntityUID);
+            Assert.Equal(Susan, MergeTests.Db.QueryOne<Entities.Merge.MergeAction>("SELECT * FROM MergeAction WHERE UID = @p0", action.UID).EntityUID);
+        }
+
+        [Fact]
+        public void Merge_into_with_no_customer_listed_merges_nothing()
+        {
+            Customer source = ProxyManager.ThinDataServiceProxy.NewCustomer();
+            source.DisplayName = "Merge Source " + Guid.NewGuid().ToString("N");
+            source.AgencyUID = SystemGlobals.User.Agencies[0].UID;
+            ProxyManager.ThinDataServiceProxy.SaveCustomer(source, SystemGlobals.User.UID, false);
+            Guid destination;
+            using (DialogCloser.MessageBoxes())
+            using (new DialogCloser(f => f is EntityMergeForm, f =>
+            {
+                var picker = Reach.Field<EntityFilterSelectionControl>(f, "entityFilterSelectionControl1");
+                picker.SetByUID(Susan);
+                picker.Seach("no such customer");
+                Reach.Call(f, "entityFilterSelectionControl1_OKClick", null, EventArgs.Empty);
+                f.Close();
+            }))
+            {
+                destination = EntityFormManager.MergeEntities(EntityMergeForm.MergeMode.Customer, source.UID);
+            }
+
+            Assert.Equal(Guid.Empty, destination);
+            Assert.NotNull(ProxyManager.ThinDataServiceProxy.GetMainEntity(source.UID));
         }
 
         [Fact]

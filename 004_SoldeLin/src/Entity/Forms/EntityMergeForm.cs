@@ -54,7 +54,9 @@ namespace SoldeLin.Entity.Forms
 
         private void entityFilterSelectionControl1_OKClick(object sender, EventArgs e)
         {
-            Guid destinationUID = entityFilterSelectionControl1.SelectedUID;
+            // The picker's row highlighted now (its SelectedUID keeps the last one highlighted, also
+            // after a search that lists none).
+            Guid destinationUID = ((BaseGridControl)entityFilterSelectionControl1.VisibleSearchControl).SelectedUID();
             if (destinationUID == Guid.Empty || destinationUID == _sourceUID)
             {
                 MessageBox.Show("Select the record to merge into.", "Merge");
