@@ -203,6 +203,35 @@ namespace SoldeLin.Tests
             Assert.Contains("Dear Susan Miller,", susansEmail.Notes.First().Text);
         }
 
+        /// <summary>The merge editor for Robert and Susan with the merged data shown, its sends going to the program's note screens.</summary>
+        private static MergeIMS OpenWelcomeWithPreview()
+        {
+            MergeMethods.CreateNoteTemplate = (section, dataSectionCode, isEmail, template, uid, rtf) => SoldeLin.Notes.Classes.FormManager.NewNoteTemplate(section, dataSectionCode, isEmail, template, uid, rtf);
+            new MergeLetterHandler(CustomerTemplateUID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").OpenLetter();
+            MergeIMS form = Application.OpenForms.OfType<MergeIMS>().Last();
+            Reach.Field<DevExpress.XtraBars.BarItem>(form, "toggleViewMergedDataItem1").PerformClick();
+            return form;
+        }
+
+        [Fact]
+        public void SendToNoteAfterSaveTakesTheCurrentRecordsMergedText()
+        {
+            MergeIMS form = OpenWelcomeWithPreview();
+            try
+            {
+                SaveLetters(form);
+                string rtf = null;
+                using (new DialogCloser(f => f is SoldeLin.Notes.Forms.NoteTemplateEditForm, f => { rtf = ((SoldeLin.Notes.Forms.NoteTemplateEditForm)f).NoteHeader.Notes[0].RTF; f.Close(); }))
+                    Reach.Field<DevExpress.XtraBars.BarItem>(form, "noteBarButtonItem").PerformClick();
+
+                Assert.StartsWith("Dear Robert Miller,", MergeLetterHandler.GetTextFromRtf(rtf));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         [Fact]
         public void SendingALettersTextOpensANewNoteOfTheRecordThatKeepsTheMergeTemplate()
         {

@@ -234,6 +234,7 @@ namespace Reports.Merge.Classes
                     _rtfList.Clear();
                     string RTFString = string.Empty;
                     byte[] content = null;
+                    bool viewMergedData = _imsForm.REC.Options.MailMerge.ViewMergedData;
                     _imsForm.REC.Options.MailMerge.ViewMergedData = false;
                     if (!string.IsNullOrEmpty(_imsForm.REC.Document.RtfText))
                     {
@@ -321,6 +322,9 @@ namespace Reports.Merge.Classes
                         _rtfList.Clear();
                         i++;
                     }
+                    // The editor shows again what it showed before (the current record merged, as
+                    // Send To takes it).
+                    _imsForm.REC.Options.MailMerge.ViewMergedData = viewMergedData;
                 }
                 catch (Exception ex)
                 {

@@ -36,6 +36,11 @@ namespace SoldeLin.Notes.Forms
             {
                 note.RTF = rtf;
             }
+            else if (NoteHeader.MergeTemplateUID.HasValue && entityUID.HasValue)
+            {
+                // No text given (a merge's e-mail): the merge template's, merged for the record.
+                note.RTF = new Reports.Merge.Classes.MergeLetterHandler().GetRtfFromRecord(templateUID.Value, entityUID.Value, NoteHeader.Entity?.EntityType == "R" ? "ARRR" : "CUSRR");
+            }
 
             if (section == "EML" || section == "EMAIL")
             {
