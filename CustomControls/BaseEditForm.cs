@@ -27,6 +27,8 @@ namespace CustomControls
             get { return Presenter == null ? null : Presenter.Entity; }
         }
 
+        protected override object CallbackValue => Entity;
+
         /// <summary>The control that gets the focus when the form is shown.</summary>
         /// <summary>
         /// Shows each bar item's caption beside its glyph.

@@ -86,6 +86,9 @@ namespace CustomControls
             }
         }
 
+        /// <summary>What the refresh callback is given on close: the form's record (none here).</summary>
+        protected virtual object CallbackValue => null;
+
         /// <summary>
         /// Runs the callbacks: the refresh when RefreshOnClose is set, the cancel when the form was
         /// not closed with OK.
@@ -99,7 +102,7 @@ namespace CustomControls
 
             if (RefreshOnClose && RefreshCallbackMethod != null)
             {
-                RefreshCallbackMethod(null);
+                RefreshCallbackMethod(CallbackValue);
             }
 
             if (DialogResult != DialogResult.OK && CancelCallbackMethod != null)

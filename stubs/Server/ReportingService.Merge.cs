@@ -1,6 +1,10 @@
 // Stand-in for the missing server: merge templates, merged letters and merge actions.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using Entities;
 using Entities.Merge;
 
 namespace Server
@@ -29,9 +33,17 @@ namespace Server
 
         public void DeleteMergedLetter(Guid letterUID) => Db.Execute("DELETE FROM MergedLetter WHERE UID = @p0", letterUID);
 
+        /// <summary>Queues the action for the user; a merge's e-mail is sent from a schedule of its own: its subject and merged text.</summary>
         public void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent)
         {
             mergeAction.Sent = mergeAction.Sent || sent;
+            if (mergeAction.ScheduleUID == null && mergeAction.MergeActionSection == "EMAIL" && mergeAction.RecordData != null)
+            {
+                Note note = ((NoteHeader)new DataContractSerializer(typeof(NoteHeader)).ReadObject(new MemoryStream(mergeAction.RecordData))).Notes.First();
+                mergeAction.ScheduleUID = Guid.NewGuid();
+                Db.Execute("INSERT INTO ActionSchedule (UID, Description, ActionScheduleTypeCode, Subject, Body) VALUES (@p0, @p1, 'ONCE', @p2, @p3)",
+                    mergeAction.ScheduleUID, mergeAction.Description, note.Email?.Subject, note.Text);
+            }
             Db.Save("MergeAction", mergeAction);
             Db.Execute("UPDATE MergeAction SET UserUID = @p0 WHERE UID = @p1", userUID, mergeAction.UID);
         }

@@ -233,6 +233,49 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileWithEachRecordsText()
+        {
+            string subject = "Welcome " + Guid.NewGuid().ToString("N");
+            MergeIMS form = OpenWelcomeWithPreview();
+            try
+            {
+                foreach (string record in new[] { "Robert", "Susan" })
+                {
+                    using (new DialogCloser(f => f is SoldeLin.Notes.Forms.NoteTemplateEditForm, f =>
+                    {
+                        var edit = (SoldeLin.Notes.Forms.NoteTemplateEditForm)f;
+                        edit.NoteHeader.Description = subject;
+                        Reach.Field<TextBox>(edit.EmailEditControl, "_subjectTextBox").Text = subject + " " + record;
+                        Reach.Call(edit, "okCancelControl1_OkClick", null, null);
+                        edit.Close();
+                    }))
+                        Reach.Field<DevExpress.XtraBars.BarItem>(form, "emailBarButtonItem").PerformClick();
+                    Reach.Field<DevExpress.XtraBars.BarItem>(form, "btnNextRecord").PerformClick();
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+
+            var tile = new Dashboards.Controls.MergeActions.MergeActionMaximizedControl();
+            tile.LoadControls();
+            tile.RefreshData();
+            foreach (MergeActionView action in tile.MergeActions.Where(a => a.Description == subject).ToList())
+            {
+                Reach.Field<CustomControls.BaseGridControl>(tile, "mergeActionGridControl1").Locate("UID", action.UID);
+                Assert.True(Reach.Field<DevExpress.XtraBars.BarItem>(tile, "sendBarSubItem").Enabled);
+                SoldeLin.Notes.Forms.NoteEditForm email = NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; });
+                Reach.Field<TextBox>(Reach.Field<Control>(email, "emailEditControl1"), "_toTextBox").Text = "welcome@customer.example";
+                email.Presenter.Save();
+            }
+
+            Assert.Contains("Dear Robert Miller,", NotesTests.SentMail(subject + " Robert"));
+            Assert.Contains("Dear Susan Miller,", NotesTests.SentMail(subject + " Susan"));
+            Assert.All(Db.Query<MergeAction>("SELECT * FROM MergeAction WHERE Description = @p0", subject), a => Assert.True(a.Sent));
+        }
+
+        [Fact]
         public void SendingALettersTextOpensANewNoteOfTheRecordThatKeepsTheMergeTemplate()
         {
             using (var form = new SoldeLin.Notes.Forms.NoteTemplateEditForm("NOTE", "", false, BankUID, AgencyRecordTemplateUID, @"{\rtf1 Dear Loss,}"))

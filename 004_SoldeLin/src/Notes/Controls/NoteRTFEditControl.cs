@@ -106,9 +106,11 @@ namespace SoldeLin.Notes.Controls
 
         protected override void OnDataSourceAssigned(object sender, EventArgs e)
         {
-            if (Note != null && !string.IsNullOrEmpty(Note.RTF))
+            // A note of text only (an action's e-mail or text message) shows its text.
+            string content = Note == null ? null : string.IsNullOrEmpty(Note.RTF) ? Note.Text : Note.RTF;
+            if (!string.IsNullOrEmpty(content))
             {
-                SetRtf(Note.RTF);
+                SetRtf(content);
             }
             base.OnDataSourceAssigned(sender, e);
         }

@@ -26,6 +26,7 @@ namespace SoldeLin.Notes.Forms
             FromReports = fromReports;
 
             NoteHeader = ProxyManager.ThinDataServiceProxy.NewNote(entityUID ?? Guid.Empty);
+            NoteHeader.EntryUserUID = SystemShared.SystemGlobals.User.UID;
             if (templateUID.HasValue && templateUID.Value != Guid.Empty)
             {
                 NoteHeader.MergeTemplateUID = templateUID;
