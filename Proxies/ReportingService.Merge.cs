@@ -13,6 +13,7 @@ namespace Proxies.ReportingServiceProxy
         MergeTemplateView GetMergeTemplateView(Guid templateUID);
         string GetRtfContentFromTemplate(Guid templateUID);
         byte[] GetWordDocFromTemplate(Guid templateUID);
+        void SaveMergeTemplate(MergeTemplate template);
         void SaveMergedLetter(MergedLetter letter, bool update);
         MergedLetter GetMergedLetter(Guid letterUID);
         List<MergedLetterView> GetMergedLetterViews(Guid entityUID);

@@ -89,6 +89,8 @@ namespace SoldeLin
             FavoriteReports_DropDownOpening(FindMenu("&Reports").DropDownItems[2], EventArgs.Empty);
             AddMenuItem("&Reports", "&Letters", () => SelectedCustomer(uid => new Reports.Letters.Classes.LetterProcessor(Guid.Empty, uid, "CUST", "C").OpenLetter()));
             AddMenuItem("&Reports", "&Upload Letter...", () => Reports.Letters.Classes.LetterProcessor.UploadLetter(Guid.Empty));
+            AddMenuItem("&Reports", "Upload &Merge Template...", UploadMergeTemplate);
+            AddMenuItem("&Reports", "&Edit Merge Template...", EditMergeTemplate);
             AddMenuItem("&Tools", "S&QL Console...", () => new Reports.Shared.Forms.SQLEditor().Show());
             AddMenuItem("&Tools", "&Prospect Import...", () => new SoldeLin.ProspectImporter.Forms.ProspectImporter().Show());
             AddMenuItem("&Tools", "Import Carrier &Download...", () => WithFiles(files => Array.ForEach(files, ImportCarrierDownload)));
@@ -239,6 +241,53 @@ namespace SoldeLin
         /// Lists the letters merged for the customer or agency record; the list is read again when a cloned letter closes
         /// or a letter's name changes.
         /// </summary>
+        /// <summary>
+        /// A Word document uploaded as a new merge template beside a picked one (its category, records
+        /// and sections), under the name the user gives.
+        /// </summary>
+        private static void UploadMergeTemplate()
+        {
+            byte[] document = Reports.Merge.Classes.MergeMethods.UploadNewWordDocument();
+            using (var beside = new Reports.Merge.Forms.MergeTemplateSelectionForm { Text = "Upload beside Template" })
+            using (var name = new Reports.Merge.Forms.MergeSaveAs(string.Empty, string.Empty, false))
+            {
+                if (document.Length == 0 || beside.ShowDialog() != DialogResult.OK || name.ShowDialog() != DialogResult.OK)
+                    return;
+                var view = Reports.Merge.Classes.MergeMethods.CreateMergeTemplateView(beside.MergeTemplateView.MergeTemplateCategoryUID.Value);
+                view.DisplayName = name.DisplayName;
+                view.Description = name.Description;
+                view.DataCategoryUID = beside.MergeTemplateView.DataCategoryUID;
+                view.Sections = beside.MergeTemplateView.Sections;
+                Proxies.ProxyManager.ReportingServiceProxy.SaveMergeTemplate(Reports.Merge.Classes.MergeMethods.ProduceMergeTemplateFromView(view, document));
+            }
+        }
+
+        /// <summary>
+        /// A picked merge template edited in the merge editor or in Word (MergeManager's template
+        /// editing); saved there, it is stored when the editing ends.
+        /// </summary>
+        private static void EditMergeTemplate()
+        {
+            using (var pick = new Reports.Merge.Forms.MergeTemplateSelectionForm())
+            {
+                if (pick.ShowDialog() != DialogResult.OK)
+                    return;
+                var manager = new Reports.Merge.Classes.MergeManager(pick.MergeTemplateView, Reports.Merge.Classes.MergeMethods.GetDataSourceObjectForTemplate(pick.MergeTemplateView.DataCategoryUID.Value))
+                {
+                    DatasetCode = Reports.Shared.Classes.UtilityMethods.GetResultDatasetCodeFromCategory(Reports.Shared.Classes.UtilityMethods.GetCategory(pick.MergeTemplateView.DataCategoryUID.Value))
+                };
+                manager.OnClose = (sender, e) =>
+                {
+                    if (manager.ReturnTemplate != null)
+                        Proxies.ProxyManager.ReportingServiceProxy.SaveMergeTemplate(manager.ReturnTemplate);
+                };
+                if (pick.UseWord)
+                    manager.RunMergeInWord();
+                else
+                    manager.RunMergeInIMS();
+            }
+        }
+
         private static void ShowMergedLetters(Guid entityUID)
         {
             var list = ShowInWindow(new Reports.Merge.Controls.MergedLetterGridControl(), "Merged Letters");

@@ -19,6 +19,8 @@ namespace Server
 
         public byte[] GetWordDocFromTemplate(Guid templateUID) => Db.Scalar("SELECT WordDocument FROM MergeTemplate WHERE UID = @p0", templateUID) as byte[];
 
+        public void SaveMergeTemplate(MergeTemplate template) => Db.Save("MergeTemplate", template);
+
         /// <summary>Writes the letter; a new one is dated now.</summary>
         public void SaveMergedLetter(MergedLetter letter, bool update)
         {

@@ -324,6 +324,62 @@ namespace SoldeLin.Tests
             Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(fromRtf.RTF, record)).Trim());
         }
     
+        private static void ClickReportsMenu(string item) =>
+            Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "&Reports")
+                .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Replace("&", "") == item).PerformClick();
+
+        private static DialogCloser PickTemplate(Guid templateUID) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
+        {
+            Reach.Field<MergeTemplateSelectionControl>(f, "mergeTemplateSelectionControl1").FilterTemplates(templateUID);
+            Reach.Call(f, "Accept");
+        });
+
+        [Fact]
+        public void AWordDocumentUploadedFromTheReportsMenuIsATemplateThatMergesForTwoRecords()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N") + ".docx");
+            File.WriteAllBytes(file, WordDocument("Hello ", "EntityName", "!"));
+            string name = "Uploaded " + Guid.NewGuid().ToString("N");
+            using (new DialogCloser(f => f.Text == "Open", f =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                all(f).OfType<ComboBox>().First(c => c.Items.Count == 0).Text = file;
+                all(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+            }))
+            using (PickTemplate(CustomerTemplateUID))
+            using (new DialogCloser(f => f is MergeSaveAs, f => { Reach.Field<DevExpress.XtraEditors.TextEdit>(f, "nameTextEdit").Text = name; Reach.Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); }))
+                ClickReportsMenu("Upload Merge Template...");
+
+            MergeTemplateView uploaded = ProxyManager.ReportingServiceProxy.GetMergeTemplateViews().Single(t => t.DisplayName == name);
+            Assert.True(uploaded.IsWordDoc);
+            string merged = MergeLetterHandler.GetTextFromRtf(new MergeLetterHandler(uploaded.UID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").GetRtfFromTemplate(uploaded));
+            Assert.Contains("Hello Robert Miller!", merged);
+            Assert.Contains("Hello Susan Miller!", merged);
+        }
+
+        [Fact]
+        public void ATemplateEditedFromTheReportsMenuIsSavedAndMergesForTwoRecords()
+        {
+            MergeTemplateView view = MergeMethods.GetMergeTemplateView(CustomerTemplateUID);
+            view.UID = Guid.NewGuid();
+            view.RtfContent = ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID);
+            ProxyManager.ReportingServiceProxy.SaveMergeTemplate(MergeMethods.ProduceMergeTemplateFromView(view, null));
+            using (PickTemplate(view.UID))
+            using (new DialogCloser(f => f is MergeIMS, f =>
+            {
+                ((MergeIMS)f).REC.Document.AppendText("See you soon.");
+                Reach.Field<DevExpress.XtraBars.BarItem>(f, "fileSaveItem1").PerformClick();
+                f.Close();
+            }))
+                ClickReportsMenu("Edit Merge Template...");
+
+            string merged = MergeLetterHandler.GetTextFromRtf(new MergeLetterHandler(view.UID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").GetRtfFromTemplate(MergeMethods.GetMergeTemplateView(view.UID)));
+            Assert.Contains("Dear Robert Miller,", merged);
+            Assert.Contains("Dear Susan Miller,", merged);
+            Assert.Contains("See you soon.", merged);
+        }
+
         [Fact]
         public void BlindMergeInWordMergesTheExportedRecordsIntoTheTemplate()
         {
