@@ -28,6 +28,8 @@ namespace Microsoft.Office.Interop.Word
     public class Application
     {
         private bool _visible;
+        private Control _thread;
+        private bool _ended;
 
         public Application()
         {
@@ -61,6 +63,37 @@ namespace Microsoft.Office.Interop.Word
             List<Document> open = Documents?.Items ?? new List<Document>();
             Documents = null;
             open.ForEach(d => d.CloseWindow());
+            // Word's windows closed, its thread ends.
+            _thread?.BeginInvoke(new Action(() => _ended = true));
+        }
+
+        /// <summary>Runs on Word's own thread (a program of its own, whatever thread drives Word), started when Word first shows a window.</summary>
+        internal void OnWordThread(Action action)
+        {
+            lock (this)
+            {
+                if (_thread == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread thread = new Thread(() =>
+                    {
+                        Control control = new Control();
+                        IntPtr handle = control.Handle;
+                        _thread = control;
+                        ready.Set();
+                        while (!_ended)
+                        {
+                            System.Windows.Forms.Application.DoEvents();
+                            Thread.Sleep(10);
+                        }
+                        control.Dispose();
+                    }) { IsBackground = true, Name = "Word" };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+            _thread.BeginInvoke(action);
         }
 
         internal void Closed(Document document)
@@ -197,35 +230,9 @@ namespace Microsoft.Office.Interop.Word
                     printed.ShowPrintDialog();
         }
 
-        private static Control _wordThread;
+        internal void ShowWindow() => _application.OnWordThread(() => (_window = _window ?? new DocumentWindow(this)).Show());
 
-        /// <summary>Runs on Word's own thread: Word's windows are a program of their own, whatever thread drives Word.</summary>
-        private static void OnWordThread(Action action)
-        {
-            lock (typeof(Document))
-            {
-                if (_wordThread == null)
-                {
-                    ManualResetEvent ready = new ManualResetEvent(false);
-                    Thread thread = new Thread(() =>
-                    {
-                        Control control = new Control();
-                        IntPtr handle = control.Handle;
-                        _wordThread = control;
-                        ready.Set();
-                        System.Windows.Forms.Application.Run();
-                    }) { IsBackground = true, Name = "Word" };
-                    thread.SetApartmentState(ApartmentState.STA);
-                    thread.Start();
-                    ready.WaitOne();
-                }
-            }
-            _wordThread.BeginInvoke(action);
-        }
-
-        internal void ShowWindow() => OnWordThread(() => (_window = _window ?? new DocumentWindow(this)).Show());
-
-        internal void CloseWindow() => OnWordThread(() =>
+        internal void CloseWindow() => _application.OnWordThread(() =>
         {
             DocumentWindow window = _window;
             _window = null;

@@ -344,7 +344,7 @@ namespace SoldeLin.Tests
             {
                 Func<Control, IEnumerable<Control>> all = null;
                 all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
-                all(f).OfType<ComboBox>().First(c => c.Items.Count == 0).Text = file;
+                all(f).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
                 all(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
             }))
             using (PickTemplate(CustomerTemplateUID))
