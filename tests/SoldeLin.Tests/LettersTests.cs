@@ -69,6 +69,34 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void OpenInWordOpensTheLetterInWord()
+        {
+            new LetterProcessor(ThankYouLetterUID, MergeTests.RobertUID, "CUST", "C") { UseWord = true }.OpenLetter();
+
+            Assert.StartsWith("«EntityName»", MergeTests.WordWindow());
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is DevExpress.XtraWaitForm.WaitForm && f.Visible);
+            MergeTests.WordWindows().ForEach(w => MergeTests.InWord(w, "Close"));
+        }
+
+        [Fact]
+        public void InsertMergeFieldOffersTheCustomersLetterFields()
+        {
+            LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.RobertUID);
+            try
+            {
+                List<string> offered = Reach.Field<RichEditControl>(form, "LetterTextRichEditControl").GetMergeFieldNames().Select(f => f.DisplayName).ToList();
+
+                Assert.Contains("Customer Name", offered);
+                Assert.Contains("Mailing Street", offered);
+                Assert.Contains("Signing User", offered);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void TheEditorsSaveCommandGoesToTheFormWhichSavesTheLetterToTheSystem()
         {
             LetterProcessingForm form = OpenThankYouLetterFor(MergeTests.SusanUID);

@@ -45,6 +45,26 @@ namespace SoldeLin.Tests
             return before;
         }
 
+        /// <summary>The text of Word's newest document window, once Word (on its own thread) has shown more than the given windows.</summary>
+        internal static string WordWindow(int after = 0)
+        {
+            for (int i = 0; i < 100 && WordWindows().Count <= after; i++)
+                System.Threading.Thread.Sleep(50);
+            Form window = WordWindows().Last();
+            return (string)window.Invoke(new Func<string>(() => window.Controls.OfType<DevExpress.XtraRichEdit.RichEditControl>().Single().Text));
+        }
+
+        internal static List<Form> WordWindows() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DocumentWindow").ToList();
+
+        /// <summary>Clicks a menu item of Word's window (File or Mailings), or closes it.</summary>
+        internal static void InWord(Form window, string item) => window.Invoke(new Action(() =>
+        {
+            if (item == "Close")
+                window.Close();
+            else
+                window.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).First(i => i.Text.Replace("&", "") == item).PerformClick();
+        }));
+
         public MergeTests()
         {
             TestSession.Start();
@@ -183,6 +203,78 @@ namespace SoldeLin.Tests
             Assert.Contains("Dear Susan Miller,", susansEmail.Notes.First().Text);
         }
 
+        /// <summary>The merge editor for Robert and Susan with the merged data shown, its sends going to the program's note screens.</summary>
+        private static MergeIMS OpenWelcomeWithPreview()
+        {
+            MergeMethods.CreateNoteTemplate = (section, dataSectionCode, isEmail, template, uid, rtf) => SoldeLin.Notes.Classes.FormManager.NewNoteTemplate(section, dataSectionCode, isEmail, template, uid, rtf);
+            new MergeLetterHandler(CustomerTemplateUID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").OpenLetter();
+            MergeIMS form = Application.OpenForms.OfType<MergeIMS>().Last();
+            Reach.Field<DevExpress.XtraBars.BarItem>(form, "toggleViewMergedDataItem1").PerformClick();
+            return form;
+        }
+
+        [Fact]
+        public void SendToNoteAfterSaveTakesTheCurrentRecordsMergedText()
+        {
+            MergeIMS form = OpenWelcomeWithPreview();
+            try
+            {
+                SaveLetters(form);
+                string rtf = null;
+                using (new DialogCloser(f => f is SoldeLin.Notes.Forms.NoteTemplateEditForm, f => { rtf = ((SoldeLin.Notes.Forms.NoteTemplateEditForm)f).NoteHeader.Notes[0].RTF; f.Close(); }))
+                    Reach.Field<DevExpress.XtraBars.BarItem>(form, "noteBarButtonItem").PerformClick();
+
+                Assert.StartsWith("Dear Robert Miller,", MergeLetterHandler.GetTextFromRtf(rtf));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileWithEachRecordsText()
+        {
+            string subject = "Welcome " + Guid.NewGuid().ToString("N");
+            MergeIMS form = OpenWelcomeWithPreview();
+            try
+            {
+                foreach (string record in new[] { "Robert", "Susan" })
+                {
+                    using (new DialogCloser(f => f is SoldeLin.Notes.Forms.NoteTemplateEditForm, f =>
+                    {
+                        var edit = (SoldeLin.Notes.Forms.NoteTemplateEditForm)f;
+                        edit.NoteHeader.Description = subject;
+                        Reach.Field<TextBox>(edit.EmailEditControl, "_subjectTextBox").Text = subject + " " + record;
+                        Reach.Call(edit, "okCancelControl1_OkClick", null, null);
+                        edit.Close();
+                    }))
+                        Reach.Field<DevExpress.XtraBars.BarItem>(form, "emailBarButtonItem").PerformClick();
+                    Reach.Field<DevExpress.XtraBars.BarItem>(form, "btnNextRecord").PerformClick();
+                }
+            }
+            finally
+            {
+                form.Dispose();
+            }
+
+            var tile = new Dashboards.Controls.MergeActions.MergeActionMaximizedControl();
+            tile.LoadControls();
+            tile.RefreshData();
+            foreach (MergeActionView action in tile.MergeActions.Where(a => a.Description == subject).ToList())
+            {
+                Reach.Field<CustomControls.BaseGridControl>(tile, "mergeActionGridControl1").Locate("UID", action.UID);
+                Assert.True(Reach.Field<DevExpress.XtraBars.BarItem>(tile, "sendBarSubItem").Enabled);
+                SoldeLin.Notes.Forms.NoteEditForm email = NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; });
+                Reach.Field<TextBox>(Reach.Field<Control>(email, "emailEditControl1"), "_toTextBox").Text = "welcome@customer.example";
+                email.Presenter.Save();
+            }
+
+            Assert.Contains("Dear Robert Miller,", NotesTests.SentMail(subject + " Robert"));
+            Assert.Contains("Dear Susan Miller,", NotesTests.SentMail(subject + " Susan"));
+            Assert.All(Db.Query<MergeAction>("SELECT * FROM MergeAction WHERE Description = @p0", subject), a => Assert.True(a.Sent));
+        }
+
         [Fact]
         public void SendingALettersTextOpensANewNoteOfTheRecordThatKeepsTheMergeTemplate()
         {
@@ -232,6 +324,62 @@ namespace SoldeLin.Tests
             Assert.Equal("Hello Susan Miller!", MergeLetterHandler.GetTextFromRtf(MergeLetterHandler.GetBlindMergeRtf(fromRtf.RTF, record)).Trim());
         }
     
+        private static void ClickReportsMenu(string item) =>
+            Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "&Reports")
+                .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Replace("&", "") == item).PerformClick();
+
+        private static DialogCloser PickTemplate(Guid templateUID) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
+        {
+            Reach.Field<MergeTemplateSelectionControl>(f, "mergeTemplateSelectionControl1").FilterTemplates(templateUID);
+            Reach.Call(f, "Accept");
+        });
+
+        [Fact]
+        public void AWordDocumentUploadedFromTheReportsMenuIsATemplateThatMergesForTwoRecords()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N") + ".docx");
+            File.WriteAllBytes(file, WordDocument("Hello ", "EntityName", "!"));
+            string name = "Uploaded " + Guid.NewGuid().ToString("N");
+            using (new DialogCloser(f => f.Text == "Open", f =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                all(f).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                all(f).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+            }))
+            using (PickTemplate(CustomerTemplateUID))
+            using (new DialogCloser(f => f is MergeSaveAs, f => { Reach.Field<DevExpress.XtraEditors.TextEdit>(f, "nameTextEdit").Text = name; Reach.Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); }))
+                ClickReportsMenu("Upload Merge Template...");
+
+            MergeTemplateView uploaded = ProxyManager.ReportingServiceProxy.GetMergeTemplateViews().Single(t => t.DisplayName == name);
+            Assert.True(uploaded.IsWordDoc);
+            string merged = MergeLetterHandler.GetTextFromRtf(new MergeLetterHandler(uploaded.UID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").GetRtfFromTemplate(uploaded));
+            Assert.Contains("Hello Robert Miller!", merged);
+            Assert.Contains("Hello Susan Miller!", merged);
+        }
+
+        [Fact]
+        public void ATemplateEditedFromTheReportsMenuIsSavedAndMergesForTwoRecords()
+        {
+            MergeTemplateView view = MergeMethods.GetMergeTemplateView(CustomerTemplateUID);
+            view.UID = Guid.NewGuid();
+            view.RtfContent = ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID);
+            ProxyManager.ReportingServiceProxy.SaveMergeTemplate(MergeMethods.ProduceMergeTemplateFromView(view, null));
+            using (PickTemplate(view.UID))
+            using (new DialogCloser(f => f is MergeIMS, f =>
+            {
+                ((MergeIMS)f).REC.Document.AppendText("See you soon.");
+                Reach.Field<DevExpress.XtraBars.BarItem>(f, "fileSaveItem1").PerformClick();
+                f.Close();
+            }))
+                ClickReportsMenu("Edit Merge Template...");
+
+            string merged = MergeLetterHandler.GetTextFromRtf(new MergeLetterHandler(view.UID, new List<Guid> { RobertUID, SusanUID }, "CUSRR").GetRtfFromTemplate(MergeMethods.GetMergeTemplateView(view.UID)));
+            Assert.Contains("Dear Robert Miller,", merged);
+            Assert.Contains("Dear Susan Miller,", merged);
+            Assert.Contains("See you soon.", merged);
+        }
+
         [Fact]
         public void BlindMergeInWordMergesTheExportedRecordsIntoTheTemplate()
         {
@@ -243,6 +391,23 @@ namespace SoldeLin.Tests
             Assert.Contains("Dear Susan Miller,", MergeLetterHandler.GetTextFromRtf(manager.EditedRTF));
         }
     
+        [Fact]
+        public void OpenInWordKeepsWordOpenWithTheTemplateAndItsMergeFillsEachRecord()
+        {
+            var rows = new List<object> { new CustomerResultReport { UID = RobertUID, EntityUID = RobertUID, EntityName = "Robert Miller" },
+                new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } };
+            new MergeManager(MergeMethods.GetMergeTemplateView(CustomerTemplateUID), rows).RunMergeInWord();
+            Assert.Contains("Dear «EntityName»,", WordWindow());
+            Form template = WordWindows().Last();
+
+            InWord(template, "Edit Individual Documents");
+
+            string merged = WordWindow(1);
+            Assert.Contains("Dear Robert Miller,", merged);
+            Assert.Contains("Dear Susan Miller,", merged);
+            WordWindows().ForEach(w => InWord(w, "Close"));
+        }
+
         [Fact]
         public void APolicysLetterTakesItsCustomersContactFields()
         {

@@ -26,6 +26,7 @@ namespace SoldeLin.Notes.Forms
             FromReports = fromReports;
 
             NoteHeader = ProxyManager.ThinDataServiceProxy.NewNote(entityUID ?? Guid.Empty);
+            NoteHeader.EntryUserUID = SystemShared.SystemGlobals.User.UID;
             if (templateUID.HasValue && templateUID.Value != Guid.Empty)
             {
                 NoteHeader.MergeTemplateUID = templateUID;
@@ -35,6 +36,11 @@ namespace SoldeLin.Notes.Forms
             if (!string.IsNullOrEmpty(rtf))
             {
                 note.RTF = rtf;
+            }
+            else if (NoteHeader.MergeTemplateUID.HasValue && entityUID.HasValue)
+            {
+                // No text given (a merge's e-mail): the merge template's, merged for the record.
+                note.RTF = new Reports.Merge.Classes.MergeLetterHandler().GetRtfFromRecord(templateUID.Value, entityUID.Value, NoteHeader.Entity?.EntityType == "R" ? "ARRR" : "CUSRR");
             }
 
             if (section == "EML" || section == "EMAIL")
