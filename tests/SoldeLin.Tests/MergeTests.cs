@@ -337,6 +337,8 @@ namespace SoldeLin.Tests
         [Fact]
         public void AWordDocumentUploadedFromTheReportsMenuIsATemplateThatMergesForTwoRecords()
         {
+            // Mono's Open dialog starts on the Desktop and stops on a message box where that folder is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
             string file = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N") + ".docx");
             File.WriteAllBytes(file, WordDocument("Hello ", "EntityName", "!"));
             string name = "Uploaded " + Guid.NewGuid().ToString("N");
