@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -302,6 +305,59 @@ namespace SoldeLin.Tests
                     note.Close();
                 }
             }
+        }
+
+        [Fact]
+        public void The_contact_summarys_text_link_opens_a_text_message_to_the_gateway_address_of_the_mobile()
+        {
+            int textMax = SystemGlobals.TextMax;
+            using (var display = new ContactDisplayControl())
+            using (var lookup = new HttpListener())
+            {
+                // The carrier look-up is a paid outside service: its address is sent to a listener here, which answers from the number.
+                var tcp = new TcpListener(IPAddress.Loopback, 0);
+                tcp.Start();
+                int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+                tcp.Stop();
+                lookup.Prefixes.Add("http://localhost:" + port + "/");
+                lookup.Start();
+                WebRequest.RegisterPrefix("https://api.data24-7.com/", new LocalLookup { Port = port });
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    HttpListenerContext call = lookup.GetContext();
+                    byte[] answer = Encoding.UTF8.GetBytes("<response><results><result><sms_address>" + call.Request.QueryString["p1"] + "@txt.example.com</sms_address></result></results></response>");
+                    call.Response.OutputStream.Write(answer, 0, answer.Length);
+                    call.Response.Close();
+                });
+                // The plan's monthly text allowance; the program itself sets none, so only a test's own call gives one.
+                SystemGlobals.TextMax = int.MaxValue;
+                try
+                {
+                    display.Display(RobertContact);
+                    UpdateManager.CloseWaitForm();
+                    string html = Reach.Field<HtmlControl>(display, "htmlDisplayControl1").DocumentText;
+                    string[] link = new Uri(Regex.Match(html, "href=\"(sms:[^\"]+)\"").Groups[1].Value).AbsoluteUri.Split(':');
+                    NoteEditForm note = NotesTests.OpenNote(() => { Reach.Call(display, "HyperlinkActions", link.First(), link.Last()); return true; });
+                    Note text = ((NoteHeader)note.Entity).Notes.Single();
+                    Assert.Equal("SMS", text.NoteType);
+                    Assert.Equal("2175550112@txt.example.com", text.Email.SendTo);
+                    using (DialogCloser.MessageBoxes())
+                    {
+                        note.Close();
+                    }
+                }
+                finally
+                {
+                    SystemGlobals.TextMax = textMax;
+                }
+            }
+        }
+
+        private class LocalLookup : IWebRequestCreate
+        {
+            public int Port { get; set; }
+
+            public WebRequest Create(Uri uri) => WebRequest.CreateDefault(new Uri("http://localhost:" + Port + "/" + uri.Query));
         }
 
         [Fact]
