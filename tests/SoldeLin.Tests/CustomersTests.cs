@@ -322,13 +322,16 @@ namespace SoldeLin.Tests
                 lookup.Prefixes.Add("http://localhost:" + port + "/");
                 lookup.Start();
                 WebRequest.RegisterPrefix("https://api.data24-7.com/", new LocalLookup { Port = port });
-                ThreadPool.QueueUserWorkItem(_ =>
+                lookup.BeginGetContext(result =>
                 {
-                    HttpListenerContext call = lookup.GetContext();
+                    // Called too when the listener closes unasked (the link reached no look-up): the test's asserts tell that.
+                    if (!lookup.IsListening)
+                        return;
+                    HttpListenerContext call = lookup.EndGetContext(result);
                     byte[] answer = Encoding.UTF8.GetBytes("<response><results><result><sms_address>" + call.Request.QueryString["p1"] + "@txt.example.com</sms_address></result></results></response>");
                     call.Response.OutputStream.Write(answer, 0, answer.Length);
                     call.Response.Close();
-                });
+                }, null);
                 // The plan's monthly text allowance; the program itself sets none, so only a test's own call gives one.
                 SystemGlobals.TextMax = int.MaxValue;
                 try
