@@ -250,10 +250,6 @@ namespace SoldeLin
         }
 
         /// <summary>
-        /// Lists the letters merged for the customer or agency record; the list is read again when a cloned letter closes
-        /// or a letter's name changes.
-        /// </summary>
-        /// <summary>
         /// A Word document uploaded as a new merge template beside a picked one (its category, records
         /// and sections), under the name the user gives.
         /// </summary>
@@ -300,6 +296,10 @@ namespace SoldeLin
             }
         }
 
+        /// <summary>
+        /// Lists the letters merged for the customer or agency record; the list is read again when a cloned letter closes
+        /// or a letter's name changes.
+        /// </summary>
         private static void ShowMergedLetters(Guid entityUID)
         {
             var list = ShowInWindow(new Reports.Merge.Controls.MergedLetterGridControl(), "Merged Letters");
