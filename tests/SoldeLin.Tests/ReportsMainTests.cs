@@ -70,7 +70,8 @@ namespace SoldeLin.Tests
 
             bool previewed = false;
             // Mono's preview says "No printers are installed" in a message box on a machine without
-            // one: that box is answered first, then the preview is closed.
+            // one, when it first draws (which may be after it is shown, and after it is told to close):
+            // every such box is answered until printing returns, and the preview is closed.
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -79,13 +80,19 @@ namespace SoldeLin.Tests
                 PrintPreviewDialog preview = OpenForms().OfType<PrintPreviewDialog>().LastOrDefault(f => f.Visible);
                 if (preview != null && !OpenForms().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
                 {
-                    timer.Dispose();
-                    previewed = preview.Document != null;
+                    previewed = previewed || preview.Document != null;
                     preview.Close();
                 }
             };
             timer.Start();
-            Call(form, "PrintExportBarButtonItem_ItemClick", null, null);
+            try
+            {
+                Call(form, "PrintExportBarButtonItem_ItemClick", null, null);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             Assert.True(previewed);
         }
 
