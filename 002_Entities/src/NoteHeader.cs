@@ -324,13 +324,17 @@ namespace Entities
 
         /// <summary>
         /// Puts a new task on the thread (assigned to nobody yet, due today), or marks the task deleted:
-        /// the presenter still reads the removed task when it saves.
+        /// the presenter still reads the removed task when it saves. A task marked deleted is taken back.
         /// </summary>
         public void ToggleTaskAssigned()
         {
             if (HasTask)
             {
                 Task.MarkAsDeleted();
+            }
+            else if (Task != null)
+            {
+                Task.MarkAsModified();
             }
             else
             {

@@ -10,6 +10,7 @@ using Proxies;
 using SoldeLin.Core.Shared;
 using SoldeLin.Links.Forms;
 using SoldeLin.Notes.Forms;
+using SoldeLin.Tasks.Controls;
 using SystemShared;
 using Xunit;
 using NoteFormManager = SoldeLin.Notes.Classes.FormManager;
@@ -222,6 +223,23 @@ namespace SoldeLin.Tests
             Assert.Null(ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Task);
             Assert.Equal(1L, LettersTests.ThinDb.Scalar("SELECT COUNT(*) FROM Activity WHERE RecordUID = @p0 AND Section = 'TASK' AND ActivityCode = 'D'", header.UID));
             Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void A_task_ticked_off_and_on_again_in_one_edit_is_saved_once_with_the_edited_values()
+        {
+            NoteEditForm first = OpenNote(() => NoteFormManager.NewTask(Robert, null));
+            NoteHeader header = Write(first, "Task ticked twice", "Call back.");
+            first.Presenter.Save();
+
+            NoteEditForm form = OpenNote(() => NoteFormManager.EditNote(header.UID, null));
+            Reach.Call(form, "ToggleTaskClick", null, null);
+            Reach.Call(form, "ToggleTaskClick", null, null);
+            Reach.Field<ComboBox>(Reach.Field<TaskEditControl>(form, "taskEditControl1"), "_statusComboBox").SelectedValue = "IP";
+            form.Presenter.Save();
+
+            Assert.Equal(1L, LettersTests.ThinDb.Scalar("SELECT COUNT(*) FROM Task WHERE NoteHeaderUID = @p0", header.UID));
+            Assert.Equal("IP", ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Task.Status);
         }
 
         [Fact]
