@@ -80,14 +80,34 @@ namespace SoldeLin.Tests
         {
             NoteHeader mine = SaveTask("Mine " + Guid.NewGuid().ToString("N"), SystemGlobals.User.UID);
             SaveTask("Jane's " + Guid.NewGuid().ToString("N"), Jane);
-            var menu = (ToolStripMenuItem)Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks");
-            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks").PerformClick();
-
-            Form window = Application.OpenForms.Cast<Form>().Last(f => f.Text == "Tasks");
+            Form window = ShowTasksDesktop();
             List<TasksView> listed = Listed(window.Controls.OfType<TaskDesktopControl>().Single().TaskFilter.TaskGrid);
             Assert.Contains(listed, t => t.NoteHeaderUID == mine.UID);
             Assert.All(listed, t => Assert.Equal(SystemGlobals.User.UID, t.AssignedToUID));
             window.Close();
+        }
+
+        [Fact]
+        public void A_task_completed_from_the_tasks_desktop_leaves_its_list()
+        {
+            NoteHeader mine = SaveTask("Complete me " + Guid.NewGuid().ToString("N"), SystemGlobals.User.UID);
+            Form window = ShowTasksDesktop();
+            TaskSummaryGridControl grid = window.Controls.OfType<TaskDesktopControl>().Single().TaskFilter.TaskGrid;
+            Assert.Contains(Listed(grid), t => t.NoteHeaderUID == mine.UID);
+
+            NoteEditForm form = NotesTests.OpenNote(() => NoteFormManager.EditNote(mine.UID, UpdateManager.UpdateTaskControls));
+            Reach.Field<ComboBox>(Reach.Field<TaskEditControl>(form, "taskEditControl1"), "_statusComboBox").SelectedValue = "CM";
+            form.Presenter.Save();
+
+            Assert.DoesNotContain(Listed(grid), t => t.NoteHeaderUID == mine.UID);
+            window.Close();
+        }
+
+        private static Form ShowTasksDesktop()
+        {
+            var menu = (ToolStripMenuItem)Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks");
+            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Tasks").PerformClick();
+            return Application.OpenForms.Cast<Form>().Last(f => f.Text == "Tasks");
         }
 
         [Fact]

@@ -39,6 +39,9 @@ namespace SoldeLin.Tasks.Controls
             _mineCheckBox.CheckedChanged += FilterChanged;
             _completedCheckBox.CheckedChanged += FilterChanged;
             _containsTextBox.Leave += FilterChanged;
+            // A saved task lists the tasks again (the side bar's through UpdateManager.UpdateFilteredTasks).
+            UpdateManager.TaskUpdated += TaskSaved;
+            Disposed += (s, e) => UpdateManager.TaskUpdated -= TaskSaved;
 
             // The filter starts on the signed-in user's open tasks.
             UserUID = SystemGlobals.User?.UID;
@@ -63,6 +66,14 @@ namespace SoldeLin.Tasks.Controls
         {
             base.OnLoad(e);
             FilterChanged(this, e);
+        }
+
+        private void TaskSaved(object value)
+        {
+            if (UpdateManager.TaskOnSideBar != this)
+            {
+                FilterChanged(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>
