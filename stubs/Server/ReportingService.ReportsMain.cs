@@ -70,7 +70,7 @@ namespace Server
                         Db.Execute(string.Format("UPDATE [{0}] SET Active = 0 WHERE UID = @p0", target[0]), uid);
                         break;
                     case "Status":
-                        Db.Execute("UPDATE Task SET Completed = 1 WHERE UID = @p0", uid);
+                        Db.Execute("UPDATE Task SET Completed = 1, PercentComplete = 100, Status = 'CM', CompletionDate = COALESCE(CompletionDate, @p1) WHERE UID = @p0", uid, DateTime.Now);
                         break;
                     case "Comments":
                         Db.Execute(string.Format("UPDATE [{0}] SET Comments = NULL WHERE UID = @p0", target[0]), uid);

@@ -453,6 +453,22 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void BulkCleanupClosesThePickedTasksAsCompletedAndASaveKeepsThemClosed()
+        {
+            SoldeLin.Notes.Forms.NoteEditForm first = NotesTests.OpenNote(() => SoldeLin.Notes.Classes.FormManager.NewTask(NotesTests.Robert, null));
+            var header = NotesTests.Write(first, "Task to close " + Guid.NewGuid().ToString("N"), "Close it.");
+            first.Presenter.Save();
+            Answer<AdminCleanupForm>(f => { AnswerMessageBox(DialogResult.Yes); Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+            new AdminCleanupForm().Open("TSKRR", "Close Tasks", new List<Guid> { header.Task.UID });
+
+            SoldeLin.Notes.Forms.NoteEditForm form = NotesTests.OpenNote(() => SoldeLin.Notes.Classes.FormManager.EditNote(header.UID, null));
+            Assert.Equal("CM", Field<SoldeLin.Tasks.Controls.TaskEditControl>(form, "taskEditControl1").Status);
+            form.Presenter.Save();
+
+            Assert.Equal("1", ProxyManager.ReportingServiceProxy.ExecuteSQL("SELECT Completed FROM Task WHERE UID = '" + header.Task.UID + "'").Tables[0].Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void ACoverPageComesBeforeTheReportWhosePagesNumberFromOne()
         {
             var report = DisplayMethods.ReturnReport("CustomerList");
