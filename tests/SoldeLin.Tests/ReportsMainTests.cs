@@ -297,17 +297,12 @@ namespace SoldeLin.Tests
             Assert.IsType<TaskFilterPageControl>(panel.CurrentFilterPageControl);
             panel.CurrentFilterPageControl.AdvancedFilterControl.FilterCriteria =
                 new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("Description"), new OperandValue("homeowners"));
-            Answer<FieldSelectionForm>(f =>
-            {
-                ListBox available = Field<ListBox>(f, "availableListBox");
-                available.SelectedItem = available.Items.Cast<Entities.Item>().Single(i => i.Value.ToString() == "Description");
-                Call(f, "addButton_Click", null, EventArgs.Empty);
-                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
-            });
-            Call(form, "filterControl21_FindButtonBarItemClicked", null, EventArgs.Empty);
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
 
-            var rows = (List<TaskSearchReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource;
-            Assert.Equal(new[] { "Call back about the homeowners quote" }, rows.Select(r => r.Description));
+            // The customer fields saved with it are not the task dataset's: it runs with the task fields.
+            ReportGridControl grid = Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1");
+            Assert.Equal(new[] { "Call back about the homeowners quote" }, ((List<TaskSearchReport>)grid.DataSource).Select(r => r.Description));
+            Assert.Contains("Description", Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView").VisibleColumns.Select(c => c.FieldName));
             DatasourceMethods.DeleteReport(ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name).UID);
         }
 

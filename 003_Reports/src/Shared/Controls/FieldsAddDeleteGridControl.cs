@@ -48,10 +48,11 @@ namespace Reports.Shared.Controls
         {
             _fieldsList = fieldsList;
             // The category's result dataset loads the report's saved fields (the category's stock
-            // fields when it has none saved); any other dataset loads its own stock fields.
-            if (datasetCode == UtilityMethods.GetCategory(report.CategoryUID.GetValueOrDefault()).ResultCode)
+            // fields when it has none saved for that dataset); any other dataset loads its own stock fields.
+            List<ReportDisplayField> reportFields = DatasourceMethods.GetDisplayFields(report.UID, report.CategoryUID);
+            if (datasetCode == UtilityMethods.GetCategory(report.CategoryUID.GetValueOrDefault()).ResultCode && reportFields.All(f => f.DatasetCode == datasetCode))
             {
-                SetupControl(datasetCode, DatasourceMethods.GetDisplayFields(report.UID, report.CategoryUID), fieldsList);
+                SetupControl(datasetCode, reportFields, fieldsList);
             }
             else
             {
