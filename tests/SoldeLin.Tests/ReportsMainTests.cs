@@ -297,17 +297,12 @@ namespace SoldeLin.Tests
             Assert.IsType<TaskFilterPageControl>(panel.CurrentFilterPageControl);
             panel.CurrentFilterPageControl.AdvancedFilterControl.FilterCriteria =
                 new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty("Description"), new OperandValue("homeowners"));
-            Answer<FieldSelectionForm>(f =>
-            {
-                ListBox available = Field<ListBox>(f, "availableListBox");
-                available.SelectedItem = available.Items.Cast<Entities.Item>().Single(i => i.Value.ToString() == "Description");
-                Call(f, "addButton_Click", null, EventArgs.Empty);
-                Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty);
-            });
-            Call(form, "filterControl21_FindButtonBarItemClicked", null, EventArgs.Empty);
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
 
-            var rows = (List<TaskSearchReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource;
-            Assert.Equal(new[] { "Call back about the homeowners quote" }, rows.Select(r => r.Description));
+            // The customer fields saved with it are not the task dataset's: it runs with the task fields.
+            ReportGridControl grid = Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1");
+            Assert.Equal(new[] { "Call back about the homeowners quote" }, ((List<TaskSearchReport>)grid.DataSource).Select(r => r.Description));
+            Assert.Contains("Description", Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView").VisibleColumns.Select(c => c.FieldName));
             DatasourceMethods.DeleteReport(ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name).UID);
         }
 
@@ -450,6 +445,22 @@ namespace SoldeLin.Tests
             new AdminCleanupForm().Open("TSKRR", "Change Due Date", new List<Guid> { taskUID });
 
             Assert.StartsWith("2027-03-04", ProxyManager.ReportingServiceProxy.ExecuteSQL("SELECT DueDate FROM Task WHERE UID = '" + taskUID + "'").Tables[0].Rows[0][0].ToString());
+        }
+
+        [Fact]
+        public void BulkCleanupClosesThePickedTasksAsCompletedAndASaveKeepsThemClosed()
+        {
+            SoldeLin.Notes.Forms.NoteEditForm first = NotesTests.OpenNote(() => SoldeLin.Notes.Classes.FormManager.NewTask(NotesTests.Robert, null));
+            var header = NotesTests.Write(first, "Task to close " + Guid.NewGuid().ToString("N"), "Close it.");
+            first.Presenter.Save();
+            Answer<AdminCleanupForm>(f => { AnswerMessageBox(DialogResult.Yes); Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+            new AdminCleanupForm().Open("TSKRR", "Close Tasks", new List<Guid> { header.Task.UID });
+
+            SoldeLin.Notes.Forms.NoteEditForm form = NotesTests.OpenNote(() => SoldeLin.Notes.Classes.FormManager.EditNote(header.UID, null));
+            Assert.Equal("CM", Field<SoldeLin.Tasks.Controls.TaskEditControl>(form, "taskEditControl1").Status);
+            form.Presenter.Save();
+
+            Assert.Equal("1", ProxyManager.ReportingServiceProxy.ExecuteSQL("SELECT Completed FROM Task WHERE UID = '" + header.Task.UID + "'").Tables[0].Rows[0][0].ToString());
         }
 
         [Fact]
