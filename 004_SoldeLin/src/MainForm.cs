@@ -272,7 +272,8 @@ namespace SoldeLin
 
         /// <summary>
         /// A picked merge template edited in the merge editor or in Word (MergeManager's template
-        /// editing); saved there, it is stored when the editing ends.
+        /// editing); saved there, it is stored when the editing ends. Word edits only a Word template
+        /// (no RTF), the one MergeManager saves from Word; the others open in the merge editor.
         /// </summary>
         private static void EditMergeTemplate()
         {
@@ -289,7 +290,7 @@ namespace SoldeLin
                     if (manager.ReturnTemplate != null)
                         Proxies.ProxyManager.ReportingServiceProxy.SaveMergeTemplate(manager.ReturnTemplate);
                 };
-                if (pick.UseWord)
+                if (pick.UseWord && pick.MergeTemplateView.IsWordDoc && string.IsNullOrEmpty(pick.MergeTemplateView.RtfContent))
                     manager.RunMergeInWord();
                 else
                     manager.RunMergeInIMS();

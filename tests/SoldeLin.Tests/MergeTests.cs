@@ -328,9 +328,10 @@ namespace SoldeLin.Tests
             Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "&Reports")
                 .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Replace("&", "") == item).PerformClick();
 
-        private static DialogCloser PickTemplate(Guid templateUID) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
+        private static DialogCloser PickTemplate(Guid templateUID, bool useWord = false) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
         {
             Reach.Field<MergeTemplateSelectionControl>(f, "mergeTemplateSelectionControl1").FilterTemplates(templateUID);
+            Reach.Field<DevExpress.XtraEditors.CheckEdit>(f, "useWordCheckEdit").Checked = useWord;
             Reach.Call(f, "Accept");
         });
 
@@ -360,6 +361,7 @@ namespace SoldeLin.Tests
             Assert.Contains("Hello Susan Miller!", merged);
         }
 
+        /// <summary>An RTF template picked with "Open in Word" is edited in the merge editor (Word saves only Word templates).</summary>
         [Fact]
         public void ATemplateEditedFromTheReportsMenuIsSavedAndMergesForTwoRecords()
         {
@@ -367,7 +369,7 @@ namespace SoldeLin.Tests
             view.UID = Guid.NewGuid();
             view.RtfContent = ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID);
             ProxyManager.ReportingServiceProxy.SaveMergeTemplate(MergeMethods.ProduceMergeTemplateFromView(view, null));
-            using (PickTemplate(view.UID))
+            using (PickTemplate(view.UID, true))
             using (new DialogCloser(f => f is MergeIMS, f =>
             {
                 ((MergeIMS)f).REC.Document.AppendText("See you soon.");
