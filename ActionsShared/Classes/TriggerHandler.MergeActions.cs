@@ -9,7 +9,7 @@ namespace ActionsShared.Classes
     public static partial class TriggerHandler
     {
         /// <summary>
-        /// A new e-mail note for the customer from a merge action's schedule: its subject and
+        /// A new e-mail note for the customer from a merge action's schedule: its To, subject and
         /// body, ready for the user to send. Null when there is no schedule.
         /// </summary>
         public static NoteHeader CreateEmail(ActionSchedule actionSchedule, Guid entityUID, Guid recordUID, Guid userUID)
@@ -20,6 +20,7 @@ namespace ActionsShared.Classes
 
             Note note = header.Notes.First();
             note.ToggleEmailAssigned();
+            note.Email.SendTo = actionSchedule.SendTo;
             note.Email.Subject = actionSchedule.Subject;
             return header;
         }

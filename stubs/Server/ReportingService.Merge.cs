@@ -35,7 +35,7 @@ namespace Server
 
         public void DeleteMergedLetter(Guid letterUID) => Db.Execute("DELETE FROM MergedLetter WHERE UID = @p0", letterUID);
 
-        /// <summary>Queues the action for the user; a merge's e-mail is sent from a schedule of its own: its subject and merged text.</summary>
+        /// <summary>Queues the action for the user; a merge's e-mail is sent from a schedule of its own: its To, subject and merged text.</summary>
         public void SaveMergeAction(MergeAction mergeAction, Guid userUID, bool sent)
         {
             mergeAction.Sent = mergeAction.Sent || sent;
@@ -43,8 +43,8 @@ namespace Server
             {
                 Note note = ((NoteHeader)new DataContractSerializer(typeof(NoteHeader)).ReadObject(new MemoryStream(mergeAction.RecordData))).Notes.First();
                 mergeAction.ScheduleUID = Guid.NewGuid();
-                Db.Execute("INSERT INTO ActionSchedule (UID, Description, ActionScheduleTypeCode, Subject, Body) VALUES (@p0, @p1, 'ONCE', @p2, @p3)",
-                    mergeAction.ScheduleUID, mergeAction.Description, note.Email?.Subject, note.Text);
+                Db.Execute("INSERT INTO ActionSchedule (UID, Description, ActionScheduleTypeCode, SendTo, Subject, Body) VALUES (@p0, @p1, 'ONCE', @p2, @p3, @p4)",
+                    mergeAction.ScheduleUID, mergeAction.Description, note.Email?.SendTo, note.Email?.Subject, note.Text);
             }
             Db.Save("MergeAction", mergeAction);
             Db.Execute("UPDATE MergeAction SET UserUID = @p0 WHERE UID = @p1", userUID, mergeAction.UID);

@@ -233,7 +233,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileWithEachRecordsText()
+        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileToTheirTypedToWithEachRecordsText()
         {
             string subject = "Welcome " + Guid.NewGuid().ToString("N");
             MergeIMS form = OpenWelcomeWithPreview();
@@ -245,6 +245,7 @@ namespace SoldeLin.Tests
                     {
                         var edit = (SoldeLin.Notes.Forms.NoteTemplateEditForm)f;
                         edit.NoteHeader.Description = subject;
+                        Reach.Field<TextBox>(edit.EmailEditControl, "_toTextBox").Text = record + "@typed.example";
                         Reach.Field<TextBox>(edit.EmailEditControl, "_subjectTextBox").Text = subject + " " + record;
                         Reach.Call(edit, "okCancelControl1_OkClick", null, null);
                         edit.Close();
@@ -265,11 +266,10 @@ namespace SoldeLin.Tests
             {
                 Reach.Field<CustomControls.BaseGridControl>(tile, "mergeActionGridControl1").Locate("UID", action.UID);
                 Assert.True(Reach.Field<DevExpress.XtraBars.BarItem>(tile, "sendBarSubItem").Enabled);
-                SoldeLin.Notes.Forms.NoteEditForm email = NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; });
-                Reach.Field<TextBox>(Reach.Field<Control>(email, "emailEditControl1"), "_toTextBox").Text = "welcome@customer.example";
-                email.Presenter.Save();
+                NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; }).Presenter.Save();
             }
 
+            Assert.Contains("To: Robert@typed.example", NotesTests.SentMail(subject + " Robert"));
             Assert.Contains("Dear Robert Miller,", NotesTests.SentMail(subject + " Robert"));
             Assert.Contains("Dear Susan Miller,", NotesTests.SentMail(subject + " Susan"));
             Assert.All(Db.Query<MergeAction>("SELECT * FROM MergeAction WHERE Description = @p0", subject), a => Assert.True(a.Sent));

@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Entities.Actions
 {
     /// <summary>
-    /// A scheduled action of a merge: what it sends (an e-mail or a text) and its subject and body.
+    /// A scheduled action of a merge: what it sends (an e-mail or a text), to whom, and its subject and body.
     /// </summary>
     [DataContract]
     public class ActionSchedule
@@ -17,6 +17,9 @@ namespace Entities.Actions
 
         [DataMember]
         public string ActionScheduleTypeCode { get; set; }
+
+        [DataMember]
+        public string SendTo { get; set; }
 
         [DataMember]
         public string Subject { get; set; }
