@@ -180,8 +180,10 @@ namespace Server
         public void DeleteReportAction(Guid reportActionUID) =>
             Db.Execute("DELETE FROM ReportAction WHERE UID = @p0", reportActionUID);
 
+        /// <summary>The unsent merge actions; the sent ones too when the "Read" filter (the tile's Include Sent Actions) is on.</summary>
         public List<MergeActionView> GetMergeActionViews(List<DashboardFilter> filters) =>
-            Db.Query<MergeActionView>("SELECT m.UID, m.EntityUID, e.EntityName, m.RecordUID, m.RecordType, m.RecordType AS RecordTypeDescription, m.RunDate, m.Description, m.Sent, m.MergeActionSection, m.ScheduleUID, m.UserUID FROM MergeAction m LEFT JOIN Entity e ON e.UID = m.EntityUID WHERE m.Sent = 0 ORDER BY m.RunDate DESC");
+            Db.Query<MergeActionView>("SELECT m.UID, m.EntityUID, e.EntityName, m.RecordUID, m.RecordType, m.RecordType AS RecordTypeDescription, m.RunDate, m.Description, m.Sent, m.MergeActionSection, m.ScheduleUID, m.UserUID FROM MergeAction m LEFT JOIN Entity e ON e.UID = m.EntityUID WHERE (m.Sent = 0 OR @p0 = 1) ORDER BY m.RunDate DESC",
+                Equals(filters?.FirstOrDefault(f => f.FilterName == "Read")?.FilterValue, true));
 
         public void UpdateMergeActionStatus(Guid mergeActionUID) =>
             Db.Execute("UPDATE MergeAction SET Sent = 1 WHERE UID = @p0", mergeActionUID);

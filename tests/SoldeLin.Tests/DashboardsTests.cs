@@ -242,6 +242,24 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void IncludeSentActionsListsTheSentMergeActionsAndLeavesThemOutWhenOff()
+        {
+            TestSession.Start();
+            var sent = new Entities.Merge.MergeAction { UID = Guid.NewGuid(), EntityUID = MergeTests.RobertUID, MergeActionSection = "EMAIL", Description = "Sent notice", RunDate = DateTime.Now };
+            ProxyManager.ReportingServiceProxy.SaveMergeAction(sent, Admin, true);
+            var view = new Dashboards.Controls.MergeActions.MergeActionMaximizedControl();
+            view.LoadControls();
+            var include = Reach.Field<DevExpress.XtraBars.BarItem>(view, "includeBarCheckItem");
+
+            include.PerformClick();
+            view.RefreshData();
+            Assert.Contains(view.MergeActions, a => a.UID == sent.UID && a.Sent);
+            include.PerformClick();
+            view.RefreshData();
+            Assert.DoesNotContain(view.MergeActions, a => a.UID == sent.UID);
+        }
+
+        [Fact]
         public void AnOfflineMessageOpensAndIsThenRead()
         {
             TestSession.Start();
