@@ -145,5 +145,32 @@ namespace SoldeLin.Tests
             AppointmentItem item = Calendar.Items(Calendar.DefaultFolderPath).Single(i => i.Subject == subject);
             Assert.Equal(item.EntryID, Stored(subject).AppointmentUsers.Single().OutlookSyncItems.Single().OutlookID);
         }
+
+        [Fact]
+        public void An_appointment_moved_on_the_desktop_after_the_tools_menus_sync_is_synced_again_without_a_duplicate()
+        {
+            System.Action sync = () => Reach.Field<System.Windows.Forms.MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.OfType<System.Windows.Forms.ToolStripMenuItem>()
+                .Single(m => m.Text == "&Tools").DropDownItems.OfType<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == "Sync with &Outlook").PerformClick();
+            AppointmentDesktopControl desktop = UpdateManager.AppointmentDesktop;
+            desktop.UpdateAppointments();
+            string subject = "Claim review " + Guid.NewGuid().ToString("N");
+            Appointment appointment = desktop.Storage.CreateAppointment(AppointmentType.Normal);
+            appointment.Subject = subject;
+            appointment.Start = DateTime.Today.AddDays(6).AddHours(9);
+            appointment.End = appointment.Start.AddHours(1);
+            appointment.ResourceIds.Add(SystemGlobals.User.UID);
+            desktop.Storage.Appointments.Add(appointment);
+            sync();
+
+            appointment = desktop.Storage.Appointments.Items.Single(a => a.Subject == subject);
+            appointment.BeginUpdate();
+            appointment.Start = appointment.Start.AddHours(2);
+            appointment.End = appointment.Start.AddHours(1);
+            appointment.EndUpdate();
+            sync();
+
+            Assert.Equal(DateTime.Today.AddDays(6).AddHours(11), Calendar.Items(Calendar.DefaultFolderPath).Single(i => i.Subject == subject).Start);
+            Assert.Equal(DateTime.Today.AddDays(6).AddHours(11), Stored(subject).StartDateTime);
+        }
     }
 }
