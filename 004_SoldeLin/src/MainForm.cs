@@ -105,7 +105,7 @@ namespace SoldeLin
             AddMenuItem("&Tools", "S&QL Console...", () => new Reports.Shared.Forms.SQLEditor().Show());
             AddMenuItem("&Tools", "&Prospect Import...", () => new SoldeLin.ProspectImporter.Forms.ProspectImporter().Show());
             AddMenuItem("&Tools", "Import Carrier &Download...", () => WithFiles(files => Array.ForEach(files, ImportCarrierDownload)));
-            AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync());
+            AddMenuItem("&Tools", "Sync with &Outlook", () => new SoldeLin.Appointments.Classes.OutlookSyncProcessor(SystemGlobals.User.UID) { RefreshAppointmentsData = appointmentDesktopControl.UpdateAppointments }.PerformSync());
             AddMenuItem("&Customer", "&Notes", () => SelectedCustomer(uid => ShowInWindow(new SoldeLin.Notes.Controls.NoteDesktopControl(), "Notes").Display(uid, "C", SoldeLin.Notes.Controls.NoteSection.Entity)));
             AddMenuItem("&Customer", "New &Note", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewNote(uid, null)));
             AddMenuItem("&Customer", "New &Task", () => SelectedCustomer(uid => SoldeLin.Notes.Classes.FormManager.NewTask(uid, UpdateManager.UpdateTaskControls)));
@@ -272,7 +272,8 @@ namespace SoldeLin
 
         /// <summary>
         /// A picked merge template edited in the merge editor or in Word (MergeManager's template
-        /// editing); saved there, it is stored when the editing ends.
+        /// editing); saved there, it is stored when the editing ends. Word edits only a Word template
+        /// (no RTF), the one MergeManager saves from Word; the others open in the merge editor.
         /// </summary>
         private static void EditMergeTemplate()
         {
@@ -289,7 +290,7 @@ namespace SoldeLin
                     if (manager.ReturnTemplate != null)
                         Proxies.ProxyManager.ReportingServiceProxy.SaveMergeTemplate(manager.ReturnTemplate);
                 };
-                if (pick.UseWord)
+                if (pick.UseWord && pick.MergeTemplateView.IsWordDoc && string.IsNullOrEmpty(pick.MergeTemplateView.RtfContent))
                     manager.RunMergeInWord();
                 else
                     manager.RunMergeInIMS();

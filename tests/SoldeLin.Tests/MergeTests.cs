@@ -233,7 +233,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileWithEachRecordsText()
+        public void MergeEmailsQueuedFromTheEditorAreSentFromTheMergeActionsTileToTheirTypedToWithEachRecordsText()
         {
             string subject = "Welcome " + Guid.NewGuid().ToString("N");
             MergeIMS form = OpenWelcomeWithPreview();
@@ -245,6 +245,7 @@ namespace SoldeLin.Tests
                     {
                         var edit = (SoldeLin.Notes.Forms.NoteTemplateEditForm)f;
                         edit.NoteHeader.Description = subject;
+                        Reach.Field<TextBox>(edit.EmailEditControl, "_toTextBox").Text = record + "@typed.example";
                         Reach.Field<TextBox>(edit.EmailEditControl, "_subjectTextBox").Text = subject + " " + record;
                         Reach.Call(edit, "okCancelControl1_OkClick", null, null);
                         edit.Close();
@@ -265,11 +266,10 @@ namespace SoldeLin.Tests
             {
                 Reach.Field<CustomControls.BaseGridControl>(tile, "mergeActionGridControl1").Locate("UID", action.UID);
                 Assert.True(Reach.Field<DevExpress.XtraBars.BarItem>(tile, "sendBarSubItem").Enabled);
-                SoldeLin.Notes.Forms.NoteEditForm email = NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; });
-                Reach.Field<TextBox>(Reach.Field<Control>(email, "emailEditControl1"), "_toTextBox").Text = "welcome@customer.example";
-                email.Presenter.Save();
+                NotesTests.OpenNote(() => { Reach.Call(tile, "sendBarSubItem_ItemClick", null, null); return true; }).Presenter.Save();
             }
 
+            Assert.Contains("To: Robert@typed.example", NotesTests.SentMail(subject + " Robert"));
             Assert.Contains("Dear Robert Miller,", NotesTests.SentMail(subject + " Robert"));
             Assert.Contains("Dear Susan Miller,", NotesTests.SentMail(subject + " Susan"));
             Assert.All(Db.Query<MergeAction>("SELECT * FROM MergeAction WHERE Description = @p0", subject), a => Assert.True(a.Sent));
@@ -328,9 +328,10 @@ namespace SoldeLin.Tests
             Reach.Field<MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.Cast<ToolStripMenuItem>().Single(m => m.Text == "&Reports")
                 .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.Replace("&", "") == item).PerformClick();
 
-        private static DialogCloser PickTemplate(Guid templateUID) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
+        private static DialogCloser PickTemplate(Guid templateUID, bool useWord = false) => new DialogCloser(f => f is MergeTemplateSelectionForm, f =>
         {
             Reach.Field<MergeTemplateSelectionControl>(f, "mergeTemplateSelectionControl1").FilterTemplates(templateUID);
+            Reach.Field<DevExpress.XtraEditors.CheckEdit>(f, "useWordCheckEdit").Checked = useWord;
             Reach.Call(f, "Accept");
         });
 
@@ -360,6 +361,7 @@ namespace SoldeLin.Tests
             Assert.Contains("Hello Susan Miller!", merged);
         }
 
+        /// <summary>An RTF template picked with "Open in Word" is edited in the merge editor (Word saves only Word templates).</summary>
         [Fact]
         public void ATemplateEditedFromTheReportsMenuIsSavedAndMergesForTwoRecords()
         {
@@ -367,7 +369,7 @@ namespace SoldeLin.Tests
             view.UID = Guid.NewGuid();
             view.RtfContent = ProxyManager.ReportingServiceProxy.GetRtfContentFromTemplate(CustomerTemplateUID);
             ProxyManager.ReportingServiceProxy.SaveMergeTemplate(MergeMethods.ProduceMergeTemplateFromView(view, null));
-            using (PickTemplate(view.UID))
+            using (PickTemplate(view.UID, true))
             using (new DialogCloser(f => f is MergeIMS, f =>
             {
                 ((MergeIMS)f).REC.Document.AppendText("See you soon.");
