@@ -178,10 +178,10 @@ namespace Server
         public List<Tag> GetNoteTags() => Db.Query<Tag>("SELECT UID, DisplayName FROM Tag WHERE Active = 1 AND ShowInNotes = 1 ORDER BY DisplayName");
 
         /// <summary>
-        /// The e-mail of the entity's primary contact (its first contact when none is set).
+        /// The e-mail of the entity's primary contact.
         /// </summary>
         public string GetPrimaryContactEmail(Guid entityUID) =>
-            Db.Scalar("SELECT c.Email FROM Entity e JOIN Contact c ON c.UID = COALESCE(e.PrimaryContactUID, (SELECT MIN(UID) FROM Contact WHERE EntityUID = e.UID)) WHERE e.UID = @p0",
+            Db.Scalar("SELECT c.Email FROM Entity e JOIN Contact c ON c.UID = e.PrimaryContactUID WHERE e.UID = @p0",
                 entityUID) as string;
 
         public MainEntity GetMainEntity(Guid entityUID) =>

@@ -388,6 +388,25 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void A_new_driver_or_contact_on_a_seeded_customer_leaves_its_primary_contact()
+        {
+            var castillo = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e03");
+            var dunn = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e04");
+            var before = UpdateManager.FMC.GetFormsOfType<ContactEditForm>();
+            SoldeLin.Contacts.Classes.FormManager.NewDriver(castillo, null);
+            SoldeLin.Contacts.Classes.FormManager.NewContact(dunn, null);
+            foreach (ContactEditForm form in UpdateManager.FMC.GetFormsOfType<ContactEditForm>().Except(before).ToList())
+            {
+                Reach.Field<TextEdit>(form, "firstNameTextEdit").EditValue = "Lucia";
+                Reach.Field<TextEdit>(form, "lastNameTextEdit").EditValue = "Castillo";
+                Reach.Call(form, "SaveClick", null, null);
+            }
+
+            Assert.Equal("Maria", Thin.GetCustomer(castillo).PrimaryContact.FirstName);
+            Assert.Equal(Guid.Parse("c2000000-0000-4000-8000-000000000022"), Thin.GetEntitySummary(dunn).PrimaryContactUID);
+        }
+
+        [Fact]
         public void A_new_location_from_the_vehicle_window_is_saved_and_becomes_the_vehicles_location()
         {
             using (var policyForm = new PolicyEditForm())

@@ -26,15 +26,15 @@ CREATE TABLE IF NOT EXISTS Activity (UID TEXT PRIMARY KEY, EntityUID TEXT NOT NU
 ALTER TABLE [User] ADD COLUMN DefaultAgencyUID TEXT;
 ALTER TABLE [User] ADD COLUMN DefaultCSRUID TEXT;
 
--- The customers and agency records as the program's entities read them; a record without a primary contact takes its first contact.
+-- The customers and agency records as the program's entities read them.
 CREATE VIEW IF NOT EXISTS Customer AS
 SELECT e.UID, e.AgencyUID, e.CSRUID, e.ProducerUID, e.CustomerType, e.CustomerLine, e.Active, e.CustomerSince, e.EntityName AS DisplayName, e.Comments, e.InactiveDate,
-  e.InactiveReason, COALESCE(e.PrimaryContactUID, (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID)) AS PrimaryContactUID,
+  e.InactiveReason, e.PrimaryContactUID,
   EXISTS (SELECT 1 FROM Contact ct WHERE ct.EntityUID = e.UID AND IFNULL(ct.Email, '') <> '') AS AllowEmail
 FROM Entity e WHERE e.EntityType <> 'Agency Record';
 CREATE VIEW IF NOT EXISTS AgencyRecord AS
 SELECT e.UID, e.AgencyUID, e.Active, e.EntityName AS DisplayName, e.ShortName, e.Comments, e.InactiveDate, e.InactiveReason,
-  COALESCE(e.PrimaryContactUID, (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID)) AS PrimaryContactUID
+  e.PrimaryContactUID
 FROM Entity e WHERE e.EntityType = 'Agency Record';
 
 -- The summary bar and pane of a customer ("C") or agency record ("R").

@@ -263,12 +263,12 @@ INSERT OR IGNORE INTO ActivityType (UID, Code, Description, IsExDate) VALUES
 INSERT OR IGNORE INTO AL3Code (AL3ReferenceID, AL3CodeValue, AL3CodeDescription) VALUES ('LOBCD', 'AUTOP', 'Personal Auto'), ('LOBCD', 'HOME', 'Homeowners'), ('LOBCD', 'BOP', 'Businessowners');
 
 -- Customers, prospects and an agency record, with contacts, policies and tags
-INSERT OR IGNORE INTO Entity (UID, EntityName, EntityType, CustomerType, AgencyUID, ProducerUID, CSRUID, City, State, Zip, CustomerSince, Active, Field1) VALUES
- ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01', 'Anderson, Paul', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 'Springfield', 'IL', '62701', '2015-04-01 00:00:00.000', 1, 'Radio'),
- ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02', 'Baker Hardware LLC', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d02', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e103', 'Chatham', 'IL', '62629', '2019-09-15 00:00:00.000', 1, NULL),
- ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e03', 'Castillo, Maria', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 'St. Louis', 'MO', '63101', '2021-01-10 00:00:00.000', 1, 'Referral'),
- ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e04', 'Dunn, Robert', 'Prospect', 'P', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d02', NULL, 'Springfield', 'IL', '62704', NULL, 1, NULL),
- ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e05', 'Springfield Chamber of Commerce', 'Agency Record', NULL, '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', NULL, NULL, 'Springfield', 'IL', '62701', NULL, 1, NULL);
+INSERT OR IGNORE INTO Entity (UID, EntityName, EntityType, CustomerType, AgencyUID, ProducerUID, CSRUID, City, State, Zip, CustomerSince, Active, Field1, PrimaryContactUID) VALUES
+ ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01', 'Anderson, Paul', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 'Springfield', 'IL', '62701', '2015-04-01 00:00:00.000', 1, 'Radio', '8d7e6f5a-4b3c-4d2e-9f1a-0b9c8d7e6f01'),
+ ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02', 'Baker Hardware LLC', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d02', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e103', 'Chatham', 'IL', '62629', '2019-09-15 00:00:00.000', 1, NULL, '8d7e6f5a-4b3c-4d2e-9f1a-0b9c8d7e6f02'),
+ ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e03', 'Castillo, Maria', 'Customer', 'C', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01', '1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102', 'St. Louis', 'MO', '63101', '2021-01-10 00:00:00.000', 1, 'Referral', 'c2000000-0000-4000-8000-000000000021'),
+ ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e04', 'Dunn, Robert', 'Prospect', 'P', '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', '8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d02', NULL, 'Springfield', 'IL', '62704', NULL, 1, NULL, 'c2000000-0000-4000-8000-000000000022'),
+ ('9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e05', 'Springfield Chamber of Commerce', 'Agency Record', NULL, '0b6d1a52-7f3e-4c1a-9a4e-5c2d8e1f0a01', NULL, NULL, 'Springfield', 'IL', '62701', NULL, 1, NULL, '8d7e6f5a-4b3c-4d2e-9f1a-0b9c8d7e6f03');
 INSERT OR IGNORE INTO Contact (UID, EntityUID, FirstName, LastName, Email, State, DateOfBirth) VALUES
  ('8d7e6f5a-4b3c-4d2e-9f1a-0b9c8d7e6f01', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e01', 'Paul', 'Anderson', 'paul.anderson@example.com', 'IL', '1978-06-12 00:00:00.000'),
  ('8d7e6f5a-4b3c-4d2e-9f1a-0b9c8d7e6f02', '9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02', 'Ellen', 'Baker', 'ellen@bakerhardware.example', 'IL', '1969-02-03 00:00:00.000'),

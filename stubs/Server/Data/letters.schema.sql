@@ -4,7 +4,7 @@ CREATE TABLE IF NOT EXISTS Letter (UID TEXT PRIMARY KEY, DisplayName TEXT, Descr
 CREATE VIEW IF NOT EXISTS LettersView AS
 SELECT UID, DisplayName, Description, CategoryUID, DatasetCode, WordDoc FROM Letter WHERE Hidden = 0;
 
--- One row per customer or agency record: its primary contact (else its first) with the billing (mailing) and location (physical) addresses.
+-- One row per customer or agency record: its primary contact with the billing (mailing) and location (physical) addresses.
 CREATE VIEW IF NOT EXISTS AuxiliaryPrimaryContactReportView AS
 SELECT e.UID AS EntityUID, e.EntityName AS CompanyName, c.Salutation, c.FirstName, c.LastName, SUBSTR(c.MiddleName, 1, 1) AS MI, c.Email,
   c.BusinessPhoneNumber, c.ResidentialPhoneNumber, c.MobilePhoneNumber, c.FaxPhoneNumber, c.DateOfBirth,
@@ -14,7 +14,7 @@ SELECT e.UID AS EntityUID, e.EntityName AS CompanyName, c.Salutation, c.FirstNam
   s.FirstName AS SecondaryFirstName, s.LastName AS SecondaryLastName, s.Salutation AS SecondarySalutation, s.Email AS SpouseEmailAddress,
   SUBSTR(s.MiddleName, 1, 1) AS SpouseMI, s.MobilePhoneNumber AS SpouseMobileNumber, s.DateOfBirth AS SpouseDOB
 FROM Entity e
-LEFT JOIN Contact c ON c.UID = COALESCE(e.PrimaryContactUID, (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID))
+LEFT JOIN Contact c ON c.UID = e.PrimaryContactUID
 LEFT JOIN Contact s ON s.UID = (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID AND ct.UID <> c.UID)
 LEFT JOIN [User] csr ON csr.UID = e.CSRUID
 LEFT JOIN Producer p ON p.UID = e.ProducerUID;
