@@ -171,7 +171,7 @@ namespace Server
         public Contact GetContact(Guid contactUID) => Db.QueryOne<Contact>("SELECT * FROM Contact WHERE UID = @p0", contactUID);
 
         /// <summary>
-        /// Phones and e-mail that come as lists (an imported prospect's; phone types B, R, M, F) are kept in the row's own columns.
+        /// Phones and e-mail that come as lists (an imported prospect's; phone types B, R, M, F) and an import's middle initial are kept in the row's own columns.
         /// </summary>
         public void SaveContact(Contact contact)
         {
@@ -181,6 +181,7 @@ namespace Server
             contact.MobilePhoneNumber = contact.MobilePhoneNumber ?? phone("M");
             contact.FaxPhoneNumber = contact.FaxPhoneNumber ?? phone("F");
             contact.Email = contact.Email ?? contact.EmailAddresses.FirstOrDefault()?.Email;
+            contact.MiddleName = contact.MiddleName ?? contact.MI;
             Db.Save("Contact", contact);
             Db.Execute("UPDATE Contact SET State = COALESCE(LocationState, BillingState) WHERE UID = @p0", contact.UID);
         }

@@ -161,6 +161,7 @@ namespace SoldeLin.Tests
             Assert.Equal("P", john.CustomerType);
             Assert.Equal("John", john.PrimaryContact.FirstName);
             Assert.Equal("Doe" + tag, john.PrimaryContact.LastName);
+            Assert.Equal("A", john.PrimaryContact.MiddleName);
             Assert.Equal("12 Elm St", john.PrimaryContact.BillingStreet1);
             Assert.Equal("Springfield", john.PrimaryContact.BillingCity);
             Assert.Equal("62701", john.PrimaryContact.BillingZip);
