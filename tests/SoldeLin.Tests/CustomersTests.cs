@@ -430,6 +430,7 @@ namespace SoldeLin.Tests
 
                 Guid? location = ((Entities.Risks.Risk)form.Presenter.Entity).LocationUID;
                 Assert.Equal("GARG", Thin.GetAddress(location.Value).AddressType);
+                Assert.Equal("88 Oak Ave, Springfield, IL 62704", Reach.Field<LookUpEdit>(form, "locationLookUpEdit").Text);
             }
         }
 

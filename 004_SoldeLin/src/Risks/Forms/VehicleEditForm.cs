@@ -97,6 +97,7 @@ namespace SoldeLin.Risks.Forms
             if (RiskEditPresenter.NewLocation() == DialogResult.OK)
             {
                 locationLookUpEdit.Properties.DataSource = RiskEditPresenter.GetLocationAddresses();
+                locationLookUpEdit.DataBindings["EditValue"].ReadValue();
             }
         }
     }
