@@ -124,7 +124,7 @@ namespace Server
         }
 
         /// <summary>
-        /// Writes the policy, the term, the transaction, the term's producers and its risks; the latest term's dates and premium go on the policy row.
+        /// Writes the policy (its carrier is its writing company's, else the one it has), the term, the transaction, the term's producers and its risks; the latest term's dates and premium go on the policy row.
         /// </summary>
         public void SavePolicyTransaction(object policyTransaction, Guid userUID)
         {
@@ -133,7 +133,7 @@ namespace Server
             Policy policy = term.Policy;
             Db.Execute("INSERT OR IGNORE INTO Policy (UID, EntityUID) VALUES (@p0, @p1)", policy.UID, policy.CustomerUID);
             Db.Execute("UPDATE Policy SET EntityUID = @p1, PolicyNumber = @p2, PolicyLineUID = @p3, WritingCompanyUID = @p4, CSRUID = @p5, AgencyUID = @p6, IsBinder = @p7, TermLength = @p8," +
-                " BinderLength = @p9, Active = @p10, CarrierUID = (SELECT CarrierUID FROM WritingCompany WHERE UID = @p4) WHERE UID = @p0",
+                " BinderLength = @p9, Active = @p10, CarrierUID = COALESCE((SELECT CarrierUID FROM WritingCompany WHERE UID = @p4), CarrierUID) WHERE UID = @p0",
                 policy.UID, policy.CustomerUID, policy.PolicyNumber, policy.PolicyLineUID, policy.WritingCompanyUID, policy.CSRUID, policy.AgencyUID, policy.IsBinder, policy.TermLength,
                 policy.BinderLength, policy.Active);
             Db.Execute("INSERT OR REPLACE INTO PolicyTerm (UID, PolicyUID, EffectiveDate, ExpirationDate, FullTermPremium, BillingMethod, BillingCycle, NumberOfInstallments, DownPayment)" +

@@ -67,6 +67,22 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SeededPoliciesWithACarrierButNoWritingCompanyKeepTheirCarrierWhenSaved()
+        {
+            TestSession.Start();
+            foreach (string policy in new[] { "7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a01=Great Lakes Mutual", "7e6f5a4b-3c2d-4e1f-8a0b-9c8d7e6f5a02=Prairie State Casualty" })
+            {
+                Guid policyUID = new Guid(policy.Split('=')[0]);
+                using (var form = new PolicyEditForm())
+                {
+                    form.Edit(policyUID);
+                    form.Presenter.Save();
+                }
+                Assert.Equal(policy.Split('=')[1], ProxyManager.ThinDataServiceProxy.GetPolicyView(policyUID, false).CarrierName);
+            }
+        }
+
+        [Fact]
         public void PolicyWindowGridsShowCaptionedColumns()
         {
             TestSession.Start();
