@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Entities;
 using Entities.Constants;
+using Entities.Risks;
 using Proxies;
 using SoldeLin.Policies.Classes;
 using SoldeLin.Core.Forms;
@@ -266,6 +267,30 @@ namespace SoldeLin.Tests
             Assert.Equal(latest.ExpirationDate.AddMonths(12), policy.ExpirationDate);
             Assert.Equal(3500m, policy.Premium);
             Assert.Equal("PCH", policy.Status);
+        }
+
+        /// <summary>
+        /// Robert's term is renewed and saved; the renewal term is deleted after, so the seed stays as the other tests read it.
+        /// </summary>
+        [Fact]
+        public void RenewalStartsFromTheTermsProducersAndVehicles()
+        {
+            TestSession.Start();
+            Guid robertTerm = new Guid("d2000000-0000-4000-8000-000000000001");
+            Guid renewalTerm;
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.Renewal, robertTerm);
+                Assert.Equal(10d, form.PolicyEditPresenter.Producers.Single().Rate);
+                renewalTerm = form.PolicyEditPresenter.Transaction.PolicyTerm.UID;
+                form.Presenter.Save();
+            }
+
+            PolicyTerm renewal = ProxyManager.ThinDataServiceProxy.GetPolicyTermTransaction(renewalTerm).PolicyTerm;
+            ProxyManager.ThinDataServiceProxy.DeletePolicyTerm(renewalTerm, Guid.Empty);
+            Risk renewed = renewal.Risks.Single(r => r.Description == "2019 Honda Accord");
+            Assert.Equal("P", renewed.Vehicle.VehicleDrivers.Single().UseCode);
+            Assert.Equal(robertTerm, ProxyManager.ThinDataServiceProxy.GetVehicleRisk(new Guid("d4000000-0000-4000-8000-000000000001")).PolicyTermUID);
         }
 
         [Fact]

@@ -91,6 +91,15 @@ namespace SoldeLin.Policies.Classes
                 term.Policy.PolicyTerms.Add(renewal);
                 renewal.EffectiveDate = term.ExpirationDate;
                 renewal.ExpirationDate = term.ExpirationDate.AddMonths(term.Policy.TermLength);
+                // The renewal starts from the term's producers and risks (vehicles with their drivers), as new rows of its own.
+                foreach (PolicyTermProducer producer in term.PolicyTermProducers)
+                    renewal.PolicyTermProducers.Add(new PolicyTermProducer { ProducerUID = producer.ProducerUID, SplitPercent = producer.SplitPercent, Rate = producer.Rate, RateType = producer.RateType, OverrideRate = producer.OverrideRate });
+                foreach (Risk risk in term.Risks)
+                {
+                    Risk copy = risk.Clone();
+                    copy.MarkAsAdded().UID = Guid.NewGuid();
+                    renewal.Risks.Add(copy);
+                }
                 term = renewal;
             }
             var transaction = new PolicyTransaction { UID = Guid.NewGuid(), PolicyTermUID = term.UID, EffectiveDate = transactionType == Entities.Constants.PolicyTransactionType.Renewal ? term.EffectiveDate : new[] { term.EffectiveDate, DateTime.Today }.Max(),
