@@ -119,6 +119,20 @@ namespace SoldeLin.Tests
             }
         }
 
+        [Fact]
+        public void ExpirationBoxFollowsTheEffectiveDateTyped()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.New(PolicyTransactionType.NewBusiness, SusanCustomer);
+                form.Show();
+                Reach.Field<DevExpress.XtraEditors.DateEdit>(form, "effectiveDateEdit").EditValue = new DateTime(2027, 2, 1);
+
+                Assert.Equal(new DateTime(2028, 2, 1), Reach.Field<DevExpress.XtraEditors.DateEdit>(form, "expirationDateEdit").EditValue);
+            }
+        }
+
         /// <summary>
         /// Moves Lakeside's renewal term into the term before it and answers No to the overlap warning.
         /// </summary>

@@ -96,6 +96,8 @@ namespace SoldeLin.Policies.Forms
             lineLookUpEdit.DataBindings.Add("EditValue", term.Policy, "PolicyLineUID", true, DataSourceUpdateMode.OnPropertyChanged);
             effectiveDateEdit.DataBindings.Add("EditValue", term, "EffectiveDate", true, DataSourceUpdateMode.OnPropertyChanged);
             expirationDateEdit.DataBindings.Add("EditValue", term, "ExpirationDate", true, DataSourceUpdateMode.OnPropertyChanged);
+            // The box shows the expiration the term works out from a new effective date (Mono's bindings pass no PropertyChanged of their source to the control).
+            ((System.ComponentModel.INotifyPropertyChanged)term).PropertyChanged += (sender, e) => { if (e.PropertyName == "ExpirationDate") expirationDateEdit.DataBindings["EditValue"].ReadValue(); };
             premiumSpinEdit.DataBindings.Add("EditValue", term, "FullTermPremium", true, DataSourceUpdateMode.OnPropertyChanged);
             installmentsSpinEdit.DataBindings.Add("EditValue", term, "NumberOfInstallments", true, DataSourceUpdateMode.OnPropertyChanged);
             downPaymentSpinEdit.DataBindings.Add("EditValue", term, "DownPayment", true, DataSourceUpdateMode.OnPropertyChanged);
