@@ -88,6 +88,23 @@ namespace SoldeLin.Tests
             }
         }
 
+        [Fact]
+        public void DriversAndCoveragesGridsShowCaptionedColumns()
+        {
+            TestSession.Start();
+            VehicleRisk risk = ProxyManager.ThinDataServiceProxy.GetVehicleRisk(Accord);
+            risk.RiskParent = new DummyRiskParent(RobertCustomer);
+            using (var form = new VehicleEditForm())
+            {
+                form.Edit(risk);
+                Func<CustomControls.BaseGridControl, DevExpress.XtraGrid.Views.Grid.GridView> view = grid => (DevExpress.XtraGrid.Views.Grid.GridView)Reach.Field<DevExpress.XtraGrid.GridControl>(grid, "gridControl").MainView;
+
+                Assert.Equal(" ,Driver,License,Use Code,Use %", string.Join(",", view(form.DriversGridControl).VisibleColumns.Select(c => c.GetCaption())));
+                Assert.Equal("Robert Miller P", view(form.DriversGridControl).GetRowCellDisplayText(0, "DisplayName") + " " + view(form.DriversGridControl).GetRowCellDisplayText(0, "UseCode"));
+                Assert.Equal("Coverage,Description,Limit,Deductible,Premium", string.Join(",", view(form.CoveragesGridControl).VisibleColumns.Select(c => c.GetCaption())));
+            }
+        }
+
         /// <summary>
         /// Robert (personal) gets a car from his auto policy, Lakeside (commercial) a commercial vehicle from the schedules.
         /// </summary>
