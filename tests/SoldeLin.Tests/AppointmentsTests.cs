@@ -128,25 +128,6 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void Outlook_sync_writes_an_appointment_made_on_the_desktop_into_outlook()
-        {
-            var desktop = new AppointmentDesktopControl();
-            desktop.UpdateAppointments();
-            string subject = "Renewal call " + Guid.NewGuid().ToString("N");
-            Appointment appointment = desktop.Storage.CreateAppointment(AppointmentType.Normal);
-            appointment.Subject = subject;
-            appointment.Start = DateTime.Today.AddDays(5).AddHours(10);
-            appointment.End = appointment.Start.AddHours(1);
-            appointment.ResourceIds.Add(SystemGlobals.User.UID);
-            desktop.Storage.Appointments.Add(appointment);
-
-            new OutlookSyncProcessor(SystemGlobals.User.UID).PerformSync();
-
-            AppointmentItem item = Calendar.Items(Calendar.DefaultFolderPath).Single(i => i.Subject == subject);
-            Assert.Equal(item.EntryID, Stored(subject).AppointmentUsers.Single().OutlookSyncItems.Single().OutlookID);
-        }
-
-        [Fact]
         public void An_appointment_moved_on_the_desktop_after_the_tools_menus_sync_is_synced_again_without_a_duplicate()
         {
             System.Action sync = () => Reach.Field<System.Windows.Forms.MenuStrip>(TestSession.MainForm, "mainMenuStrip").Items.OfType<System.Windows.Forms.ToolStripMenuItem>()
@@ -161,6 +142,7 @@ namespace SoldeLin.Tests
             appointment.ResourceIds.Add(SystemGlobals.User.UID);
             desktop.Storage.Appointments.Add(appointment);
             sync();
+            Assert.Equal(Calendar.Items(Calendar.DefaultFolderPath).Single(i => i.Subject == subject).EntryID, Stored(subject).AppointmentUsers.Single().OutlookSyncItems.Single().OutlookID);
 
             appointment = desktop.Storage.Appointments.Items.Single(a => a.Subject == subject);
             appointment.BeginUpdate();
