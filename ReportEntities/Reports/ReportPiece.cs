@@ -5,7 +5,8 @@ using Entities;
 namespace ReportEntities.Reports
 {
     /// <summary>
-    /// The saved filter of one section of a report: its SQL text and its serialized parameters.
+    /// The saved filter of one section of a report: its SQL text, its serialized parameters and
+    /// its condition tree.
     /// </summary>
     [DataContract]
     public class ReportPiece : IObjectWithChangeTracker
@@ -24,6 +25,12 @@ namespace ReportEntities.Reports
 
         [DataMember]
         public byte[] SerializedData { get; set; }
+
+        /// <summary>
+        /// The advanced filter's condition tree in the filter language; none for a simple filter.
+        /// </summary>
+        [DataMember]
+        public string FilterString { get; set; }
 
         // Tracked from the start, as a self-tracking report starts tracking the parts added to it,
         // so a part made on the client can be marked Deleted when the report is saved again.

@@ -42,7 +42,7 @@ CREATE TABLE IF NOT EXISTS PolicyAlert (UID TEXT PRIMARY KEY, PolicyUID TEXT NOT
 -- The lists that a report filter's lookup column picks from (ReportCustomField.SourceUID): table, description and value columns.
 CREATE TABLE IF NOT EXISTS ReportSourceList (UID TEXT PRIMARY KEY, TableName TEXT NOT NULL, DescriptionField TEXT NOT NULL, ValueField TEXT NOT NULL, ActiveField TEXT);
 -- The parts of a saved report.
-CREATE TABLE IF NOT EXISTS ReportPiece (UID TEXT PRIMARY KEY, ReportUID TEXT NOT NULL, Section TEXT, QueryString TEXT, SerializedData BLOB);
+CREATE TABLE IF NOT EXISTS ReportPiece (UID TEXT PRIMARY KEY, ReportUID TEXT NOT NULL, Section TEXT, QueryString TEXT, SerializedData BLOB, FilterString TEXT);
 CREATE TABLE IF NOT EXISTS ReportRequiredField (UID TEXT PRIMARY KEY, ReportUID TEXT NOT NULL, Section TEXT, FieldName TEXT, DefaultValue TEXT);
 CREATE TABLE IF NOT EXISTS ReportDisplayField (UID TEXT PRIMARY KEY, ReportUID TEXT, DatasetCode TEXT, FieldName TEXT, AliasFieldName TEXT, SequenceNumber INTEGER NOT NULL DEFAULT 0,
   DisplayInSearch INTEGER NOT NULL DEFAULT 0, DistinctField INTEGER NOT NULL DEFAULT 0, Locked INTEGER NOT NULL DEFAULT 0);

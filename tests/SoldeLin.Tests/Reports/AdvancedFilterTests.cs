@@ -1,13 +1,16 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
+using Proxies;
 using ReportEntities;
 using ReportEntities.ReportViews;
 using ReportEntities.Reports;
 using Reports.Filters.Classes;
 using Reports.Filters.Controls;
 using Reports.Shared.Classes;
+using SystemShared;
 using Xunit;
 
 namespace SoldeLin.Tests.Reports
@@ -65,6 +68,31 @@ namespace SoldeLin.Tests.Reports
                 var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
                 // Other tests may give more customers a task; each of the seeded ones must be listed.
                 Assert.Empty(new[] { "Baker Hardware LLC", "Lakeside Bakery LLC", "Robert Miller" }.Except(rows.Select(r => r.EntityName)));
+            }
+        }
+
+        [Fact]
+        public void ASavedReportsConditionTreeComesBackInPlaceOfTheOneThePageLastHeld()
+        {
+            Guid janeUID = Guid.Parse("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e102");
+            ReportCategory tasks = SystemTypes.ReportCategories.Single(c => c.DisplayName == "Tasks");
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(null, tasks, ReportConstants.EntityScopeType.UserLinked, true);
+                panel.CurrentFilterPageControl.AdvancedFilterControl.FilterCriteria = new BinaryOperator("AssignedToUID", janeUID, BinaryOperatorType.Equal);
+                Report report = DatasourceMethods.CreateReport();
+                report.DisplayName = "Jane " + Guid.NewGuid().ToString("N");
+                report.CategoryUID = tasks.UID;
+                report.ReportPieces.AddRange(panel.GetReportPieces(true));
+                Guid uid = DatasourceMethods.SaveReport(report, true);
+                panel.CurrentFilterPageControl.AdvancedFilterControl.FilterCriteria = new BinaryOperator("AssignedToUID", FilterPanel.AdminUID, BinaryOperatorType.Equal);
+
+                panel.SetUpFilter(ProxyManager.ReportingServiceProxy.ReturnReport(uid), tasks, ReportConstants.EntityScopeType.UserLinked, true);
+
+                DatasourceMethods.DeleteReport(uid);
+                Assert.Equal("Tasks -  AND ( Assigned To Equals 'Jane Carter' )", panel.CurrentFilterPageControl.GetEnglishText().Trim());
+                panel.GetSqlQuery("TSKRR", false);
+                Assert.Equal(janeUID, panel.GetParameterItems().Single().Value);
             }
         }
 

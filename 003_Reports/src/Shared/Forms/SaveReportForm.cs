@@ -127,8 +127,8 @@ namespace Reports.Shared.Forms
 			}
 			else if (_isSearch)
 			{
-				// The search screen hands over no filter; its saved pieces come back in the simple filter only.
-				_report.Simple = true;
+				// The search screen hands over no filter; a piece that keeps a condition tree comes back in the advanced filter.
+				_report.Simple = !_report.ReportPieces.Any(p => p.ChangeTracker.State != Entities.ObjectState.Deleted && !string.IsNullOrEmpty(p.FilterString));
 			}
 
 			// DatasetUID carries the category, as a report run from the grid sets it.

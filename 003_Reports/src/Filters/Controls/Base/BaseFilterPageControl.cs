@@ -121,7 +121,8 @@ namespace Reports.Filters.Controls.Base
 
         /// <summary>
         /// Loads the lists of both modes and restores the section's saved piece and required fields
-        /// of the report, if any. A saved piece is restored into the simple filter.
+        /// of the report, if any. A saved piece is restored into the simple filter and its condition
+        /// tree, if it has one, into the advanced filter, which then shows; with none the tree is empty.
         /// </summary>
         public virtual void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
         {
@@ -138,6 +139,7 @@ namespace Reports.Filters.Controls.Base
             {
                 FilterControlManager.DataBinding = FilterMethods.GetFilterBinding(FilterControlManager.TableCode);
                 FilterControlManager.UpdateColumns(activeFiltersOnly);
+                FilterControlManager.FilterString = piece?.FilterString;
             }
 
             if (SimpleModeAvailable && SimpleFilterControl != null)
@@ -147,7 +149,7 @@ namespace Reports.Filters.Controls.Base
 
                 if (piece != null || requiredFields.Any())
                 {
-                    CurrentMode = FilterMethods.FilterMode.Simple;
+                    CurrentMode = string.IsNullOrEmpty(piece?.FilterString) ? FilterMethods.FilterMode.Simple : FilterMethods.FilterMode.Advanced;
                 }
             }
 
@@ -198,7 +200,8 @@ namespace Reports.Filters.Controls.Base
         }
 
         /// <summary>
-        /// The page's SQL and its parameters, for saving with a report.
+        /// The page's SQL and its parameters, and in advanced mode its condition tree, for saving with
+        /// a report.
         /// </summary>
         public ReportPiece GetReportPiece(bool appendAgencyRights)
         {
@@ -213,7 +216,8 @@ namespace Reports.Filters.Controls.Base
                     UID = Guid.NewGuid(),
                     Section = Section,
                     QueryString = query,
-                    SerializedData = stream.ToArray()
+                    SerializedData = stream.ToArray(),
+                    FilterString = CurrentMode == FilterMethods.FilterMode.Advanced ? FilterControlManager.FilterString : null
                 };
             }
         }
