@@ -14,6 +14,7 @@ using ReportEntities.Reports;
 using ReportEntities.ReportViews;
 using Reports.Filters.Classes;
 using Reports.Filters.Controls;
+using Reports.Filters.Controls.Base;
 using Reports.Filters.Controls.Page;
 using Reports.Main.Forms;
 using Reports.Shared.Classes;
@@ -37,6 +38,7 @@ namespace SoldeLin.Tests
         private static readonly Guid CustomerListUID = Guid.Parse("4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b02");
         private static readonly Guid ActivePoliciesUID = Guid.Parse("4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b03");
         private static readonly Guid BakerHardwareUID = Guid.Parse("9c8d7e6f-5a4b-4c3d-8e2f-1a0b9c8d7e02");
+        private static readonly Guid GreatLakesMutualUID = Guid.Parse("2a1b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c01");
 
         public ReportsMainTests()
         {
@@ -304,6 +306,24 @@ namespace SoldeLin.Tests
             Assert.Equal(new[] { "Call back about the homeowners quote" }, ((List<TaskSearchReport>)grid.DataSource).Select(r => r.Description));
             Assert.Contains("Description", Field<DevExpress.XtraGrid.Views.Grid.GridView>(grid, "gridView").VisibleColumns.Select(c => c.FieldName));
             DatasourceMethods.DeleteReport(ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name).UID);
+        }
+
+        [Fact]
+        public void ReportBuilderListsTheCustomersWhosePoliciesMatchThePoliciesTab()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            Control policies = Field<PolicyFilterPageControl>(Field<FilterControl2>(form, "filterControl21"), "policyFilterPageControl1").SimpleFilterControl;
+            Field<CustomControls.TrimComboBoxEdit>(Field<YesNoFilterControl>(policies, "activeYesNoFilterControl"), "trimComboBoxEdit1").SelectedIndex = 0;
+            Field<ComboBoxFilterControl>(policies, "carrierComboBoxFilterControl").CheckOffItems(new List<object> { GreatLakesMutualUID });
+
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
+
+            var names = ((List<CustomerResultReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource).Select(r => r.EntityName).ToList();
+            Assert.Contains("Anderson, Paul", names);
+            Assert.DoesNotContain("Lakeside Bakery LLC", names);
+            Assert.DoesNotContain("Dunn, Robert", names);
         }
 
         [Fact]

@@ -64,7 +64,8 @@ INSERT OR REPLACE INTO ReportTableLink (UID, ResultCode, TableCode, ResultField,
  ('7e4d002c-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'TSKRR', 'ENT', 'EntityUID', 'UID', NULL, NULL, NULL),
  ('7e4d002d-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'CONRR', 'ENT', 'EntityUID', 'UID', NULL, NULL, NULL),
  ('7e4d0029-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'CUSRR', 'BNTXT', 'EntityUID', 'NoteHeaderUID', 'NOTSR', 'NoteHeaderUID', 'EntityUID'),
- ('7e4d002a-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'POLRR', 'BNTXT', 'EntityUID', 'NoteHeaderUID', 'NOTSR', 'NoteHeaderUID', 'EntityUID');
+ ('7e4d002a-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'POLRR', 'BNTXT', 'EntityUID', 'NoteHeaderUID', 'NOTSR', 'NoteHeaderUID', 'EntityUID'),
+ ('7e4d002e-2b3c-4d5e-9f0a-1b2c3d4e5f6a', 'CUSRR', 'POL', 'EntityUID', 'UID', 'POLSR', 'PolicyUID', 'EntityUID');
 
 UPDATE ReportCategory SET AvailableSections = 'CISR,CONSR,POLSR,APLSR,NOTSR,TSKSR,FILSR,ACTSR,CLMSR,VEHSR,EXDSR,CLCSR' WHERE ResultCode = 'CUSRR';
 UPDATE ReportCategory SET AvailableSections = 'POLSR,CISR,APLSR,CLMSR,VEHSR,PLASR,CONSR,NOTSR,TSKSR,FILSR' WHERE ResultCode = 'POLRR';

@@ -186,7 +186,3 @@ INSERT INTO LetterCategory (UID, ParentUID, DisplayName, DatasetCode) VALUES
  ('5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b01', NULL, 'General', NULL),
  ('5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b02', NULL, 'Customer Letters', 'CUSRR'),
  ('5f2e8b3a-9c41-4d7e-b6a0-2e1f3c4d5b03', NULL, 'Policy Letters', 'POLRR');
-
-INSERT INTO ReportTableLink (UID, ResultCode, TableCode, ResultField, TableField, InterTableCode, InterTableField, InterTableResultField) VALUES
- ('7d3c1b2a-4e5f-4a6b-8c7d-9e0f1a2b3c01', 'POLRR', 'CISR', 'CustomerUID', 'UID', NULL, NULL, NULL),
- ('7d3c1b2a-4e5f-4a6b-8c7d-9e0f1a2b3c02', 'CUSRR', 'POLSR', 'UID', 'CustomerUID', NULL, NULL, NULL);
