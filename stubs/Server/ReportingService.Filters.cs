@@ -26,7 +26,8 @@ namespace Server
                 ParameterItem parameter = parameters?.FirstOrDefault(p => p.Name == match.Groups[1].Value);
                 if (parameter == null)
                     return match.Value;
-                values.Add(parameter.Value);
+                // A True/False condition's value comes as the text "True"/"False", which SQL Server turns into a bit.
+                values.Add(parameter.Value is string word && bool.TryParse(word, out bool flag) ? flag : parameter.Value);
                 return "@p" + (values.Count - 1);
             });
             return typeof(Db).GetMethod("Query").MakeGenericMethod(type).Invoke(Db, new object[] { text, values.ToArray() });

@@ -196,6 +196,28 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void SearchScreenFindsTheClosedTasksByCompletedTrueAndTheOpenOnesByFalse()
+        {
+            Guid closedUID = Guid.NewGuid();
+            new Server.Db(ProxyManager.DataFile).Execute("INSERT INTO Task (UID, EntityUID, EntityType, AssignedToUID, DueDate, Description, Completed) VALUES (@p0, @p1, 'C', @p2, @p3, 'Closed task', 1)", closedUID, BakerHardwareUID, AdminUID, DateTime.Today);
+            SearchForm form = new SearchForm();
+            form.Open("TASK", null, null);
+            BaseFilterPageControl page = Field<FilterControl2>(form, "filterControl1").CurrentFilterPageControl;
+            page.CurrentMode = FilterMethods.FilterMode.Advanced;
+
+            foreach (bool completed in new[] { true, false })
+            {
+                page.AdvancedFilterControl.FilterCriteria = new BinaryOperator("Completed", completed, BinaryOperatorType.Equal);
+                Call(form, "filterControl1_FindButtonClicked", null, EventArgs.Empty);
+
+                var rows = (List<TaskSearchReport>)Field<ReportGridControl>(form, "reportGridControl1").DataSource;
+                Assert.NotEmpty(rows);
+                Assert.All(rows, r => Assert.Equal(completed, r.Completed));
+                Assert.Equal(completed, rows.Any(r => r.UID == closedUID));
+            }
+        }
+
+        [Fact]
         public void AgencyRecordSearchFindsTheCurrentRecord()
         {
             Guid greatLakesUID = Guid.Parse("a1000000-0000-4000-8000-000000000002");
