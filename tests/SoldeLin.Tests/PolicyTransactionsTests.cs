@@ -101,6 +101,30 @@ namespace SoldeLin.Tests
             }
         }
 
+        /// <summary>
+        /// The shown window's risks grid edits the Type cell it enters: left as it was, the vehicle keeps its code; a type typed in gives its code.
+        /// </summary>
+        [Fact]
+        public void RisksGridKeepsTheCodeOfTheVehiclesType()
+        {
+            TestSession.Start();
+            using (var form = new PolicyEditForm())
+            {
+                form.Edit(RobertPolicy);
+                form.Show();
+                System.Windows.Forms.DataGridView table = Reach.Field<DevExpress.XtraGrid.GridControl>(form, "risksGridControl").Table;
+                Risk risk = form.PolicyEditPresenter.Transaction.PolicyTerm.Risks.Single(r => r.Description == "2019 Honda Accord");
+                table.CurrentCell = table[0, form.PolicyEditPresenter.Transaction.PolicyTerm.Risks.IndexOf(risk)];
+                table.EndEdit();
+                Assert.Equal("5CAR", risk.RiskType);
+
+                table.BeginEdit(true);
+                table.EditingControl.Text = "Commercial vehicle";
+                table.EndEdit();
+                Assert.Equal("5VEH", risk.RiskType);
+            }
+        }
+
         [Fact]
         public void GeneratedInstallmentsAreSavedWithTheTerm()
         {

@@ -390,9 +390,18 @@ namespace DevExpress.XtraGrid
         {
             ColumnView view = _mainView as ColumnView;
             GridColumn column = ColumnAt(e.ColumnIndex);
-            if (view == null || column == null)
+            // A cell left as it was entered writes nothing back; a look-up column's text is pushed as the key of the item that shows it.
+            if (view == null || column == null || Equals(e.Value, view.GetRowCellDisplayText(e.RowIndex, column)))
                 return;
             object value = e.Value;
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookUp != null)
+            {
+                value = DevExpress.XtraEditors.ListHelper.GetItems(lookUp.DataSource).Select(i => DevExpress.XtraEditors.ListHelper.GetValue(i, lookUp.ValueMember))
+                    .FirstOrDefault(key => lookUp.GetDisplayText(key) == Convert.ToString(e.Value));
+                if (value == null)
+                    return;
+            }
             object row = view.GetRow(e.RowIndex);
             PropertyDescriptor property = row == null ? null : TypeDescriptor.GetProperties(row).Find(column.FieldName, true);
             if (property != null && value != null && !property.PropertyType.IsInstanceOfType(value))
