@@ -106,7 +106,8 @@ namespace SoldeLin.Tests
         }
 
         /// <summary>
-        /// Robert (personal) gets a car from his auto policy, Lakeside (commercial) a commercial vehicle from the schedules.
+        /// Robert (personal) gets a car from his auto policy, Lakeside (commercial) a commercial vehicle from the schedules;
+        /// the cancelled car leaves the policy's vehicles as they were.
         /// </summary>
         [Fact]
         public void VehicleWindowShowsTheFieldsAndBodyTypesOfAPersonalOrCommercialVehicle()
@@ -115,7 +116,9 @@ namespace SoldeLin.Tests
             using (var policyForm = new PolicyEditForm())
             {
                 policyForm.Edit(RobertPolicy);
+                int risks = policyForm.PolicyEditPresenter.Transaction.PolicyTerm.Risks.Count;
                 Assert.Matches("^personal:.*Sedan", OpenedVehicle(() => Reach.Call(policyForm, "NewVehicle")));
+                Assert.Equal(risks, policyForm.PolicyEditPresenter.Transaction.PolicyTerm.Risks.Count);
             }
             using (var desktop = new SoldeLin.Schedules.Controls.ScheduleDesktopControl { CustomerLine = "C" })
             {
@@ -125,7 +128,7 @@ namespace SoldeLin.Tests
         }
 
         /// <summary>
-        /// The kind of fields shown by the vehicle window that opens and its body types; the window is then cancelled.
+        /// The kind of fields shown by the vehicle window that opens and its body types; the window is then cancelled (its Cancel).
         /// </summary>
         private static string OpenedVehicle(Action open)
         {
@@ -140,7 +143,7 @@ namespace SoldeLin.Tests
                 bool personal = form.PersonalVehicleEditControl.Visible;
                 var bodyTypes = Reach.Field<DevExpress.XtraEditors.LookUpEdit>(personal ? (object)form.PersonalVehicleEditControl : form.VehicleEditControl, "bodyTypeLookUpEdit").Properties.DataSource;
                 shown = (personal ? "personal:" : "commercial:") + string.Join(",", ((IEnumerable<AL3VehicleBodyTypeCodesView>)bodyTypes ?? new AL3VehicleBodyTypeCodesView[0]).Select(b => b.AL3CodeDescription));
-                form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                form.Presenter.Cancel();
             };
             timer.Start();
             open();

@@ -118,10 +118,10 @@ namespace SoldeLin.Risks.Classes {
         }
 
         private void CleanupOnCancel() {
-            // A risk added in this session is marked deleted instead of restored. Otherwise
+            // A risk added in this session is taken off its parent instead of restored. Otherwise
             // tracking stops, and the clone's values are copied back only when a clone exists.
-            if (Risk.ChangeTracker.State == ObjectState.Added) {
-                Risk.ChangeTracker.State = ObjectState.Deleted;
+            if (DataState == CustomControls.Constants.DataState.New) {
+                Risk.RiskParent.RemoveRisk(Risk);
             }
             else {
                 Risk.StopTracking();
