@@ -234,7 +234,9 @@ namespace Entities
         /// <summary>
         /// Derives ExpirationDate from the policy: TermLength months for a policy that is not a
         /// binder, BinderLength days for a binder. Example: 15 Jan plus 12 months gives 15 Jan of
-        /// the next year. Needs Policy to be set, and does nothing while EffectiveDate is unset.
+        /// the next year. A transaction that starts the term (new business, renewal, ...) is
+        /// effective when the term starts. Needs Policy to be set, and does nothing while
+        /// EffectiveDate is unset.
         /// </summary>
         protected virtual void OnEffectiveDateChanged(object sender, EventArgs e)
         {
@@ -244,6 +246,10 @@ namespace Entities
                     this.ExpirationDate = EffectiveDate.AddMonths(Policy.TermLength);
                 else if (Policy.IsBinder && Policy.BinderLength > 0)
                     this.ExpirationDate = EffectiveDate.AddDays(Policy.BinderLength);
+
+                var transaction = this.PolicyTransactions.FirstOrDefault();
+                if (transaction != null && transaction.IsAStartingTransaction)
+                    transaction.EffectiveDate = EffectiveDate;
             }
         }
 

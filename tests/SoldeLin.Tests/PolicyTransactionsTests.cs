@@ -160,7 +160,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void ExpirationBoxFollowsTheEffectiveDateTyped()
+        public void ExpirationBoxAndNewBusinessFollowTheEffectiveDateTyped()
         {
             TestSession.Start();
             using (var form = new PolicyEditForm())
@@ -170,6 +170,7 @@ namespace SoldeLin.Tests
                 Reach.Field<DevExpress.XtraEditors.DateEdit>(form, "effectiveDateEdit").EditValue = new DateTime(2027, 2, 1);
 
                 Assert.Equal(new DateTime(2028, 2, 1), Reach.Field<DevExpress.XtraEditors.DateEdit>(form, "expirationDateEdit").EditValue);
+                Assert.Equal(new DateTime(2027, 2, 1), form.PolicyEditPresenter.Transaction.EffectiveDate);
             }
         }
 
