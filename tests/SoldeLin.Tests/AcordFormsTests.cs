@@ -21,6 +21,7 @@ namespace SoldeLin.Tests
         private static readonly Guid Robert = Guid.Parse("c1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsAuto = Guid.Parse("d1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsCar = Guid.Parse("d4000000-0000-4000-8000-000000000001");
+        internal static readonly Guid Lakeside = Guid.Parse("c1000000-0000-4000-8000-000000000003");
 
         public AcordFormsTests()
         {
@@ -228,6 +229,33 @@ namespace SoldeLin.Tests
             Assert.Equal("Per contract 44.", form.PDFViewer.ReadFromField("CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A"));
             Assert.Equal("Robert J Miller", form.PDFViewer.ReadFromField("NamedInsured_FullName_A"));
             form.Close();
+        }
+
+        /// <summary>Saves Lakeside Bakery's two drivers, Ana R Ruiz and Ben T Cole, and gives their UIDs.</summary>
+        internal static List<Guid> LakesideDrivers()
+        {
+            var drivers = new[]
+            {
+                new Contact { UID = Guid.Parse("c2000000-0000-4000-8000-000000000033"), EntityUID = Lakeside, FirstName = "Ana", MiddleName = "R", LastName = "Ruiz", DateOfBirth = new DateTime(1990, 5, 1), IsDriver = true },
+                new Contact { UID = Guid.Parse("c2000000-0000-4000-8000-000000000034"), EntityUID = Lakeside, FirstName = "Ben", MiddleName = "T", LastName = "Cole", DateOfBirth = new DateTime(1985, 7, 3), IsDriver = true },
+            };
+            foreach (Contact driver in drivers)
+                ProxyManager.ThinDataServiceProxy.SaveContact(driver);
+            return drivers.Select(d => d.UID).ToList();
+        }
+
+        [Fact]
+        public void A_driver_schedule_fills_each_picked_drivers_name_and_birth_date_and_keeps_them_on_save()
+        {
+            AcordFormManager.NewAcordForm(Lakeside, LakesideDrivers(), "163", new DateTime(2012, 6, 1), "*", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+            form.Presenter.Save();
+            form.Close();
+
+            var edit = new AcordEditForm { FMC = UpdateManager.FMC };
+            edit.Edit(((AcordForm)form.Entity).UID);
+            Assert.Equal("Ana Ruiz 05/01/1990", string.Join(" ", new[] { "GivenName", "Surname", "BirthDate" }.Select(f => edit.PDFViewer.ReadFromField("Driver_" + f + "_A"))));
+            Assert.Equal("Ben Cole 07/03/1985", string.Join(" ", new[] { "GivenName", "Surname", "BirthDate" }.Select(f => edit.PDFViewer.ReadFromField("Driver_" + f + "_B"))));
         }
 
         [Fact]

@@ -58,7 +58,7 @@ CREATE VIEW IF NOT EXISTS ContactSummaryView AS
 SELECT ct.UID, ct.EntityUID, ct.Salutation, IFNULL(ct.Salutation, '') AS FormattedSalutation, TRIM(IFNULL(ct.FirstName, '') || ' ' || IFNULL(ct.LastName, '')) AS NameFormatted,
   COALESCE(ct.MobilePhoneNumber, ct.ResidentialPhoneNumber, ct.BusinessPhoneNumber) AS PrimaryPhoneNumber, ct.Email, ct.ResidentialPhoneNumber, ct.BusinessPhoneNumber,
   ct.MobilePhoneNumber, ct.FaxPhoneNumber, ct.BillingStreet1, ct.BillingStreet2, ct.BillingCity, ct.BillingState, ct.BillingZip, ct.LocationStreet1, ct.LocationStreet2,
-  ct.LocationCity, ct.LocationState, ct.LocationZip, ct.IsDriver, (IFNULL(ct.Email, '') <> '') AS AllowEmail,
+  ct.LocationCity, ct.LocationState, ct.LocationZip, ct.IsDriver, (IFNULL(ct.Email, '') <> '') AS AllowEmail, ct.FirstName, ct.MiddleName AS MI, ct.LastName, ct.DateOfBirth,
   -- A contact's two addresses are kept on the contact: each is identified by the contact (the physical one by its entity when it differs from the mailing one).
   CASE WHEN IFNULL(ct.BillingStreet1, '') <> '' THEN ct.UID END AS BillingAddressUID,
   CASE WHEN IFNULL(ct.LocationStreet1, '') = '' THEN NULL WHEN ct.LocationStreet1 = IFNULL(ct.BillingStreet1, '') AND IFNULL(ct.LocationZip, '') = IFNULL(ct.BillingZip, '')
