@@ -1,8 +1,13 @@
 using System;
 using System.Linq;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Entities;
 using Proxies;
+using SoldeLin.Contacts.Forms;
+using SoldeLin.Core.Shared;
 using SoldeLin.Schedules.Controls;
+using SoldeLin.Schedules.Forms;
 using Xunit;
 
 namespace SoldeLin.Tests
@@ -27,6 +32,41 @@ namespace SoldeLin.Tests
                 Assert.True(grid.Visible);
                 Assert.Contains(ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer), v => v.Make == "Honda");
                 Assert.Equal(ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer).Count, grid.RecordCount);
+            }
+        }
+
+        [Fact]
+        public void DriversAndSelectContactGridsShowTheNamesAndThePickedContactBecomesADriver()
+        {
+            TestSession.Start();
+            Guid lakeside = AcordFormsTests.Lakeside, omar = new Guid("c2000000-0000-4000-8000-000000000032");
+            ProxyManager.ThinDataServiceProxy.SaveContact(new Contact { UID = omar, EntityUID = lakeside, FirstName = "Omar", LastName = "Diaz", MobilePhoneNumber = "(217) 555-0150" });
+            AcordFormsTests.LakesideDrivers();
+            Func<CustomControls.BaseGridControl, string> shown = grid =>
+            {
+                var view = (GridView)Reach.Field<GridControl>(grid, "gridControl").MainView;
+                return string.Join(",", view.VisibleColumns.Select(c => c.GetCaption())) + ": " + string.Join(", ", Enumerable.Range(0, view.RowCount).Select(r => string.Join(" ", view.VisibleColumns.Select(c => view.GetRowCellDisplayText(r, c)))));
+            };
+            using (var desktop = new ScheduleDesktopControl())
+            {
+                Reach.Field<DevExpress.XtraBars.BarEditItem>(desktop, "optionsBarEditItem").EditValue = "Drivers";
+                desktop.Display(lakeside);
+                Assert.Equal("Driver,Date of Birth: Ana Ruiz 05/01/1990, Ben Cole 07/03/1985", shown(PoliciesTests.Find<DriverScheduleGridControl>(desktop)));
+
+                string contacts = null;
+                var before = UpdateManager.FMC.GetFormsOfType<ContactEditForm>();
+                using (new DialogCloser(f => f is ContactSelectionForm, f =>
+                {
+                    var grid = Reach.Field<CustomControls.BaseGridControl>(f, "contactGridControl");
+                    contacts = shown(grid);
+                    grid.Locate("NameFormatted", "Omar Diaz");
+                    Reach.Field<CustomControls.CustomSimpleButton>(Reach.Field<CustomControls.OkCancelControl>(f, "okCancelControl"), "okButton").PerformClick();
+                }))
+                    Reach.Call(desktop, "newDriverFromContactBarButtonItem_ItemClick", null, null);
+                Reach.Call(UpdateManager.FMC.GetFormsOfType<ContactEditForm>().Except(before).Single(), "SaveClick", null, null);
+
+                Assert.Equal("Contact,Phone: Karen Lund (217) 555-0130, Omar Diaz (217) 555-0150", contacts);
+                Assert.True(ProxyManager.ThinDataServiceProxy.GetContact(omar).IsDriver);
             }
         }
 

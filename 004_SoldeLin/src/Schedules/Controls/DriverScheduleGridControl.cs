@@ -13,6 +13,9 @@ namespace SoldeLin.Schedules.Controls
     {
         public DriverScheduleGridControl()
         {
+            gridView.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "DisplayName", Caption = "Driver", Name = "colDisplayName", Visible = true, VisibleIndex = 0 });
+            gridView.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = "DateOfBirth", Caption = "Date of Birth", Name = "colDateOfBirth", Visible = true, VisibleIndex = 1, DisplayFormat = { FormatType = DevExpress.Utils.FormatType.DateTime, FormatString = "d" } });
+            // Typed after the columns are set, or the grid would make a column of every property.
             bindingSource.DataSource = typeof(DriverSchedule);
             gridView.OptionsSelection.MultiSelect = true;
         }

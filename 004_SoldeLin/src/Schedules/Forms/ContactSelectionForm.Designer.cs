@@ -4,7 +4,7 @@ namespace SoldeLin.Schedules.Forms
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TableLayoutPanel layoutPanel;
-        private CustomControls.BaseGridControl contactGridControl;
+        private ContactGridControl contactGridControl;
         private CustomControls.OkCancelControl okCancelControl;
 
         protected override void Dispose(bool disposing)
@@ -19,7 +19,7 @@ namespace SoldeLin.Schedules.Forms
         private void InitializeComponent()
         {
             this.layoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.contactGridControl = new CustomControls.BaseGridControl();
+            this.contactGridControl = new ContactGridControl();
             this.okCancelControl = new CustomControls.OkCancelControl();
             this.layoutPanel.SuspendLayout();
             this.SuspendLayout();

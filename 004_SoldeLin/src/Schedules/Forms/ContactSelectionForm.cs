@@ -24,5 +24,15 @@ namespace SoldeLin.Schedules.Forms
         {
             get { return contactGridControl.SelectedUID(); }
         }
+
+        /// <summary>The contacts grid: each contact's name and phone.</summary>
+        private class ContactGridControl : CustomControls.BaseGridControl
+        {
+            public ContactGridControl()
+            {
+                foreach (var column in new[] { new[] { "NameFormatted", "Contact" }, new[] { "PrimaryPhoneNumber", "Phone" } })
+                    gridView.Columns.Add(new DevExpress.XtraGrid.Columns.GridColumn { FieldName = column[0], Caption = column[1], Name = "col" + column[0], Visible = true, VisibleIndex = gridView.Columns.Count });
+            }
+        }
     }
 }
