@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Common;
 using Dashboards.Classes;
+using Dashboards.Controls.Activities;
 using Dashboards.Controls.Base;
 using Dashboards.Controls.Customers;
 using Dashboards.Controls.Hidden;
@@ -13,6 +14,8 @@ using Dashboards.Controls.Retention.Reports;
 using Dashboards.Controls.Shared;
 using Dashboards.Controls.Tasks;
 using Proxies;
+using SoldeLin.Activities.Controls;
+using SoldeLin.Entity.Forms;
 using ReportEntities.Classes;
 using SystemShared;
 using Xunit;
@@ -257,6 +260,23 @@ namespace SoldeLin.Tests
             include.PerformClick();
             view.RefreshData();
             Assert.DoesNotContain(view.MergeActions, a => a.UID == sent.UID);
+        }
+
+        [Fact]
+        public void GoToCustomerOnAnActivityOpensItsCustomersOrAgencyRecordsPopOut()
+        {
+            TestSession.Start();
+            Guid robert = new Guid("c1000000-0000-4000-8000-000000000001"), bank = new Guid("a1000000-0000-4000-8000-000000000001");
+            var view = new ActivitiesMaximizedControl();
+            view.RefreshData(ProxyManager.ThinDataServiceProxy.GetEntityActivities(robert).Concat(ProxyManager.ThinDataServiceProxy.GetEntityActivities(bank)).ToList());
+            foreach (var entity in new Dictionary<Guid, string> { { robert, "Robert Miller - Pop Out" }, { bank, "First Prairie Bank - Loss Payee Dept. - Pop Out" } })
+            {
+                Find<ActivityGridControl>(view).Locate("EntityUID", entity.Key);
+                Reach.Call(view, "goToEntityBarButtonItem_ItemClick", null, null);
+                EntityPopoutForm popOut = Application.OpenForms.OfType<EntityPopoutForm>().Last();
+                popOut.Close();
+                Assert.Equal(entity.Key + " " + entity.Value, popOut.EntityUID + " " + popOut.Text);
+            }
         }
 
         [Fact]

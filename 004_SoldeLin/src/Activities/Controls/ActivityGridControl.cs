@@ -7,7 +7,7 @@ namespace SoldeLin.Activities.Controls
     /// <summary>
     /// Read-only grid of logged activities: when, what, by whom and for which record.
     /// </summary>
-    public class ActivityGridControl : CustomControls.BaseGridControl
+    public class ActivityGridControl : CustomControls.BaseGridControl, Core.Shared.IGoTo
     {
         private System.ComponentModel.IContainer components;
         private GridColumn colEntryStamp;
@@ -24,6 +24,19 @@ namespace SoldeLin.Activities.Controls
         public ActivitiesView Selected()
         {
             return base.Selected<ActivitiesView>();
+        }
+
+        public void GoToEntity()
+        {
+            if (Selected() != null)
+                Entity.Classes.FormManager.DisplayEntityPopOut(Selected().EntityUID);
+        }
+
+        /// <summary>
+        /// An activity has no record of its own to open.
+        /// </summary>
+        public void GoToRecord()
+        {
         }
 
         protected override void Dispose(bool disposing)
