@@ -348,6 +348,30 @@ namespace SoldeLin.Tests
             Assert.Equal(robertTerm, ProxyManager.ThinDataServiceProxy.GetVehicleRisk(new Guid("d4000000-0000-4000-8000-000000000001")).PolicyTermUID);
         }
 
+        /// <summary>
+        /// A saved producer row's edits are saved and shown again: Robert's policy (set back after), and Lakeside's term
+        /// through Edit Term, given the producer first and rid of it last.
+        /// </summary>
+        [Fact]
+        public void EditsOfASavedProducerRowAreSaved()
+        {
+            TestSession.Start();
+            Guid sam = new Guid("8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01");
+            Func<Action<PolicyEditForm>, Action<System.Collections.Generic.List<PolicyTermProducer>>, string> saveAndReopen = (open, edit) =>
+            {
+                using (var form = new PolicyEditForm()) { open(form); edit(form.PolicyEditPresenter.Producers); form.Presenter.Save(); }
+                using (var form = new PolicyEditForm()) { open(form); return string.Join(";", form.PolicyEditPresenter.Producers.Select(p => p.SplitPercent + "/" + p.Rate + "/" + p.RateType + "/" + p.OverrideRate)); }
+            };
+            Action<PolicyTermProducer, decimal, double, string, bool> set = (p, split, rate, type, overrideRate) => { p.SplitPercent = split; p.Rate = rate; p.RateType = type; p.OverrideRate = overrideRate; };
+
+            Assert.Equal("90/12.5/FLT/True", saveAndReopen(form => form.Edit(RobertPolicy), producers => set(producers.Single(), 90, 12.5, "FLT", true)));
+            Assert.Equal("100/10/PCT/False", saveAndReopen(form => form.Edit(RobertPolicy), producers => set(producers.Single(), 100, 10, "PCT", false)));
+
+            Assert.Equal("100/5/PCT/False", saveAndReopen(form => form.EditTerm(LakesideTerm), producers => producers.Add(new PolicyTermProducer { ProducerUID = sam, SplitPercent = 100, Rate = 5, RateType = "PCT" })));
+            Assert.Equal("50/7.5/FLT/True", saveAndReopen(form => form.EditTerm(LakesideTerm), producers => set(producers.Single(), 50, 7.5, "FLT", true)));
+            Assert.Equal("", saveAndReopen(form => form.EditTerm(LakesideTerm), producers => producers.Clear()));
+        }
+
         [Fact]
         public void AL3DetailsShowTheDownload()
         {

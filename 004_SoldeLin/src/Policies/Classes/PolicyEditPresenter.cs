@@ -152,7 +152,7 @@ namespace SoldeLin.Policies.Classes
 
             // Copies the presenter's editable producer list back onto the term, keyed by
             // ProducerUID, before the save so the commission splits go out with the transaction.
-            Transaction.PolicyTerm.PolicyTermProducers.UpdateEntityKeyCollection(Producers, "ProducerUID");
+            Transaction.PolicyTerm.PolicyTermProducers.UpdateEntityKeyCollection(Producers, "ProducerUID", true);
 
             Proxies.ProxyManager.ThinDataServiceProxy.SavePolicyTransaction(policyTransaction, SystemGlobals.User.UID);
 
