@@ -227,7 +227,10 @@ namespace DevExpress.XtraEditors
 
         public CheckedComboBoxEdit() : this(new RepositoryItemCheckedComboBoxEdit()) { }
 
-        public CheckedComboBoxEdit(RepositoryItemCheckedComboBoxEdit properties) : base(properties) { }
+        public CheckedComboBoxEdit(RepositoryItemCheckedComboBoxEdit properties) : base(properties)
+        {
+            properties.Items.CheckStateChanged += (s, e) => { if (!_filling) UpdateTextFromItems(true); };
+        }
 
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)base.Properties; } }
 
@@ -290,7 +293,7 @@ namespace DevExpress.XtraEditors
             UpdateTextFromItems(true);
         }
 
-        /// <summary>Shows the checked items and, when the user checked them, makes them the EditValue.</summary>
+        /// <summary>Shows the checked items and, when an item was ticked (by the user or in code), makes them the EditValue.</summary>
         private void UpdateTextFromItems(bool byUser)
         {
             List<CheckedListBoxItem> checkedItems = Properties.Items.Where(i => i.CheckState == CheckState.Checked).ToList();

@@ -102,6 +102,27 @@ namespace SoldeLin.Tests.Reports
         }
 
         [Fact]
+        public void ASavedCheckListShowsItsTicksInTheBoxAndTheSummary()
+        {
+            ReportPiece piece;
+            using (FilterControl2 panel = Panel("CISR,POLSR"))
+            {
+                var policies = FilterPanel.Field<PolicyFilterPageControl>(panel, "policyFilterPageControl1");
+                FilterPanel.Field<ComboBoxFilterControl>(policies.SimpleFilterControl, "carrierComboBoxFilterControl").CheckOffItems(new List<object> { FilterPanel.GreatLakesMutualUID, FilterPanel.ErieInsuranceUID });
+                piece = panel.GetReportPieces(false).Single();
+            }
+
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(new Report { ReportPieces = new List<ReportPiece> { piece } }, Category("CISR,POLSR", "CISR"), ReportConstants.EntityScopeType.UserLinked, true);
+
+                var carrier = FilterPanel.Field<ComboBoxFilterControl>(FilterPanel.Field<PolicyFilterPageControl>(panel, "policyFilterPageControl1").SimpleFilterControl, "carrierComboBoxFilterControl");
+                Assert.Equal("Erie Insurance, Great Lakes Mutual", FilterPanel.Field<CustomControls.CustomCheckedComboBox>(carrier, "selectionCustomCheckedComboBox").Text);
+                Assert.Contains("Policies - Carrier: (one of) Erie Insurance, or Great Lakes Mutual", panel.MemoText);
+            }
+        }
+
+        [Fact]
         public void ChangesRewriteTheSummaryAndMarkTheirTab()
         {
             using (FilterControl2 panel = Panel("CISR,POLSR"))

@@ -152,6 +152,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class CheckedListBoxItem
     {
+        private CheckState _checkState;
+
         public CheckedListBoxItem() { }
 
         public CheckedListBoxItem(object value) : this(value, value == null ? string.Empty : value.ToString()) { }
@@ -179,9 +181,11 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; set; }
         public string Description { get; set; }
-        public CheckState CheckState { get; set; }
+        /// <summary>A tick set in code refreshes the editor, as a user's tick does.</summary>
+        public CheckState CheckState { get { return _checkState; } set { _checkState = value; Owner?.Changed(); } }
         public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
+        internal CheckedListBoxItemCollection Owner { get; set; }
 
         public override string ToString()
         {
@@ -191,6 +195,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public partial class CheckedListBoxItemCollection : NotifyingList<CheckedListBoxItem>
     {
+        public CheckedListBoxItemCollection() { ListChanged += (s, e) => ForEach(i => i.Owner = this); }
+
+        /// <summary>Raised when an item's CheckState is set.</summary>
+        internal event EventHandler CheckStateChanged;
+
         public CheckedListBoxItem Add(object value)
         {
             CheckedListBoxItem item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
@@ -229,6 +238,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public CheckedListBoxItem this[object value] { get { return this.FirstOrDefault(i => Equals(i.Value, value)); } }
 
-        internal void Changed() { RaiseListChanged(); }
+        internal void Changed() { CheckStateChanged?.Invoke(this, EventArgs.Empty); }
     }
 }
