@@ -257,10 +257,10 @@ namespace DevExpress.XtraEditors
                 return;
             if (_dropDown == null)
             {
-                _list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None, IntegralHeight = false };
+                _list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None, IntegralHeight = false, Font = Font };
                 _list.ItemCheck += (s, e) => BeginInvoke(new MethodInvoker(ListChecked));
                 _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-                _dropDown.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false });
+                _dropDown.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
                 _dropDown.Closed += (s, e) => RaiseClosed();
             }
             _filling = true;
