@@ -227,7 +227,10 @@ namespace DevExpress.XtraEditors
 
         public CheckedComboBoxEdit() : this(new RepositoryItemCheckedComboBoxEdit()) { }
 
-        public CheckedComboBoxEdit(RepositoryItemCheckedComboBoxEdit properties) : base(properties) { }
+        public CheckedComboBoxEdit(RepositoryItemCheckedComboBoxEdit properties) : base(properties)
+        {
+            properties.Items.CheckStateChanged += (s, e) => { if (!_filling) UpdateTextFromItems(true); };
+        }
 
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)base.Properties; } }
 
@@ -254,10 +257,10 @@ namespace DevExpress.XtraEditors
                 return;
             if (_dropDown == null)
             {
-                _list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None, IntegralHeight = false };
+                _list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None, IntegralHeight = false, Font = Font };
                 _list.ItemCheck += (s, e) => BeginInvoke(new MethodInvoker(ListChecked));
                 _dropDown = new ToolStripDropDown { Padding = Padding.Empty };
-                _dropDown.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false });
+                _dropDown.Items.Add(new ToolStripControlHost(_list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
                 _dropDown.Closed += (s, e) => RaiseClosed();
             }
             _filling = true;
@@ -290,7 +293,7 @@ namespace DevExpress.XtraEditors
             UpdateTextFromItems(true);
         }
 
-        /// <summary>Shows the checked items and, when the user checked them, makes them the EditValue.</summary>
+        /// <summary>Shows the checked items and, when an item was ticked (by the user or in code), makes them the EditValue.</summary>
         private void UpdateTextFromItems(bool byUser)
         {
             List<CheckedListBoxItem> checkedItems = Properties.Items.Where(i => i.CheckState == CheckState.Checked).ToList();
