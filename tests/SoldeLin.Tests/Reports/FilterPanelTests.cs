@@ -12,6 +12,7 @@ using Reports.Filters.Controls;
 using Reports.Filters.Controls.Base;
 using Reports.Filters.Controls.Page;
 using Reports.Shared.Classes;
+using Reports.Shared.Controls;
 using SystemShared;
 using Xunit;
 
@@ -98,6 +99,29 @@ namespace SoldeLin.Tests.Reports
 
                 Assert.Equal(new List<string> { "CISR" }, panel.GetSectionsWithContent());
                 Assert.Contains("Name: (Contains) 'Baker'", panel.CurrentFilterPageControl.GetEnglishText());
+            }
+        }
+
+        [Fact]
+        public void ASavedPremiumComparisonComesBackAsAComparison()
+        {
+            ReportPiece piece;
+            using (FilterControl2 panel = Panel("POLSR", "POLSR"))
+            {
+                var premium = FilterPanel.Field<MonetaryRangeFilterControl>(panel.CurrentFilterPageControl.SimpleFilterControl, "premiumMonetaryRangeFilterControl");
+                FilterPanel.Field<FilterRangeComboBoxControl>(premium, "filterRangeComboBoxControl1").FilterOperator = ">=";
+                FilterPanel.Field<CustomControls.CustomSpinEdit>(premium, "fromCustomSpinEdit").Value = 3000;
+                piece = panel.GetReportPieces(false).Single();
+            }
+
+            Guid reportUID = DatasourceMethods.SaveReport(new Report { Name = "Premium search", ReportPieces = new List<ReportPiece> { piece } }, true);
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(Proxies.ProxyManager.ReportingServiceProxy.ReturnReport(reportUID), Category("POLSR", "POLSR"), ReportConstants.EntityScopeType.UserLinked, true);
+
+                Assert.Contains("Premium: Greater Than/Equal To", panel.CurrentFilterPageControl.GetEnglishText());
+                var rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), panel.GetSqlQuery("CUSRR", false), panel.GetParameterItems(), string.Empty, false, null);
+                Assert.Equal(new[] { "Baker Hardware LLC", "Lakeside Bakery LLC" }, rows.Select(r => r.EntityName).OrderBy(n => n));
             }
         }
 

@@ -185,8 +185,9 @@ namespace Reports.Filters.Controls.Base
             {
                 return;
             }
-            // Only the range form is written with AND between its bounds, so AND here marks a
-            // saved range.
+            // GenerateSql writes " AND " in front of every condition, so that AND is dropped
+            // first; only the range form then holds AND, between its bounds.
+            queryPieces = Regex.Replace(queryPieces, @"^\s*AND", string.Empty);
             var containsBetween = queryPieces.Contains("AND");
             var splitChar = containsBetween ? "AND" : " ";
             var pieces = Regex.Split(queryPieces.Trim(), splitChar);
