@@ -10,6 +10,7 @@ using Dashboards.Controls.Base;
 using Dashboards.Controls.Customers;
 using Dashboards.Controls.Hidden;
 using Dashboards.Controls.Pending;
+using Dashboards.Controls.ReportActions;
 using Dashboards.Controls.Retention.Reports;
 using Dashboards.Controls.Shared;
 using Dashboards.Controls.Tasks;
@@ -204,6 +205,27 @@ namespace SoldeLin.Tests
             Assert.Contains(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == SeededPendingChange);
             ProxyManager.ThinDataServiceProxy.RemovePendingStatusesFromList(new List<Guid> { SeededPendingChange });
             Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == SeededPendingChange);
+        }
+
+        [Fact]
+        public void HideMarksTheTickedReportsReadAndTheTileNoLongerListsThem()
+        {
+            TestSession.Start();
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            foreach (Guid uid in new[] { first, second })
+                db.Execute("INSERT INTO ReportAction (UID, ReportUID, RunDate) VALUES (@p0, '4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01', @p1)", uid, DateTime.Now);
+            var view = new ReportMaximizedControl();
+            var manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
+            manager.RefreshData(true);
+            var grid = Find<ReportFromActionGridControl>(view);
+            grid.CheckedRows.SelectRow(0, true);
+            grid.CheckedRows.SelectRow(1, true);
+
+            Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem").PerformClick();
+
+            Assert.DoesNotContain(view.ReportActions, a => a.UID == first || a.UID == second);
+            Assert.Equal(new[] { "READ", "READ" }, ProxyManager.ReportingServiceProxy.GetReportActionsForViewing(new List<DashboardFilter>()).Where(a => a.UserUID == Admin && (a.UID == first || a.UID == second)).Select(a => a.Status));
         }
 
         [Fact]

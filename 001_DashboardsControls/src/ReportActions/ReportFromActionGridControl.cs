@@ -27,6 +27,7 @@ namespace Dashboards.Controls.ReportActions
         {
             InitializeComponent();
             DisableSaveLayout = false;
+            StartCheckSelection(gridView, false, true);
         }
 
         public ReportActionForViewing Selected()
