@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Entities
 {
     /// <summary>
-    /// The contact's name parts, company, mail permissions and the lists of its phones, e-mail addresses and web sites (each main one pointed at by UID), as an import fills them.
+    /// The contact's name parts, company, mail permissions, personal, work and licence details and the lists of its phones, e-mail addresses and web sites (each main one pointed at by UID), as an import fills them.
     /// </summary>
     public partial class Contact
     {
@@ -202,6 +202,231 @@ namespace Entities
             }
         }
         private Guid? _website;
+
+        [DataMember]
+        public string RelationToPrimaryDescription
+        {
+            get { return _relationToPrimaryDescription; }
+            set
+            {
+                if (!Equals(_relationToPrimaryDescription, value))
+                {
+                    _relationToPrimaryDescription = value;
+                    OnPropertyChanged("RelationToPrimaryDescription");
+                }
+            }
+        }
+        private string _relationToPrimaryDescription;
+
+        [DataMember]
+        public string OccupationDescription
+        {
+            get { return _occupationDescription; }
+            set
+            {
+                if (!Equals(_occupationDescription, value))
+                {
+                    _occupationDescription = value;
+                    OnPropertyChanged("OccupationDescription");
+                }
+            }
+        }
+        private string _occupationDescription;
+
+        [DataMember]
+        public string SSN
+        {
+            get { return _sSN; }
+            set
+            {
+                if (!Equals(_sSN, value))
+                {
+                    _sSN = value;
+                    OnPropertyChanged("SSN");
+                }
+            }
+        }
+        private string _sSN;
+
+        [DataMember]
+        public string Gender
+        {
+            get { return _gender; }
+            set
+            {
+                if (!Equals(_gender, value))
+                {
+                    _gender = value;
+                    OnPropertyChanged("Gender");
+                }
+            }
+        }
+        private string _gender;
+
+        [DataMember]
+        public string Employer
+        {
+            get { return _employer; }
+            set
+            {
+                if (!Equals(_employer, value))
+                {
+                    _employer = value;
+                    OnPropertyChanged("Employer");
+                }
+            }
+        }
+        private string _employer;
+
+        [DataMember]
+        public DateTime? HireDate
+        {
+            get { return _hireDate; }
+            set
+            {
+                if (!Equals(_hireDate, value))
+                {
+                    _hireDate = value;
+                    OnPropertyChanged("HireDate");
+                }
+            }
+        }
+        private DateTime? _hireDate;
+
+        [DataMember]
+        public int YearsEmployed
+        {
+            get { return _yearsEmployed; }
+            set
+            {
+                if (!Equals(_yearsEmployed, value))
+                {
+                    _yearsEmployed = value;
+                    OnPropertyChanged("YearsEmployed");
+                }
+            }
+        }
+        private int _yearsEmployed;
+
+        [DataMember]
+        public string LicenseNumber
+        {
+            get { return _licenseNumber; }
+            set
+            {
+                if (!Equals(_licenseNumber, value))
+                {
+                    _licenseNumber = value;
+                    OnPropertyChanged("LicenseNumber");
+                }
+            }
+        }
+        private string _licenseNumber;
+
+        [DataMember]
+        public DateTime? LicenseIssuedDate
+        {
+            get { return _licenseIssuedDate; }
+            set
+            {
+                if (!Equals(_licenseIssuedDate, value))
+                {
+                    _licenseIssuedDate = value;
+                    OnPropertyChanged("LicenseIssuedDate");
+                }
+            }
+        }
+        private DateTime? _licenseIssuedDate;
+
+        [DataMember]
+        public DateTime? LicenseFirstIssuedDate
+        {
+            get { return _licenseFirstIssuedDate; }
+            set
+            {
+                if (!Equals(_licenseFirstIssuedDate, value))
+                {
+                    _licenseFirstIssuedDate = value;
+                    OnPropertyChanged("LicenseFirstIssuedDate");
+                }
+            }
+        }
+        private DateTime? _licenseFirstIssuedDate;
+
+        [DataMember]
+        public string LicenseState
+        {
+            get { return _licenseState; }
+            set
+            {
+                if (!Equals(_licenseState, value))
+                {
+                    _licenseState = value;
+                    OnPropertyChanged("LicenseState");
+                }
+            }
+        }
+        private string _licenseState;
+
+        [DataMember]
+        public string Hobbies
+        {
+            get { return _hobbies; }
+            set
+            {
+                if (!Equals(_hobbies, value))
+                {
+                    _hobbies = value;
+                    OnPropertyChanged("Hobbies");
+                }
+            }
+        }
+        private string _hobbies;
+
+        [DataMember]
+        public DateTime? AnniversaryDate
+        {
+            get { return _anniversaryDate; }
+            set
+            {
+                if (!Equals(_anniversaryDate, value))
+                {
+                    _anniversaryDate = value;
+                    OnPropertyChanged("AnniversaryDate");
+                }
+            }
+        }
+        private DateTime? _anniversaryDate;
+
+        [DataMember]
+        public DateTime? LicenseExpirationDate
+        {
+            get { return _licenseExpirationDate; }
+            set
+            {
+                if (!Equals(_licenseExpirationDate, value))
+                {
+                    _licenseExpirationDate = value;
+                    OnPropertyChanged("LicenseExpirationDate");
+                }
+            }
+        }
+        private DateTime? _licenseExpirationDate;
+
+        [DataMember]
+        public string ReferredBy
+        {
+            get { return _referredBy; }
+            set
+            {
+                if (!Equals(_referredBy, value))
+                {
+                    _referredBy = value;
+                    OnPropertyChanged("ReferredBy");
+                }
+            }
+        }
+        private string _referredBy;
 
         [DataMember]
         public TrackableCollection<PhoneNumber> PhoneNumbers

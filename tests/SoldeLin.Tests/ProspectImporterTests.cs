@@ -7,6 +7,8 @@ using CommissionMapping.Classes;
 using Entities;
 using Entities.ProspectImport;
 using Proxies;
+using ReportEntities.ReportViews;
+using Reports.Letters.Classes;
 using SoldeLin.ProspectImporter.Classes;
 using SoldeLin.ProspectImporter.Forms;
 using Xunit;
@@ -175,6 +177,37 @@ namespace SoldeLin.Tests
             Assert.True(saved.IsComplete);
 
             form.Close();
+        }
+
+        [Fact]
+        public void A_run_keeps_each_prospects_contact_columns_for_the_acord_forms_and_letters()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] fields = { "SSN", "Gender", "Employer", "OccupationDescription", "YearsEmployed", "LicenseNumber", "LicenseState", "HireDate", "ReferredBy" };
+            string path = Path.Combine(Path.GetTempPath(), "prospects-" + tag + "-contacts.csv");
+            File.WriteAllText(path, "Name," + string.Join(",", fields) + "\r\n\"Doe" + tag + ", John\",123-45-6789,M,Acme Mills,Machinist,12,D1234567,IL,2015-03-01,Pat Lee\r\n" +
+                "\"Roe" + tag + ", Jane\",987-65-4321,F,City Hospital,Nurse,4,R7654321,MO,2021-06-15,Sam Fox\r\n");
+            ProspectImporterForm form = Open(path);
+            Map(form, "Name", "DisplayName", "LFM");
+            foreach (string field in fields)
+                Map(form, field, field);
+            string table = Reach.Field<TextBox>(form, "txtFile").Text;
+
+            using (new Answers(f => Question(f, "Save Template") ? Press(f, "No") : f is ProspectImportVerification ? Press(f, "Import") : false))
+            {
+                Reach.Call(form, "btnRun_Click", null, EventArgs.Empty);
+                WaitFor(() => Reach.Field<Label>(form, "lblMessage").Text == "Import Complete!");
+            }
+            form.Close();
+
+            var kept = ProxyManager.ThinDataServiceProxy.GetImportKeys(table).Select(k => ProxyManager.ThinDataServiceProxy.GetCustomer(k.NewID)).OrderBy(c => c.DisplayName).Select(c =>
+            {
+                ContactSummaryView contact = ProxyManager.ThinDataServiceProxy.GetContactSummary(c.PrimaryContactUID.Value);
+                var letter = new AgencyRecordResultReport { EntityUID = c.UID };
+                LetterMethods.AppendExtendedLetterInformation(new List<AgencyRecordResultReport> { letter });
+                return string.Join(" ", contact.SSN, contact.Gender, contact.Employer, contact.OccupationDescription, contact.YearsEmployed, contact.LicenseNumber, contact.LicenseState, contact.FormattedHireDate, letter.ReferredBy);
+            });
+            Assert.Equal(new[] { "123-45-6789 M Acme Mills Machinist 12 D1234567 IL 03/01/2015 Pat Lee", "987-65-4321 F City Hospital Nurse 4 R7654321 MO 06/15/2021 Sam Fox" }, kept);
         }
 
         [Fact]

@@ -10,7 +10,9 @@ CREATE TABLE IF NOT EXISTS CustomerCreated (CustomerUID TEXT PRIMARY KEY, Create
 CREATE TABLE IF NOT EXISTS Contact (UID TEXT PRIMARY KEY, EntityUID TEXT NOT NULL, Salutation TEXT, FirstName TEXT, MiddleName TEXT, LastName TEXT, Email TEXT,
   ResidentialPhoneNumber TEXT, BusinessPhoneNumber TEXT, MobilePhoneNumber TEXT, FaxPhoneNumber TEXT,
   BillingStreet1 TEXT, BillingStreet2 TEXT, BillingCity TEXT, BillingState TEXT, BillingZip TEXT,
-  LocationStreet1 TEXT, LocationStreet2 TEXT, LocationCity TEXT, LocationState TEXT, LocationZip TEXT, IsDriver INTEGER NOT NULL DEFAULT 0, DateOfBirth TEXT, State TEXT);
+  LocationStreet1 TEXT, LocationStreet2 TEXT, LocationCity TEXT, LocationState TEXT, LocationZip TEXT, IsDriver INTEGER NOT NULL DEFAULT 0, DateOfBirth TEXT, State TEXT,
+  RelationToPrimaryDescription TEXT, OccupationDescription TEXT, SSN TEXT, Gender TEXT, Employer TEXT, HireDate TEXT, YearsEmployed INTEGER, LicenseNumber TEXT,
+  LicenseIssuedDate TEXT, LicenseFirstIssuedDate TEXT, LicenseState TEXT, Hobbies TEXT, AnniversaryDate TEXT, LicenseExpirationDate TEXT, ReferredBy TEXT);
 CREATE TABLE IF NOT EXISTS Address (UID TEXT PRIMARY KEY, CustomerUID TEXT NOT NULL, ContactUID TEXT, AddressType TEXT NOT NULL, Street1 TEXT, Street2 TEXT, City TEXT, State TEXT, Zip TEXT);
 CREATE TABLE IF NOT EXISTS Producer (UID TEXT PRIMARY KEY, DisplayName TEXT NOT NULL, Active INTEGER NOT NULL DEFAULT 1);
 CREATE TABLE IF NOT EXISTS Tag (UID TEXT PRIMARY KEY, DisplayName TEXT NOT NULL, Active INTEGER NOT NULL DEFAULT 1, ShowInAgencyRecords INTEGER NOT NULL DEFAULT 0,
@@ -59,6 +61,7 @@ SELECT ct.UID, ct.EntityUID, ct.Salutation, IFNULL(ct.Salutation, '') AS Formatt
   COALESCE(ct.MobilePhoneNumber, ct.ResidentialPhoneNumber, ct.BusinessPhoneNumber) AS PrimaryPhoneNumber, ct.Email, ct.ResidentialPhoneNumber, ct.BusinessPhoneNumber,
   ct.MobilePhoneNumber, ct.FaxPhoneNumber, ct.BillingStreet1, ct.BillingStreet2, ct.BillingCity, ct.BillingState, ct.BillingZip, ct.LocationStreet1, ct.LocationStreet2,
   ct.LocationCity, ct.LocationState, ct.LocationZip, ct.IsDriver, (IFNULL(ct.Email, '') <> '') AS AllowEmail, ct.FirstName, ct.MiddleName AS MI, ct.LastName, ct.DateOfBirth,
+  ct.SSN, ct.Gender, ct.Employer, ct.OccupationDescription, ct.YearsEmployed, ct.LicenseNumber, ct.LicenseState, ct.HireDate,
   -- A contact's two addresses are kept on the contact: each is identified by the contact (the physical one by its entity when it differs from the mailing one).
   CASE WHEN IFNULL(ct.BillingStreet1, '') <> '' THEN ct.UID END AS BillingAddressUID,
   CASE WHEN IFNULL(ct.LocationStreet1, '') = '' THEN NULL WHEN ct.LocationStreet1 = IFNULL(ct.BillingStreet1, '') AND IFNULL(ct.LocationZip, '') = IFNULL(ct.BillingZip, '')

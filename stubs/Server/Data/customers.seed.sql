@@ -38,6 +38,8 @@ INSERT INTO Contact (UID, EntityUID, Salutation, FirstName, MiddleName, LastName
   '1 Bank Plaza', 'Springfield', 'IL', '62701', '1 Bank Plaza', 'Springfield', 'IL', '62701', 0, NULL, 'IL'),
  ('c2000000-0000-4000-8000-000000000012', 'a1000000-0000-4000-8000-000000000002', 'Mr.', 'Alan', NULL, 'Price', 'aprice@glm.example', NULL, '(312) 555-0170', NULL, NULL,
   '300 Wacker Dr', 'Chicago', 'IL', '60606', '300 Wacker Dr', 'Chicago', 'IL', '60606', 0, NULL, 'IL');
+-- Robert and Susan Miller, the two drivers, hold Illinois licences.
+UPDATE Contact SET LicenseState = 'IL' WHERE IsDriver = 1;
 
 INSERT OR IGNORE INTO Tag (UID, DisplayName, Active, ShowInAgencyRecords, ShowInCustomers) VALUES
  ('c3000000-0000-4000-8000-000000000002', 'Multi-policy', 1, 0, 1),

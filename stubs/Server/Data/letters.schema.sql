@@ -12,7 +12,8 @@ SELECT e.UID AS EntityUID, e.EntityName AS CompanyName, c.Salutation, c.FirstNam
   c.LocationStreet1 AS PhysicalStreet1, c.LocationStreet2 AS PhysicalStreet2, c.LocationCity AS PhysicalCity, c.LocationState AS PhysicalState, c.LocationZip AS PhysicalZip,
   csr.DisplayName AS CsrName, csr.Email AS CSREmail, p.DisplayName AS ProducerName,
   s.FirstName AS SecondaryFirstName, s.LastName AS SecondaryLastName, s.Salutation AS SecondarySalutation, s.Email AS SpouseEmailAddress,
-  SUBSTR(s.MiddleName, 1, 1) AS SpouseMI, s.MobilePhoneNumber AS SpouseMobileNumber, s.DateOfBirth AS SpouseDOB
+  SUBSTR(s.MiddleName, 1, 1) AS SpouseMI, s.MobilePhoneNumber AS SpouseMobileNumber, s.DateOfBirth AS SpouseDOB,
+  c.ReferredBy, s.SSN AS SpouseSSN, s.LicenseNumber AS SpouseDLNO
 FROM Entity e
 LEFT JOIN Contact c ON c.UID = e.PrimaryContactUID
 LEFT JOIN Contact s ON s.UID = (SELECT MIN(ct.UID) FROM Contact ct WHERE ct.EntityUID = e.UID AND ct.UID <> c.UID)

@@ -70,9 +70,9 @@ CREATE VIEW VehicleSchedule AS
 SELECT t.PolicyUID, r.PolicyTermUID, r.UID AS RiskUID, r.CustomerUID, v.VIN, v.Year, v.Make, v.Model, v.PlateNumber, p.PolicyNumber, v.CompanyVehicleNumber, v.BodyType, v.CostNew
 FROM Risk r JOIN Vehicle v ON v.RiskUID = r.UID LEFT JOIN PolicyTerm t ON t.UID = r.PolicyTermUID LEFT JOIN Policy p ON p.UID = t.PolicyUID;
 CREATE VIEW DriverSchedule AS
-SELECT c.UID, c.UID AS ContactUID, c.EntityUID AS CustomerUID, TRIM(IFNULL(c.FirstName, '') || ' ' || IFNULL(c.LastName, '')) AS DisplayName, c.DateOfBirth, c.State AS LicenseState,
+SELECT c.UID, c.UID AS ContactUID, c.EntityUID AS CustomerUID, TRIM(IFNULL(c.FirstName, '') || ' ' || IFNULL(c.LastName, '')) AS DisplayName, c.DateOfBirth, c.LicenseNumber, c.LicenseState,
   (SELECT COUNT(*) FROM DriverViolation dv WHERE dv.DriverUID = c.UID) AS Violations
 FROM Contact c WHERE c.IsDriver = 1;
 CREATE VIEW DriversView AS
-SELECT c.UID AS DriverUID, c.UID AS ContactUID, c.EntityUID AS CustomerUID, TRIM(IFNULL(c.FirstName, '') || ' ' || IFNULL(c.LastName, '')) AS DisplayName
+SELECT c.UID AS DriverUID, c.UID AS ContactUID, c.EntityUID AS CustomerUID, TRIM(IFNULL(c.FirstName, '') || ' ' || IFNULL(c.LastName, '')) AS DisplayName, c.LicenseNumber
 FROM Contact c WHERE c.IsDriver = 1;
