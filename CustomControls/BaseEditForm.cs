@@ -113,8 +113,9 @@ namespace CustomControls
                 RefreshCallbackMethod(EntityUID());
             }
 
+            _presenterClosed = true;
             DialogResult = DialogResult.OK;
-            if (!Modal)
+            if (!Modal && !_resettingClose)
             {
                 Close();
             }
@@ -122,8 +123,9 @@ namespace CustomControls
 
         public virtual void PresenterCancelled()
         {
+            _presenterClosed = true;
             DialogResult = DialogResult.Cancel;
-            if (!Modal)
+            if (!Modal && !_resettingClose)
             {
                 Close();
             }

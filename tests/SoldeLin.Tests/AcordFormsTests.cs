@@ -228,7 +228,8 @@ namespace SoldeLin.Tests
             AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
             Assert.Equal("Per contract 44.", form.PDFViewer.ReadFromField("CertificateOfLiabilityInsurance_ACORDForm_RemarkText_A"));
             Assert.Equal("Robert J Miller", form.PDFViewer.ReadFromField("NamedInsured_FullName_A"));
-            form.Close();
+            using (DialogCloser.MessageBoxes())
+                form.Close();
         }
 
         /// <summary>Saves Lakeside Bakery's two drivers, Ana R Ruiz and Ben T Cole, and gives their UIDs.</summary>
@@ -279,7 +280,8 @@ namespace SoldeLin.Tests
             {
                 // The card program here is an empty file: starting it fails after the card is written.
             }
-            form.Close();
+            using (DialogCloser.MessageBoxes())
+                form.Close();
 
             var xml = new System.Xml.XmlDocument();
             xml.Load(Globals.XMLPath + "NYIDCard.xml");

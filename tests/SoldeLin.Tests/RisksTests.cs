@@ -54,6 +54,29 @@ namespace SoldeLin.Tests
             Assert.Single(ProxyManager.ThinDataServiceProxy.GetVehicleRisk(ford.RiskUID).Vehicle.VehicleDrivers);
         }
 
+        /// <summary>
+        /// A new vehicle whose window is closed with its close box (Form.Close), not with Cancel, is taken off the term.
+        /// </summary>
+        [Fact]
+        public void NewVehicleClosedWithTheCloseBoxLeavesTheTermAsItWas()
+        {
+            TestSession.Start();
+            using (var policyForm = new PolicyEditForm())
+            {
+                policyForm.Edit(RobertPolicy);
+                PolicyTerm term = policyForm.PolicyEditPresenter.Transaction.PolicyTerm;
+                int risks = term.Risks.Count;
+                using (var form = new VehicleEditForm())
+                {
+                    form.New(term, null, "5VEH");
+                    form.Show();
+                    form.Close();
+                }
+
+                Assert.Equal(risks, term.Risks.Count);
+            }
+        }
+
         [Fact]
         public void VehicleEditedFromTheSchedulesIsSavedAndKeepsItsDriver()
         {
