@@ -229,6 +229,34 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void UnhideMarksTheTickedAndTheFocusedReadReportsUnreadAndTheTileListsThemAgain()
+        {
+            TestSession.Start();
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            var db = new Server.Db(ProxyManager.DataFile);
+            foreach (Guid uid in new[] { first, second })
+                db.Execute("INSERT INTO ReportAction (UID, ReportUID, RunDate) VALUES (@p0, '4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01', @p1)", uid, DateTime.Now);
+            var view = new ReportMaximizedControl();
+            var manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
+            manager.RefreshData(true);
+            var include = Reach.Field<DevExpress.XtraBars.BarItem>(view, "includeBarCheckItem");
+            var grid = Find<ReportFromActionGridControl>(view);
+            var hide = Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem");
+            include.PerformClick();
+            grid.CheckedRows.SelectRow(0, true);
+            grid.CheckedRows.SelectRow(1, true);
+            hide.PerformClick();
+
+            grid.CheckedRows.SelectRow(0, true);
+            hide.PerformClick();
+            grid.Locate("Status", "READ");
+            hide.PerformClick();
+            include.PerformClick();
+
+            Assert.Equal(2, view.ReportActions.Count(a => (a.UID == first || a.UID == second) && a.Status == "UNRD"));
+        }
+
+        [Fact]
         public void CustomersSnapshotCountsByPolicyCountAndPremiumBand()
         {
             TestSession.Start();

@@ -136,21 +136,21 @@ namespace Dashboards.Controls.ReportActions
             UpdateManager.ShowWaitForm("Marking Item as Read");
 
             // Checked rows take precedence; only when none are checked does the focused row get
-            // marked READ.
+            // marked, READ under "Hide" and UNRD under "Unhide".
             if (CheckedRows.SelectedCount > 0)
             {
 
                 for (int i = 0; i < CheckedRows.SelectedCount; i++)
                 {
                     var reportAction = CheckedRows.GetSelectedRow(i) as ReportActionForViewing;
-                    ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID, SystemGlobals.User.UID, "READ");
+                    ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID, SystemGlobals.User.UID, !markAsReadToolStripMenuItem.Text.Contains("Un") ? "READ" : "UNRD");
                 }
             }
             else
             {
                 var row = Selected();
                 var reportAction = row;
-                ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID, SystemGlobals.User.UID, "READ");
+                ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID, SystemGlobals.User.UID, !markAsReadToolStripMenuItem.Text.Contains("Un") ? "READ" : "UNRD");
             }
             EndCheckSelection(gridView);
             StartCheckSelection(gridView, false, true);
