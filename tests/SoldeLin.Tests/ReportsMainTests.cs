@@ -349,6 +349,30 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderShowsEachRangeAndAdditionalConditionWholeOnItsTab()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            var tabs = Field<DevExpress.XtraLayout.TabbedControlGroup>(Field<FilterControl2>(form, "filterControl21"), "tabbedControlGroup1");
+            foreach (DevExpress.XtraLayout.LayoutControlGroup tab in tabs.TabPages)
+            {
+                var page = (BaseFilterPageControl)((DevExpress.XtraLayout.LayoutControlItem)tab.Items[0]).Control;
+                if (!page.SimpleModeAvailable)
+                    continue;
+                tab.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                tabs.SelectedTabPage = tab;
+                page.CurrentMode = FilterMethods.FilterMode.Simple;
+                foreach (Control condition in FilterMethods.GetBaseFilterControls(page.SimpleFilterControl).OfType<Control>().Where(c => c is DateTimeRangeFilterControl || c is MonetaryRangeFilterControl || c is AdditionalFieldsFilterControl))
+                {
+                    // The operator, from, "to" and To boxes (or the field and value boxes) lie side by side inside the page.
+                    List<Control> boxes = condition.Controls.Cast<Control>().ToList();
+                    Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(condition.RectangleToScreen(condition.ClientRectangle)))
+                        && boxes.All(b => condition.ClientRectangle.Contains(b.Bounds) && boxes.All(o => o == b || !o.Bounds.IntersectsWith(b.Bounds))), tab.Text + ": " + condition.Name);
+                }
+            }
+        }
+
+        [Fact]
         public void ReportBuilderOptionsShowTheQueryAndTheFiltersInWords()
         {
             ReportMainForm form = new ReportMainForm();

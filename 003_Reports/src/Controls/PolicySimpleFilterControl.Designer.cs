@@ -59,7 +59,7 @@ namespace Reports.Controls
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 140);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 144);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -76,7 +76,7 @@ namespace Reports.Controls
             this.layoutControlItem7});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 140);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 144);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // policyNumberTextFilterControl
@@ -131,7 +131,7 @@ namespace Reports.Controls
             this.layoutControlItem4.Control = this.effectiveDateTimeRangeFilterControl;
             this.layoutControlItem4.Location = new System.Drawing.Point(0, 72);
             this.layoutControlItem4.Name = "layoutControlItem4";
-            this.layoutControlItem4.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem4.Size = new System.Drawing.Size(534, 24);
             this.layoutControlItem4.Text = "Effective";
             this.layoutControlItem4.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -143,9 +143,9 @@ namespace Reports.Controls
             // layoutControlItem5
             // 
             this.layoutControlItem5.Control = this.expirationDateTimeRangeFilterControl;
-            this.layoutControlItem5.Location = new System.Drawing.Point(257, 0);
+            this.layoutControlItem5.Location = new System.Drawing.Point(0, 96);
             this.layoutControlItem5.Name = "layoutControlItem5";
-            this.layoutControlItem5.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem5.Size = new System.Drawing.Size(534, 24);
             this.layoutControlItem5.Text = "Expiration";
             this.layoutControlItem5.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -157,9 +157,9 @@ namespace Reports.Controls
             // layoutControlItem6
             // 
             this.layoutControlItem6.Control = this.premiumMonetaryRangeFilterControl;
-            this.layoutControlItem6.Location = new System.Drawing.Point(257, 48);
+            this.layoutControlItem6.Location = new System.Drawing.Point(0, 120);
             this.layoutControlItem6.Name = "layoutControlItem6";
-            this.layoutControlItem6.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem6.Size = new System.Drawing.Size(534, 24);
             this.layoutControlItem6.Text = "Premium";
             this.layoutControlItem6.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -171,7 +171,7 @@ namespace Reports.Controls
             // layoutControlItem7
             // 
             this.layoutControlItem7.Control = this.activeYesNoFilterControl;
-            this.layoutControlItem7.Location = new System.Drawing.Point(257, 96);
+            this.layoutControlItem7.Location = new System.Drawing.Point(257, 0);
             this.layoutControlItem7.Name = "layoutControlItem7";
             this.layoutControlItem7.Size = new System.Drawing.Size(257, 24);
             this.layoutControlItem7.Text = "Active";
@@ -183,7 +183,7 @@ namespace Reports.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "PolicySimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 140);
+            this.Size = new System.Drawing.Size(534, 144);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -65,7 +65,7 @@ namespace Reports.Filters.Controls
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 164);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 180);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -84,7 +84,7 @@ namespace Reports.Filters.Controls
             this.layoutControlItem9});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 164);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 180);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // nameTextFilterControl
@@ -179,9 +179,9 @@ namespace Reports.Filters.Controls
             // layoutControlItem7
             // 
             this.layoutControlItem7.Control = this.customerSinceDateTimeRangeFilterControl;
-            this.layoutControlItem7.Location = new System.Drawing.Point(257, 24);
+            this.layoutControlItem7.Location = new System.Drawing.Point(0, 120);
             this.layoutControlItem7.Name = "layoutControlItem7";
-            this.layoutControlItem7.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem7.Size = new System.Drawing.Size(534, 36);
             this.layoutControlItem7.Text = "Customer Since";
             this.layoutControlItem7.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -193,7 +193,7 @@ namespace Reports.Filters.Controls
             // layoutControlItem8
             // 
             this.layoutControlItem8.Control = this.activeYesNoFilterControl;
-            this.layoutControlItem8.Location = new System.Drawing.Point(257, 72);
+            this.layoutControlItem8.Location = new System.Drawing.Point(257, 24);
             this.layoutControlItem8.Name = "layoutControlItem8";
             this.layoutControlItem8.Size = new System.Drawing.Size(257, 24);
             this.layoutControlItem8.Text = "Active";
@@ -207,10 +207,11 @@ namespace Reports.Filters.Controls
             // layoutControlItem9
             // 
             this.layoutControlItem9.Control = this.additionalFieldsFilterControl;
-            this.layoutControlItem9.Location = new System.Drawing.Point(257, 96);
+            this.layoutControlItem9.Location = new System.Drawing.Point(0, 156);
             this.layoutControlItem9.Name = "layoutControlItem9";
-            this.layoutControlItem9.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem9.Size = new System.Drawing.Size(534, 24);
             this.layoutControlItem9.Text = "Additional";
+            this.layoutControlItem9.TextVisible = false;
             this.layoutControlItem9.TextSize = new System.Drawing.Size(72, 13);
             // 
             // CustomerSimpleFilterControl
@@ -219,7 +220,7 @@ namespace Reports.Filters.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "CustomerSimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 164);
+            this.Size = new System.Drawing.Size(534, 180);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);

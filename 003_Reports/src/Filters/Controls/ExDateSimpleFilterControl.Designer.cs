@@ -47,7 +47,7 @@ namespace Reports.Filters.Controls
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 92);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 72);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -60,7 +60,7 @@ namespace Reports.Filters.Controls
             this.layoutControlItem3});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 92);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 72);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // xDateDateTimeRangeFilterControl
@@ -71,9 +71,9 @@ namespace Reports.Filters.Controls
             // layoutControlItem1
             // 
             this.layoutControlItem1.Control = this.xDateDateTimeRangeFilterControl;
-            this.layoutControlItem1.Location = new System.Drawing.Point(0, 0);
+            this.layoutControlItem1.Location = new System.Drawing.Point(0, 24);
             this.layoutControlItem1.Name = "layoutControlItem1";
-            this.layoutControlItem1.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem1.Size = new System.Drawing.Size(534, 48);
             this.layoutControlItem1.Text = "X-Date";
             this.layoutControlItem1.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -85,7 +85,7 @@ namespace Reports.Filters.Controls
             // layoutControlItem2
             // 
             this.layoutControlItem2.Control = this.lineComboBoxFilterControl;
-            this.layoutControlItem2.Location = new System.Drawing.Point(0, 48);
+            this.layoutControlItem2.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem2.Name = "layoutControlItem2";
             this.layoutControlItem2.Size = new System.Drawing.Size(257, 24);
             this.layoutControlItem2.Text = "Line";
@@ -111,7 +111,7 @@ namespace Reports.Filters.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "ExDateSimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 92);
+            this.Size = new System.Drawing.Size(534, 72);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);

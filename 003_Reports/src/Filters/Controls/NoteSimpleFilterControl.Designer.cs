@@ -50,7 +50,7 @@ namespace Reports.Filters.Controls
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 92);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 96);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -64,7 +64,7 @@ namespace Reports.Filters.Controls
             this.layoutControlItem4});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 92);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 96);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // descriptionTextFilterControl
@@ -117,9 +117,9 @@ namespace Reports.Filters.Controls
             // layoutControlItem4
             // 
             this.layoutControlItem4.Control = this.entryDateTimeRangeFilterControl;
-            this.layoutControlItem4.Location = new System.Drawing.Point(257, 24);
+            this.layoutControlItem4.Location = new System.Drawing.Point(0, 48);
             this.layoutControlItem4.Name = "layoutControlItem4";
-            this.layoutControlItem4.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem4.Size = new System.Drawing.Size(534, 48);
             this.layoutControlItem4.Text = "Entered";
             this.layoutControlItem4.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -129,7 +129,7 @@ namespace Reports.Filters.Controls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "NoteSimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 92);
+            this.Size = new System.Drawing.Size(534, 96);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -47,7 +47,7 @@ namespace Reports.Filters.Controls.Simple
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 68);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 96);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -60,7 +60,7 @@ namespace Reports.Filters.Controls.Simple
             this.layoutControlItem3});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 68);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 96);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // userComboBoxFilterControl
@@ -99,9 +99,9 @@ namespace Reports.Filters.Controls.Simple
             // layoutControlItem3
             // 
             this.layoutControlItem3.Control = this.conversationDateTimeRangeFilterControl;
-            this.layoutControlItem3.Location = new System.Drawing.Point(257, 0);
+            this.layoutControlItem3.Location = new System.Drawing.Point(0, 48);
             this.layoutControlItem3.Name = "layoutControlItem3";
-            this.layoutControlItem3.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem3.Size = new System.Drawing.Size(534, 48);
             this.layoutControlItem3.Text = "Date";
             this.layoutControlItem3.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -111,7 +111,7 @@ namespace Reports.Filters.Controls.Simple
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "ConversationSimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 68);
+            this.Size = new System.Drawing.Size(534, 96);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);

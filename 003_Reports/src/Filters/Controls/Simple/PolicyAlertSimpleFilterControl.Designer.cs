@@ -53,7 +53,7 @@ namespace Reports.Filters.Controls.Simple
             this.customLayoutControl1.Location = new System.Drawing.Point(0, 0);
             this.customLayoutControl1.Name = "customLayoutControl1";
             this.customLayoutControl1.Root = this.layoutControlGroup1;
-            this.customLayoutControl1.Size = new System.Drawing.Size(534, 92);
+            this.customLayoutControl1.Size = new System.Drawing.Size(534, 120);
             this.customLayoutControl1.TabIndex = 0;
             // 
             // layoutControlGroup1
@@ -68,7 +68,7 @@ namespace Reports.Filters.Controls.Simple
             this.layoutControlItem5});
             this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup1.Name = "Root";
-            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 92);
+            this.layoutControlGroup1.Size = new System.Drawing.Size(534, 120);
             this.layoutControlGroup1.TextVisible = false;
             // 
             // alertTypeComboBoxFilterControl
@@ -121,9 +121,9 @@ namespace Reports.Filters.Controls.Simple
             // layoutControlItem4
             // 
             this.layoutControlItem4.Control = this.alertDateTimeRangeFilterControl;
-            this.layoutControlItem4.Location = new System.Drawing.Point(257, 0);
+            this.layoutControlItem4.Location = new System.Drawing.Point(0, 72);
             this.layoutControlItem4.Name = "layoutControlItem4";
-            this.layoutControlItem4.Size = new System.Drawing.Size(257, 48);
+            this.layoutControlItem4.Size = new System.Drawing.Size(534, 48);
             this.layoutControlItem4.Text = "Alert Date";
             this.layoutControlItem4.TextSize = new System.Drawing.Size(72, 13);
             // 
@@ -135,7 +135,7 @@ namespace Reports.Filters.Controls.Simple
             // layoutControlItem5
             // 
             this.layoutControlItem5.Control = this.resolvedYesNoFilterControl;
-            this.layoutControlItem5.Location = new System.Drawing.Point(257, 48);
+            this.layoutControlItem5.Location = new System.Drawing.Point(257, 0);
             this.layoutControlItem5.Name = "layoutControlItem5";
             this.layoutControlItem5.Size = new System.Drawing.Size(257, 24);
             this.layoutControlItem5.Text = "Resolved";
@@ -147,7 +147,7 @@ namespace Reports.Filters.Controls.Simple
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.customLayoutControl1);
             this.Name = "PolicyAlertSimpleFilterControl";
-            this.Size = new System.Drawing.Size(534, 92);
+            this.Size = new System.Drawing.Size(534, 120);
             ((System.ComponentModel.ISupportInitialize)(this.customLayoutControl1)).EndInit();
             this.customLayoutControl1.ResumeLayout(false);
             this.ResumeLayout(false);
