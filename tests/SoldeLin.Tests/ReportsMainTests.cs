@@ -349,6 +349,45 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderReopenedOnAPoliciesReportKeepsItsPageTabsWorking()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            TypeCity(Field<FilterControl2>(form, "filterControl21"), "");
+            Control policies = Field<PolicyFilterPageControl>(Field<FilterControl2>(form, "filterControl21"), "policyFilterPageControl1").SimpleFilterControl;
+            Field<ComboBoxFilterControl>(policies, "carrierComboBoxFilterControl").CheckOffItems(new List<object> { GreatLakesMutualUID });
+            string name = "Carrier customers " + Guid.NewGuid().ToString("N");
+            Answer<FieldSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            Answer<SaveReportForm>(f => { Field<TextBox>(f, "nameTextBox").Text = name; Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty); });
+            Call(form, "saveAsBarButtonItem_ItemClick", null, null);
+            Guid saved = ProxyManager.ReportingServiceProxy.ReturnAllReports().Single(r => r.DisplayName == name).UID;
+            form.Dispose();
+
+            // As after a restart: the builder opens on the saved report (listed first), on its Policies page.
+            form = new ReportMainForm();
+            form.Open();
+            FilterControl2 panel = Field<FilterControl2>(form, "filterControl21");
+            TabControl tabs = Field<Control>(panel, "customLayoutControl1").Controls.OfType<TabControl>().Single();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomerListUID);
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(saved);
+            Application.DoEvents();
+
+            // The shown page lies in the page area below the tabs, not where it was placed before
+            // the strip had a window, over the tabs.
+            Assert.IsType<PolicyFilterPageControl>(panel.CurrentFilterPageControl);
+            Assert.Equal(tabs.DisplayRectangle, tabs.SelectedTab.Bounds);
+            tabs.SelectedIndex = 0; // the Customers tab, as a click picks it
+            TypeCity(panel, "Springfield");
+            Call(form, "filterControl21_FindButtonClicked", null, EventArgs.Empty);
+
+            var names = ((List<CustomerResultReport>)Field<ReportGridControl>(Application.OpenForms.OfType<GridForm>().Single(), "reportGridControl1").DataSource).Select(r => r.EntityName).ToList();
+            Assert.Contains("Anderson, Paul", names);
+            Assert.DoesNotContain("Castillo, Maria", names);
+            DatasourceMethods.DeleteReport(saved);
+        }
+
+        [Fact]
         public void ReportBuilderOptionsShowTheQueryAndTheFiltersInWords()
         {
             ReportMainForm form = new ReportMainForm();

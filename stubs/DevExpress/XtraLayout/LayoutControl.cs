@@ -573,7 +573,9 @@ namespace DevExpress.XtraLayout
             bool headers = ShowTabHeader != DefaultBoolean.False;
             _tabs.Visible = visible && headers;
             int headerHeight = headers ? 24 : 0;
-            _tabs.Bounds = new Rectangle(bounds.Left, bounds.Top, bounds.Width, headerHeight + 2);
+            // A little taller than the tabs, so its pages keep a page area: Mono leaves an empty
+            // page's window where it was first placed, over the tabs, and shows it there again.
+            _tabs.Bounds = new Rectangle(bounds.Left, bounds.Top, bounds.Width, headerHeight + 4);
             foreach (LayoutGroup page in TabPages)
             {
                 Point pageOrigin = new Point(origin.X + Location.X, origin.Y + Location.Y + (int)(headerHeight / Math.Max(scaleY, 0.01f)));
