@@ -208,7 +208,7 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void HideMarksTheTickedReportsReadAndTheTileNoLongerListsThem()
+        public void HideMarksTheTickedReportsReadAndUnhideOnTheTickedAndTheFocusedRowMarksThemUnreadAgain()
         {
             TestSession.Start();
             Guid first = Guid.NewGuid(), second = Guid.NewGuid();
@@ -219,34 +219,19 @@ namespace SoldeLin.Tests
             var manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
             manager.RefreshData(true);
             var grid = Find<ReportFromActionGridControl>(view);
+            var hide = Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem");
             grid.CheckedRows.SelectRow(0, true);
             grid.CheckedRows.SelectRow(1, true);
 
-            Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem").PerformClick();
+            hide.PerformClick();
 
             Assert.DoesNotContain(view.ReportActions, a => a.UID == first || a.UID == second);
             Assert.Equal(new[] { "READ", "READ" }, ProxyManager.ReportingServiceProxy.GetReportActionsForViewing(new List<DashboardFilter>()).Where(a => a.UserUID == Admin && (a.UID == first || a.UID == second)).Select(a => a.Status));
-        }
 
-        [Fact]
-        public void UnhideMarksTheTickedAndTheFocusedReadReportsUnreadAndTheTileListsThemAgain()
-        {
-            TestSession.Start();
-            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
-            var db = new Server.Db(ProxyManager.DataFile);
-            foreach (Guid uid in new[] { first, second })
-                db.Execute("INSERT INTO ReportAction (UID, ReportUID, RunDate) VALUES (@p0, '4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01', @p1)", uid, DateTime.Now);
-            var view = new ReportMaximizedControl();
-            var manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
-            manager.RefreshData(true);
+            // Include Viewed Reports lists them; Unhide on a ticked row, then on the focused row with none ticked.
             var include = Reach.Field<DevExpress.XtraBars.BarItem>(view, "includeBarCheckItem");
-            var grid = Find<ReportFromActionGridControl>(view);
-            var hide = Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem");
             include.PerformClick();
-            grid.CheckedRows.SelectRow(0, true);
-            grid.CheckedRows.SelectRow(1, true);
-            hide.PerformClick();
-
+            manager.RefreshData(true);
             grid.CheckedRows.SelectRow(0, true);
             hide.PerformClick();
             grid.Locate("Status", "READ");
