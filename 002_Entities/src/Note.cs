@@ -157,17 +157,22 @@ namespace Entities
 
         public bool HasEmail
         {
-            get { return Email != null; }
+            get { return Email != null && Email.ChangeTracker.State != ObjectState.Deleted; }
         }
 
         /// <summary>
-        /// Gives the note an empty e-mail to send it as, or takes the e-mail off.
+        /// Gives the note an empty e-mail to send it as, or marks the e-mail deleted: the view stays bound
+        /// to it. An e-mail marked deleted is taken back.
         /// </summary>
         public void ToggleEmailAssigned()
         {
             if (HasEmail)
             {
-                Email = null;
+                Email.MarkAsDeleted();
+            }
+            else if (Email != null)
+            {
+                Email.MarkAsModified();
             }
             else
             {

@@ -81,12 +81,13 @@ namespace Server
                 }
             }
             Note first = noteHeader.Notes.OrderByDescending(n => n.EntryStamp).FirstOrDefault();
+            Entities.Email mail = first != null && first.HasEmail ? first.Email : null;
 
             Db.Execute("INSERT OR REPLACE INTO NoteHeader (UID, EntityUID, Description, Text, CategoryUID, EnteredByUID, EntryStamp, IsEmail, Subject, EmailTo, SendToPrimary, " +
                 "SendCCPrimary, UserDetails, Hidden) VALUES (@p0, @p1, @p2, @p3, @p4, COALESCE((SELECT EnteredByUID FROM NoteHeader WHERE UID = @p0), @p5), " +
                 "COALESCE((SELECT EntryStamp FROM NoteHeader WHERE UID = @p0), @p6), @p7, @p8, @p9, @p10, @p11, @p12, @p13)",
                 noteHeader.UID, noteHeader.EntityUID, noteHeader.Description, string.Join("\n", noteHeader.Notes.OrderByDescending(n => n.EntryStamp).Select(n => n.Text)),
-                noteHeader.CategoryUID, userUID, now, first != null && first.HasEmail, first?.Email?.Subject, first?.Email?.SendTo, noteHeader.SendToPrimary,
+                noteHeader.CategoryUID, userUID, now, mail != null, mail?.Subject, mail?.SendTo, noteHeader.SendToPrimary,
                 noteHeader.SendCCPrimary, noteHeader.UserDetails, noteHeader.Hidden);
 
             foreach (Note note in noteHeader.Notes)

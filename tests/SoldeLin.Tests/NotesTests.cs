@@ -243,6 +243,30 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void An_email_ticked_off_and_on_again_sends_what_is_typed_after_and_a_note_left_off_stores_no_email()
+        {
+            string subject = "Renewal " + Guid.NewGuid().ToString("N");
+            NoteEditForm form = OpenNote(() => NoteFormManager.NewNote(Robert, null));
+            NoteHeader header = Write(form, "Renewal mail", "Your renewal.");
+            for (int i = 0; i < 3; i++)
+                Reach.Call(form, "barButtonItem3_ItemClick", null, null);
+            Reach.Field<TextBox>(form.EmailEditControl, "_subjectTextBox").Text = subject;
+            Reach.Field<TextBox>(form.EmailEditControl, "_toTextBox").Text = "robert@miller.example";
+            form.Presenter.Save();
+
+            Assert.Contains("To: robert@miller.example", SentMail(subject));
+            Assert.Equal(subject, ProxyManager.ThinDataServiceProxy.GetNoteHeader(header.UID).Notes.Single().Email.Subject);
+
+            form = OpenNote(() => NoteFormManager.NewNote(Robert, null));
+            header = Write(form, "Not a mail", "Kept as a note.");
+            Reach.Call(form, "barButtonItem3_ItemClick", null, null);
+            Reach.Call(form, "barButtonItem3_ItemClick", null, null);
+            form.Presenter.Save();
+
+            Assert.Equal(0L, LettersTests.ThinDb.Scalar("SELECT IsEmail + (SELECT COUNT(*) FROM NoteEmail e JOIN Note n ON n.UID = e.NoteUID WHERE n.NoteHeaderUID = @p0) FROM NoteHeader WHERE UID = @p0", header.UID));
+        }
+
+        [Fact]
         public void A_new_email_is_sent_with_its_attachment_and_saved_as_an_email_note()
         {
             string file = Path.Combine(Path.GetTempPath(), "quote-" + Guid.NewGuid().ToString("N") + ".txt");
