@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using DevExpress.Data;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -10,7 +12,8 @@ namespace CustomControls.GridControlHelpers
 {
     /// <summary>
     /// Check-box selection for a grid view: adds the unbound "CheckMarkSelection" column in front
-    /// and keeps the rows checked there. GetSelectedRow(i) returns the i-th checked row's object.
+    /// and keeps the rows checked there. GetSelectedRow(i) returns the i-th checked row's object;
+    /// a kept row that a refresh has taken out of the grid's data is not counted.
     /// </summary>
     public class GridCheckMarksSelection : IDisposable
     {
@@ -54,17 +57,23 @@ namespace CustomControls.GridControlHelpers
 
         public int SelectedCount
         {
-            get { return _selection.Count; }
+            get { return Present().Count; }
         }
 
         public object GetSelectedRow(int index)
         {
-            return _selection[index];
+            return Present()[index];
         }
 
         public int GetSelectedIndex(object row)
         {
-            return _selection.IndexOf(row);
+            return Present().IndexOf(row);
+        }
+
+        private List<object> Present()
+        {
+            List<object> rows = ListHelper.GetItems(_view.GridControl.DataSource).ToList();
+            return _selection.Where(rows.Contains).ToList();
         }
 
         public bool IsRowSelected(int rowHandle)

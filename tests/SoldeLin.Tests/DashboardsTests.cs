@@ -207,19 +207,26 @@ namespace SoldeLin.Tests
             Assert.DoesNotContain(ProxyManager.ReportingServiceProxy.GetPendingTransactions(new List<DashboardFilter>()), p => p.TransactionUID == SeededPendingChange);
         }
 
+        /// <summary>The Reports tile's full view, refreshed with a new unread report action for each UID.</summary>
+        private static ReportMaximizedControl ReportsFullView(Guid[] uids, out ReportManager manager, out ReportFromActionGridControl grid, out ToolStripMenuItem hide)
+        {
+            TestSession.Start();
+            var db = new Server.Db(ProxyManager.DataFile);
+            foreach (Guid uid in uids)
+                db.Execute("INSERT INTO ReportAction (UID, ReportUID, RunDate) VALUES (@p0, '4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01', @p1)", uid, DateTime.Now);
+            var view = new ReportMaximizedControl();
+            manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
+            manager.RefreshData(true);
+            grid = Find<ReportFromActionGridControl>(view);
+            hide = Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem");
+            return view;
+        }
+
         [Fact]
         public void HideMarksTheTickedReportsReadAndUnhideOnTheTickedAndTheFocusedRowMarksThemUnreadAgain()
         {
-            TestSession.Start();
             Guid first = Guid.NewGuid(), second = Guid.NewGuid();
-            var db = new Server.Db(ProxyManager.DataFile);
-            foreach (Guid uid in new[] { first, second })
-                db.Execute("INSERT INTO ReportAction (UID, ReportUID, RunDate) VALUES (@p0, '4b8a2c30-5d6e-4f7a-8b9c-0d1e2f3a4b01', @p1)", uid, DateTime.Now);
-            var view = new ReportMaximizedControl();
-            var manager = new ReportManager(view, new ReportPreviewControl { Visibility = true });
-            manager.RefreshData(true);
-            var grid = Find<ReportFromActionGridControl>(view);
-            var hide = Reach.Field<ToolStripMenuItem>(grid, "markAsReadToolStripMenuItem");
+            var view = ReportsFullView(new[] { first, second }, out var manager, out var grid, out var hide);
             grid.CheckedRows.SelectRow(0, true);
             grid.CheckedRows.SelectRow(1, true);
 
@@ -239,6 +246,26 @@ namespace SoldeLin.Tests
             include.PerformClick();
 
             Assert.Equal(2, view.ReportActions.Count(a => (a.UID == first || a.UID == second) && a.Status == "UNRD"));
+        }
+
+        [Fact]
+        public void ATickOnARowThatARefreshReplacedIsNotCountedSoUnhideActsOnTheFocusedRow()
+        {
+            Guid ticked = Guid.NewGuid(), focused = Guid.NewGuid();
+            var view = ReportsFullView(new[] { ticked, focused }, out var manager, out var grid, out var hide);
+            ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(focused, Admin, "READ");
+            grid.CheckRowsFromCollection(view.ReportActions.Where(a => a.UID == ticked), "UID");
+
+            // Include Viewed Reports and Refresh bring new rows, with no tick drawn; Unhide on the focused read row.
+            var include = Reach.Field<DevExpress.XtraBars.BarItem>(view, "includeBarCheckItem");
+            include.PerformClick();
+            manager.RefreshData(true);
+            grid.Locate("UID", focused);
+            hide.PerformClick();
+            include.PerformClick();
+
+            Assert.Equal("UNRD", ProxyManager.ReportingServiceProxy.GetReportActionsForViewing(new List<DashboardFilter>()).Single(a => a.UserUID == Admin && a.UID == focused).Status);
+            Assert.Equal(0L, new Server.Db(ProxyManager.DataFile).Scalar("SELECT COUNT(*) FROM ReportActionUser WHERE ReportActionUID = @p0", ticked));
         }
 
         [Fact]

@@ -82,6 +82,9 @@ namespace DevExpress.XtraGrid
             _grid.SelectionChanged += (s, e) => { if (!_showing && View != null) View.SetSelectionFromGrid(_grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)); };
             _grid.CellContentClick += Grid_CellContentClick;
             _grid.CellMouseClick += Grid_CellMouseClick;
+            // A double-click's second click raises RowClick too, as in DevExpress; on its press, since the
+            // grid's DoubleClick that follows may change the rows under the mouse.
+            _grid.CellMouseDown += (s, e) => { if (e.Clicks == 2) Grid_CellMouseClick(s, e); };
             _grid.MouseClick += (s, e) => OnMouseClick(e);
             _grid.MouseDown += (s, e) => { OnMouseDown(e); View?.RaiseMouseDown(e); };
             _grid.MouseUp += Grid_MouseUp;
