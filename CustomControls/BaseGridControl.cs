@@ -62,12 +62,12 @@ namespace CustomControls
                 bindingSource.DataSource = value;
                 gridControl.RefreshDataSource();
 
+                DataSourceAssigned?.Invoke(this, EventArgs.Empty);
+
                 if (IsEmpty())
                 {
                     DataSourceEmpty?.Invoke(this, EventArgs.Empty);
                 }
-
-                DataSourceAssigned?.Invoke(this, EventArgs.Empty);
             }
         }
 

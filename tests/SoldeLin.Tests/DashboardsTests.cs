@@ -14,6 +14,7 @@ using Dashboards.Controls.ReportActions;
 using Dashboards.Controls.Retention.Reports;
 using Dashboards.Controls.Shared;
 using Dashboards.Controls.Tasks;
+using Dashboards.Controls.XDates;
 using Proxies;
 using SoldeLin.Activities.Controls;
 using SoldeLin.Entity.Forms;
@@ -266,6 +267,40 @@ namespace SoldeLin.Tests
 
             Assert.Equal("UNRD", ProxyManager.ReportingServiceProxy.GetReportActionsForViewing(new List<DashboardFilter>()).Single(a => a.UserUID == Admin && a.UID == focused).Status);
             Assert.Equal(0L, new Server.Db(ProxyManager.DataFile).Scalar("SELECT COUNT(*) FROM ReportActionUser WHERE ReportActionUID = @p0", ticked));
+        }
+
+        [Fact]
+        public void ViewAndRemoveAreDisabledWhileTheReportsListIsEmptyAndEnabledWhenRowsAreShownAgain()
+        {
+            var view = ReportsFullView(new[] { Guid.NewGuid() }, out var manager, out var grid, out var hide);
+            foreach (var action in view.ReportActions.ToList())
+                ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(action.UID, Admin, "READ");
+            manager.RefreshData(true);
+            var viewItem = Reach.Field<DevExpress.XtraBars.BarItem>(view, "viewBarSubItem");
+            var remove = Reach.Field<DevExpress.XtraBars.BarItem>(view, "removeBarButtonItem");
+
+            Assert.True(grid.IsEmpty());
+            Assert.False(viewItem.Enabled || remove.Enabled);
+
+            var include = Reach.Field<DevExpress.XtraBars.BarItem>(view, "includeBarCheckItem");
+            include.PerformClick();
+            manager.RefreshData(true);
+            Assert.True(viewItem.Enabled && remove.Enabled);
+            include.PerformClick();
+        }
+
+        [Fact]
+        public void TheXDatesToolBarOffersEditOnlyWhileXDatesAreListed()
+        {
+            TestSession.Start();
+            var view = new XDateMaximizedControl();
+            var edit = Reach.Field<DevExpress.XtraBars.BarItem>(view, "editButtonItem");
+            Func<bool> shown = () => Reach.Field<DevExpress.XtraBars.Bar>(view, "toolBar").ItemLinks.Any(l => l.Item == edit) && edit.Visibility == DevExpress.XtraBars.BarItemVisibility.Always;
+
+            view.RefreshData(new List<Entities.Policies.ExDatesView>());
+            Assert.False(shown());
+            view.RefreshData(new List<Entities.Policies.ExDatesView> { new Entities.Policies.ExDatesView() });
+            Assert.True(shown());
         }
 
         [Fact]

@@ -67,6 +67,12 @@ namespace Dashboards.Controls.XDates
             new DevExpress.XtraBars.LinkPersistInfo(this.exDateStatusBarEditItem),
             new DevExpress.XtraBars.LinkPersistInfo(this.activeFilterBarEditItem)});
             // 
+            // toolBar
+            // 
+            this.toolBar.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
+            new DevExpress.XtraBars.LinkPersistInfo(this.newTransactionSubItem),
+            new DevExpress.XtraBars.LinkPersistInfo(this.editButtonItem)});
+            // 
             // exDateGridControl1
             // 
             this.exDateGridControl1.ContextMenuStrip = this.toolMenuStrip;
