@@ -1463,13 +1463,18 @@ namespace Dashboards.Controls.Base
 
         /// <summary>
         /// popupMenu1 holds only this date item, which is why SetDateFilter and SetMinDateFilter
-        /// use ItemLinks[0]. EditValue must be a DateTime for the cast. The constructor's
+        /// use ItemLinks[0]. A cleared (null) value is ignored. The constructor's
         /// SetDateFilter also lands here; nothing is subscribed yet, so only FilterDate is set.
         /// </summary>
         private void barEditItem1_EditValueChanged(object sender, EventArgs e)
         {
 
-            FilterDate = (DateTime) ((BarEditItem) popupMenu1.ItemLinks[0].Item).EditValue;
+            object value = ((BarEditItem) popupMenu1.ItemLinks[0].Item).EditValue;
+            if (value == null)
+            {
+                return;
+            }
+            FilterDate = (DateTime) value;
             if (RefreshButtonClicked != null)
             {
                 RefreshButtonClicked(true);
