@@ -7,6 +7,7 @@ using Common;
 using Dashboards.Classes;
 using Dashboards.Controls.Activities;
 using Dashboards.Controls.Base;
+using Dashboards.Controls.Claims;
 using Dashboards.Controls.Customers;
 using Dashboards.Controls.Hidden;
 using Dashboards.Controls.Pending;
@@ -410,6 +411,20 @@ namespace SoldeLin.Tests
             manager.RefreshData(false);
             manager.RefreshData(true);
             Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
+        }
+
+        [Fact]
+        public void TheClaimsTilesTodayFilterCountsAClaimLostAtATimeOfDayToday()
+        {
+            TestSession.Start();
+            var view = new ClaimsMaximizedControl();
+            var manager = new ClaimsManager(view, new ClaimsPreviewControl());
+            view.RefreshData(new List<Entities.Claims.ClaimsView> { new Entities.Claims.ClaimsView { UID = Guid.NewGuid(), LossDate = DateTime.Today.AddHours(10), AgencyUID = SystemGlobals.User.Agencies[0].UID } });
+            Assert.Equal(-1, view.DaysFilter);
+
+            Reach.Call(manager, "FilterData", view);
+
+            Assert.Equal("1", manager.PreviewControl.CountText);
         }
 
         [Fact]

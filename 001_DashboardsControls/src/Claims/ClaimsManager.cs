@@ -203,7 +203,7 @@ namespace Dashboards.Controls.Claims
                 switch (daysFilter)
                 {
                     case -1:
-                        filteredData = filteredData.Where(l => l.LossDate == DateTime.Today).ToList();
+                        filteredData = filteredData.Where(l => l.LossDate.GetValueOrDefault().Date == DateTime.Today).ToList();
                         break;
                     case 0:
                         //Do nothing
@@ -252,7 +252,8 @@ namespace Dashboards.Controls.Claims
                 if (DisplayData)
                     maximizedControl.RefreshData(filteredData);
 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
                 // Only the primary control raises DocumentRefreshed.
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
