@@ -119,6 +119,7 @@ namespace Dashboards.Classes
             // Only times of day are compared. For example, a last refresh at 09:00 and now at
             // 09:05 gives 300 s, which is due.
             TimeSpan timeSpan = DateTime.Now.TimeOfDay.Subtract(this.RefreshTime.TimeOfDay);
+            if (timeSpan < TimeSpan.Zero) timeSpan = timeSpan.Add(TimeSpan.FromDays(1));
 
             return (int)timeSpan.TotalSeconds >= 300 && Dashboards.Classes.Globals.Visible;
         }
