@@ -334,7 +334,7 @@ namespace Dashboards.Classes
             {
                 case "ALERT":
                     mgr = Globals.DashboardManagers.FirstOrDefault(m => m.Code == "ALERT");
-                    value = ProxyManager.ThinDataServiceProxy.GetExDateView((Guid)value);
+                    value = ProxyManager.ThinDataServiceProxy.GetAlertHeadersView((Guid)value);
                     break;
                 case "CLAIM":
                     mgr = Globals.DashboardManagers.FirstOrDefault(m => m.Code == "CLAIM");
