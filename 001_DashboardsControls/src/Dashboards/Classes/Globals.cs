@@ -97,6 +97,7 @@ namespace Dashboards.Classes {
 			}
 			// Set before the first DoEvents so any re-entry is already blocked.
 			Refreshing = true;
+			try {
 
 			if (!string.IsNullOrEmpty(defaultCode)) {
 				//Memos First
@@ -125,13 +126,16 @@ namespace Dashboards.Classes {
 				}
 			}
 			else {
-				foreach (var manager in DashboardManagers) {
+				foreach (var manager in DashboardManagers.ToList()) {
 					manager.RefreshData(false, false);
 					Application.DoEvents();
 				}
 			}
-		// Cleared only after every manager has been refreshed.
+			}
+			finally {
+		// Cleared when the pass ends, also when a refresh throws.
 		Refreshing = false;
+			}
 			// Follows Visible. A refresh while hidden leaves this false, or sets it back to false.
 			InitialRefreshDone = Visible;
 
