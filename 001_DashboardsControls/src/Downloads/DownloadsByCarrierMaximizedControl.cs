@@ -94,6 +94,7 @@ namespace Dashboards.Controls.Downloads
         {
             Methods.InvokeMethod(new MethodInvoker(() =>
             {
+                _report.AfterPrint -= ViewerPrinted;
                 _report.AfterPrint += ViewerPrinted;
                 _report.CreateDocument();
                 // Submitting parameters from code lets the document render without prompting the
