@@ -94,27 +94,13 @@ namespace Dashboards.Controls.Downloads
             {
                 // Guid.Parse throws FormatException when the filter value's text is not a GUID.
                 var lineFilter = Guid.Parse(lob.ToString());
-                if (FilteredData.Any())
-                {
-                    FilteredData = FilteredData.Where(d => d.LOBUID == lineFilter).ToList();
-                }
-                else
-                {
-                    FilteredData = SnapshotDownloads.Where(l => l.LOBUID == lineFilter).ToList();
-                }
+                FilteredData = FilteredData.Where(d => d.LOBUID == lineFilter).ToList();
             }
 
             if (carrier != null)
             {
                 var carrier1 = Guid.Parse(carrier.ToString());
-                if (FilteredData.Any())
-                {
-                    FilteredData = FilteredData.Where(d => d.CarrierUID == carrier1).ToList();
-                }
-                else
-                {
-                    FilteredData = SnapshotDownloads.Where(l => l.CarrierUID == carrier1).ToList();
-                }
+                FilteredData = FilteredData.Where(d => d.CarrierUID == carrier1).ToList();
             }
 
             // Both controls receive the same filtered list. DocumentRefreshed fires after both,
