@@ -64,7 +64,7 @@ namespace Dashboards.Controls.Downloads
                 // Reloads from source when not displaying, on a manual refresh, or when nothing is
                 // cached. SnapshotDownloads is the list FilterData last copied from a control, so
                 // the emptiness check reflects the last control processed.
-                if ((!DisplayData) || manual || (DisplayData && SnapshotDownloads.Count <= 0))
+                if ((!DisplayData) || manual || (DisplayData && (SnapshotDownloads?.Count ?? 0) <= 0))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
