@@ -85,7 +85,7 @@ namespace Dashboards.Controls.Expirations
             {
                 // Reload from the source when only counts are needed, when manual, or when
                 // displaying with nothing cached. Otherwise the cached lists are only refiltered.
-                if ((!DisplayData) || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if ((!DisplayData) || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c =>
                     {
