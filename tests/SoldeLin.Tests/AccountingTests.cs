@@ -189,6 +189,30 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void The_open_invoices_menu_offers_delete_for_an_unpaid_invoice_and_not_once_a_payment_is_applied()
+        {
+            Guid customerUID = NewCustomer();
+            NewPolicyTerm(customerUID, "OPN-" + customerUID.ToString().Substring(0, 6), ErieWritingCompanyUID, 60m);
+            Guid invoiceUID = SaveInvoiceOfOpenInstallments(customerUID);
+
+            using (var grid = new Dashboards.Controls.Invoices.OpenInvoicesGridControl())
+            {
+                Func<bool> offersDelete = () =>
+                {
+                    grid.DataSource = new List<LedgerTransactionsView> { Invoice(customerUID) };
+                    Call(grid, "toolMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+                    return Field<ToolStripMenuItem>(grid, "deleteToolStripMenuItem").Enabled;
+                };
+                Assert.True(offersDelete());
+
+                LedgerTransaction receipt = ProxyManager.ThinDataServiceProxy.NewReceipt(customerUID);
+                receipt.Payments.Add(new Payment { UID = Guid.NewGuid(), Amount = 10m, InvoiceUID = invoiceUID });
+                ProxyManager.ThinDataServiceProxy.SaveReceipt(receipt, Guid.Empty, false);
+                Assert.False(offersDelete());
+            }
+        }
+
+        [Fact]
         public void The_statement_and_the_receipt_print_their_records_and_the_receipt_is_signed_by_the_user()
         {
             Guid customerUID = NewCustomer();

@@ -151,7 +151,7 @@ namespace Dashboards.Controls.Invoices
             if (e.Cancel) { return; }
 
             bool isVoided = Selected().Voided;
-            bool canDelete = (Selected().HasAppliedPayment == true) && !isVoided;
+            bool canDelete = (Selected().HasAppliedPayment == false) && !isVoided;
             // Editing is allowed only on a non-voided invoice with no credit and no payment
             // applied.
             editToolStripMenuItem.Enabled = !isVoided && (Selected().HasAppliedCredit == false) && (Selected().HasAppliedPayment == false);
