@@ -261,7 +261,7 @@ namespace Dashboards.Controls.MergeActions
 
             MergeActionView action = mergeActionGridControl1.Selected();
 
-            if (action.MergeActionSection == "EMAIL" || action.MergeActionSection == "TXT")
+            if ((action.MergeActionSection == "EMAIL" || action.MergeActionSection == "TXT") && action.UserUID == SystemGlobals.User.UID)
                 SendAction(mergeActionGridControl1.Selected());
             else if (action.MergeActionSection == "LTTR")
             {
@@ -293,6 +293,8 @@ namespace Dashboards.Controls.MergeActions
         private void removeBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             var mergeAction = mergeActionGridControl1.Selected();
+            if (mergeAction == null)
+                return;
             if (MessageBox.Show(@"Are you sure you want to remove the pending Action - '" + mergeAction.Description + "'?", @"Confirmation", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 ProxyManager.ReportingServiceProxy.DeleteMergeAction(mergeAction.UID);
