@@ -207,7 +207,7 @@ namespace Dashboards.Controls.MonoLinePolicies
                 var filteredData = new List<LatestPoliciesView>();
 
                 //Initial data (this may not be pulled down yet and will break the first refresh without a null check!)
-                LatestPoliciesViews = ((MonolineMaximizedControl) maximizedControl).Policies;
+                LatestPoliciesViews = ((MonolineMaximizedControl) maximizedControl).Policies ?? new List<LatestPoliciesView>();
                 // No day range applies here, so every loaded policy reaches the CSR filter. A null
                 // Policies gives a zero count.
                 LatestPoliciesViews?.ForEach(l => filteredData.Add(l));
