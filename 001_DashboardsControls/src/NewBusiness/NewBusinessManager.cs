@@ -123,7 +123,7 @@ namespace Dashboards.Controls.NewBusiness
             try
             {
                 //Reload only when called on the primary thread (:DisplayData == true) or on a MANUAL refresh
-                if (!DisplayData || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                     MaximizedControls.ForEach(c => c.RefreshData());
 
                 // Each control is passed to FilterData as the sender, so each pass filters only
