@@ -96,7 +96,8 @@ namespace Dashboards.Controls.Policies
                 // Current policies come first, then prior ones. For example, 3 current and 2 prior
                 // give 5.
                 List<SnapshotPolicy> policies = new List<SnapshotPolicy>();
-                policies.AddRange(snapshotContainer.SnapshotPolicyContainer.CurrentPolicies);
+                if (snapshotContainer.SnapshotPolicyContainer.CurrentPolicies != null)
+                    policies.AddRange(snapshotContainer.SnapshotPolicyContainer.CurrentPolicies);
                 policies.AddRange(snapshotContainer.SnapshotPolicyContainer.PriorPolicies);
 
                 _report.SnapshotAll = policies;
@@ -114,6 +115,7 @@ namespace Dashboards.Controls.Policies
             Methods.InvokeMethod(new MethodInvoker(
                 () =>
                 {
+                    _report.AfterPrint -= ViewerPrinted;
                     _report.AfterPrint += ViewerPrinted;
                     _report.CreateDocument();
 
