@@ -44,11 +44,16 @@ namespace Dashboards.Controls.Receipts
         {
             UpdateManager.ShowWaitForm("Opening Receipt", ShowFormOnTopMode.AboveAll);
 
-            ReportPreview preview = new ReportPreview(false);
+            XtraReport report = GetReceiptReport();
 
-            preview.CurrentReport = GetReceiptReport();
+            if (report != null)
+            {
+                ReportPreview preview = new ReportPreview(false);
 
-            preview.ShowPreview();
+                preview.CurrentReport = report;
+
+                preview.ShowPreview();
+            }
 
             UpdateManager.CloseWaitForm();
         }
