@@ -94,7 +94,7 @@ namespace Dashboards.Controls.Renewals
             try
             {
                 /* I pulled this out of the if statement above due to filter changes trigger a manual refresh. */
-                if (!DisplayData || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                     MaximizedControls.ForEach(c => FilterData(c));
