@@ -246,7 +246,12 @@ namespace Dashboards.Controls.ReportActions
                         reportActionViewing.ReportUID = Guid.Empty;
                         UpdateReportAction(uid);
                     }
+
+                    if (reportActionViewing != null)
+                        ReportActions.Remove(reportActionViewing);
                 }
+
+                RefreshData(ReportActions);
             }
         }
 
