@@ -103,6 +103,7 @@ namespace Dashboards.Controls.Sales {
         private void CreateReport() {
             // The document is built through the main form via InvokeMethod.
             Methods.InvokeMethod(new MethodInvoker(() => {
+                _report.AfterPrint -= ViewerPrinted;
                 _report.AfterPrint += ViewerPrinted;
 
                 _report.CreateDocument();
