@@ -185,7 +185,8 @@ namespace Dashboards.Controls.Tasks
 
                 if (DisplayData) m.RefreshData(filteredData);
 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (m == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
                 if (DocumentRefreshed != null && m == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }
