@@ -269,7 +269,8 @@ namespace Server
             Db.Execute("UPDATE ExDate SET Status = @p1, LastActionDate = @p2 WHERE UID = @p0", exDateUID, status, activityDate ?? DateTime.Now);
         }
 
-        public ExDatesView GetExDateView(Guid exDateUID) => Db.QueryOne<ExDatesView>("SELECT * FROM ExDatesView WHERE UID = @p0", exDateUID);
+        // The same shape as the dashboard's x-date list (ReportingService.GetAllExDateViews), whose row it replaces.
+        public ExDatesView GetExDateView(Guid exDateUID) => Db.QueryOne<ExDatesView>("SELECT v.*, x.ProducerUID, x.CarrierUID, e.CSRUID, 1 AS Active, x.Status AS ExDatePrimaryStatusCode FROM ExDatesView v JOIN ExDate x ON x.UID = v.UID LEFT JOIN Entity e ON e.UID = v.CustomerUID WHERE v.UID = @p0", exDateUID);
 
         public Quote NewQuote(Guid customerUID) =>
             new Quote { UID = Guid.NewGuid(), CustomerUID = customerUID, ApplicantUID = Db.QueryOne<Customer>("SELECT * FROM Customer WHERE UID = @p0", customerUID)?.PrimaryContactUID ?? Guid.Empty, EntryStamp = DateTime.Now, ChangeStamp = DateTime.Now };

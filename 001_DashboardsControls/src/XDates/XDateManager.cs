@@ -25,7 +25,8 @@ namespace Dashboards.Controls.XDates
         {
             ExDateViews = new List<ExDatesView>();
             // A maximized control passes single refreshed records back through ObjectRefreshed,
-            // which swaps the record into ExDateViews by UID and refilters every control.
+            // which swaps the record by UID into the primary control's list and refilters every
+            // control.
             maximizedControl.ObjectRefreshed = ObjectRefreshed;
             AddMaximizedControl(maximizedControl);
 
@@ -236,8 +237,9 @@ namespace Dashboards.Controls.XDates
         public void ObjectRefreshed(object value = null)
         {
             var record = value as ExDatesView;
-            ExDateViews.RemoveAll(v => v.UID == record.UID);
-            ExDateViews.Add(record);
+            var xDates = ((XDateMaximizedControl)PrimaryMaximizedControl).XDates ?? ExDateViews;
+            xDates.RemoveAll(v => v.UID == record.UID);
+            xDates.Add(record);
 
             FilterData(null);
         }
