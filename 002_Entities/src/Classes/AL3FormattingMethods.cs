@@ -536,9 +536,9 @@ namespace Entities.Classes
         public static decimal GetSnElement(string group, int start, int length, char precision)
         {
             decimal returnVal;
-            // The field is trimmed first, so padding uses the trimmed width. Blank fields and
-            // "*BAD DATA*" both fail to parse and give 0.
-            decimal.TryParse(FormatSn(GetGenericElement(group, start, length), precision), out returnVal);
+            // The field is read untrimmed, so padding uses the full field width. Blank fields and
+            // "*BAD DATA*" both give 0.
+            decimal.TryParse(FormatSn(GetElement(group, start, length), precision), out returnVal);
             return returnVal;
         }
 
@@ -556,7 +556,7 @@ namespace Entities.Classes
             double returnVal;
             // Passes hasClass false so the value is always normalised through decimal. Blank or
             // bad data gives 0.
-            double.TryParse(FormatNn(GetGenericElement(group, start, length), precision, false), out returnVal);
+            double.TryParse(FormatNn(GetElement(group, start, length), precision, false), out returnVal);
             return returnVal;
         }
 
