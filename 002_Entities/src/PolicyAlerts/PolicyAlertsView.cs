@@ -42,7 +42,7 @@ namespace Entities.PolicyAlerts
         public string TransactionDateFormatted { get { return (this.TransactionDate == null) ? String.Empty : String.Format("{0:M/d/yyyy}", this.TransactionDate); } }
         public string PolicyEffectiveDateFormatted { get { return (this.PolicyEffectiveDate == null) ? String.Empty : String.Format("{0:M/d/yyyy}", this.PolicyEffectiveDate); } }
         public string PolicyExpirationDateFormatted { get { return (this.PolicyExpirationDate == null) ? String.Empty : String.Format("{0:M/d/yyyy}", this.PolicyExpirationDate); } }
-        public string AlertTextFormatted { get { return AlertText.Replace("\n" + "\t" + "\t" + "\t", "<br>"); } }
+        public string AlertTextFormatted { get { return (AlertText == null) ? String.Empty : AlertText.Replace("\n" + "\t" + "\t" + "\t", "<br>"); } }
         public bool HasUnassignedClaim { get { return (!String.IsNullOrEmpty(this.ClaimStatus) && !this.ClaimUID.HasValue); } }
         public bool HasAttachment { get { return (!String.IsNullOrEmpty(this.AttachmentName) && this.AttachmentError != true); } }
 
