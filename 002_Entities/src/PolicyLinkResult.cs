@@ -43,8 +43,8 @@ namespace Entities
             this.LineMatched = this.PolicyAL3Line == this.AL3Line;
             this.CarrierMatched = this.MachineAddress == this.AL3MachineAddress;
 
-            // The result combines only the policy and line flags.
-            return this.PolicyMatched && this.LineMatched;
+            // The result combines the policy, line and carrier flags.
+            return this.PolicyMatched && this.LineMatched && this.CarrierMatched;
         }
     }
 }
