@@ -49,6 +49,16 @@ namespace SoldeLin.Tests.Reports
                 Assert.DoesNotContain("Baker Hardware LLC", rows.Select(r => r.EntityName));
                 Assert.DoesNotContain("Castillo, Maria", rows.Select(r => r.EntityName));
                 Assert.Equal("Customers -  AND ( State Equals 'IL' ) AND (( Tag NOT Equals 'VIP' ) OR ( City NOT Equals 'Chatham' ) ) AND ( Open Tasks Equals 'False' )", page.GetEnglishText().Trim());
+
+                // Two sibling groups inside a group close as many parentheses as they open.
+                Func<string, CriteriaOperator> cityIL = city => new GroupOperator(GroupOperatorType.And, new BinaryOperator("City", city, BinaryOperatorType.Equal), new BinaryOperator("State", "IL", BinaryOperatorType.Equal));
+                page.AdvancedFilterControl.FilterCriteria = new GroupOperator(GroupOperatorType.And,
+                    new BinaryOperator("State", "IL", BinaryOperatorType.Equal), new GroupOperator(GroupOperatorType.Or, cityIL("Chatham"), cityIL("Springfield")));
+                where = panel.GetSqlQuery("CUSRR", false);
+                Assert.Equal(where.Count(c => c == '('), where.Count(c => c == ')'));
+                rows = (List<CustomerResultReport>)DatasourceMethods.ReturnDataSource(UtilityMethods.GetDatasetCode("CUSRR"), where, panel.GetParameterItems(), FilterMethods.ReturnDefaultOrderBy("CUSRR"), false, null);
+                Assert.Empty(new[] { "Anderson, Paul", "Baker Hardware LLC", "Dunn, Robert" }.Except(rows.Select(r => r.EntityName)));
+                Assert.DoesNotContain("Castillo, Maria", rows.Select(r => r.EntityName));
             }
         }
 

@@ -547,9 +547,9 @@ namespace Reports.Filters.Classes {
                 ProcessEntityScope(_sqlBuilder, node.SubNodes.Count > 0);
             }
 
-            // Negating a conversion places "Not" in front of every group, nested ones included,
-            // and not only at the root.
-            if (node.Text == "NotAnd" || node.Text == "NotOr" || _negative) {
+            // Negating a conversion places "Not" in front of the root group only; nested groups
+            // keep their own NotAnd/NotOr.
+            if (node.Text == "NotAnd" || node.Text == "NotOr" || (_negative && level == 1)) {
                 BuildSQLString(_sqlBuilder, string.Format(" Not "));
             }
 
@@ -624,10 +624,9 @@ namespace Reports.Filters.Classes {
                     endConjunction = true;
                 }
                 else {
-                    // level is incremented in place, so each later sibling group gets a higher
-                    // level than the one before it. tempLevel keeps this group's own level for the
-                    // closing parentheses.
-                    ProcessGroupNode((GroupNode)subNode, level += 1);
+                    // Each sibling group gets the level one below this group. tempLevel keeps this
+                    // group's own level for the closing parentheses.
+                    ProcessGroupNode((GroupNode)subNode, level + 1);
 
                     endConjunction = true;
                 }
@@ -738,7 +737,7 @@ namespace Reports.Filters.Classes {
                     BuildSQLString(_sqlBuilder, string.Format(")"));
                 }
                 else {
-                    ProcessEnglishGroupNode((GroupNode)subNode, level += 1);
+                    ProcessEnglishGroupNode((GroupNode)subNode, level + 1);
                 }
 
                 BuildSQLString(_sqlBuilder, string.Format(" {0} ", conjunction));
@@ -752,6 +751,8 @@ namespace Reports.Filters.Classes {
         }
 
         private void ProcessNoteTextNodes(List<Node> nodeList, string conjunction) {
+            _noteTextSqlBuilder.Clear();
+
             if (nodeList.Count > 0) {
                 foreach (Node filterNode in nodeList) {
                     var element = filterNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault();
@@ -782,6 +783,8 @@ namespace Reports.Filters.Classes {
         }
 
         private void ProcessTaskCountNodes(List<Node> nodeList, string conjunction) {
+            _taskCountSqlBuilder.Clear();
+
             if (nodeList.Count > 0) {
                 foreach (Node filterNode in nodeList) {
                     var property = filterNode.Elements.Where(n => n.ElementType == ElementType.Value).FirstOrDefault();
@@ -817,6 +820,8 @@ namespace Reports.Filters.Classes {
         }
 
         private void ProcessXDateCountNodes(List<Node> nodeList, string conjunction) {
+            _xDateCountSqlBuilder.Clear();
+
             if (nodeList.Count > 0) {
                 foreach (Node filterNode in nodeList) {
                     var property = filterNode.Elements.Where(n => n.ElementType == ElementType.Value).FirstOrDefault();
@@ -850,6 +855,8 @@ namespace Reports.Filters.Classes {
         }
 
         private void ProcessNotesPoliciesLinkNodes(List<Node> nodeList, string conjunction) {
+            _notePolicyLinkSqlBuilder.Clear();
+
             if (nodeList.Count > 0) {
                 foreach (Node filterNode in nodeList) {
                     var property = filterNode.Elements.Where(n => n.ElementType == ElementType.Value).FirstOrDefault();
