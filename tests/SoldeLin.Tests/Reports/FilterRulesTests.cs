@@ -40,7 +40,7 @@ namespace SoldeLin.Tests.Reports
 
                 Assert.Equal($"SELECT DISTINCT CUSRR.* FROM CustomerResultReport CUSRR WHERE (CUSRR.EntityUID is not null) AND (CUSRR.AgencyUID in ('{otherAgency}') AND (CUSRR.EntityUID NOT IN (SELECT EntityUID FROM AgencyRecords)))  ORDER BY CUSRR.EntityName", sql);
                 Assert.Empty(Customers());
-                Assert.Equal("WHERE  (EntityUID not in (Select EntityUID from AgencyRecords)) AND (EntityUID in (Select EntityUID from Customers) AND (Section <> 'TASK' AND Section <> 'NOTE'))",
+                Assert.Equal("WHERE  (EntityUID not in (Select EntityUID from AgencyRecords)) AND (EntityUID not in (Select EntityUID from Customers) OR (Section <> 'TASK' AND Section <> 'NOTE'))",
                     FilterMethods.AppendUserRightsSection(string.Empty, "ACTSR"));
             }
             finally

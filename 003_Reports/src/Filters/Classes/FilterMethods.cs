@@ -81,7 +81,7 @@ namespace Reports.Filters.Classes
 				case "PTRMR": return " ORDER BY PTRMR.EntityName, PTRMR.EntityUID, PTRMR.ExpirationDate DESC, PTRMR.PolicyNumber";
 				case "PTRNR": return " ORDER BY PTRNR.EntityName, PTRNR.EntityUID, PTRNR.TransactionEffective DESC, PTRNR.PolicyNumber";
 				case "PCARR": return " ORDER BY PCARR.DisplayName, PCARR.UID";
-				case "CCLRR": return " ORDER BY PCARR.EntityName, PCARR.EntityUID";
+				case "CCLRR": return " ORDER BY CCLRR.EntityName, CCLRR.EntityUID";
 				case "CCARR": return " ORDER BY CCARR.EntityName, CCARR.EntityUID";
 				case "CPARR": return " ORDER BY CPARR.EntityName, CPARR.EntityUID";
 				case "CTARR": return " ORDER BY CTARR.EntityName, CTARR.EntityUID";
@@ -321,17 +321,16 @@ namespace Reports.Filters.Classes
 				if (!SystemShared.SystemGlobals.User.Profile.HasAgencyRecordRights) appendText = "(EntityUID not in (Select EntityUID from AgencyRecords))";
 				else
 				{
-					// Both agency-record checks assign rather than append. When ShowNotes is also
-					// off, the ShowNotes condition replaces the ShowFileCenter one.
-					if (!SystemShared.SystemGlobals.User.Profile.AgencyRecordRights.ShowFileCenter) appendText = "(EntityUID in (Select EntityUID from AgencyRecords) AND (Section <> 'FILE'))";
-					if (!SystemShared.SystemGlobals.User.Profile.AgencyRecordRights.ShowNotes) appendText = "(EntityUID in (Select EntityUID from AgencyRecords) AND (Section <> 'TASK' AND Section <> 'NOTE'))";
+					// The ShowNotes check appends to any ShowFileCenter condition already set.
+					if (!SystemShared.SystemGlobals.User.Profile.AgencyRecordRights.ShowFileCenter) appendText = "(EntityUID not in (Select EntityUID from AgencyRecords) OR (Section <> 'FILE'))";
+					if (!SystemShared.SystemGlobals.User.Profile.AgencyRecordRights.ShowNotes) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from AgencyRecords) OR (Section <> 'TASK' AND Section <> 'NOTE'))";
 				}
 				if (!SystemShared.SystemGlobals.User.Profile.HasCustomerRights) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers))";
-				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowFileCenter) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID in (Select EntityUID from Customers) AND (Section <> 'FILE'))";
-				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowNotes) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID in (Select EntityUID from Customers) AND (Section <> 'TASK' AND Section <> 'NOTE'))";
-				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowPolicies) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID in (Select EntityUID from Customers) AND (Section <> 'POL' AND Section <> 'TERM' AND Section <> 'TRANS' AND Section <> 'CLAIM'))";
-				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowAcord) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID in (Select EntityUID from Customers) AND (Section <> 'ACORD'))";
-				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowAccounting) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID in (Select EntityUID from Customers) AND (Section <> 'INV' AND Section <> 'RECPT' AND Section <> 'CRMEM' AND Section <> 'CRPAY'))";
+				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowFileCenter) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers) OR (Section <> 'FILE'))";
+				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowNotes) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers) OR (Section <> 'TASK' AND Section <> 'NOTE'))";
+				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowPolicies) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers) OR (Section <> 'POL' AND Section <> 'TERM' AND Section <> 'TRANS' AND Section <> 'CLAIM'))";
+				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowAcord) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers) OR (Section <> 'ACORD'))";
+				if (!SystemShared.SystemGlobals.User.Profile.CustomerRights.ShowAccounting) appendText = $"{(!string.IsNullOrEmpty(appendText) ? appendText + " AND " : "")}(EntityUID not in (Select EntityUID from Customers) OR (Section <> 'INV' AND Section <> 'RECPT' AND Section <> 'CRMEM' AND Section <> 'CRPAY'))";
 			}
 			if (datasetCode == "FILSR")
 			{
