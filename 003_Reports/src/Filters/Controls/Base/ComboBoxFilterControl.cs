@@ -205,7 +205,7 @@ namespace Reports.Filters.Controls.Base
                     // In All mode every ticked value becomes its own equality test joined by AND,
                     // e.g. ticks 3 and 7 give "((T.K = @a) AND (T.K = @b))"; a single tick gets no
                     // outer brackets.
-                    inBuilder.AppendFormat("({0}.{1} = {2})", _tableCode, _keyfield, FilterMethods.AddParameter(listParameters, parameterStartNumber, values[i]));
+                    inBuilder.AppendFormat("({0}.{1} = {2})", _tableCode, field, FilterMethods.AddParameter(listParameters, parameterStartNumber, values[i]));
                     if (values.Count > 1 && i != values.Count - 1)
                         inBuilder.Append(" AND ");
 
@@ -217,8 +217,8 @@ namespace Reports.Filters.Controls.Base
             if (choiceTrimComboBoxEdit.SelectedIndex == 0)
             {
                 // In Any mode the ticked values form one IN list, e.g. ticks 3 and 7 give "(T.K in
-                // (@a,@b))", with T as _tableCode and K as _keyfield.
-                sqlBuilder.AppendFormat("({2}.{0} in ({1}))", _keyfield, inBuilder, _tableCode);
+                // (@a,@b))", with T as _tableCode and K as the field.
+                sqlBuilder.AppendFormat("({2}.{0} in ({1}))", field, inBuilder, _tableCode);
             }
             else
             {
@@ -424,9 +424,9 @@ namespace Reports.Filters.Controls.Base
             for (int i = 0; i < selectionCustomCheckedComboBox.Properties.Items.Count; i++)
             {
                 // Values are compared by ToString, so a value restored as a string still matches
-                // an item whose value is a number; every matching item is ticked, and a null value
-                // throws.
-                if (selectionCustomCheckedComboBox.Properties.Items[i].Value.ToString() == value.ToString())
+                // an item whose value is a number; every matching item is ticked, and items with a
+                // null value are skipped.
+                if (selectionCustomCheckedComboBox.Properties.Items[i].Value != null && selectionCustomCheckedComboBox.Properties.Items[i].Value.ToString() == value.ToString())
                 {
                     selectionCustomCheckedComboBox.Properties.Items[i].CheckState = CheckState.Checked;
                 }
