@@ -116,6 +116,13 @@ namespace Reports.Filters.Controls.Base
                 this.fromCustomDateEdit.DateTime = this.toCustomDateEdit.DateTime;
             }
 
+            // If only the From is filled in for a range, use it as the To as well
+            if (filterRangeComboBoxControl1.FilterOperator == "From"
+                && !string.IsNullOrEmpty(this.fromCustomDateEdit.Text) && string.IsNullOrEmpty(this.toCustomDateEdit.Text))
+            {
+                this.toCustomDateEdit.DateTime = this.fromCustomDateEdit.DateTime;
+            }
+
             // If the From is later than the To, switch them
             if (filterRangeComboBoxControl1.FilterOperator == "From"
                 && this.toCustomDateEdit.DateTime < this.fromCustomDateEdit.DateTime)
