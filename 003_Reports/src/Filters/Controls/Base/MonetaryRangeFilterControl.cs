@@ -233,7 +233,7 @@ namespace Reports.Filters.Controls.Base
             ReportRequiredField field = null;
             foreach (var key in _keyfields)
             {
-                field = FilterMethods.GetRequiredField(requiredFields, key);
+                field = field ?? FilterMethods.GetRequiredField(requiredFields, key);
             }
             if (null == field)
             {
