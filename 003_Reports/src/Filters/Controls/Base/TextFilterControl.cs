@@ -139,11 +139,11 @@ namespace Reports.Filters.Controls.Base
                     {
                         continue;
                     }
-                    subBuilder.AppendFormat("{0}.{1} like {2}", _tableCode, fields[0], listParameters.AddParameter(parameterStartNumber, string.Format("%{0}%", t)));
-                    if (t != split[split.Length - 1])
+                    if (subBuilder.Length > 1)
                     {
                         subBuilder.Append(" AND ");
                     }
+                    subBuilder.AppendFormat("{0}.{1} like {2}", _tableCode, fields[0], listParameters.AddParameter(parameterStartNumber, string.Format("%{0}%", t)));
                 }
             }
             subBuilder.Append(")");
@@ -206,7 +206,7 @@ namespace Reports.Filters.Controls.Base
             ReportRequiredField requiredField = null;
             foreach (var k in _keyfields)
             {
-                requiredField = requiredFields.GetRequiredField(k);
+                requiredField = requiredField ?? requiredFields.GetRequiredField(k);
             }
             if (requiredField == null)
             {
