@@ -38,7 +38,7 @@ namespace Reports.Filters.Controls.Page
 
                 CurrentMode = FilterMethods.FilterMode.Simple;
 
-                FilterControlManager.TableCode = "VEHSR";
+                FilterControlManager.TableCode = "CNVSR";
             }
 		}
         #endregion
