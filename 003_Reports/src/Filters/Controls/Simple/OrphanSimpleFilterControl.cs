@@ -163,6 +163,14 @@ namespace Reports.Filters.Controls.Simple
                     sqlSb.AppendFormat("({0} in ({1}))", "PolicyLineUID", criteriaSb);
                     criteriaSb.Clear();
                 }
+                values = hasCarrierComboBoxFilterControl.GetSelectedValues();
+                for (var i = 0; i < values.Count; i++)
+                {
+                    criteriaSb.Append(FilterMethods.AddParameter(ListParameters, parameterStartNumber, values[i]));
+                    FilterMethods.AppendSqlConjunction(sqlSb, false);
+                    sqlSb.AppendFormat("({0} in ({1}))", "PolicyCarrierUID", criteriaSb);
+                    criteriaSb.Clear();
+                }
             }
 
             if (notPoliciesComboBoxFilterControl.ContentExists)
