@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using DevExpress.Data.Filtering;
@@ -238,7 +239,7 @@ namespace Reports
                 // 14:30 becomes "03/05/2024 00:00:00", so rows from the start of that day match.
                 if (operValue.Value is DateTime)
                 {
-                    parameters.Add(string.Format("{0}{1}", paramPrefix, paramCounter), Convert.ToDateTime(operValue.Value).ToString("MM/dd/yyyy 00:00:00"));
+                    parameters.Add(string.Format("{0}{1}", paramPrefix, paramCounter), Convert.ToDateTime(operValue.Value).ToString("MM/dd/yyyy 00:00:00", CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -251,7 +252,7 @@ namespace Reports
                 // included; values of other types pass through unchanged.
                 if (operValue.Value is DateTime)
                 {
-                    parameters.Add(string.Format("{0}{1}", paramPrefix, paramCounter), Convert.ToDateTime(operValue.Value).ToString("MM/dd/yyyy 23:59:59"));
+                    parameters.Add(string.Format("{0}{1}", paramPrefix, paramCounter), Convert.ToDateTime(operValue.Value).ToString("MM/dd/yyyy 23:59:59", CultureInfo.InvariantCulture));
                 }
                 else
                 {
