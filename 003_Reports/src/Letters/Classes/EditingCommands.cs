@@ -37,6 +37,8 @@ namespace Reports.Letters.Classes
         protected override void ExecuteCore()
         {
             base.ExecuteCore();
+            if (OnPrintCommand != null)
+                OnPrintCommand(this, new EventArgs());
         }
     }
     #endregion
@@ -236,6 +238,10 @@ namespace Reports.Letters.Classes
             {
                 string fileName = uri.Substring(_prefix.Length).Trim();
                 result = new System.IO.FileStream(System.IO.Path.Combine(basePath, fileName), System.IO.FileMode.Open);
+            }
+            else if (_bindingSource == null)
+            {
+                result = _userStream;
             }
             else
             {
