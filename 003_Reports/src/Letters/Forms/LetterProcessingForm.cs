@@ -275,9 +275,9 @@ namespace Reports.Letters.Forms
         public void OnPrintCommand(object sender, EventArgs e)
         {
             _printed = true;
-            // Reports the current record as printed only when it is an entity. The letter must
-            // already be set, or CurrentLetter throws.
-            if (RecordHasBeenMerged != null && (bindingSource1.Current is IEntityInfo))
+            // Reports the current record as printed only when it is an entity and the form has a
+            // letter.
+            if (RecordHasBeenMerged != null && (bindingSource1.Current is IEntityInfo) && _currentLetter != null)
             {
                 RecordHasBeenMerged((bindingSource1.Current as IEntityInfo).EntityUID, CurrentLetter.UID, _printed);
             }
@@ -384,6 +384,7 @@ namespace Reports.Letters.Forms
 
                     case DialogResult.Yes:
                         Save(_currentLetter == null);
+                        e.Cancel = _documentChanged;
                         break;
                 }
             }
@@ -430,13 +431,15 @@ namespace Reports.Letters.Forms
             {
                 if (form.ShowDialog(false) == DialogResult.OK)
                 {
-                    _mergeOptions.FirstRecordIndex = form.Minimum;
-                    _mergeOptions.LastRecordIndex = form.Maximum;
+                    var printOptions = LetterTextRichEditControl.Document.CreateMailMergeOptions();
+                    printOptions.MergeMode = _mergeOptions.MergeMode;
+                    printOptions.FirstRecordIndex = form.Minimum;
+                    printOptions.LastRecordIndex = form.Maximum;
                     // _printed is set before merging because the record-finished handler passes it
                     // along for each merged record.
                     _printed = true;
                     RichEditControl printInWordControl = new RichEditControl();
-                    LetterTextRichEditControl.MailMerge(_mergeOptions, printInWordControl.Document);
+                    LetterTextRichEditControl.MailMerge(printOptions, printInWordControl.Document);
                     printInWordControl.ShowPrintDialog();
                 }
             }
@@ -491,15 +494,15 @@ namespace Reports.Letters.Forms
         /// <summary>
         /// Each merged record moves the binding source to that record's index, so the form's
         /// current record follows the merge and the callback gets the entity of the record just
-        /// produced. The cast assumes every row implements IEntityInfo; the print handler checks
-        /// this first, but this handler does not.
+        /// produced. Rows that do not implement IEntityInfo, or a form with no letter, are not
+        /// reported.
         /// </summary>
         private void LetterTextRichEditControl_MailMergeRecordFinished(object sender, MailMergeRecordFinishedEventArgs e)
         {
             // Setting Position raises CurrentChanged, which also refreshes the record number in
             // the title.
             this.bindingSource1.Position = e.RecordIndex;
-            if (RecordHasBeenMerged != null)
+            if (RecordHasBeenMerged != null && (bindingSource1.Current is IEntityInfo) && _currentLetter != null)
             {
                 RecordHasBeenMerged((bindingSource1.Current as IEntityInfo).EntityUID, CurrentLetter.UID, _printed);
             }
