@@ -426,6 +426,10 @@ namespace Reports.Main.Forms
 			{
 				_searchEntity = DatasourceMethods.GetSearchEntity(entityUID.Value);
 			}
+			else
+			{
+				_searchEntity = null;
+			}
 			
 			if(_searchEntity == null)
 			{
@@ -649,12 +653,12 @@ namespace Reports.Main.Forms
 		{
 			if (searchOptionsControl1.SelectedSearch != null)
 			{
-				if (_currentSearch == null || _currentSearch.UID != searchOptionsControl1.SelectedSearch.UID)
+				if (_isOpeningSearch || _currentSearch == null || _currentSearch.UID != searchOptionsControl1.SelectedSearch.UID)
 				{
 					UpdateCurrentSearch(searchOptionsControl1.SelectedSearch, _isOpeningSearch);
 				}
 
-				SaveMenuBarButtonItem.Enabled = true;
+				SaveMenuBarButtonItem.Enabled = !searchOptionsControl1.SelectedSearch.Locked.GetValueOrDefault(false);
 				deleteBarButtonItem.Enabled = !searchOptionsControl1.SelectedSearch.Locked.GetValueOrDefault(false);
 				_isOpeningSearch = false;
 			}
@@ -891,9 +895,9 @@ namespace Reports.Main.Forms
 		{
 			using (LayoutSelectionForm layoutSelectionForm = new LayoutSelectionForm())
 			{
-			    // A fresh Report is used only to supply category and layout ids. Value throws if
-			    // CategoryUID is null.
+			    // A fresh Report supplies the current category's id; it has no layout id.
 			    Report report = new Report();
+			    report.CategoryUID = _currentCategory.UID;
 
 				if (layoutSelectionForm.Open(report.CategoryUID.Value, report.LayoutUID, new List<string> {"AL3RR"}, false) == DialogResult.OK)
 				{
