@@ -184,9 +184,10 @@ namespace Reports.Merge.Classes
                 ReportDatasetCode = Shared.Classes.UtilityMethods.GetDatasetCode(datasetCode);
 
 
-            // Appended to any existing UIDs. Because GenerateDataSource only builds when
-            // DataSource is null, a second call reuses the first source.
-            _uidList.Add(recordUID);
+            // Replaces any existing UIDs with this record. DataSource is cleared so that
+            // GenerateDataSource builds a fresh source for it.
+            _uidList = new List<Guid> { recordUID };
+            DataSource = null;
 
             TemplateView = Proxies.ProxyManager.ReportingServiceProxy.GetMergeTemplateView(templateUID);
 
