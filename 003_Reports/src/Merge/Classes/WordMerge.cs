@@ -112,7 +112,7 @@ namespace Reports.Merge.Classes
 
 				FilePath = ExportLetterToWordDocument(data);
 			}
-			// The data source is exported to a temporary xlsx file for Word to use as the
+			// The data source is exported to a temporary xls file for Word to use as the
 			// mail-merge source.
 			ExportDataSourceToExcel(dataSource);
 		}
@@ -150,7 +150,7 @@ namespace Reports.Merge.Classes
 
 		private void ExportDataSourceToExcel(List<Object> DataSource)
 		{
-			_dataSourcePath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\temp\\" + Guid.NewGuid() + ".xlsx";
+			_dataSourcePath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\temp\\" + Guid.NewGuid() + ".xls";
 
 			using (var grid = new GridControl())
 			{
