@@ -320,8 +320,13 @@ namespace Reports.Merge.Forms
                         fileSaveItem1_ItemClick( null, null );
                         using ( RichEditControl newRTF = new RichEditControl() )
                             {
-                            _mergeOptions.MergeMode = MergeMode.NewSection;
-                            richEditControl1.MailMerge( _mergeOptions, newRTF.Document );
+                            if ( _mergeOptions == null )
+                                newRTF.RtfText = richEditControl1.RtfText;
+                            else
+                                {
+                                _mergeOptions.MergeMode = MergeMode.NewSection;
+                                richEditControl1.MailMerge( _mergeOptions, newRTF.Document );
+                                }
                             RemoveWatermark( richEditControl1 );
                             RemoveWatermark( newRTF );
                             newRTF.ExportToPdf( dialog.FileName );
@@ -421,9 +426,10 @@ namespace Reports.Merge.Forms
                         // paragraph skipped, but only while editing or creating a letter.
                         if ( wordml.Contains( "UserSignature }\"\\d" ) && ( ( Editing || NewLetter ) ) )
                             {
+                            bool viewMergedData = richEditControl1.Options.MailMerge.ViewMergedData;
                             richEditControl1.Options.MailMerge.ViewMergedData = false;
                             newDocument.RtfText = newDocument.RtfText.Replace( "UserSignature \\}\"\\\\d}}", "UserSignature \\}\"}}" );
-                            richEditControl1.Options.MailMerge.ViewMergedData = true;
+                            richEditControl1.Options.MailMerge.ViewMergedData = viewMergedData;
                             continue;
                             }
                         if ( !wordml.Contains( "imagedata" ) )
@@ -448,11 +454,15 @@ namespace Reports.Merge.Forms
                         {
                         // The record range chosen in the options form limits which records the
                         // merge includes.
+                        int firstRecord = _mergeOptions.FirstRecordIndex;
+                        int lastRecord = _mergeOptions.LastRecordIndex;
                         _mergeOptions.FirstRecordIndex = form.Minimum;
                         _mergeOptions.LastRecordIndex = form.Maximum;
                         using ( RichEditControl newRTF = new RichEditControl() )
                             {
                             BuildMergeRTF( newRTF );
+                            _mergeOptions.FirstRecordIndex = firstRecord;
+                            _mergeOptions.LastRecordIndex = lastRecord;
                             using ( PrintingSystem ps = new PrintingSystem() )
                                 {
                                 using ( PrintableComponentLink pccl = new PrintableComponentLink( ps ) )
