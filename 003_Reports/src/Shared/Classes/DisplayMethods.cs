@@ -206,7 +206,7 @@ namespace Reports.Shared.Classes
 				#region Other Methods
 
 				/// <summary>
-				/// The scan always compares the "UID" column, not columnName, and keeps the last
+				/// The scan compares the columnName column and keeps the last
 				/// matching row. Returns -1 when the grid has no ColumnView or nothing matches; a
 				/// null cell value throws on Equals.
 				/// </summary>
@@ -222,7 +222,7 @@ namespace Reports.Shared.Classes
 
 						for (int i = 0; i < view.RowCount; i++)
 						{
-								if (view.GetRowCellValue(i,"UID").Equals(value))
+								if (view.GetRowCellValue(i,columnName).Equals(value))
 								{
 										result = i;
 								}
