@@ -13,13 +13,18 @@ namespace Reports.Shared.Classes
 				public static string GenerateSQL(ReportDatasetCode resultCode,string whereClause,List<ParameterItem> listParameters,string orderByClause,List<ReportExtraFilter> extraFilters)
 				{
 						// Every dataset except AGCRR gets a not-null key filter, joined with AND
-						// when the where clause already has WHERE. Example: Code "CMCRR", Keyfield
+						// when WHERE already precedes it. Example: Code "CMCRR", Keyfield
 						// "UID" gives "WHERE (CMCRR.UID is not null)".
-						string forceUIDsAddition = (resultCode.Code == "AGCRR") ? string.Empty : string.Format("{0} ({2}.{1} is not null)",(whereClause.Contains("WHERE") ? " AND" : "WHERE"),resultCode.Keyfield,resultCode.Code);
 						string extraFilterString = GetExtraFilterQueryString(resultCode,extraFilters,listParameters);
+						if (!whereClause.Contains("WHERE") && extraFilterString.StartsWith(" AND"))
+						{
+								extraFilterString = " WHERE" + extraFilterString.Substring(4);
+						}
+						string forceUIDsAddition = (resultCode.Code == "AGCRR") ? string.Empty : string.Format("{0} ({2}.{1} is not null)",((whereClause + extraFilterString).Contains("WHERE") ? " AND" : "WHERE"),resultCode.Keyfield,resultCode.Code);
 
 						// The dataset code is used as the table alias, and the extra filters come
-						// before the key filter, so they start with " AND".
+						// before the key filter, so they start with " AND", or " WHERE" when the
+						// where clause has none.
 						return string.Format("SELECT DISTINCT {1}.* FROM {0} {1} {2}{3}{4} {5}",resultCode.Name,resultCode.Code,whereClause,extraFilterString,forceUIDsAddition,orderByClause);
 				}
 
