@@ -57,7 +57,7 @@ namespace Reports.Shared.Controls
             this.SetUpComboBox();
         }
 
-        public void SetDefaultType()
+        public void SetDefaultType(bool newReport = false)
         {
             if (this.IsDesignerHosted()) return;
 
@@ -94,7 +94,8 @@ namespace Reports.Shared.Controls
                     return;
             }
 
-            if (_report.LayoutUID != null && (_report.LetterUID != null && (_report.LetterUID == null || _report.LetterUID != Guid.Empty)))
+            // A report saved as new still carries the UID of the one it copies, whose fields stay.
+            if (!newReport && (_report.LayoutUID != null || (_report.LetterUID != null && _report.LetterUID != Guid.Empty)))
             {
                 DatasourceMethods.DeleteReportDisplayFields(_report.UID);
             }

@@ -111,7 +111,7 @@ namespace Reports.Shared.Forms
 					_report.CategoryUID = category.UID;
 				}
 
-				this.defaultDisplayControl1.SetDefaultType();
+				this.defaultDisplayControl1.SetDefaultType(_saveType == ReportConstants.SaveType.SaveAs || _saveType == ReportConstants.SaveType.CreateNew);
 				_report.IsComplete = this.completeCheckBox.Checked;
 			}
 
