@@ -45,7 +45,7 @@ namespace Reports.Shared.Controls
                 treeListLookUpEdit1.Properties.TreeList.SetFocusedNode(treeListLookUpEdit1.Properties.TreeList.GetNodeByVisibleIndex(0));
             
             // Assigning EditValue raises EditValueChanged, and so ItemSelected.
-            treeListLookUpEdit1.EditValue = treeListLookUpEdit1.Properties.TreeList.FocusedNode.GetValue(treeListLookUpEdit1.Properties.ValueMember);
+            treeListLookUpEdit1.EditValue = treeListLookUpEdit1.Properties.TreeList.FocusedNode?.GetValue(treeListLookUpEdit1.Properties.ValueMember);
         }
 
         private void treeListLookUpEdit1_EditValueChanged(object sender, EventArgs e)
