@@ -141,9 +141,9 @@ namespace Reports.Shared.Controls
                     ProcessColumnCaption(column, resultCode);
                     
                     column.Visible = true;
-                    // Negative sequence numbers fall back to 0. SequenceNumber.Value throws when
-                    // the number is null, unlike SetColumnOrder, which checks for null.
-                    column.VisibleIndex = (field.SequenceNumber.Value > -1 ? field.SequenceNumber.Value : 0);
+                    // Negative or missing sequence numbers fall back to 0, as SetColumnOrder also
+                    // checks for null.
+                    column.VisibleIndex = (field.SequenceNumber != null && field.SequenceNumber.Value > -1 ? field.SequenceNumber.Value : 0);
                     FormatColumn(column);
                     column.OptionsColumn.AllowEdit = false;
                     column.OptionsColumn.ReadOnly = true;
@@ -288,8 +288,9 @@ namespace Reports.Shared.Controls
             int[] rows;
             if (gridView.OptionsSelection.MultiSelectMode == GridMultiSelectMode.RowSelect)
             {
-                // RowCount can include group rows, for which GetRow may not give a data object.
-                for (int i = 0; i <= gridView.RowCount - 1; ++i)
+                // DataRowCount counts data rows only, so group rows and collapsed groups are not
+                // an issue for GetRow.
+                for (int i = 0; i <= gridView.DataRowCount - 1; ++i)
                 {
                     list.Add(gridView.GetRow(i));
                 }
@@ -365,11 +366,14 @@ namespace Reports.Shared.Controls
             }
 
             // The letter fields are made visible only for this export; RemoveColumns then restores
-            // the layout saved by the Item overload, and _columnsToDisplay is null if that
-            // overload was never called.
+            // the layout saved by the Item overload; if that overload was never called, there is
+            // no saved layout and the columns are left as they are.
             base.Export(ExportOption.WordTable);
 
-            this.RemoveColumns(_columnsToDisplay);
+            if (_columnsToDisplay != null)
+            {
+                this.RemoveColumns(_columnsToDisplay);
+            }
         }
 
         public override void Print()
@@ -515,8 +519,8 @@ namespace Reports.Shared.Controls
         }
 
         /// <summary>
-        /// ColumnAutoWidth is only set to true here; a later call that takes the else branch leaves
-        /// it on, and the column widths set there may then be stretched.
+        /// ColumnAutoWidth is set to true when all columns fit, and turned off otherwise so the
+        /// column widths set in the else branch are kept.
         /// </summary>
         private void SetColumnWidths(bool search, bool scrollbarAlwaysVisible = false)
         {
@@ -529,6 +533,7 @@ namespace Reports.Shared.Controls
             }
             else
             {
+                gridView.OptionsView.ColumnAutoWidth = false;
                 gridView.HorzScrollVisibility = ScrollVisibility.Always;
 
                 for (int x = 0; x < gridView.VisibleColumns.Count; x++)
