@@ -143,9 +143,9 @@ namespace Reports.Shared.Forms
                 sql = richTextboxSyntax1.Text;
             }
 
-            // A blocked word counts only when it is followed by a space. The check is on the
+            // A blocked word counts only when it is followed by whitespace. The check is on the
             // upper-cased text, so "drop table" matches "DROP ".
-            if (_illegalWords.Any(w => sql.ToUpper().Contains(w + " ")))
+            if (_illegalWords.Any(w => Regex.IsMatch(sql.ToUpper(), Regex.Escape(w) + @"\s")))
             {
                 MessageBox.Show("The script you are about to run has one or more commands that are not allowed,", "Warning", MessageBoxButtons.OK);
             }
@@ -327,6 +327,7 @@ namespace Reports.Shared.Forms
         private void DisplayTableDropdown()
         {
             currentTableName = "";
+            _intelesenseBox = null;
             richTextboxSyntax1.Controls.ClearAndDispose();
 
             if (!chkIntel.Checked)
@@ -425,7 +426,7 @@ namespace Reports.Shared.Forms
                 lblUsedForFocus.Focus();
 
                 // With nothing chosen, Tab takes the first entry.
-                if(_intelesenseBox.SelectedIndex == -1 && _intelesenseBox.Items.Count >= 0)
+                if(_intelesenseBox.SelectedIndex == -1 && _intelesenseBox.Items.Count > 0)
                 {
                     _intelesenseBox.SelectedIndex = 0; 
                 }
@@ -447,10 +448,10 @@ namespace Reports.Shared.Forms
                     }
                     else
                         richTextboxSyntax1.Text = richTextboxSyntax1.Text.Insert(startPosition, _intelesenseBox.SelectedItem.ToString());
+                    // The caret goes just past the inserted text. For the example above that is word
+                    // start + 10 + 2.
+                    richTextboxSyntax1.SelectionStart = startPosition + _intelesenseBox.SelectedItem.ToString().Count() + selectionBack;
                 }
-                // The caret goes just past the inserted text. For the example above that is word
-                // start + 10 + 2.
-                richTextboxSyntax1.SelectionStart = startPosition + _intelesenseBox.SelectedItem.ToString().Count() + selectionBack;
                 HideIntelesenseDropdown();
                 e.Handled = true;
                 e.SuppressKeyPress = true;
