@@ -39,6 +39,8 @@ namespace SoldeLin.Accounting.Classes
         public void ProcessWorksheet()
         {
             UpdateManager.ShowWaitForm("Processing Erie Commission Sheet", ShowFormOnTopMode.ObsoleteAboveParent);
+            try
+            {
 
             //--Open the XSL File in DataTable:
             _workbook = new ExcelWorkbook();
@@ -141,6 +143,12 @@ namespace SoldeLin.Accounting.Classes
             ProxyManager.ThinDataServiceProxy.SaveCommissionTransaction(
                 commissionTransaction,
                 SystemGlobals.User.UID);
+            }
+            catch
+            {
+                UpdateManager.CloseWaitForm();
+                throw;
+            }
 
             UpdateManager.CloseWaitForm();
         }
