@@ -84,8 +84,16 @@ namespace SoldeLin.Accounting.Controls
                 return;
             }
 
-            // Every tab other than invoices reaches this branch, so it exports the receipt grid
-            // and logs the activity under RECPT.
+            if (xtraTabControl1.SelectedTabPage == creditTabPage)
+            {
+                creditTransactionGridControl1.Export((ExportOption)e.Item.Tag);
+                ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "CRMEM", "LSTEX", ParentUID, ParentUID);
+
+                return;
+            }
+
+            // The receipt tab reaches this branch, so it exports the receipt grid and logs the
+            // activity under RECPT.
             receiptGridControl1.Export((ExportOption)e.Item.Tag);
             ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "RECPT", "LSTEX", ParentUID, ParentUID);
         }
@@ -271,11 +279,12 @@ namespace SoldeLin.Accounting.Controls
         }
 
         /// <summary>
-        /// Prints the selected record. Every tab other than invoices builds the receipt report.
+        /// Prints the selected record. The credit tab builds the credit memo report, and the receipt
+        /// tab builds the receipt report.
         /// </summary>
         private void PrintSelected()
         {
-            XtraReport report = xtraTabControl1.SelectedTabPage == invoiceTabPage ? this.GetInvoiceReport() : this.GetReceiptReport();
+            XtraReport report = xtraTabControl1.SelectedTabPage == invoiceTabPage ? this.GetInvoiceReport() : xtraTabControl1.SelectedTabPage == creditTabPage ? this.GetCreditMemoReport() : this.GetReceiptReport();
 
             // A null report means no record view was found, so no print dialog opens. The print
             // dates and activity are written only when the dialog returns OK.
@@ -297,8 +306,8 @@ namespace SoldeLin.Accounting.Controls
         }
 
         /// <summary>
-        /// Logs a print activity for the current row. Any tab other than invoices is logged as a
-        /// receipt. Selected() must return a row, or reading UID throws.
+        /// Logs a print activity for the current row. The credit tab is logged as a credit memo,
+        /// and the receipt tab as a receipt. Selected() must return a row, or reading UID throws.
         /// </summary>
         private void AddPrintActivity()
         {
@@ -307,6 +316,12 @@ namespace SoldeLin.Accounting.Controls
                 LedgerTransactionsView invoice = invoiceGridControl1.Selected();
 
                 ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "INV", "PRINT", invoice.UID, invoice.UID);
+            }
+            else if (xtraTabControl1.SelectedTabPage == creditTabPage)
+            {
+                LedgerTransactionsView credit = creditTransactionGridControl1.Selected();
+
+                ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "CRMEM", "PRINT", credit.UID, credit.UID);
             }
             else
             {
@@ -504,6 +519,14 @@ namespace SoldeLin.Accounting.Controls
             {
                 invoiceGridControl1.Print();
                 ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "INV", "LSTPR", ParentUID, ParentUID);
+
+                return;
+            }
+
+            if (xtraTabControl1.SelectedTabPage == creditTabPage)
+            {
+                creditTransactionGridControl1.Print();
+                ProxyManager.ThinDataServiceProxy.AddActivity(ParentUID, SystemGlobals.User.UID, "CRMEM", "LSTPR", ParentUID, ParentUID);
 
                 return;
             }
