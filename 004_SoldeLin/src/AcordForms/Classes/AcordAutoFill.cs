@@ -517,12 +517,16 @@ namespace SoldeLin.AcordForms.Classes
             // fields.
             if (FillFromELabel(acordPolicy, formNumber, form))
             {
-                FillWritingCompany(pTransaction.PolicyTermsView.PoliciesView, acordPolicy.InsurerLetterWithExtension, acordPolicy.DisplayNameType, form);
+                if (pTransaction != null)
+                    FillWritingCompany(pTransaction.PolicyTermsView.PoliciesView, acordPolicy.InsurerLetterWithExtension, acordPolicy.DisplayNameType, form);
 
                 return;
             }
 
             FillTransaction(pTransaction, acordPolicy, form);
+
+            if (pTransaction == null)
+                return;
 
             // The agency code always goes to slot "A", whatever slot this policy uses.
             FillAgencyCode(pTransaction.PolicyTermsView.PoliciesView.AgencyUID, pTransaction.PolicyTermsView.PoliciesView.CarrierUID.GetValueOrDefault(), "A", form);
@@ -1014,8 +1018,8 @@ namespace SoldeLin.AcordForms.Classes
             form.WriteToField("Policy_EffectiveDate_" + acordPolicy.SlotLetterWithExtension, string.Empty);
             form.WriteToField("Policy_ExpirationDate_" + acordPolicy.SlotLetterWithExtension, string.Empty);
 
-            // AcordForm and AcordEdition are read here without a null check.
-            if (acordPolicy.AcordForm.AcordEdition.AcordFormSetup != null && acordPolicy.AcordForm.AcordEdition.AcordFormSetup.HasMultiplePolicies)
+            // A missing AcordForm or AcordEdition skips the multi-policy clear.
+            if (acordPolicy.AcordForm != null && acordPolicy.AcordForm.AcordEdition != null && acordPolicy.AcordForm.AcordEdition.AcordFormSetup != null && acordPolicy.AcordForm.AcordEdition.AcordFormSetup.HasMultiplePolicies)
                 FillMultiPolicy(acordPolicy, null, form, true);
 
             ClearWritingCompany(acordPolicy, form);
