@@ -219,6 +219,10 @@ namespace SoldeLin.AgencyRecords.Controls
         private void MapButtonClick(object sender, ItemClickEventArgs e)
         {
             BarButtonItem item = e.Item as BarButtonItem;
+            if (this.AgencyRecord == null)
+            {
+                return;
+            }
             Guid? agencyUid = new Guid?();
             // Only destinations whose caption contains "Direct" pass the agency UID; the others
             // map from the primary contact alone.
