@@ -263,7 +263,7 @@ namespace SoldeLin.Appointments.Classes
                 // When the incoming series carries exceptions, the local series and every local
                 // exception are marked deleted, together with their user links. All of them are
                 // queued for saving, so the local chain is replaced by the one from Outlook.
-                if (!e.Cancel && e.Appointment.HasExceptions)
+                if (!e.Cancel && e.Appointment.HasExceptions && appointment != null)
                 {
                     // Walking backwards keeps the indices valid if marking a link deleted takes it
                     // out of the collection.
