@@ -109,6 +109,9 @@ namespace SoldeLin.Appointments.Classes
                 //Get Source Appt from DevExpress
                 Entities.Appointments.Appointment appointment = dxAppt.GetSourceObject(schedulerStorage) as Entities.Appointments.Appointment;
 
+                if (appointment == null)
+                    continue;
+
                 // Sync items already stored for each user key are loaded before the keys are
                 // rechecked. This keeps existing records from being created a second time.
                 AddExistingOutlookSyncItems(appointment);
@@ -310,9 +313,8 @@ namespace SoldeLin.Appointments.Classes
             List<AppointmentUser> usersToDelete = new List<AppointmentUser>();
             List<Guid> resourceUIDs = new List<Guid>();
 
-            // Every resource id is cast straight to Guid, so a resource id that is not a boxed
-            // Guid throws here.
-            resourceUIDs = appointment.ResourceIds.Select(r => (Guid)r).ToList();
+            // Resource ids that do not parse as a Guid, such as the empty resource, are skipped.
+            resourceUIDs = GetResourceUIDs(appointment.ResourceIds);
 
             // The list is copied with ToList so the loop runs over a snapshot while keys are being
             // marked deleted.
@@ -355,7 +357,13 @@ namespace SoldeLin.Appointments.Classes
                             }
                             else
                             {
-                                AddOutlookSyncKeyToAppointmentUserKey(key, string.Empty);
+                                OutlookSyncItem item = new OutlookSyncItem();
+                                item.UID = Guid.NewGuid();
+                                item.AppointmentUserUID = key.UID;
+                                item.LastModified = DateTime.Now;
+                                item.OutlookSyncSettingUID = setting.UID;
+                                item.OutlookID = string.Empty;
+                                key.OutlookSyncItems.Add(item);
                             }
                         }
                     }
