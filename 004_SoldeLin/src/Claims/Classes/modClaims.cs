@@ -197,8 +197,11 @@ namespace SoldeLin.Claims.Classes
                 claim.DateReportedToAgency = System.DateTime.Now;
             }
 
-            // LossDt is parsed without a check, so a claim with no loss date throws here.
-            claim.LossDate = DateTime.Parse(GetElement(claimOccurenceElement, "LossDt").Value);
+            // LossDt is parsed only when present; a claim with no loss date keeps its current value.
+            if (string.IsNullOrEmpty(GetElement(claimOccurenceElement, "LossDt").Value) == false)
+            {
+                claim.LossDate = DateTime.Parse(GetElement(claimOccurenceElement, "LossDt").Value);
+            }
 
             string description = GetElement(claimOccurenceElement, "IncidentDesc").Value.ToString();
 
