@@ -184,11 +184,11 @@ namespace SoldeLin.Core.Controls
         {
           if (e.Url.AbsoluteUri.Contains(":%20")) //If the link has a space in it include the link we are going to after the focus %20
           { // example: http://192.168.1.104:12345/IMS3.0/note:%20bc66d462-c0ff-4e05-9122-c2562f378ea2/svchost
-            // Code is everything before the first ":%20" and link is everything after the last
-            // one.
+            // Code is the last path segment before the first ":%20" and link is what follows the
+            // last one, up to any further "/".
             var idDetails = System.Text.RegularExpressions.Regex.Split(e.Url.AbsoluteUri, ":%20");
-            code = idDetails.First();
-            link = idDetails.Last();
+            code = idDetails.First().Split('/').Last();
+            link = idDetails.Last().Split('/').First();
           }
           else
           {
