@@ -53,8 +53,8 @@ namespace SoldeLin.Core.Shared
         }
 
         /// <summary>
-        /// Used only by ReceiveMessageSwitchboard. Register, unregister and UnRegisterAllClients
-        /// change the list without taking this lock.
+        /// Used only by ReceiveMessageSwitchboard, so messages reach receivers one at a time. The
+        /// list itself is locked only while it is read or changed.
         /// </summary>
         private object lockObject = new object();
 
@@ -201,9 +201,12 @@ namespace SoldeLin.Core.Shared
         /// </summary>
         public void UnRegisterAllClients()
         {
-            for (int i = _registeredReceiversList.Count - 1; i >= 0; i--)
+            lock (_registeredReceiversList)
             {
-                _registeredReceiversList.Remove(_registeredReceiversList[i]);
+                for (int i = _registeredReceiversList.Count - 1; i >= 0; i--)
+                {
+                    _registeredReceiversList.Remove(_registeredReceiversList[i]);
+                }
             }
         }
 
@@ -219,7 +222,11 @@ namespace SoldeLin.Core.Shared
                 {
                     // Takes a snapshot with ToList so that a receiver unregistering during Refresh
                     // does not change the collection being enumerated.
-                    List<RegisteredMessageReceiver> onlyThisTopicReceivers = _registeredReceiversList.Where(r => r.Topic == e.Message.Topic).ToList();
+                    List<RegisteredMessageReceiver> onlyThisTopicReceivers;
+                    lock (_registeredReceiversList)
+                    {
+                        onlyThisTopicReceivers = _registeredReceiversList.Where(r => r.Topic == e.Message.Topic).ToList();
+                    }
 
                     foreach (RegisteredMessageReceiver registeredReceiver in onlyThisTopicReceivers)
                     {
@@ -288,7 +295,10 @@ namespace SoldeLin.Core.Shared
             registeredReceiver.Topic = topic;
             registeredReceiver.Refresh += refreshDelegate;
 
-            _registeredReceiversList.Add(registeredReceiver);
+            lock (_registeredReceiversList)
+            {
+                _registeredReceiversList.Add(registeredReceiver);
+            }
         }
 
         /// <summary>
@@ -297,10 +307,13 @@ namespace SoldeLin.Core.Shared
         /// </summary>
         private void RemoveRegisteredReceiver(Guid uid, Topics topic)
         {
-            RegisteredMessageReceiver registeredReceiverToRemove = _registeredReceiversList.Where(r => r.UID == uid && r.Topic == topic).FirstOrDefault();
-            if (registeredReceiverToRemove != null)
+            lock (_registeredReceiversList)
             {
-                _registeredReceiversList.Remove(registeredReceiverToRemove);
+                RegisteredMessageReceiver registeredReceiverToRemove = _registeredReceiversList.Where(r => r.UID == uid && r.Topic == topic).FirstOrDefault();
+                if (registeredReceiverToRemove != null)
+                {
+                    _registeredReceiversList.Remove(registeredReceiverToRemove);
+                }
             }
         }
 
