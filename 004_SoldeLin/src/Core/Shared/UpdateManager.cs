@@ -133,8 +133,11 @@ namespace SoldeLin.Core.Shared
                 }
 
                 UnverifiedTasks = ProxyManager.ThinDataServiceProxy.GetUnverifiedTasks(SystemGlobals.User.UID);
-                TaskOnSideBar.TaskGrid.DataSource = tasks;
-                TasksInScheduler.DataSource = tasks;
+                Methods.InvokeMethod(new MethodInvoker(() =>
+                {
+                    TaskOnSideBar.TaskGrid.DataSource = tasks;
+                    TasksInScheduler.DataSource = tasks;
+                }), (Control)SystemGlobals.MainForm);
 
                 // Marshals to the main form's thread, because this method can run on the message
                 // callback thread.
