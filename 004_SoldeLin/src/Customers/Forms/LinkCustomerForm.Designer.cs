@@ -6,7 +6,6 @@ namespace SoldeLin.Customers.Forms
 
         protected override void Dispose(bool disposing)
         {
-            this.barManager.Dispose();
             if (disposing && (components != null))
             {
                 components.Dispose();
