@@ -462,6 +462,15 @@ namespace SoldeLin.Tests
 
             Assert.Contains("To: rmiller@example.com", SentMail(subject));
             Assert.Contains("Connecting to smtp.gmail.example", File.ReadAllText(Globals.TempPath + "EmailLog.txt"));
+
+            // With an account but a plain SMTP host, the stored server and password are used.
+            User plain = Sender();
+            plain.IntegrationAccounts.Add(account);
+            subject = "Plain " + Guid.NewGuid().ToString("N");
+            using (DialogCloser.MessageBoxes())
+                Assert.True(new SoldeLin.Email.Classes.Email(Mail("EML", subject), plain).Send());
+            Assert.Contains("To: rmiller@example.com", SentMail(subject));
+            Assert.Contains("Connecting to mail.mainstreetins.example", File.ReadAllText(Globals.TempPath + "EmailLog.txt"));
         }
 
         [Fact]

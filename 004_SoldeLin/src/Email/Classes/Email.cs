@@ -310,9 +310,12 @@ namespace SoldeLin.Email.Classes
 
         private void SetupServerInformation(Smtp mailer)
         {
-            // When the user has any integration accounts, only OAuth2 sign-in is used. The host
-            // stays empty unless the text or email host is the Gmail or Microsoft host.
-            if (_user.IntegrationAccounts != null && _user.IntegrationAccounts.Any())
+            // OAuth2 sign-in is used when the user has any integration accounts and the text host
+            // (an SMS note with text email on) or the email host is the Gmail or Microsoft host;
+            // otherwise the stored login and password are used.
+            if (_user.IntegrationAccounts != null && _user.IntegrationAccounts.Any() &&
+                ((_user.UseTextEmail && _email.Note.NoteType == "SMS" && (_user.TextHostUID == GmailHostUID || _user.TextHostUID == MicrosoftHostUID)) ||
+                 _user.EmailHostUID == GmailHostUID || _user.EmailHostUID == MicrosoftHostUID))
             {
                 IOauthAuthenticator auth = null;
 
