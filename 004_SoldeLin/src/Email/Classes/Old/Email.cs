@@ -279,17 +279,17 @@ namespace SoldeLin.Email.Classes.Old
             if (Signature != string.Empty) { Body = Body + Environment.NewLine + Signature; }
             oMailItem.HTMLBody = Body;
 
-            // A CurrentUser address with '@' must exactly match the return email, or the login
-            // when no return email is set; the match is case-sensitive.
+            // A CurrentUser address with '@' must match the return email, or the login
+            // when no return email is set; the match ignores case.
             if (oNS.CurrentUser.Address.Contains("@"))  
             {                
-                if (oNS.CurrentUser.Address.Equals(string.IsNullOrEmpty(SystemGlobals.User.ReturnEmail) ? SystemGlobals.User.EmailLogin : SystemGlobals.User.ReturnEmail))
+                if (oNS.CurrentUser.Address.Equals(string.IsNullOrEmpty(SystemGlobals.User.ReturnEmail) ? SystemGlobals.User.EmailLogin : SystemGlobals.User.ReturnEmail, StringComparison.OrdinalIgnoreCase))
                 {
                     oMailItem.Send();
                     return true;
                 }
             }
-            else if (oNS.CurrentUser.AddressEntry.GetExchangeUser().PrimarySmtpAddress.ToUpper().Equals(SystemGlobals.User.ReturnEmail.ToUpper()))
+            else if (oNS.CurrentUser.AddressEntry.GetExchangeUser().PrimarySmtpAddress.Equals(string.IsNullOrEmpty(SystemGlobals.User.ReturnEmail) ? SystemGlobals.User.EmailLogin : SystemGlobals.User.ReturnEmail, StringComparison.OrdinalIgnoreCase))
             {
                 oMailItem.Send();
                 return true;
