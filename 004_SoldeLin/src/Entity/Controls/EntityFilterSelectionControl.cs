@@ -112,8 +112,9 @@ namespace SoldeLin.Entity.Controls
             {
                 case "C":
                     customersLayoutControlItem.Visibility = LayoutVisibility.Always;
-                    // The handler is added on every call, so calling SetupControl("C") twice
-                    // attaches it twice; -= removes only one instance when switching.
+                    // Any earlier instance is removed before adding, so the handler is attached
+                    // at most once and -= fully detaches it when switching.
+                    customerSearchControl1.CurrentChanged -= CustomerSelectionChanged;
                     customerSearchControl1.CurrentChanged += CustomerSelectionChanged;
                     agencyRecordsLayoutControlItem.Visibility = LayoutVisibility.Never;
                     agencyRecordSearchControl1.CurrentChanged -= AgencyRecordSelectionChanged;
@@ -123,6 +124,7 @@ namespace SoldeLin.Entity.Controls
                     customersLayoutControlItem.Visibility = LayoutVisibility.Never;
                     customerSearchControl1.CurrentChanged -= CustomerSelectionChanged;
                     agencyRecordsLayoutControlItem.Visibility = LayoutVisibility.Always;
+                    agencyRecordSearchControl1.CurrentChanged -= AgencyRecordSelectionChanged;
                     agencyRecordSearchControl1.CurrentChanged += AgencyRecordSelectionChanged;
                     VisibleSearchControl = agencyRecordSearchControl1;
                     break;
