@@ -211,8 +211,9 @@ namespace SoldeLin.FileCenter.Classes
                 // ScanCompleted closes it and raises this class's event. With the UI, that happens
                 // when the UI is closed.
                 device.DisableAfterAcquire = !showUI;
-                // These handlers are attached on every scan and removed by CloseDevice, so a later
-                // scan does not add a second set.
+                UnsubscribeFromDeviceEvents(device);
+                // A scan that threw before CloseDevice left its handlers attached, so they are
+                // removed first; CloseDevice removes them again when the scan ends.
                 device.ImageAcquired += device_ImageAcquired;
                 device.ScanCompleted += device_ScanCompleted;
                 device.UserInterfaceClosed += device_UserInterfaceClosed;
