@@ -10,6 +10,9 @@ namespace SoldeLin.FileCenter.Classes
         [DllImport("shell32.dll")]
         private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         private const uint SHGFI_ICON = 0x000000100;     // get icon
         private const uint SHGFI_LARGEICON = 0x000000000;    // get large icon
         private const uint SHGFI_SMALLICON = 0x000000001;    // get small icon
@@ -38,11 +41,18 @@ namespace SoldeLin.FileCenter.Classes
                     SHGetFileInfo(fileName, FILE_ATTRIBUTE_NORMAL, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
                 }
 
-                return Icon.FromHandle(fileInfo.hIcon);
+                return (Icon)Icon.FromHandle(fileInfo.hIcon).Clone();
             }
             catch
             {
                 return null;
+            }
+            finally
+            {
+                if (fileInfo.hIcon != IntPtr.Zero)
+                {
+                    DestroyIcon(fileInfo.hIcon);
+                }
             }
         }
     }
