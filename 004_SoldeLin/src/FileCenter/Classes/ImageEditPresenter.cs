@@ -94,8 +94,8 @@ namespace SoldeLin.FileCenter.Classes
         }
 
         /// <summary>
-        /// Reads the whole file into FileData. If the read throws, the exception is logged and the
-        /// zero-filled buffer of the file's length is still stored. Images become "XDOC"; anything
+        /// Reads the whole file into FileData. If the read throws, the exception is logged and
+        /// rethrown, so no file data is stored. Images become "XDOC"; anything
         /// else stores its upper-case extension without the dot.
         /// </summary>
         public void New(Guid entityUID, Guid folderUID, string fileName, bool isDocument = false, Guid? policyUID = null)
@@ -104,7 +104,7 @@ namespace SoldeLin.FileCenter.Classes
             _entity = ProxyManager.ThinDataServiceProxy.NewFileHeader(entityUID);
             _fileHeaderUID = FileHeader.UID;
 
-            using (FileStream stream = new FileStream(fileName, FileMode.Open))
+            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 byte[] buffer = new byte[stream.Length];
 
@@ -117,6 +117,7 @@ namespace SoldeLin.FileCenter.Classes
                 catch (Exception ex)
                 {
                     SystemGlobals.EventTracking.LogException(MethodInfo.GetCurrentMethod(), ex, Properties.Resources.ByteArrayErrorMessage);
+                    throw;
                 }
 
                 FileHeader.File.FileData = buffer;
