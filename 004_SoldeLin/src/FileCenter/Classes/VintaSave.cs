@@ -40,42 +40,33 @@ namespace SoldeLin.FileCenter.Classes
         }
         
         /// <summary>
-        /// Any exception during saving is swallowed, so callers get no signal that the PDF was not
-        /// written.
+        /// Any exception during saving is passed on to the caller.
         /// </summary>
         public void EncodeImagesToPdfDocument(ImageCollection images, string pdfFilename, bool asyncSave, bool switchSource = false)
         {
             SetUpEncoder(switchSource);
-            try
+            if (asyncSave)
             {
-                if (asyncSave)
-                {
-                    images.SaveAsync(pdfFilename, _encoder);
-                }
-                else
-                {
-                    images.SaveSync(pdfFilename, _encoder);
-                }
+                images.SaveAsync(pdfFilename, _encoder);
             }
-            catch (Exception) { }
+            else
+            {
+                images.SaveSync(pdfFilename, _encoder);
+            }
         }
 
         public void EncodeImagesToPdfDocument(ImageCollection images, Stream stream, bool asyncSave, bool switchSource = false)
         {
             SetUpEncoder(switchSource);
 
-            try
+            if (asyncSave)
             {
-                if (asyncSave)
-                {
-                    images.SaveAsync(stream, _encoder);
-                }
-                else
-                {
-                    images.SaveSync(stream, _encoder);
-                }
+                images.SaveAsync(stream, _encoder);
             }
-            catch (Exception) { }
+            else
+            {
+                images.SaveSync(stream, _encoder);
+            }
         }
 
         /// <summary>
