@@ -246,8 +246,11 @@ namespace SoldeLin.FileCenter.Controls
       this.treeList1.Appearance.FocusedCell.BackColor = backgroundColor;
     }
 
+    private bool _saveFailed = false;
+
     public void Save()
     {
+      _saveFailed = false;
       // Validate first so a display name still open in the in-place editor is committed to its
       // FileFolder before the list is sent.
       this.Validate();
@@ -260,6 +263,7 @@ namespace SoldeLin.FileCenter.Controls
       }
       catch (Exception ex)
       {
+        _saveFailed = true;
         SystemGlobals.EventTracking.LogException(MethodBase.GetCurrentMethod(), ex);
       }
     }
@@ -611,6 +615,8 @@ namespace SoldeLin.FileCenter.Controls
         // can move the current item.
         var id = SelectedUID();
         Save();
+        if (_saveFailed)
+          return;
         ProxyManager.ThinDataServiceProxy.MergeSubFolders(id);
         RefreshFolders();
       }
@@ -626,6 +632,8 @@ namespace SoldeLin.FileCenter.Controls
         var id = SelectedUID();
         var parentId = Selected().ParentUID;
         Save();
+        if (_saveFailed)
+          return;
         ProxyManager.ThinDataServiceProxy.MergeFolders(id, parentId);
         RefreshFolders();
       }
