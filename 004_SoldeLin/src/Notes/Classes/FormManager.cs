@@ -334,7 +334,8 @@ namespace SoldeLin.Notes.Classes
             {
                 NoteEditForm noteEditForm = new NoteEditForm(true)
                 {
-                    FMC = FMC
+                    FMC = FMC,
+                    RefreshCallbackMethod = refreshMethod
                 };
 
                 // The form is shown only if setup succeeds; otherwise it is disposed here, because
@@ -362,7 +363,8 @@ namespace SoldeLin.Notes.Classes
         {
             NoteEditForm noteEditForm = new NoteEditForm(true)
             {
-                FMC = FMC
+                FMC = FMC,
+                RefreshCallbackMethod = refreshMethod
             };
 
             noteEditForm.New(callData);
@@ -390,7 +392,8 @@ namespace SoldeLin.Notes.Classes
         {
             NoteEditForm noteEditForm = new NoteEditForm(true)
             {
-                FMC = FMC
+                FMC = FMC,
+                RefreshCallbackMethod = refreshMethod
             };
 
             noteEditForm.Append(noteHeaderUID, callData);
