@@ -265,7 +265,7 @@ namespace SoldeLin.Notes.Forms
             {
                 noteRTFEditControl1.Sections.Add("TASK");
             }
-            else if (noteRTFEditControl1.Sections != null && noteRTFEditControl1.Sections.Contains("TASK"))
+            else if (!NotePresenter.NoteHeader.HasTask && noteRTFEditControl1.Sections != null && noteRTFEditControl1.Sections.Contains("TASK"))
             {
                 noteRTFEditControl1.Sections.Remove("TASK");
             }
@@ -311,8 +311,7 @@ namespace SoldeLin.Notes.Forms
             }
 
             // Text messages use their own section set. When "TXT" is missing, the list is cleared
-            // so only "TXT" and "SMS" remain, dropping any task or email section. Calling this
-            // again with both already present removes them.
+            // so only "TXT" and "SMS" remain, dropping any task or email section.
             if (smsDetected)
             {
                 if (!noteRTFEditControl1.Sections.Contains("TXT"))
@@ -320,18 +319,10 @@ namespace SoldeLin.Notes.Forms
                     noteRTFEditControl1.Sections.Clear();
                     noteRTFEditControl1.Sections.Add("TXT");
                 }
-                else if (noteRTFEditControl1.Sections.Contains("TXT"))
-                {
-                    noteRTFEditControl1.Sections.Remove("TXT");
-                }
 
                 if (!noteRTFEditControl1.Sections.Contains("SMS"))
                 {
                     noteRTFEditControl1.Sections.Add("SMS");
-                }
-                else if (noteRTFEditControl1.Sections.Contains("SMS"))
-                {
-                    noteRTFEditControl1.Sections.Remove("SMS");
                 }
             }
             else
@@ -342,7 +333,7 @@ namespace SoldeLin.Notes.Forms
                 {
                     noteRTFEditControl1.Sections.Add("EMAIL");
                 }
-                else if (noteRTFEditControl1.Sections.Contains("EMAIL"))
+                else if (!note.HasEmail && noteRTFEditControl1.Sections.Contains("EMAIL"))
                 {
                     noteRTFEditControl1.Sections.Remove("EMAIL");
                 }
@@ -383,7 +374,7 @@ namespace SoldeLin.Notes.Forms
             {
                 noteRTFEditControl1.Sections.Add("CC");
             }
-            else if (noteRTFEditControl1.Sections.Contains("CC"))
+            else if (!show && noteRTFEditControl1.Sections.Contains("CC"))
             {
                 noteRTFEditControl1.Sections.Remove("CC");
             }
