@@ -53,7 +53,7 @@ namespace SoldeLin.Policies.Classes
             // its tracker still reports Added.
             if (exDateEntity.ChangeTracker.State == Entities.ObjectState.Added)
             {
-                TriggerHandler.FireTrigger(exDateEntity.CustomerUID, TriggerHandler.BuildTriggerDictionary("CLAIM", exDateEntity.UID), SystemGlobals.User.UID, "XDTC", null, true);
+                TriggerHandler.FireTrigger(exDateEntity.CustomerUID, TriggerHandler.BuildTriggerDictionary("XDATE", exDateEntity.UID), SystemGlobals.User.UID, "XDTC", null, true);
             }
         }
 
