@@ -37,7 +37,7 @@ namespace SoldeLin.PolicyAlerts.Classes
             _oldAlertFormat = xmlContent.Contains("AlertSvcRs");
             _notifyAlertFormat = xmlContent.Contains("ActivityNoteNotify") && xmlContent.Contains("CommonSvcRq");
             // May be null when the root has none of the known service elements. GetPolicyAlertList
-            // would then fail on the foreach.
+            // then returns an empty list.
             _activityElements = GetActivityElements();
         }
 
@@ -48,7 +48,7 @@ namespace SoldeLin.PolicyAlerts.Classes
         public List<AlertHeader> GetPolicyAlertList()
         {
             var alertList = new List<AlertHeader>();
-            foreach (var element in _activityElements)
+            foreach (var element in _activityElements ?? Enumerable.Empty<XElement>())
             {
                 // In the old layout the fields sit under an AlertDownloadInfo child, but the
                 // attachment info sits on the outer element. In the other layouts one element
