@@ -292,7 +292,7 @@ namespace SoldeLin.ProspectImporter.Classes
             // Carets count as spaces in the built name; Trim then drops any trailing ", " or space
             // left by absent parts. Example: last "SMITH^JONES", first "ann", MI "b" gives "SMITH
             // JONES, ann b." before title-casing.
-            displayName = displayName.Replace('^', ' ').Trim();
+            displayName = displayName.Replace('^', ' ').Trim().TrimEnd(',').Trim();
 
             // An empty person name with no company name falls back to the placeholder text instead
             // of an empty display name.
