@@ -368,7 +368,7 @@ namespace SoldeLin.ProspectImporter.Forms
         /// <summary>
         /// Parse of an empty combo value throws and is caught below; btnRun checks the selections
         /// first, but btnSave does not, so saving with blank selections logs an error and returns
-        /// an unfinished data object.
+        /// null.
         /// </summary>
         private ProspectImportData Save()
         {
@@ -459,6 +459,7 @@ namespace SoldeLin.ProspectImporter.Forms
             } catch (Exception ex)
             {
                 LogError(MethodBase.GetCurrentMethod(), ex);
+                return null;
             }
             return data;
         }
@@ -582,19 +583,19 @@ namespace SoldeLin.ProspectImporter.Forms
                 MessageBox.Show("You must select a document to import.");
                 return;
             }
-            if (cmbCSR.SelectedIndex == 0)
+            if (cmbCSR.SelectedIndex <= 0)
             {
                 MessageBox.Show("You Must Select a CSR");
                 return;
             }
 
-            if (cmbProducer.SelectedIndex == 0)
+            if (cmbProducer.SelectedIndex <= 0)
             {
                 MessageBox.Show("You Must Select a Producer");
                 return;
             }
 
-            if (cmbAgencyLocation.SelectedIndex == 0)
+            if (cmbAgencyLocation.SelectedIndex <= 0)
             {
                 MessageBox.Show("You Must Select a Agency Location");
                 return;
@@ -605,8 +606,8 @@ namespace SoldeLin.ProspectImporter.Forms
             // left in the inverted state.
             DisableEnableForm();
 
-            // Save returns null only when a DisplayName mapping has no name format; on any other
-            // failure it logs and still returns the partly filled data.
+            // Save returns null when a DisplayName mapping has no name format or when saving
+            // fails; failures are logged.
             var data = Save();
             if (data == null)
             {
@@ -1461,6 +1462,7 @@ namespace SoldeLin.ProspectImporter.Forms
                     _fileCreationDate = File.GetCreationTime(_filePath);
                     _fileName = Path.GetFileName(dialog.FileName);
                     txtFile.Text = _fileName + " " + _fileCreationDate.ToString();
+                    _importKeys = ProxyManager.ThinDataServiceProxy.GetImportKeys(txtFile.Text);
                 }
             }
         }
@@ -1534,6 +1536,7 @@ namespace SoldeLin.ProspectImporter.Forms
                         {
                             _currentProspectImportUID = data.UID;
                             txtFile.Text = data.FileName + " " + data.FileCreateDate;
+                            _importKeys = ProxyManager.ThinDataServiceProxy.GetImportKeys(txtFile.Text);
                             _filePath = data.FilePath;
                             _fileCreationDate = data.FileCreateDate;
                             _fileName = data.FileName;
