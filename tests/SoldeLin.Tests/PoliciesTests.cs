@@ -208,10 +208,12 @@ namespace SoldeLin.Tests
                 form.DefaultNew(DanielCustomer);
                 form.UserRater = new UserRater { RaterCode = "ITC", Rater = new Rater { Code = "ITC" } };
                 Guid quoteUID = form.QuoteEditPresenter.Quote.UID;
+                form.QuoteEditPresenter.Quote.LeadSource = "Referral";
 
                 form.QuoteEditPresenter.SaveAndRate();
 
                 Assert.Contains(quoteUID.ToString(), File.ReadAllText(Path.Combine(Globals.XMLPath, "ITC_" + quoteUID + ".xml")));
+                Assert.Equal("Referral", ProxyManager.ThinDataServiceProxy.GetQuote(quoteUID)?.LeadSource);
             }
         }
 

@@ -77,7 +77,7 @@ namespace SoldeLin.Quotes.Classes
 
         /// <summary>
         /// Validates, checks that a rater is configured and, when it uses an external program, that
-        /// the program exists, then writes the rater XML. Each failed check shows a message and
+        /// the program exists, then saves the quote and writes the rater XML. Each failed check shows a message and
         /// stops before anything is sent.
         /// </summary>
         public void SaveAndRate()
@@ -100,6 +100,8 @@ namespace SoldeLin.Quotes.Classes
             }
 
             UpdateManager.ShowWaitForm("Sending to rater", ShowFormOnTopMode.AboveParent);
+
+            SaveQuote(Quote);
 
             // If this throws, the wait form stays open and PresenterSaved is not called.
             new Raters.Classes.Raters().CreateRaterXML(QuoteEditView.UserRater, Quote);
