@@ -99,6 +99,7 @@ namespace SoldeLin.Risks.Classes {
             SaveMethod = DummySave;
             if (risk.RiskParent is Classes.DummyRiskParent) {
                 SaveMethod = RealSave;
+                OriginalRisk = null;
             }
             else {
                 // The clone is kept only for real parents, so that Cancel can restore the vehicle,
