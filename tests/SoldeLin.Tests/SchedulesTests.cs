@@ -67,6 +67,14 @@ namespace SoldeLin.Tests
 
                 Assert.Equal("Contact,Phone: Karen Lund (217) 555-0130, Omar Diaz (217) 555-0150", contacts);
                 Assert.True(ProxyManager.ThinDataServiceProxy.GetContact(omar).IsDriver);
+
+                // The grid menu's Delete on a ticked driver takes away the driver status only.
+                Assert.True(PoliciesTests.Find<DriverScheduleGridControl>(desktop).Locate("DisplayName", "Omar Diaz"));
+                using (new DialogCloser(f => f.GetType().Name.Contains("MessageBox"), f => f.Controls.OfType<System.Windows.Forms.Button>().First(b => b.Text.Contains("Yes")).PerformClick()))
+                    Reach.Call(desktop, "deleteToolStripMenuItem_Click", null, null);
+                Contact kept = ProxyManager.ThinDataServiceProxy.GetContact(omar);
+                Assert.NotNull(kept);
+                Assert.False(kept.IsDriver);
             }
         }
 

@@ -465,7 +465,7 @@ namespace SoldeLin.Schedules.Controls
                 {
                     foreach (DriverSchedule driver in drivers)
                     {
-                        ProxyManager.ThinDataServiceProxy.DeleteContact(driver.ContactUID, SystemGlobals.User.UID);
+                        ProxyManager.ThinDataServiceProxy.DeleteDriver(driver.ContactUID, SystemGlobals.User.UID);
                     }
 
                     RefreshDesktop();
