@@ -68,7 +68,6 @@ namespace Reports.Main.Forms
 		{
 			try
 			{
-				barManager1.Dispose();
 				if (disposing && (components != null))
 				{
 					components.Dispose();
