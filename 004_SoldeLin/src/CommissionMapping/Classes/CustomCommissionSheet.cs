@@ -27,6 +27,8 @@ namespace CommissionMapping.Classes
         public void ProcessWorksheet()
         {
             UpdateManager.ShowWaitForm("Processing Commission Sheet", DevExpress.XtraWaitForm.ShowFormOnTopMode.AboveParent);
+            try
+            {
             _workbook = new ExcelWorkbook();
             // Any file type other than "CSV" is read as an Excel file.
             if (_mapping.FileType == "CSV")
@@ -84,6 +86,12 @@ namespace CommissionMapping.Classes
             // The transaction is saved once, after every row. Any row that fails conversion throws
             // before this point, so nothing is saved.
             ProxyManager.ThinDataServiceProxy.SaveCommissionTransaction(trans, SystemShared.SystemGlobals.User.UID);
+            }
+            catch
+            {
+                UpdateManager.CloseWaitForm();
+                throw;
+            }
             UpdateManager.CloseWaitForm();
         }
     }
