@@ -815,7 +815,7 @@ namespace SoldeLin.ProspectImporter.Forms
                 displayName += string.Format("- {0}", suffix);
 
             //can come in as ^ from CustomerImporter
-            displayName = displayName.Replace('^', ' ').Trim();
+            displayName = displayName.Replace('^', ' ').Trim().TrimEnd(',').Trim();
             if (string.IsNullOrWhiteSpace(displayName) && string.IsNullOrWhiteSpace(company))
             {
                 return NoDisplayName;
