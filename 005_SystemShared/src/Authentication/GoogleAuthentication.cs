@@ -33,6 +33,8 @@ namespace SystemShared.Authentication
 			Dictionary<string, string> jsonResponse = JsonConvert.DeserializeObject<Dictionary<string, string>>(response.Content);
 			IntegrationAccount.TokenExpires = DateTime.UtcNow.AddSeconds(int.Parse(jsonResponse["expires_in"]));
 			IntegrationAccount.AccessToken = jsonResponse["access_token"];
+			if (jsonResponse.TryGetValue("refresh_token", out string newRefreshToken) && !string.IsNullOrEmpty(newRefreshToken))
+				IntegrationAccount.RefreshToken = newRefreshToken;
 			return response;
 			}
 		}
