@@ -237,7 +237,7 @@ namespace Reports.Letters.Classes
             if (basePath != string.Empty)
             {
                 string fileName = uri.Substring(_prefix.Length).Trim();
-                result = new System.IO.FileStream(System.IO.Path.Combine(basePath, fileName), System.IO.FileMode.Open);
+                result = new System.IO.FileStream(System.IO.Path.Combine(basePath, fileName), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             }
             else if (_bindingSource == null)
             {

@@ -664,7 +664,7 @@ namespace Reports.Letters.Classes
             // Nothing is stored unless Word reported a save and a document path exists.
             if (String.IsNullOrEmpty(_wordDocumentPath) || !save) return;
 
-            using (FileStream fs = new FileStream(_wordDocumentPath, FileMode.Open))
+            using (FileStream fs = new FileStream(_wordDocumentPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
