@@ -52,7 +52,7 @@ namespace Reports.Filters.Controls.Page
         /// </summary>
         public void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
         {
-            base.SetupControl(activeFiltersOnly, report);
+            base.SetupControl(activeFiltersOnly, report, isSearch);
         }
 
         #endregion

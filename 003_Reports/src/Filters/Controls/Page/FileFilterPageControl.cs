@@ -48,7 +48,7 @@ namespace Reports.Filters.Controls.Page
 
         public void SetupControl(bool activeFiltersOnly, Report report = null, bool isSearch = false)
         {
-            base.SetupControl(activeFiltersOnly, report);
+            base.SetupControl(activeFiltersOnly, report, isSearch);
         }
 
         #endregion
