@@ -121,7 +121,7 @@ namespace Dashboards.Controls.Activities
                         c.RefreshData();
                     });
                 }
-                else if (!this.DisplayData || manual || (this.DisplayData && this.ActivityViews.Count <= 0))
+                else if (!this.DisplayData || manual || (this.DisplayData && (this.ActivityViews == null || this.ActivityViews.Count <= 0)))
                 {
                     this.MaximizedControls.ForEach(c =>
                     {

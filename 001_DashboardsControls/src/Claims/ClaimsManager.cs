@@ -112,7 +112,7 @@ namespace Dashboards.Controls.Claims
                 // Claims are reloaded from every control when the data is not being displayed, on
                 // a manual refresh, or when no claims are cached yet; otherwise the cached claims
                 // are only filtered again.
-                if (!DisplayData || manual || (DisplayData && ClaimsViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (ClaimsViews == null || ClaimsViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                     MaximizedControls.ForEach(FilterData);

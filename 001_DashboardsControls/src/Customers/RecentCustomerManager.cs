@@ -100,7 +100,7 @@ namespace Dashboards.Controls.Customers
             {
                 // Fetch when not displaying, on a manual refresh, or when displaying with nothing
                 // loaded yet. Fetched controls are filtered here and then again below.
-                if (!DisplayData || manual || (DisplayData && RecentCustomersViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (RecentCustomersViews == null || RecentCustomersViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                     MaximizedControls.ForEach(c => this.FilterData(c));

@@ -97,7 +97,7 @@ namespace Dashboards.Controls.Hidden
                 // Reloads from the service when not displaying, when the refresh is manual, or
                 // when nothing is cached yet. Otherwise the cached HiddenPolicies are filtered
                 // again without a round trip.
-                if (DisplayData == false || manual == true || (DisplayData == true && PoliciesViews.Count <= 0))
+                if (DisplayData == false || manual == true || (DisplayData == true && (PoliciesViews == null || PoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach((BaseMaximizedControl c) => { c.RefreshData(); });
                 }

@@ -74,7 +74,7 @@ namespace Dashboards.Controls.LostPolicies
             {
                 // Reload from source when not displaying, when manual, or when nothing is cached
                 // yet; otherwise only the cached rows are refiltered.
-                if (!DisplayData || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                     MaximizedControls.ForEach(c => c.RefreshData());
 
                 MaximizedControls.ForEach(FilterData);

@@ -74,7 +74,7 @@ namespace Dashboards.Controls.Pending {
             try {
                 // Data reloads unless this is a display-only, non-manual call with rows already
                 // cached. For example, RefreshData(true) with 12 cached rows only refilters them.
-                if ((!DisplayData || manual) || (DisplayData && PendingTransactions.Count <= 0)) {
+                if ((!DisplayData || manual) || (DisplayData && (PendingTransactions == null || PendingTransactions.Count <= 0))) {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
                 MaximizedControls.ForEach(FilterData);

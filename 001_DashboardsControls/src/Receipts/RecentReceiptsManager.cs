@@ -83,7 +83,7 @@ namespace Dashboards.Controls.Receipts
             {
                 // Reload from the service when not displaying, on a manual refresh, or when there
                 // is nothing cached. Otherwise the cached receipts are only refiltered.
-                if (!DisplayData || manual || DisplayData && RecentReceiptsView.Count <= 0)
+                if (!DisplayData || manual || DisplayData && (RecentReceiptsView == null || RecentReceiptsView.Count <= 0))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }

@@ -80,7 +80,7 @@ namespace Dashboards.Controls.Tasks
             try
             {
                 // Reloads from source unless data is being displayed and tasks are already cached.
-                if ((!DisplayData) || manual || (DisplayData && TaskViews.Count <= 0))
+                if ((!DisplayData) || manual || (DisplayData && (TaskViews == null || TaskViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }

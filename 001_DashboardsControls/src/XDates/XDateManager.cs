@@ -84,9 +84,9 @@ namespace Dashboards.Controls.XDates
             try
             {
                 // Reloads from source unless data is being displayed and records are already
-                // cached; the condition reduces to !DisplayData || manual || ExDateViews.Count <=
-                // 0.
-                if ((!DisplayData) || manual || (DisplayData && ExDateViews.Count <= 0))
+                // cached; the condition reduces to !DisplayData || manual || ExDateViews null or
+                // empty.
+                if ((!DisplayData) || manual || (DisplayData && (ExDateViews == null || ExDateViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
