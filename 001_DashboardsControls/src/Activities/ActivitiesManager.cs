@@ -226,9 +226,10 @@ namespace Dashboards.Controls.Activities
                     control.RefreshData(filteredData);
                 }
 
-                // This runs once per control, so with pop-outs the last control filtered sets the
-                // tile count.
-                this.PreviewControl.UpdateControl(filteredData.Count);
+                if (control == this.PrimaryMaximizedControl)
+                {
+                    this.PreviewControl.UpdateControl(filteredData.Count);
+                }
 
                 if (this.DocumentRefreshed != null && control == this.PrimaryMaximizedControl)
                 {

@@ -172,7 +172,8 @@ namespace Dashboards.Controls.Alerts
 
                 // The preview count updates even when the list is not shown.
                 if (DisplayData) maximizedControl.RefreshData(filteredData);
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }

@@ -160,9 +160,10 @@ namespace Dashboards.Controls.Customers
                     customersMaximizedControl.RefreshData(customersMaximizedControl.SnapshotContainer);
                 }
 
-                // Each control overwrites the preview count, so with several controls the last one
-                // in the list is shown.
-                base.PreviewControl.UpdateControl(filteredData.Count);
+                if (customersMaximizedControl == PrimaryMaximizedControl)
+                {
+                    base.PreviewControl.UpdateControl(filteredData.Count);
+                }
             }
 
             if (DocumentRefreshed != null)

@@ -230,8 +230,10 @@ namespace Dashboards.Controls.Customers
                     maximizedControl.RefreshData(filteredData);
                 }
 
-                // Each control overwrites the preview count, so the last one processed wins.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                {
+                    PreviewControl.UpdateControl(filteredData.Count);
+                }
 
                 // Only the primary control reports its count, so popped-out windows with other
                 // filters don't change it.

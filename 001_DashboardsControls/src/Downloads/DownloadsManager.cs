@@ -167,12 +167,11 @@ namespace Dashboards.Controls.Downloads
                     }
                 }
 
-                // The preview count updates for each control, so with several controls it ends at
-                // the last one's count.
                 if (DisplayData)
                     maximizedControl.RefreshData(filteredData);
                 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
             }
 
             // Raised once, after all controls are filtered.

@@ -226,10 +226,10 @@ namespace Dashboards.Controls.Expirations
                 if(DisplayData)
                     maximizedControl.RefreshData(filteredData);
 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
-                // Each control updates the tile in turn, but only the primary control's count is
-                // published through DocumentRefreshed.
+                // Only the primary control's count is published through DocumentRefreshed.
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }

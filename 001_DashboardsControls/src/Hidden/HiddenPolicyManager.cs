@@ -220,9 +220,10 @@ namespace Dashboards.Controls.Hidden
                 {
                     maximizedControl.RefreshData(filteredData);
                 }
-                // This runs for every affected control, so the preview shows the count of the last
-                // one filtered. Listeners get the count of the primary control only.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                {
+                    PreviewControl.UpdateControl(filteredData.Count);
+                }
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                 {
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);

@@ -196,7 +196,8 @@ namespace Dashboards.Controls.LostPolicies
                 if (DisplayData)
                     m.RefreshData(filteredData);
 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (m == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
                 // The count is only published for the primary control.
                 if (DocumentRefreshed != null && m == PrimaryMaximizedControl)

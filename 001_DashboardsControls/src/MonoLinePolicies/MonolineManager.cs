@@ -264,7 +264,8 @@ namespace Dashboards.Controls.MonoLinePolicies
                     maximizedControl.RefreshData(filteredData);
 
                 //Update the preview control with this maximized controls results.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
                 //Through the Queue results of the filtering back to the View
                 if (DocumentRefreshed != null && (Equals(maximizedControl, PrimaryMaximizedControl)))

@@ -210,8 +210,8 @@ namespace Dashboards.Controls.NewBusiness
                 var carrierFilter = maximizedControl.GetFilterValue("Carrier");
                 var customerLineFilter = maximizedControl.GetFilterValue("CustomerLine");
                 var agencyFilter = maximizedControl.GetFilterValue("Agency");
-                // DisplayData false sends out only counts. UpdateControl runs once per filtered
-                // control, and DocumentRefreshed fires only for PrimaryMaximizedControl.
+                // DisplayData false sends out only counts. UpdateControl and DocumentRefreshed run
+                // only for PrimaryMaximizedControl.
                 var filteredData = new List<LatestPoliciesView>();
 
                 //Initial data (this may not be pulled down yet and will break the first refresh without a null check!)
@@ -290,7 +290,8 @@ namespace Dashboards.Controls.NewBusiness
                     maximizedControl.RefreshData(filteredData);
 
                 //Update the preview control with this maximized controls results.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
                 //Through the Queue results of the filtering back to the View
                 if (DocumentRefreshed != null && (Equals(maximizedControl, PrimaryMaximizedControl)))

@@ -172,10 +172,10 @@ namespace Dashboards.Controls.Pending {
                     }
                     if (DisplayData)
                         mMaximizedControl.RefreshData(filteredData);
-                    // Every filtered control writes the preview count, so the last control
-                    // processed sets the number shown. Only the primary control raises
+                    // Only the primary control sets the preview count and raises
                     // DocumentRefreshed.
-                    PreviewControl.UpdateControl(filteredData.Count);
+                    if (mMaximizedControl == PrimaryMaximizedControl)
+                        PreviewControl.UpdateControl(filteredData.Count);
                     if (DocumentRefreshed != null && mMaximizedControl == PrimaryMaximizedControl)
                         DocumentRefreshed.Invoke(PreviewControl.Code, filteredData.Count);
                 }

@@ -147,8 +147,8 @@ namespace Dashboards.Controls.Policies
                 control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies.ForEach(l => filteredData.Add(l));
 
                 control.RefreshData(control.SnapshotContainer);
-                // Each filtered control overwrites the preview count, so the last control wins.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (control == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
             }
 
             // Raised once, after all controls are filtered.

@@ -173,9 +173,7 @@ namespace Dashboards.Controls.Receipts
 
                 if (DisplayData) { control.RefreshData(filteredData); }
 
-                // Every filtered control sets the preview count, so when all are filtered the last
-                // one's count remains.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (control == PrimaryMaximizedControl) { PreviewControl.UpdateControl(filteredData.Count); }
 
                 // Only the primary control reports its count to DocumentRefreshed.
                 if (DocumentRefreshed != null && control == PrimaryMaximizedControl) { DocumentRefreshed(PreviewControl.Code, filteredData.Count); }

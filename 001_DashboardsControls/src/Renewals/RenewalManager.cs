@@ -257,8 +257,10 @@ namespace Dashboards.Controls.Renewals
                 {
                     mc.RefreshData(filteredData);
                 }
-                // This runs for every processed control, so the last one sets the tile count.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (mc == PrimaryMaximizedControl)
+                {
+                    PreviewControl.UpdateControl(filteredData.Count);
+                }
                 // Only the primary control's count is reported to listeners.
                 if (DocumentRefreshed != null && mc == PrimaryMaximizedControl)
                 {

@@ -162,9 +162,8 @@ namespace Dashboards.Controls.ReportActions
                     }
                 }
                 if (DisplayData) maxControl.RefreshData(filteredData);
-                // The count reaches the preview even when DisplayData is false; DocumentRefreshed
-                // fires only for the primary control.
-                PreviewControl.UpdateControl(filteredData.Count);
+                // DocumentRefreshed fires only for the primary control.
+                if (maxControl == PrimaryMaximizedControl) PreviewControl.UpdateControl(filteredData.Count);
                 if (DocumentRefreshed != null && maxControl == PrimaryMaximizedControl) DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }
         }

@@ -101,7 +101,8 @@ namespace Dashboards.Controls.Retention
                 if (DisplayData)
                     maximizedControl.RefreshData(data);
 
-                PreviewControl.UpdateControl(data.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(data.Count);
 
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, data.Count);

@@ -118,8 +118,7 @@ namespace Dashboards.Controls.Sales {
 
                 if(DisplayData) control.RefreshData(filteredData);
 
-                // The preview count reflects the last control processed.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if(control == PrimaryMaximizedControl) PreviewControl.UpdateControl(filteredData.Count);
             }
 
             DocumentRefreshed?.Invoke(PreviewControl.Code, null);

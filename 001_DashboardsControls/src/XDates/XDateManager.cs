@@ -226,9 +226,8 @@ namespace Dashboards.Controls.XDates
 
                 if (DisplayData) m.RefreshData(filteredData);
 
-                // Runs once per filtered control, so the preview shows the last control's count;
-                // DocumentRefreshed fires only for the primary control.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (m == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
                 if (DocumentRefreshed != null && m == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }
