@@ -79,14 +79,12 @@ namespace Dashboards.Controls.Downloads
             {
                 if (days == -1)
                 {
-                    // This is an exact comparison, so only Date values with no time part can
-                    // match.
-                    FilteredData = SnapshotDownloads.Where(l => l.Date == DateTime.Today).ToList();
+                    FilteredData = SnapshotDownloads.Where(l => l.Date.Date == DateTime.Today).ToList();
                 }
                 else
                 {
                     var checkDate = DateTime.Today.AddDays(-days);
-                    FilteredData = SnapshotDownloads.Where(l => l.Date >= checkDate && l.Date <= DateTime.Today).ToList();
+                    FilteredData = SnapshotDownloads.Where(l => l.Date.Date >= checkDate && l.Date.Date <= DateTime.Today).ToList();
                 }
             }
 
