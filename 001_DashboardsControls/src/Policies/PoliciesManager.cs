@@ -144,7 +144,8 @@ namespace Dashboards.Controls.Policies
                 if (control.SnapshotContainer.SnapshotPolicyContainer == null)
                     control.GetData(true);
 
-                control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies.ForEach(l => filteredData.Add(l));
+                if (control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies != null)
+                    control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies.ForEach(l => filteredData.Add(l));
 
                 control.RefreshData(control.SnapshotContainer);
                 if (control == PrimaryMaximizedControl)
