@@ -55,7 +55,8 @@ namespace Dashboards.Controls.Invoices
         public void GoToRecord()
         {
             UpdateManager.ShowWaitForm("Opening Invoice", ShowFormOnTopMode.AboveAll);
-            new ReportPreview(false) { CurrentReport = GetInvoiceReport() }.ShowPreview();
+            XtraReport report = GetInvoiceReport();
+            if (report != null) { new ReportPreview(false) { CurrentReport = report }.ShowPreview(); }
             UpdateManager.CloseWaitForm();
         }
 
@@ -128,7 +129,8 @@ namespace Dashboards.Controls.Invoices
 
         private void viewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ReportPreview(false) { CurrentReport = GetInvoiceReport() }.ShowPreview();
+            XtraReport report = GetInvoiceReport();
+            if (report != null) { new ReportPreview(false) { CurrentReport = report }.ShowPreview(); }
         }
 
         private void printToolStripMenuItem_Click(object sender, EventArgs e)

@@ -104,11 +104,16 @@ namespace Dashboards.Controls.Receipts
 
         private void viewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ReportPreview preview = new ReportPreview(false);
+            XtraReport report = GetReceiptReport();
 
-            preview.CurrentReport = GetReceiptReport();
+            if (report != null)
+            {
+                ReportPreview preview = new ReportPreview(false);
 
-            preview.ShowPreview();
+                preview.CurrentReport = report;
+
+                preview.ShowPreview();
+            }
         }
 
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
