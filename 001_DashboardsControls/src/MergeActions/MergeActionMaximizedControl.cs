@@ -72,9 +72,9 @@ namespace Dashboards.Controls.MergeActions
             removeBarButtonItem.ImageOptions.Image = GlyphManager.Delete;
             includeBarCheckItem.ImageOptions.Image = GlyphManager.UnCheck;
 
-            LinkPersistInfo tmpSend = null;
-            LinkPersistInfo tmpRemove = null;
-            LinkPersistInfo tmpInonClude = null;
+            LinkPersistInfo sendInfo = null;
+            LinkPersistInfo removeInfo = null;
+            LinkPersistInfo includeInfo = null;
 
             // Links are matched by a lowercase substring of their caption, so renaming a caption
             // can drop a button out of this reordering.
@@ -84,15 +84,15 @@ namespace Dashboards.Controls.MergeActions
 
                 if (barItem.Caption.ToLower().Contains("send"))
                 {
-                    tmpSend = obj as LinkPersistInfo;
+                    sendInfo = obj as LinkPersistInfo;
                 }
                 else if (barItem.Caption.ToLower().Contains("remove"))
                 {
-                    tmpRemove = obj as LinkPersistInfo;
+                    removeInfo = obj as LinkPersistInfo;
                 }
                 else if (barItem.Caption.ToLower().Contains("include"))
                 {
-                    tmpInonClude = obj as LinkPersistInfo;
+                    includeInfo = obj as LinkPersistInfo;
                 }
                 else if (barItem.Caption.ToLower().Contains("print"))
                 {
@@ -101,20 +101,20 @@ namespace Dashboards.Controls.MergeActions
             }
             // Each link is removed before it is inserted, so the final order is Send, Remove,
             // Include, ahead of the inherited links.
-            if (tmpSend != null)
+            if (sendInfo != null)
             {
-                toolBar.LinksPersistInfo.Remove(tmpSend);
-                toolBar.LinksPersistInfo.Insert(0, tmpSend);
+                toolBar.LinksPersistInfo.Remove(sendInfo);
+                toolBar.LinksPersistInfo.Insert(0, sendInfo);
             }
-            if(tmpRemove != null)
+            if(removeInfo != null)
             {
-                toolBar.LinksPersistInfo.Remove(tmpRemove);
-                toolBar.LinksPersistInfo.Insert(1, tmpRemove);
+                toolBar.LinksPersistInfo.Remove(removeInfo);
+                toolBar.LinksPersistInfo.Insert(1, removeInfo);
             }
-            if(tmpInonClude != null)
+            if(includeInfo != null)
             {
-                toolBar.LinksPersistInfo.Remove(tmpInonClude);
-                toolBar.LinksPersistInfo.Insert(2, tmpInonClude);
+                toolBar.LinksPersistInfo.Remove(includeInfo);
+                toolBar.LinksPersistInfo.Insert(2, includeInfo);
             }
         }
 

@@ -65,14 +65,14 @@ namespace Entities.ProspectImport
             {
                 // Captures the tracking flag because MarkAsUnchanged may change it; the finally
                 // block puts it back even if marking throws.
-                var dettached = entity.ChangeTracker.ChangeTrackingEnabled;
+                var originalChangeTrackingEnabled = entity.ChangeTracker.ChangeTrackingEnabled;
                 try
                 {
                     entity.MarkAsUnchanged();
                 }
                 finally
                 {
-                    entity.ChangeTracker.ChangeTrackingEnabled = dettached;
+                    entity.ChangeTracker.ChangeTrackingEnabled = originalChangeTrackingEnabled;
                 }
                 // Records foreign key values only after the entity is marked unchanged, so they
                 // describe its loaded state.

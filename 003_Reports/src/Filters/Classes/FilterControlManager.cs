@@ -1091,8 +1091,8 @@ namespace Reports.Filters.Classes {
                 if (!this.AppendZeroCountNode(policyCountNode, sqlTableName, uidField, "CarrierUID", string.Empty, carrierNode, lineNode)) {
                     // Any carrier operator other than Equals turns the subquery into "not in". The
                     // carrier value itself is always compared with "=".
-                    string whoCaresIf = carrierNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
-                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, whoCaresIf));
+                    string negation = carrierNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
+                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, negation));
                     AppendCarrierAndLine(carrierNode, "CarrierUID", conjunction);
                     AppendTotalPolicyCount(policyCountNode, "PolicyCount", conjunction);
                     this.AppendTotalPremium(premiumCountNode, "FullTermPremium", conjunction);
@@ -1112,8 +1112,8 @@ namespace Reports.Filters.Classes {
                 }
 
                 if (!this.AppendZeroCountNode(policyCountNode, sqlTableName, uidField, string.Empty, "PolicyLineUID", carrierNode, lineNode)) {
-                    string whoCaresIf = lineNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
-                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, whoCaresIf));
+                    string negation = lineNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
+                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, negation));
                     AppendCarrierAndLine(lineNode, "PolicyLineUID", conjunction);
                     AppendTotalPolicyCount(policyCountNode, "PolicyTypeCount", conjunction);
                     this.AppendTotalPremium(premiumCountNode, "FullTermPremium", conjunction);
@@ -1133,13 +1133,13 @@ namespace Reports.Filters.Classes {
                 }
 
                 if (!this.AppendZeroCountNode(policyCountNode, sqlTableName, uidField, "CarrierUID", "PolicyLineUID", carrierNode, lineNode)) {
-                    string whoCaresIf = lineNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
+                    string negation = lineNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
                     // With both carrier and line present, a negated line operator takes priority.
                     // The carrier operator is consulted only when the line operator is Equals.
-                    if (string.IsNullOrEmpty(whoCaresIf)) {
-                        whoCaresIf = carrierNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
+                    if (string.IsNullOrEmpty(negation)) {
+                        negation = carrierNode.Elements.Where(q => q.ElementType == ElementType.Operation).FirstOrDefault().Text == "Equals" ? string.Empty : "not ";
                     }
-                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, whoCaresIf));
+                    BuildSQLString(_totalNodesSqlBuilder, string.Format(" {2}in (select {0} FROM {1} WHERE ", uidField, sqlTableName, negation));
                     AppendCarrierAndLine(carrierNode, "CarrierUID", conjunction);
                     AppendCarrierAndLine(lineNode, "PolicyLineUID", conjunction);
                     AppendTotalPolicyCount(policyCountNode, "PolicyCount", conjunction);

@@ -47,18 +47,18 @@ namespace Reports.Merge.Classes
 
             // Matching after the prefix ignores case, but the spacing inside the braces must match
             // exactly. The prefix check itself is case-sensitive.
-            var gg = uri.Substring(prefix.Length).ToLower().Trim();
-            if (string.IsNullOrWhiteSpace(gg))
+            var fieldCode = uri.Substring(prefix.Length).ToLower().Trim();
+            if (string.IsNullOrWhiteSpace(fieldCode))
                 return null;
 
             byte[] imageBytes = null;
 
-            if (gg == "{ mergefield usersignature }")
+            if (fieldCode == "{ mergefield usersignature }")
             {
                 // A user with no stored signature gets null, which means no image.
                 imageBytes = SystemGlobals.User.Signature;
             }
-            else if(gg == "{ mergefield logo }")
+            else if(fieldCode == "{ mergefield logo }")
             {
                 imageBytes = null;
             }
@@ -457,12 +457,12 @@ namespace Reports.Merge.Classes
 
         public static string GetTextFromRtf(string rtf)
         {
-            using (var ff = new System.Windows.Forms.RichTextBox())
+            using (var richTextBox = new System.Windows.Forms.RichTextBox())
             {
                 // RichTextBox parses the RTF and Text returns it as plain text. Invalid RTF throws
                 // ArgumentException.
-                ff.Rtf = rtf;
-                return ff.Text;
+                richTextBox.Rtf = rtf;
+                return richTextBox.Text;
             }
         }
 

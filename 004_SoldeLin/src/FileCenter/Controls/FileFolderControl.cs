@@ -169,7 +169,7 @@ namespace SoldeLin.FileCenter.Controls
 
     private void AddFiles(List<string> files)
     {
-      List<string> txrFiles = new List<string>();
+      List<string> documents = new List<string>();
       List<string> attachments = new List<string>();
 
       bool fileAccessError = false;
@@ -177,10 +177,10 @@ namespace SoldeLin.FileCenter.Controls
       {
         // The dropped or chosen paths are split into document files and attachments, and each
         // group goes to its own FormManager call.
-        Methods.SeperateFileTypes(files, ref attachments, ref txrFiles);
-        if (txrFiles.Any())
+        Methods.SeperateFileTypes(files, ref attachments, ref documents);
+        if (documents.Any())
         {
-          FormManager.NewDocument(this.EntityUID, this.SelectedUID(), txrFiles.ToArray(), RefreshAfterAddDoc);
+          FormManager.NewDocument(this.EntityUID, this.SelectedUID(), documents.ToArray(), RefreshAfterAddDoc);
         }
 
         // Every attachment is checked, and one warning is shown if any check fails; the loop below

@@ -180,17 +180,17 @@ namespace Reports.Filters.Controls.Base
             }
             // Only the first matching piece of saved SQL is read back; conditions on other key
             // fields are ignored.
-            var queryPieces = FilterMethods.GetQueryPieces(sqlString, _keyfields[0], _keyfields.Count > 1).FirstOrDefault();
-            if (string.IsNullOrEmpty(queryPieces))
+            var queryPiece = FilterMethods.GetQueryPieces(sqlString, _keyfields[0], _keyfields.Count > 1).FirstOrDefault();
+            if (string.IsNullOrEmpty(queryPiece))
             {
                 return;
             }
             // GenerateSql writes " AND " in front of every condition, so that AND is dropped
             // first; only the range form then holds AND, between its bounds.
-            queryPieces = Regex.Replace(queryPieces, @"^\s*AND", string.Empty);
-            var containsBetween = queryPieces.Contains("AND");
+            queryPiece = Regex.Replace(queryPiece, @"^\s*AND", string.Empty);
+            var containsBetween = queryPiece.Contains("AND");
             var splitChar = containsBetween ? "AND" : " ";
-            var pieces = Regex.Split(queryPieces.Trim(), splitChar);
+            var pieces = Regex.Split(queryPiece.Trim(), splitChar);
             if (containsBetween)
             {
                 // Regex.Split on AND can leave empty entries, which would shift the from and to
