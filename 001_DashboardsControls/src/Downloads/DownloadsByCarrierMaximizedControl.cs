@@ -77,9 +77,8 @@ namespace Dashboards.Controls.Downloads
 
         public override void UpdateControl(object record)
         {
-            if (!(record is SnapshotDownload record1))
+            if (!(record is SnapshotDownload snapshotDownload))
                 return;
-            var snapshotDownload = record1;
             // RefreshData must have set a list first. Entries with the same UID are dropped and
             // the new one is appended, so each UID appears once, at the end.
             if (SnapshotDownloads.Any(a => a.UID == snapshotDownload.UID))

@@ -88,16 +88,14 @@ namespace Dashboards.Controls.ReportActions
             {
                 foreach (var item in gridView.GetSelectedRows())
                 {
-                    var row = gridView.GetRow(item) as ReportActionForViewing; 
-                    var reportAction = row;
+                    var reportAction = gridView.GetRow(item) as ReportActionForViewing;
                     ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID,
                         SystemGlobals.User.UID, !pinToolStripMenuItem.Text.Contains("Un") ? "PIN" : "UNRD");
                 }
             }
             else
             {
-                var row = Selected();
-                var reportAction = row;
+                var reportAction = Selected();
                 ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID,
                     SystemGlobals.User.UID, !pinToolStripMenuItem.Text.Contains("Un") ? "PIN" : "UNRD");
             }
@@ -123,8 +121,7 @@ namespace Dashboards.Controls.ReportActions
         /// </summary>
         private void UpdateMenuItems()
         {
-            var row = Selected();
-            var reportAction = row;
+            var reportAction = Selected();
             pinToolStripMenuItem.Text = (reportAction.Status == "PIN" ? "Unpin" : "Pin");
             markAsReadToolStripMenuItem.Text = (reportAction.Status == "UNRD" ? "Hide" : "Unhide");
             // Pinned entries always show, so hiding is not offered for them.
@@ -148,8 +145,7 @@ namespace Dashboards.Controls.ReportActions
             }
             else
             {
-                var row = Selected();
-                var reportAction = row;
+                var reportAction = Selected();
                 ProxyManager.ReportingServiceProxy.UpdateReportActionStatus(reportAction.UID, SystemGlobals.User.UID, !markAsReadToolStripMenuItem.Text.Contains("Un") ? "READ" : "UNRD");
             }
             EndCheckSelection(gridView);

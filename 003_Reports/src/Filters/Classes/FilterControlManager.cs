@@ -1767,9 +1767,7 @@ namespace Reports.Filters.Classes {
                 return null;
             }
 
-            IBoundProperty property = node.FilterProperties[clauseNode.FirstOperand.PropertyName];
-
-            return property;
+            return node.FilterProperties[clauseNode.FirstOperand.PropertyName];
         }
 
         private string ReturnPropertyText(Node node) {

@@ -420,9 +420,7 @@ namespace Reports.Filters.Controls
 
         string BuildJoinString(string tableName, string tableCode, string tableField, string resultCode, string resultField)
         {
-            var result =  $"INNER JOIN {tableName} {tableCode} ON {tableCode}.{tableField} = {resultCode}.{resultField}";
-
-            return result;
+            return $"INNER JOIN {tableName} {tableCode} ON {tableCode}.{tableField} = {resultCode}.{resultField}";
         }
 
         /// <summary>

@@ -21,8 +21,7 @@ namespace Reports.Shared.Classes {
         /// </summary>
         public static ReportDatasetCode GetDatasetCode(List<ReportDatasetCode> datasetCodeList,
             string datasetCode) {
-            ReportDatasetCode ret = datasetCodeList.Where(s => s.Code == datasetCode).FirstOrDefault();
-            return ret;
+            return datasetCodeList.Where(s => s.Code == datasetCode).FirstOrDefault();
         }
 
         /// <summary>
@@ -259,8 +258,7 @@ namespace Reports.Shared.Classes {
                 return null;
             }
 
-            ReportDatasetCode datasetCode = GetDatasetCode(defaultDatasetCode);
-            return datasetCode;
+            return GetDatasetCode(defaultDatasetCode);
         }
 
         /// <summary>

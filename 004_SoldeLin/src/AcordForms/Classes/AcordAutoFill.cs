@@ -786,8 +786,7 @@ namespace SoldeLin.AcordForms.Classes
         {
             foreach (Amyuni.PDFCreator.IacObject field in form.GetFields())
             {
-                var decon = field.Attribute("Name").Value;
-                string fieldName = decon.ToString();
+                string fieldName = field.Attribute("Name").Value.ToString();
                 // The replace hits every "_" plus source occurrence in the name, not just the
                 // suffix, so a source of "A" also rewrites names like "X_Amount" to "X_Bmount".
                 string destFieldName = fieldName.Replace("_" + sourceSlotLetter, "_" + destinationSlotLetter);

@@ -397,13 +397,12 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
                             // Names are matched exactly against the saved parameter list. A name
                             // with no saved entry is dropped, so that selection is not restored.
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -422,11 +421,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -449,11 +447,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -470,11 +467,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
