@@ -27,7 +27,7 @@ using DashboardGlobals = Dashboards.Classes.Globals;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// Dashboards (issue 15): the admin's tiles (tasks open first), the tile area and full views,
+    /// Dashboards: the admin's tiles (tasks open first), the tile area and full views,
     /// the full-view filters, and tiles' own work on the seed.
     /// </summary>
     [Collection("Program")]

@@ -20,7 +20,7 @@ using Methods = SoldeLin.FileCenter.Classes.Methods;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// The file center (issue 12) on the seeded customer Robert Miller and the customer folders
+    /// The file center on the seeded customer Robert Miller and the customer folders
     /// (cabinet "Customer Files" with Correspondence, Policies and Declarations).
     /// </summary>
     [Collection("Program")]

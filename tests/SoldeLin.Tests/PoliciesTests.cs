@@ -15,7 +15,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// Policies, quotes, risks, drivers and schedules (issue 10), on the seeded customers: Robert Miller
+    /// Policies, quotes, risks, drivers and schedules, on the seeded customers: Robert Miller
     /// (a driver, with policy GLM-PA-50001) and Daniel Ortiz (a prospect with a comparative-rater quote).
     /// </summary>
     [Collection("Program")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// The policy and x-date summaries (issue 10): Robert Miller's policy GLM-PA-50001 and Daniel Ortiz's x-date.
+    /// The policy and x-date summaries: Robert Miller's policy GLM-PA-50001 and Daniel Ortiz's x-date.
     /// </summary>
     [Collection("Program")]
     public class PolicyDisplaysTests

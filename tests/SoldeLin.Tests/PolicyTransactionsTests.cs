@@ -14,7 +14,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// Policy transactions (issue 10) on the seeded customers: Robert Miller's policy GLM-PA-50001 (one
+    /// Policy transactions on the seeded customers: Robert Miller's policy GLM-PA-50001 (one
     /// term, its producer and a vehicle), Lakeside Bakery's renewal and a download (AL3) for Lakeside.
     /// </summary>
     [Collection("Program")]

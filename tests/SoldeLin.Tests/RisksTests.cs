@@ -12,7 +12,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// Vehicles (issue 10): Robert Miller's 2019 Accord, driven by Robert.
+    /// Vehicles: Robert Miller's 2019 Accord, driven by Robert.
     /// </summary>
     [Collection("Program")]
     public class RisksTests

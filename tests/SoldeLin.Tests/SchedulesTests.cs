@@ -13,7 +13,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// The customer schedules desktop and its reports (issue 10), for Robert Miller.
+    /// The customer schedules desktop and its reports, for Robert Miller.
     /// </summary>
     [Collection("Program")]
     public class SchedulesTests

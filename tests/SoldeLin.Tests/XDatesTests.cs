@@ -9,7 +9,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// X-dates (issue 10): Daniel Ortiz's auto x-date with another agency.
+    /// X-dates: Daniel Ortiz's auto x-date with another agency.
     /// </summary>
     [Collection("Program")]
     public class XDatesTests
