@@ -15,7 +15,7 @@ using Xunit;
 namespace SoldeLin.Tests
 {
     /// <summary>
-    /// Policies, quotes, risks, drivers and schedules (issue 10), on the seeded customers: Robert Miller
+    /// Policies, quotes, risks, drivers and schedules, on the seeded customers: Robert Miller
     /// (a driver, with policy GLM-PA-50001) and Daniel Ortiz (a prospect with a comparative-rater quote).
     /// </summary>
     [Collection("Program")]
@@ -208,10 +208,12 @@ namespace SoldeLin.Tests
                 form.DefaultNew(DanielCustomer);
                 form.UserRater = new UserRater { RaterCode = "ITC", Rater = new Rater { Code = "ITC" } };
                 Guid quoteUID = form.QuoteEditPresenter.Quote.UID;
+                form.QuoteEditPresenter.Quote.LeadSource = "Referral";
 
                 form.QuoteEditPresenter.SaveAndRate();
 
                 Assert.Contains(quoteUID.ToString(), File.ReadAllText(Path.Combine(Globals.XMLPath, "ITC_" + quoteUID + ".xml")));
+                Assert.Equal("Referral", ProxyManager.ThinDataServiceProxy.GetQuote(quoteUID)?.LeadSource);
             }
         }
 

@@ -121,7 +121,7 @@ namespace Dashboards.Controls.Activities
                         c.RefreshData();
                     });
                 }
-                else if (!this.DisplayData || manual || (this.DisplayData && this.ActivityViews.Count <= 0))
+                else if (!this.DisplayData || manual || (this.DisplayData && (this.ActivityViews == null || this.ActivityViews.Count <= 0)))
                 {
                     this.MaximizedControls.ForEach(c =>
                     {
@@ -226,9 +226,10 @@ namespace Dashboards.Controls.Activities
                     control.RefreshData(filteredData);
                 }
 
-                // This runs once per control, so with pop-outs the last control filtered sets the
-                // tile count.
-                this.PreviewControl.UpdateControl(filteredData.Count);
+                if (control == this.PrimaryMaximizedControl)
+                {
+                    this.PreviewControl.UpdateControl(filteredData.Count);
+                }
 
                 if (this.DocumentRefreshed != null && control == this.PrimaryMaximizedControl)
                 {

@@ -79,14 +79,12 @@ namespace Dashboards.Controls.Downloads
             {
                 if (days == -1)
                 {
-                    // This is an exact comparison, so only Date values with no time part can
-                    // match.
-                    FilteredData = SnapshotDownloads.Where(l => l.Date == DateTime.Today).ToList();
+                    FilteredData = SnapshotDownloads.Where(l => l.Date.Date == DateTime.Today).ToList();
                 }
                 else
                 {
                     var checkDate = DateTime.Today.AddDays(-days);
-                    FilteredData = SnapshotDownloads.Where(l => l.Date >= checkDate && l.Date <= DateTime.Today).ToList();
+                    FilteredData = SnapshotDownloads.Where(l => l.Date.Date >= checkDate && l.Date.Date <= DateTime.Today).ToList();
                 }
             }
 
@@ -94,27 +92,13 @@ namespace Dashboards.Controls.Downloads
             {
                 // Guid.Parse throws FormatException when the filter value's text is not a GUID.
                 var lineFilter = Guid.Parse(lob.ToString());
-                if (FilteredData.Any())
-                {
-                    FilteredData = FilteredData.Where(d => d.LOBUID == lineFilter).ToList();
-                }
-                else
-                {
-                    FilteredData = SnapshotDownloads.Where(l => l.LOBUID == lineFilter).ToList();
-                }
+                FilteredData = FilteredData.Where(d => d.LOBUID == lineFilter).ToList();
             }
 
             if (carrier != null)
             {
                 var carrier1 = Guid.Parse(carrier.ToString());
-                if (FilteredData.Any())
-                {
-                    FilteredData = FilteredData.Where(d => d.CarrierUID == carrier1).ToList();
-                }
-                else
-                {
-                    FilteredData = SnapshotDownloads.Where(l => l.CarrierUID == carrier1).ToList();
-                }
+                FilteredData = FilteredData.Where(d => d.CarrierUID == carrier1).ToList();
             }
 
             // Both controls receive the same filtered list. DocumentRefreshed fires after both,

@@ -64,7 +64,7 @@ namespace Dashboards.Controls.Downloads
                 // Reloads from source when not displaying, on a manual refresh, or when nothing is
                 // cached. SnapshotDownloads is the list FilterData last copied from a control, so
                 // the emptiness check reflects the last control processed.
-                if ((!DisplayData) || manual || (DisplayData && SnapshotDownloads.Count <= 0))
+                if ((!DisplayData) || manual || (DisplayData && (SnapshotDownloads?.Count ?? 0) <= 0))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
@@ -167,12 +167,11 @@ namespace Dashboards.Controls.Downloads
                     }
                 }
 
-                // The preview count updates for each control, so with several controls it ends at
-                // the last one's count.
                 if (DisplayData)
                     maximizedControl.RefreshData(filteredData);
                 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
             }
 
             // Raised once, after all controls are filtered.

@@ -85,7 +85,7 @@ namespace Dashboards.Controls.Expirations
             {
                 // Reload from the source when only counts are needed, when manual, or when
                 // displaying with nothing cached. Otherwise the cached lists are only refiltered.
-                if ((!DisplayData) || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if ((!DisplayData) || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c =>
                     {
@@ -226,10 +226,10 @@ namespace Dashboards.Controls.Expirations
                 if(DisplayData)
                     maximizedControl.RefreshData(filteredData);
 
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
-                // Each control updates the tile in turn, but only the primary control's count is
-                // published through DocumentRefreshed.
+                // Only the primary control's count is published through DocumentRefreshed.
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }

@@ -97,7 +97,7 @@ namespace Dashboards.Controls.Hidden
                 // Reloads from the service when not displaying, when the refresh is manual, or
                 // when nothing is cached yet. Otherwise the cached HiddenPolicies are filtered
                 // again without a round trip.
-                if (DisplayData == false || manual == true || (DisplayData == true && PoliciesViews.Count <= 0))
+                if (DisplayData == false || manual == true || (DisplayData == true && (PoliciesViews == null || PoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach((BaseMaximizedControl c) => { c.RefreshData(); });
                 }
@@ -220,9 +220,10 @@ namespace Dashboards.Controls.Hidden
                 {
                     maximizedControl.RefreshData(filteredData);
                 }
-                // This runs for every affected control, so the preview shows the count of the last
-                // one filtered. Listeners get the count of the primary control only.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                {
+                    PreviewControl.UpdateControl(filteredData.Count);
+                }
                 if (DocumentRefreshed != null && maximizedControl == PrimaryMaximizedControl)
                 {
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);

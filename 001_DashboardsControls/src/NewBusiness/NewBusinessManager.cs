@@ -123,7 +123,7 @@ namespace Dashboards.Controls.NewBusiness
             try
             {
                 //Reload only when called on the primary thread (:DisplayData == true) or on a MANUAL refresh
-                if (!DisplayData || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                     MaximizedControls.ForEach(c => c.RefreshData());
 
                 // Each control is passed to FilterData as the sender, so each pass filters only
@@ -210,8 +210,8 @@ namespace Dashboards.Controls.NewBusiness
                 var carrierFilter = maximizedControl.GetFilterValue("Carrier");
                 var customerLineFilter = maximizedControl.GetFilterValue("CustomerLine");
                 var agencyFilter = maximizedControl.GetFilterValue("Agency");
-                // DisplayData false sends out only counts. UpdateControl runs once per filtered
-                // control, and DocumentRefreshed fires only for PrimaryMaximizedControl.
+                // DisplayData false sends out only counts. UpdateControl and DocumentRefreshed run
+                // only for PrimaryMaximizedControl.
                 var filteredData = new List<LatestPoliciesView>();
 
                 //Initial data (this may not be pulled down yet and will break the first refresh without a null check!)
@@ -290,7 +290,8 @@ namespace Dashboards.Controls.NewBusiness
                     maximizedControl.RefreshData(filteredData);
 
                 //Update the preview control with this maximized controls results.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (maximizedControl == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
 
                 //Through the Queue results of the filtering back to the View
                 if (DocumentRefreshed != null && (Equals(maximizedControl, PrimaryMaximizedControl)))

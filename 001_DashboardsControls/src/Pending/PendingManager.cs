@@ -74,7 +74,7 @@ namespace Dashboards.Controls.Pending {
             try {
                 // Data reloads unless this is a display-only, non-manual call with rows already
                 // cached. For example, RefreshData(true) with 12 cached rows only refilters them.
-                if ((!DisplayData || manual) || (DisplayData && PendingTransactions.Count <= 0)) {
+                if ((!DisplayData || manual) || (DisplayData && (PendingTransactions == null || PendingTransactions.Count <= 0))) {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
                 MaximizedControls.ForEach(FilterData);
@@ -172,10 +172,10 @@ namespace Dashboards.Controls.Pending {
                     }
                     if (DisplayData)
                         mMaximizedControl.RefreshData(filteredData);
-                    // Every filtered control writes the preview count, so the last control
-                    // processed sets the number shown. Only the primary control raises
+                    // Only the primary control sets the preview count and raises
                     // DocumentRefreshed.
-                    PreviewControl.UpdateControl(filteredData.Count);
+                    if (mMaximizedControl == PrimaryMaximizedControl)
+                        PreviewControl.UpdateControl(filteredData.Count);
                     if (DocumentRefreshed != null && mMaximizedControl == PrimaryMaximizedControl)
                         DocumentRefreshed.Invoke(PreviewControl.Code, filteredData.Count);
                 }

@@ -144,11 +144,12 @@ namespace Dashboards.Controls.Policies
                 if (control.SnapshotContainer.SnapshotPolicyContainer == null)
                     control.GetData(true);
 
-                control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies.ForEach(l => filteredData.Add(l));
+                if (control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies != null)
+                    control.SnapshotContainer.SnapshotPolicyContainer.CurrentPolicies.ForEach(l => filteredData.Add(l));
 
                 control.RefreshData(control.SnapshotContainer);
-                // Each filtered control overwrites the preview count, so the last control wins.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (control == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
             }
 
             // Raised once, after all controls are filtered.

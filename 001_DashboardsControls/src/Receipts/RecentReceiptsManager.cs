@@ -83,7 +83,7 @@ namespace Dashboards.Controls.Receipts
             {
                 // Reload from the service when not displaying, on a manual refresh, or when there
                 // is nothing cached. Otherwise the cached receipts are only refiltered.
-                if (!DisplayData || manual || DisplayData && RecentReceiptsView.Count <= 0)
+                if (!DisplayData || manual || DisplayData && (RecentReceiptsView == null || RecentReceiptsView.Count <= 0))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
@@ -173,9 +173,7 @@ namespace Dashboards.Controls.Receipts
 
                 if (DisplayData) { control.RefreshData(filteredData); }
 
-                // Every filtered control sets the preview count, so when all are filtered the last
-                // one's count remains.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (control == PrimaryMaximizedControl) { PreviewControl.UpdateControl(filteredData.Count); }
 
                 // Only the primary control reports its count to DocumentRefreshed.
                 if (DocumentRefreshed != null && control == PrimaryMaximizedControl) { DocumentRefreshed(PreviewControl.Code, filteredData.Count); }

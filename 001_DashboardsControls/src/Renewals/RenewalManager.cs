@@ -94,7 +94,7 @@ namespace Dashboards.Controls.Renewals
             try
             {
                 /* I pulled this out of the if statement above due to filter changes trigger a manual refresh. */
-                if (!DisplayData || manual || (DisplayData && LatestPoliciesViews.Count <= 0))
+                if (!DisplayData || manual || (DisplayData && (LatestPoliciesViews == null || LatestPoliciesViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                     MaximizedControls.ForEach(c => FilterData(c));
@@ -257,8 +257,10 @@ namespace Dashboards.Controls.Renewals
                 {
                     mc.RefreshData(filteredData);
                 }
-                // This runs for every processed control, so the last one sets the tile count.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (mc == PrimaryMaximizedControl)
+                {
+                    PreviewControl.UpdateControl(filteredData.Count);
+                }
                 // Only the primary control's count is reported to listeners.
                 if (DocumentRefreshed != null && mc == PrimaryMaximizedControl)
                 {

@@ -25,7 +25,8 @@ namespace Dashboards.Controls.XDates
         {
             ExDateViews = new List<ExDatesView>();
             // A maximized control passes single refreshed records back through ObjectRefreshed,
-            // which swaps the record into ExDateViews by UID and refilters every control.
+            // which swaps the record by UID into the primary control's list and refilters every
+            // control.
             maximizedControl.ObjectRefreshed = ObjectRefreshed;
             AddMaximizedControl(maximizedControl);
 
@@ -83,9 +84,9 @@ namespace Dashboards.Controls.XDates
             try
             {
                 // Reloads from source unless data is being displayed and records are already
-                // cached; the condition reduces to !DisplayData || manual || ExDateViews.Count <=
-                // 0.
-                if ((!DisplayData) || manual || (DisplayData && ExDateViews.Count <= 0))
+                // cached; the condition reduces to !DisplayData || manual || ExDateViews null or
+                // empty.
+                if ((!DisplayData) || manual || (DisplayData && (ExDateViews == null || ExDateViews.Count <= 0)))
                 {
                     MaximizedControls.ForEach(c => c.RefreshData());
                 }
@@ -225,9 +226,8 @@ namespace Dashboards.Controls.XDates
 
                 if (DisplayData) m.RefreshData(filteredData);
 
-                // Runs once per filtered control, so the preview shows the last control's count;
-                // DocumentRefreshed fires only for the primary control.
-                PreviewControl.UpdateControl(filteredData.Count);
+                if (m == PrimaryMaximizedControl)
+                    PreviewControl.UpdateControl(filteredData.Count);
                 if (DocumentRefreshed != null && m == PrimaryMaximizedControl)
                     DocumentRefreshed(PreviewControl.Code, filteredData.Count);
             }
@@ -236,8 +236,9 @@ namespace Dashboards.Controls.XDates
         public void ObjectRefreshed(object value = null)
         {
             var record = value as ExDatesView;
-            ExDateViews.RemoveAll(v => v.UID == record.UID);
-            ExDateViews.Add(record);
+            var xDates = ((XDateMaximizedControl)PrimaryMaximizedControl).XDates ?? ExDateViews;
+            xDates.RemoveAll(v => v.UID == record.UID);
+            xDates.Add(record);
 
             FilterData(null);
         }

@@ -163,6 +163,14 @@ namespace Reports.Filters.Controls.Simple
                     sqlSb.AppendFormat("({0} in ({1}))", "PolicyLineUID", criteriaSb);
                     criteriaSb.Clear();
                 }
+                values = hasCarrierComboBoxFilterControl.GetSelectedValues();
+                for (var i = 0; i < values.Count; i++)
+                {
+                    criteriaSb.Append(FilterMethods.AddParameter(ListParameters, parameterStartNumber, values[i]));
+                    FilterMethods.AppendSqlConjunction(sqlSb, false);
+                    sqlSb.AppendFormat("({0} in ({1}))", "PolicyCarrierUID", criteriaSb);
+                    criteriaSb.Clear();
+                }
             }
 
             if (notPoliciesComboBoxFilterControl.ContentExists)
@@ -389,13 +397,12 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
                             // Names are matched exactly against the saved parameter list. A name
                             // with no saved entry is dropped, so that selection is not restored.
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -414,11 +421,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -441,11 +447,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
@@ -462,11 +467,10 @@ namespace Reports.Filters.Controls.Simple
 
                     if (parameterName.Length > 0)
                     {
-                        var newVar = parameterName.ToString().Trim().Replace("@", "");
-                        if (!string.IsNullOrEmpty(newVar))
+                        var name = parameterName.ToString().Trim().Replace("@", "");
+                        if (!string.IsNullOrEmpty(name))
                         {
-                            var vals = newVar;
-                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == vals);
+                            var sqlParam = sqlParameters.FirstOrDefault(l => l.Name == name);
                             if (sqlParam != null) selectedValues.Add(sqlParam.Value);
                         }
                     }
