@@ -82,6 +82,21 @@ namespace SoldeLin.Tests.Reports
         }
 
         [Fact]
+        public void InactiveChoicesAreOfferedAfterTheListsWereLoadedActiveOnly()
+        {
+            DatasourceMethods.RefreshData = true;
+            DatasourceMethods.FillReportLists();
+            using (var panel = new FilterControl2())
+            {
+                panel.SetUpFilter(null, Category("CISR,NOTSR", "CISR"), ReportConstants.EntityScopeType.UserLinked, false);
+
+                var user = FilterPanel.Field<ComboBoxFilterControl>(FilterPanel.Field<NoteFilterPageControl>(panel, "noteFilterPageControl1").SimpleFilterControl, "userComboBoxFilterControl");
+                user.CheckOffItems(new List<object> { Guid.Parse("1f0e2d3c-4b5a-4968-8776-a5b4c3d2e104") });
+                Assert.Equal(new List<string> { "Linda Moss" }, user.GetSelectedDescriptions());
+            }
+        }
+
+        [Fact]
         public void ASavedReportPieceIsReadBackIntoTheSimpleFilter()
         {
             ReportPiece piece;

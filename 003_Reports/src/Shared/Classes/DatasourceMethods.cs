@@ -497,7 +497,7 @@ namespace Reports.Shared.Classes
         public static List<Agency> GetAgencies(bool activeOnly)
         {
             if (_agencies == null || RefreshData)
-                _agencies = (from a in ProxyManager.ThinDataServiceProxy.GetAgencies(activeOnly)
+                _agencies = (from a in ProxyManager.ThinDataServiceProxy.GetAgencies(false)
                              orderby a.DisplayName
                              select a).ToList();
 
@@ -600,7 +600,7 @@ namespace Reports.Shared.Classes
         public static List<CSRsView> GetCSRs(bool activeOnly)
         {
             if (_csRsViews == null || RefreshData)
-                _csRsViews = (from c in ProxyManager.ThinDataServiceProxy.GetCSRs(activeOnly)
+                _csRsViews = (from c in ProxyManager.ThinDataServiceProxy.GetCSRs(false)
                               orderby c.DisplayName
                               select c).ToList();
 
@@ -613,7 +613,7 @@ namespace Reports.Shared.Classes
         public static List<ProducersView> GetProducers(bool activeOnly)
         {
             if (_producersViews == null || RefreshData)
-                _producersViews = (from p in ProxyManager.ThinDataServiceProxy.GetProducers(activeOnly)
+                _producersViews = (from p in ProxyManager.ThinDataServiceProxy.GetProducers(false)
                                    orderby p.DisplayName
                                    select p).ToList();
 
@@ -626,7 +626,7 @@ namespace Reports.Shared.Classes
         public static List<PolicyLinesView> GetPolicyLines(bool activeOnly)
         {
             if (_policyLinesViews == null || RefreshData)
-                _policyLinesViews = (from l in ProxyManager.ThinDataServiceProxy.GetPolicyLines(activeOnly)
+                _policyLinesViews = (from l in ProxyManager.ThinDataServiceProxy.GetPolicyLines(false)
                                      orderby l.DisplayName
                                      select l).ToList();
 
@@ -659,7 +659,7 @@ namespace Reports.Shared.Classes
         public static List<CarriersView> GetCarriers(bool activeOnly)
         {
             if (_carriersViews == null || RefreshData)
-                _carriersViews = (from c in ProxyManager.ThinDataServiceProxy.GetCarriersView(activeOnly)
+                _carriersViews = (from c in ProxyManager.ThinDataServiceProxy.GetCarriersView(false)
                                   orderby c.DisplayName
                                   select c).ToList();
 
@@ -709,7 +709,7 @@ namespace Reports.Shared.Classes
         public static List<UsersView> GetUsers(bool activeOnly)
         {
             if (_usersViews == null || RefreshData)
-                _usersViews = (from u in ProxyManager.ThinDataServiceProxy.GetUsers(activeOnly)
+                _usersViews = (from u in ProxyManager.ThinDataServiceProxy.GetUsers(false)
                                orderby u.DisplayName
                                select u).ToList();
 
@@ -723,7 +723,7 @@ namespace Reports.Shared.Classes
         public static List<ProducersView> GetProducersForExDates(bool activeOnly)
         {
             if (_producersViews == null || RefreshData)
-                _producersViews = ProxyManager.ThinDataServiceProxy.GetProducers(activeOnly);
+                _producersViews = ProxyManager.ThinDataServiceProxy.GetProducers(false);
 
             List<ProducersView> Producers = (activeOnly == true) ? _producersViews.Where(p => p.Active).ToList() : _producersViews;
 
@@ -792,7 +792,7 @@ namespace Reports.Shared.Classes
         public static List<CategoriesView> GetCategories(bool activeOnly)
         {
             if (_categoriesViews == null || RefreshData)
-                _categoriesViews = ProxyManager.ThinDataServiceProxy.GetCategories(activeOnly);
+                _categoriesViews = ProxyManager.ThinDataServiceProxy.GetCategories(false);
             if (activeOnly)
                 return _categoriesViews.Where(c => c.Active).ToList();
             return _categoriesViews;
