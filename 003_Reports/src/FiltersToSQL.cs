@@ -266,11 +266,15 @@ namespace Reports
         }
         private void FormatFunctionOperator(StringBuilder query, FunctionOperator functionOper, Dictionary<string, string> parameters, Dictionary<string, string> formulas)
         {
+            if (functionOper.OperatorType >= FunctionOperatorType.IsOutlookIntervalBeyondThisYear && functionOper.OperatorType <= FunctionOperatorType.IsOutlookIntervalPriorThisYear)
+            {
+                ConvertToSQL(query, functionOper.Operands[0], parameters, formulas);
+            }
             switch (functionOper.OperatorType)
             {
-                // The relative period cases write only the comparison against the current date,
-                // starting with BETWEEN, >= or <, so the left operand must already be in the
-                // query; GETDATE() is evaluated by the server when the query runs.
+                // The relative period cases write the comparison against the current date,
+                // starting with BETWEEN, >= or <, after their operand, the date written above;
+                // GETDATE() is evaluated by the server when the query runs.
                 case FunctionOperatorType.IsOutlookIntervalBeyondThisYear:
                     // The start of the year comes from subtracting DAYOFYEAR-1 days from today at
                     // midnight; one year on from there is the first instant of next year.

@@ -69,6 +69,19 @@ namespace SoldeLin.Tests.Reports
         }
 
         [Fact]
+        public void ARelativeDateIntervalComparesItsDateField()
+        {
+            var query = new StringBuilder();
+            CriteriaOperator criteria = new GroupOperator(GroupOperatorType.And,
+                new BinaryOperator("State", "IL", BinaryOperatorType.Equal),
+                new FunctionOperator(FunctionOperatorType.IsOutlookIntervalPriorThisYear, new OperandProperty("EntryStamp")));
+
+            new FiltersToSQL().ConvertToSQL(query, criteria, new Dictionary<string, string>(), new Dictionary<string, string>());
+
+            Assert.Equal(" ( [State] = @___P1 AND [EntryStamp] < DATEADD(DAY, -DATEPART(DAYOFYEAR, GETDATE())+1, CONVERT(DATETIME, CONVERT(DATE, GETDATE()))))", query.ToString());
+        }
+
+        [Fact]
         public void ADateOutsideABetweenKeepsItsTime()
         {
             var parameters = new Dictionary<string, string>();
