@@ -1044,8 +1044,8 @@ namespace Reports.Filters.Classes {
                 policyCountNode = nodeList.FirstOrDefault();
             }
             
-            // Selects the outer key compared against the aggregate subquery. Only CISR sets
-            // uidField; for PRDSR it stays empty.
+            // Selects the outer key compared against the aggregate subquery and the key column
+            // the subquery selects.
             switch (TableCode) {
                 case "CISR":
                     tableName = "ENT.UID";
@@ -1053,6 +1053,7 @@ namespace Reports.Filters.Classes {
                     break;
                 case "PRDSR":
                     tableName = "producerUID";
+                    uidField = "producerUID";
                     break;
             }
 
