@@ -102,15 +102,15 @@ namespace Dashboards.Controls.Activities
                 this.DocumentRefreshing(this.PreviewControl.Code);
             }
 
-            if (manual)
-            {
-                // A manual refresh repopulates the shared activity source before the controls
-                // reload from it.
-                UpdateManager.PopulateActivities();
-            }
-
             try
             {
+                if (manual)
+                {
+                    // A manual refresh repopulates the shared activity source before the controls
+                    // reload from it.
+                    UpdateManager.PopulateActivities();
+                }
+
                 // Until the first refresh is done, every control reloads. After that, a reload
                 // happens only when not displaying, on a manual refresh, or when no views are
                 // cached; otherwise the cached lists are just filtered again.
