@@ -13,6 +13,7 @@ using Dashboards.Controls.Hidden;
 using Dashboards.Controls.Pending;
 using Dashboards.Controls.ReportActions;
 using Dashboards.Controls.Retention.Reports;
+using Dashboards.Controls.Sales;
 using Dashboards.Controls.Shared;
 using Dashboards.Controls.Tasks;
 using Dashboards.Controls.XDates;
@@ -411,6 +412,16 @@ namespace SoldeLin.Tests
             manager.RefreshData(false);
             manager.RefreshData(true);
             Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
+        }
+
+        [Fact]
+        public void AFreshSalesViewShowsItsSalesOnTheFirstDisplay()
+        {
+            TestSession.Start();
+            var view = new SalesMaximizedControl();
+            var manager = (BaseDashboardManager)Activator.CreateInstance(typeof(SalesMaximizedControl).Assembly.GetType("Dashboards.Controls.Sales.SalesManager"), view, new SalesPreviewControl());
+            manager.RefreshData(true);
+            Assert.NotEmpty(view.SalesRecords);
         }
 
         [Fact]

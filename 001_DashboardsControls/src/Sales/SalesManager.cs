@@ -54,9 +54,9 @@ namespace Dashboards.Controls.Sales {
 
             try {
                 // Data is reloaded from the source only when nothing is displayed, on a manual
-                // refresh, or when the held list is empty. Otherwise the controls' cached records
-                // are filtered again.
-                if(!DisplayData || manual || (DisplayData && SalesRecords != null && SalesRecords.Count <= 0)) MaximizedControls.ForEach(c => c.RefreshData());
+                // refresh, or when no list is held or it is empty. Otherwise the controls' cached
+                // records are filtered again.
+                if(!DisplayData || manual || (DisplayData && (SalesRecords == null || SalesRecords.Count <= 0))) MaximizedControls.ForEach(c => c.RefreshData());
 
                 MaximizedControls.ForEach(FilterData);
 
