@@ -425,6 +425,22 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void TheSalesViewTakesInOnlyTheSavedProducersSales()
+        {
+            TestSession.Start();
+            Guid producer = new Guid("8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01");
+            var filters = new List<DashboardFilter> { new DashboardFilter { FilterName = "Producer", FilterValue = producer } };
+            ProxyManager.ReportingServiceProxy.SaveUserDashboardFilters(Admin, "SALES", Entities.Methods.SerializeObjectToXML(filters));
+            var view = DashboardGlobals.SalesMaximizedControl;
+            view.LoadSavedDefaults();
+            DashboardGlobals.DashboardManagers.Single(m => m.Code == "SALES").RefreshData(true, true);
+            typeof(BaseMaximizedControl).GetMethod("barButtonItem3_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+
+            Assert.NotEmpty(view.SalesRecords);
+            Assert.All(view.SalesRecords, r => Assert.Equal(producer, r.ProducerUID));
+        }
+
+        [Fact]
         public void TheClaimsTilesTodayFilterCountsAClaimLostAtATimeOfDayToday()
         {
             TestSession.Start();

@@ -116,6 +116,12 @@ namespace Dashboards.Controls.Sales {
 
                 SalesRecords?.ForEach(l => filteredData.Add(l));
 
+                // The hidden days filter (Today) is not applied, as the view compares whole weeks,
+                // months and years; nor is the LOB filter, as a record names its line but has no UID.
+                if(producers != null) filteredData = filteredData.Where(l => l.ProducerUID == producers).ToList();
+
+                if(carriers != null) filteredData = filteredData.Where(l => l.CarrierUID == Guid.Parse(carriers.ToString())).ToList();
+
                 if(DisplayData) control.RefreshData(filteredData);
 
                 if(control == PrimaryMaximizedControl) PreviewControl.UpdateControl(filteredData.Count);
