@@ -146,9 +146,8 @@ namespace Dashboards.Controls.Sales {
 
         /// <summary>
         /// Returns this week's rows for this year and last year (same week number), plus last
-        /// week's rows for this year only. Week numbers come from the current culture's calendar
-        /// rule and first day of week. In week 1, currenWeek - 1 is 0, so no previous-week rows are
-        /// produced.
+        /// week's rows for its own year only. Week numbers come from the current culture's calendar
+        /// rule and first day of week. In week 1, last week is the last week of last year.
         /// </summary>
         private List<WeekSales> GetCurrentWeekSales(List<NewBusinessSalesRecord> originalList) {
             var cultureInfo = CultureInfo.CurrentCulture;
@@ -157,6 +156,11 @@ namespace Dashboards.Controls.Sales {
                 cultureInfo.DateTimeFormat.FirstDayOfWeek);
 
             var currentYear = DateTime.Today.Year;
+
+            var previousWeekYear = currenWeek == 1 ? currentYear - 1 : currentYear;
+
+            var previousWeek = currenWeek == 1 ? cultureInfo.Calendar.GetWeekOfYear(new DateTime(previousWeekYear, 12, 31),
+                cultureInfo.DateTimeFormat.CalendarWeekRule, cultureInfo.DateTimeFormat.FirstDayOfWeek) : currenWeek - 1;
 
             var newList = new List<WeekSales>();
 
@@ -184,7 +188,7 @@ namespace Dashboards.Controls.Sales {
                     }
                 }
 
-                if(item.Week == (currenWeek - 1) && item.Year == currentYear) {
+                if(item.Week == previousWeek && item.Year == previousWeekYear) {
                     var myItem = new WeekSales();
 
                     myItem.EntityUID = item.EntityUID;
@@ -208,13 +212,15 @@ namespace Dashboards.Controls.Sales {
         }
 
         /// <summary>
-        /// Returns current-month and previous-month rows for this year and last year. In January,
-        /// currentMonth - 1 is 0, so December is not picked up as the previous month.
+        /// Returns current-month rows for this year and last year, and previous-month rows for the
+        /// previous month's year and the year before. In January the previous month is December.
         /// </summary>
         private List<MonthSales> GetMonthSales(List<NewBusinessSalesRecord> originalList) {
             var currentMonth = DateTime.Today.Month;
 
             var currentYear = DateTime.Today.Year;
+
+            var previousMonth = DateTime.Today.AddMonths(-1);
 
             var newList = new List<MonthSales>();
 
@@ -234,8 +240,8 @@ namespace Dashboards.Controls.Sales {
                     }
                 }
 
-                if(item.Month == (currentMonth - 1)) {
-                    if(item.Year == currentYear || item.Year == currentYear - 1) {
+                if(item.Month == previousMonth.Month) {
+                    if(item.Year == previousMonth.Year || item.Year == previousMonth.Year - 1) {
                         var myItem = new MonthSales();
 
                         myItem.EntityUID = item.EntityUID;
