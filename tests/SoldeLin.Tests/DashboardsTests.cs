@@ -13,6 +13,7 @@ using Dashboards.Controls.Hidden;
 using Dashboards.Controls.Pending;
 using Dashboards.Controls.ReportActions;
 using Dashboards.Controls.Retention.Reports;
+using Dashboards.Controls.Sales;
 using Dashboards.Controls.Shared;
 using Dashboards.Controls.Tasks;
 using Dashboards.Controls.XDates;
@@ -411,6 +412,32 @@ namespace SoldeLin.Tests
             manager.RefreshData(false);
             manager.RefreshData(true);
             Assert.Contains(view.Tasks, t => t.Description == "Call back about the homeowners quote");
+        }
+
+        [Fact]
+        public void AFreshSalesViewShowsItsSalesOnTheFirstDisplay()
+        {
+            TestSession.Start();
+            var view = new SalesMaximizedControl();
+            var manager = (BaseDashboardManager)Activator.CreateInstance(typeof(SalesMaximizedControl).Assembly.GetType("Dashboards.Controls.Sales.SalesManager"), view, new SalesPreviewControl());
+            manager.RefreshData(true);
+            Assert.NotEmpty(view.SalesRecords);
+        }
+
+        [Fact]
+        public void TheSalesViewTakesInOnlyTheSavedProducersSales()
+        {
+            TestSession.Start();
+            Guid producer = new Guid("8b7c6d5e-4f3a-4b2c-9d1e-0f1a2b3c4d01");
+            var filters = new List<DashboardFilter> { new DashboardFilter { FilterName = "Producer", FilterValue = producer } };
+            ProxyManager.ReportingServiceProxy.SaveUserDashboardFilters(Admin, "SALES", Entities.Methods.SerializeObjectToXML(filters));
+            var view = DashboardGlobals.SalesMaximizedControl;
+            view.LoadSavedDefaults();
+            DashboardGlobals.DashboardManagers.Single(m => m.Code == "SALES").RefreshData(true, true);
+            typeof(BaseMaximizedControl).GetMethod("barButtonItem3_ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+
+            Assert.NotEmpty(view.SalesRecords);
+            Assert.All(view.SalesRecords, r => Assert.Equal(producer, r.ProducerUID));
         }
 
         [Fact]

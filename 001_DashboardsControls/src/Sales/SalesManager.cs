@@ -54,9 +54,9 @@ namespace Dashboards.Controls.Sales {
 
             try {
                 // Data is reloaded from the source only when nothing is displayed, on a manual
-                // refresh, or when the held list is empty. Otherwise the controls' cached records
-                // are filtered again.
-                if(!DisplayData || manual || (DisplayData && SalesRecords != null && SalesRecords.Count <= 0)) MaximizedControls.ForEach(c => c.RefreshData());
+                // refresh, or when no list is held or it is empty. Otherwise the controls' cached
+                // records are filtered again.
+                if(!DisplayData || manual || (DisplayData && (SalesRecords == null || SalesRecords.Count <= 0))) MaximizedControls.ForEach(c => c.RefreshData());
 
                 MaximizedControls.ForEach(FilterData);
 
@@ -115,6 +115,12 @@ namespace Dashboards.Controls.Sales {
                 SalesRecords = (control as SalesMaximizedControl).SalesRecords;
 
                 SalesRecords?.ForEach(l => filteredData.Add(l));
+
+                // The hidden days filter (Today) is not applied, as the view compares whole weeks,
+                // months and years; nor is the LOB filter, as a record names its line but has no UID.
+                if(producers != null) filteredData = filteredData.Where(l => l.ProducerUID == producers).ToList();
+
+                if(carriers != null) filteredData = filteredData.Where(l => l.CarrierUID == Guid.Parse(carriers.ToString())).ToList();
 
                 if(DisplayData) control.RefreshData(filteredData);
 
