@@ -229,6 +229,10 @@ namespace SoldeLin.Tests
 
             grid.FilterData(0);
             Assert.Equal(views, (List<AlertHeadersView>)grid.DataSource);
+
+            // No alert of the last 7 days: the status and type filters leave the older ones out too.
+            grid.FilterData(views.Skip(3).ToList(), 7, "ACTNT", "UNRD");
+            Assert.Equal(new[] { views[4] }, ((List<AlertHeadersView>)grid.DataSource).ToArray());
         }
 
         [Fact]

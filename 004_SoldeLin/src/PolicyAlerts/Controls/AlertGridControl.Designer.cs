@@ -430,7 +430,7 @@ namespace SoldeLin.PolicyAlerts.Controls
                 }
                 else
                 {
-                    sourceList = _originAlertHeadersViews.Where(s => s.StatusCode == _filterStatus).ToList();
+                    sourceList = sourceList.Where(s => s.StatusCode == _filterStatus).ToList();
                 }
             }
             if (!string.IsNullOrEmpty(_filterType))
@@ -441,7 +441,7 @@ namespace SoldeLin.PolicyAlerts.Controls
                 }
                 else
                 {
-                    sourceList = _originAlertHeadersViews.Where(s => s.AlertTypeCode == _filterType).ToList();
+                    sourceList = sourceList.Where(s => s.AlertTypeCode == _filterType).ToList();
                 }
 
             }
