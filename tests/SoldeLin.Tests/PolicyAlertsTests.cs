@@ -208,6 +208,17 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void The_menu_does_not_open_on_an_empty_grid()
+        {
+            var grid = new AlertGridControl { DataSource = new List<AlertHeadersView>() };
+            ContextMenuStrip menu = Reach.Field<ContextMenuStrip>(grid, "contextMenuStrip1");
+
+            menu.Show(grid, System.Drawing.Point.Empty);
+
+            Assert.False(menu.Visible);
+        }
+
+        [Fact]
         public void The_grid_filters_by_days_type_and_status_and_always_keeps_pinned_alerts()
         {
             DateTime today = DateTime.Now;

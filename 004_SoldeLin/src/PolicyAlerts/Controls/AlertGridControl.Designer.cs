@@ -515,6 +515,7 @@ namespace SoldeLin.PolicyAlerts.Controls
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
             UpdateMenuItems();
+            e.Cancel = Selected() == null;
         }
 
         private void AlertGridControl_CurrentChanged(object sender, EventArgs e)
