@@ -280,6 +280,11 @@ namespace SoldeLin.Appointments.Classes
                     {
                         Appointment recAppointment = GetAppointmentRecordFromObject(recurrenceAppointment);
 
+                        if (recAppointment == null)
+                        {
+                            continue;
+                        }
+
                         for (int i = recAppointment.AppointmentUsers.Count - 1; i >= 0; i--)
                         {
                             recAppointment.AppointmentUsers[i].MarkAsDeleted();
