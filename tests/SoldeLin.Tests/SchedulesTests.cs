@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Entities;
+using Entities.Risks.Views;
 using Proxies;
 using SoldeLin.Contacts.Forms;
 using SoldeLin.Core.Shared;
@@ -32,6 +35,33 @@ namespace SoldeLin.Tests
                 Assert.True(grid.Visible);
                 Assert.Contains(ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer), v => v.Make == "Honda");
                 Assert.Equal(ProxyManager.ThinDataServiceProxy.GetVehicleSchedules(RobertCustomer).Count, grid.RecordCount);
+            }
+        }
+
+        [Fact]
+        public void RightClickingAnUntickedVehicleWhileAnotherIsTickedRaisesRunClickOnce()
+        {
+            TestSession.Start();
+            using (var host = new Form())
+            using (var grid = new VehicleScheduleGridControl { Dock = DockStyle.Fill })
+            {
+                host.Controls.Add(grid);
+                host.Show();
+                grid.DataSource = new List<VehicleSchedule>
+                {
+                    new VehicleSchedule { RiskUID = Guid.NewGuid(), Make = "Honda" },
+                    new VehicleSchedule { RiskUID = Guid.NewGuid(), Make = "Ford" },
+                };
+                Reach.Field<GridView>(grid, "gridView").SelectRow(0);
+                int raised = 0;
+                grid.RunClick += (s, e) => raised++;
+
+                var rows = Reach.Field<GridControl>(grid, "gridControl").Controls.OfType<DataGridView>().Single();
+                var cell = rows.GetCellDisplayRectangle(rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Make").Index, 1, false);
+                Reach.Call(rows, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0));
+
+                Assert.Equal(1, raised);
+                Assert.Equal(2, grid.GetCheckedItems().Count);
             }
         }
 

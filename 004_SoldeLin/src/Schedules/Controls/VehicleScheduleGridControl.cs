@@ -107,10 +107,9 @@ namespace SoldeLin.Schedules.Controls
                     // and the method returns without unticking it.
                     if (e.Button == MouseButtons.Right && this.gridView.SelectedRowsCount > 0)
                     {
-                        this.RunClick(sender, e);
-
                         if (this.gridView.IsRowSelected(hitInfo.RowHandle))
                         {
+                            this.RunClick(sender, e);
                             return;
                         }
                     }
