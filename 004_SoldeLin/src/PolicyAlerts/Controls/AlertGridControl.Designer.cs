@@ -430,7 +430,7 @@ namespace SoldeLin.PolicyAlerts.Controls
                 }
                 else
                 {
-                    sourceList = _originAlertHeadersViews.Where(s => s.StatusCode == _filterStatus).ToList();
+                    sourceList = sourceList.Where(s => s.StatusCode == _filterStatus).ToList();
                 }
             }
             if (!string.IsNullOrEmpty(_filterType))
@@ -441,7 +441,7 @@ namespace SoldeLin.PolicyAlerts.Controls
                 }
                 else
                 {
-                    sourceList = _originAlertHeadersViews.Where(s => s.AlertTypeCode == _filterType).ToList();
+                    sourceList = sourceList.Where(s => s.AlertTypeCode == _filterType).ToList();
                 }
 
             }
@@ -515,6 +515,7 @@ namespace SoldeLin.PolicyAlerts.Controls
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
             UpdateMenuItems();
+            e.Cancel = Selected() == null;
         }
 
         private void AlertGridControl_CurrentChanged(object sender, EventArgs e)
