@@ -39,14 +39,16 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
-        public void RightClickingAnUntickedVehicleWhileAnotherIsTickedRaisesRunClickOnce()
+        public void RightClickingAnUntickedVehicleWhileAnotherIsTickedOpensTheMenuOnceForBoth()
         {
             TestSession.Start();
             using (var host = new Form())
-            using (var grid = new VehicleScheduleGridControl { Dock = DockStyle.Fill })
+            using (var desktop = new ScheduleDesktopControl { Dock = DockStyle.Fill })
             {
-                host.Controls.Add(grid);
+                host.Controls.Add(desktop);
                 host.Show();
+                desktop.Display(RobertCustomer);
+                var grid = PoliciesTests.Find<VehicleScheduleGridControl>(desktop);
                 grid.DataSource = new List<VehicleSchedule>
                 {
                     new VehicleSchedule { RiskUID = Guid.NewGuid(), Make = "Honda" },
@@ -62,6 +64,10 @@ namespace SoldeLin.Tests
 
                 Assert.Equal(1, raised);
                 Assert.Equal(2, grid.GetCheckedItems().Count);
+                var menu = Reach.Field<ContextMenuStrip>(desktop, "contextMenuStrip1");
+                Assert.True(menu.Visible);
+                Assert.False(menu.Items[0].Enabled);
+                menu.Close();
             }
         }
 

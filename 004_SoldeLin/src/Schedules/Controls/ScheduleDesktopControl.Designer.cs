@@ -399,6 +399,7 @@ namespace SoldeLin.Schedules.Controls
             this.vehicleScheduleGridControl1.Size = new System.Drawing.Size(453, 415);
             this.vehicleScheduleGridControl1.TabIndex = 5;
             this.vehicleScheduleGridControl1.CurrentChanged += new System.EventHandler(this.vehicleScheduleGridControl1_CurrentChanged);
+            this.vehicleScheduleGridControl1.RunClick += new SoldeLin.Schedules.Controls.VehicleScheduleGridControl.RunClickDelegate(this.RunVehicleClick);
             // 
             // barButtonItem2
             // 
