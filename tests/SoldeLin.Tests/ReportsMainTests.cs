@@ -462,6 +462,21 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderSetsUpAReportSelectedAfterARun()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Answer<LayoutSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            form.RunReport(CustomerListUID);
+
+            ReportSelectionControl selection = Field<ReportSelectionControl>(form, "reportSelectionControl1");
+            selection.ResetControl(CustomersByStateUID);
+
+            Assert.True(selection.Enabled);
+            Assert.Equal("Customers by State", Field<DevExpress.XtraBars.BarStaticItem>(form, "nameBarStaticItem").Caption);
+        }
+
+        [Fact]
         public void CompletedReportRerunsItsSavedQueryWithinTheUsersAgencies()
         {
             Report report = ProxyManager.ReportingServiceProxy.ReturnReport(ActivePoliciesUID);

@@ -187,6 +187,10 @@ namespace Reports.Main.Forms
 			}
 			else
 			{
+				// The report is set up, so later selections set up the form again.
+				_ignoreSetup = false;
+				this.reportSelectionControl1.Enabled = true;
+
 				this.SetDefaultDisplay(report);
 
 				WaitFormManager.CloseWaitForm();
