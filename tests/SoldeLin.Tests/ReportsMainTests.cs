@@ -448,6 +448,21 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderKeepsTheSortOrderForALetterAndClearsItForALayout()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            var orderBy = Field<DevExpress.XtraBars.BarCheckItem>(form, "orderByBarCheckItem");
+            orderBy.PerformClick();
+
+            Field<DevExpress.XtraBars.BarCheckItem>(form, "letterBarCheckItem").PerformClick();
+            Assert.True(orderBy.Checked);
+            Field<DevExpress.XtraBars.BarCheckItem>(form, "layoutBarCheckItem").PerformClick();
+            Assert.False(orderBy.Checked);
+        }
+
+        [Fact]
         public void RunningALayoutReportPreviewsItsLayout()
         {
             ReportMainForm form = new ReportMainForm();

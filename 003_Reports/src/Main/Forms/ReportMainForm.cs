@@ -274,7 +274,7 @@ namespace Reports.Main.Forms
 
 			if (this.orderByBarCheckItem.Checked)
 			{
-				this.orderByBarCheckItem.Checked = this.layoutBarCheckItem.Checked;
+				this.orderByBarCheckItem.Checked = !this.layoutBarCheckItem.Checked;
 			}
 		}
 
