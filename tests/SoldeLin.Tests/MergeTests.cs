@@ -141,6 +141,30 @@ namespace SoldeLin.Tests
         }
     
         [Fact]
+        public void LettersOfARangeFromTheSecondRecordAreStoredAgainstTheirRecords()
+        {
+            var handler = new MergeLetterHandler(CustomerTemplateUID, new List<Guid> { RobertUID, SusanUID }, "CUSRR");
+            handler.OpenLetter();
+            MergeIMS form = Application.OpenForms.OfType<MergeIMS>().Last();
+            try
+            {
+                // The range a print of the second record saves, as the merge form's print hands it on.
+                var second = (IEntityInfo)((System.Collections.IList)Reach.Field<BindingSource>(form, "_bindingSource1").DataSource)[1];
+                IntPtr mainWindow = SystemGlobals.MainForm.Handle;
+                List<Guid> before = Db.Query<MergedLetter>("SELECT UID FROM MergedLetter").Select(l => l.UID).ToList();
+
+                ((MergeManager)form.OnPrintDocument.Target).RunBlindMergeInIMS(new List<object> { second }, "Printed", "", true);
+
+                MergedLetter saved = Db.Query<MergedLetter>("SELECT * FROM MergedLetter WHERE TemplateUID = @p0", CustomerTemplateUID).Single(l => !before.Contains(l.UID));
+                Assert.Equal(second.EntityUID, saved.EntityUID);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void MergedLetterListViewsClonesRenamesAndDeletesALetter()
         {
             var letter = new MergedLetter { UID = Guid.NewGuid(), TemplateUID = CustomerTemplateUID, EntityUID = RobertUID, UserUID = SystemGlobals.User.UID, DisplayName = "Welcome" };

@@ -255,11 +255,10 @@ namespace Reports.Merge.Classes
 
                         content = ProxyManager.ReportingServiceProxy.GetWordDocFromTemplate(_templateData.UID);
                     }
-                    // i is the position of item within ds and is used as the index into
-                    // _entityUIDs, so ds must line up with the constructor's entity list from its
-                    // first element; each pass merges exactly one record and saves it before the
-                    // next one starts.
-                    int i = 0;
+                    // i is the position of item within the constructor's records (ds is a run of
+                    // them, such as a printed range) and is used as the index into _entityUIDs;
+                    // each pass merges exactly one record and saves it before the next one starts.
+                    int i = _dataSource.IndexOf(ds.FirstOrDefault());
                     foreach (var item in ds)
                     {
                         using (RichEditDocumentServer server = new RichEditDocumentServer())
@@ -735,9 +734,9 @@ namespace Reports.Merge.Classes
 
                 if (_rtfList.Count > 0)
                 {
-                    // The record range comes from the merge form's options; CreateMergedLetter
+                    // The record range is the one the merge form printed; CreateMergedLetter
                     // treats its last index as exclusive, so the printed last record is passed past.
-                    if (CreateMergedLetter(true, _imsForm._mergeOptions.FirstRecordIndex, _imsForm._mergeOptions.LastRecordIndex + 1))
+                    if (CreateMergedLetter(true, _imsForm.PrintedFirstRecord, _imsForm.PrintedLastRecord + 1))
                     {
                         if (_letter != null && _word == null)
                         {

@@ -53,6 +53,13 @@ namespace Reports.Merge.Forms
 
             public bool LockLetter { get; set; }
 
+            /// <summary>
+            /// The first and last records (0-based) of the last print; the merge options get their
+            /// own range back once the pages are built.
+            /// </summary>
+            public int PrintedFirstRecord { get; private set; }
+            public int PrintedLastRecord { get; private set; }
+
             public MergeIMS( Entities.Merge.MergeTemplateView templateData, object dataSource, ref List<string> rtfs, bool editTemplates = false )
                 {
                 InitializeComponent();
@@ -456,8 +463,8 @@ namespace Reports.Merge.Forms
                         // merge includes.
                         int firstRecord = _mergeOptions.FirstRecordIndex;
                         int lastRecord = _mergeOptions.LastRecordIndex;
-                        _mergeOptions.FirstRecordIndex = form.Minimum;
-                        _mergeOptions.LastRecordIndex = form.Maximum;
+                        _mergeOptions.FirstRecordIndex = PrintedFirstRecord = form.Minimum;
+                        _mergeOptions.LastRecordIndex = PrintedLastRecord = form.Maximum;
                         using ( RichEditControl newRTF = new RichEditControl() )
                             {
                             BuildMergeRTF( newRTF );
