@@ -429,19 +429,19 @@ namespace Reports.Merge.Classes
         {
             if (_templateData != null)
             {
-                using (_imsForm = new Forms.MergeIMS(tempalte, _dataSource, ref this._rtfList, false))
+                using (MergeIMS envelopeForm = new Forms.MergeIMS(tempalte, _dataSource, ref this._rtfList, false))
                 {
-                    _imsForm.DatasetCode = DatasetCode.Code;
-                    _imsForm.OnPrintDocument = OnPrint;
-                    _imsForm.OnSave = OnSave;
-                    _imsForm.OnOpen = OnOpen;
-                    _imsForm.OnClose = OnClose;
-                    _imsForm.EditTemplate = false; // We always turn this off as we do not need any editing controls enabled.
+                    envelopeForm.DatasetCode = DatasetCode.Code;
+                    envelopeForm.OnPrintDocument = OnPrint;
+                    envelopeForm.OnSave = OnSave;
+                    envelopeForm.OnOpen = OnOpen;
+                    envelopeForm.OnClose = OnClose;
+                    envelopeForm.EditTemplate = false; // We always turn this off as we do not need any editing controls enabled.
 
-                    _imsForm.SetupRichEdit();
-                    _imsForm.OpenMerge();
-                    _imsForm.RunMerge();
-                    _imsForm.Print();
+                    envelopeForm.SetupRichEdit();
+                    envelopeForm.OpenMerge();
+                    envelopeForm.RunMerge();
+                    envelopeForm.Print();
 
                 }
             }
