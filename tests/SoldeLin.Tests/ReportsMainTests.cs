@@ -448,6 +448,21 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void ReportBuilderKeepsTheSortOrderForALetterAndClearsItForALayout()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Field<ReportSelectionControl>(form, "reportSelectionControl1").ResetControl(CustomersByStateUID);
+            var orderBy = Field<DevExpress.XtraBars.BarCheckItem>(form, "orderByBarCheckItem");
+            orderBy.PerformClick();
+
+            Field<DevExpress.XtraBars.BarCheckItem>(form, "letterBarCheckItem").PerformClick();
+            Assert.True(orderBy.Checked);
+            Field<DevExpress.XtraBars.BarCheckItem>(form, "layoutBarCheckItem").PerformClick();
+            Assert.False(orderBy.Checked);
+        }
+
+        [Fact]
         public void RunningALayoutReportPreviewsItsLayout()
         {
             ReportMainForm form = new ReportMainForm();
@@ -459,6 +474,21 @@ namespace SoldeLin.Tests
             ReportPreview preview = Application.OpenForms.OfType<ReportPreview>().Single();
             Assert.Contains("Customer List", preview.PreviewText);
             Assert.Contains("Springfield", preview.PreviewText);
+        }
+
+        [Fact]
+        public void ReportBuilderSetsUpAReportSelectedAfterARun()
+        {
+            ReportMainForm form = new ReportMainForm();
+            form.Open();
+            Answer<LayoutSelectionForm>(f => Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty));
+            form.RunReport(CustomerListUID);
+
+            ReportSelectionControl selection = Field<ReportSelectionControl>(form, "reportSelectionControl1");
+            selection.ResetControl(CustomersByStateUID);
+
+            Assert.True(selection.Enabled);
+            Assert.Equal("Customers by State", Field<DevExpress.XtraBars.BarStaticItem>(form, "nameBarStaticItem").Caption);
         }
 
         [Fact]
