@@ -213,6 +213,23 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void Send_to_file_center_with_the_holder_choice_cancelled_sends_nothing_after_an_e_mail()
+        {
+            AcordEditForm form = NewCertificate();
+            ((AcordForm)form.Entity).Holders.Add(NewHolder("City of Springfield"));
+            var emails = UpdateManager.FMC.GetFormsOfType<NoteEditForm>();
+            AcceptNextDialog<HolderSelectForm>();
+            Reach.Call(form.Presenter, "Email");
+            UpdateManager.FMC.GetFormsOfType<NoteEditForm>().Except(emails).Single().Close();
+            var before = UpdateManager.FMC.GetFormsOfType<ImageEditForm>();
+
+            using (new DialogCloser(f => f is HolderSelectForm, f => f.DialogResult = DialogResult.Cancel))
+                Reach.Call(form.Presenter, "SendToFileCenter", true);
+
+            Assert.Empty(UpdateManager.FMC.GetFormsOfType<ImageEditForm>().Except(before));
+        }
+
+        [Fact]
         public void A_template_made_on_the_template_desktop_starts_a_new_form_for_a_customer()
         {
             AcceptNextDialog<AcordEditionsForm>(d => Reach.Field<ListBox>(d, "editionsListBox").SelectedIndex = 0);

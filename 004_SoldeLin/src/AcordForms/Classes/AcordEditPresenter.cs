@@ -382,9 +382,8 @@ namespace SoldeLin.AcordForms.Classes
       // ReSharper disable once PossiblyMistakenUseOfParamsMethod
       _holderSelectForm.FillHolders(AcordForm.Holders);
 
-      // A cancelled holder dialog returns the dialog's current FileName rather than an empty
-      // string.
-      if (_holderSelectForm.ShowDialog(false) != DialogResult.OK) { return AcordEditView.PDFViewer.saveFileDialog.FileName; }
+      // A cancelled holder dialog writes no file, so it returns an empty path.
+      if (_holderSelectForm.ShowDialog(false) != DialogResult.OK) { return string.Empty; }
 
       var holders = _holderSelectForm.GetSelected();
       if (!holders.Any())
