@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Amyuni.PDFCreator;
 using Entities;
+using Entities.Risks;
 using Proxies;
 using SoldeLin.AcordForms.Forms;
 using SoldeLin.Core.Shared;
@@ -307,6 +308,26 @@ namespace SoldeLin.Tests
             Assert.Equal("1HGCV1F34KA000001", xml.SelectSingleNode("IIC/ClientPolicy/Vehicle/VIN").InnerText);
             Assert.Equal("Miller", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/LastName1").InnerText);
             Assert.Equal("Robert", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/FirstName1").InnerText);
+        }
+
+        /// <summary>Saves a 2021 Ford Escape of Robert's on the policy term (none: off any policy, as the schedules add one) and gives its UID.</summary>
+        private static Guid NewEscape(Guid? policyTermUID)
+        {
+            var risk = new Risk { UID = Guid.NewGuid(), CustomerUID = Robert, PolicyTermUID = policyTermUID, RiskType = "5CAR", Vehicle = new Vehicle { Year = 2021, Make = "Ford", Model = "Escape", VIN = "1FMCU9G60MU000002" } };
+            ProxyManager.ThinDataServiceProxy.SaveRisk(risk);
+            return risk.UID;
+        }
+
+        [Fact]
+        public void An_ID_card_of_a_vehicle_on_no_policy_is_filled_with_the_vehicle()
+        {
+            AcordFormManager.NewAcordForm(Robert, new List<Guid> { NewEscape(null) }, "50", new DateTime(2011, 6, 1), "NY", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+
+            Assert.Equal("1FMCU9G60MU000002", form.PDFViewer.ReadFromField("Vehicle_VINIdentifier_A"));
+            Assert.Equal("", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A"));
+            using (DialogCloser.MessageBoxes())
+                form.Close();
         }
     }
 }

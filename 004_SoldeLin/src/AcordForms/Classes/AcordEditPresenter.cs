@@ -765,10 +765,9 @@ namespace SoldeLin.AcordForms.Classes
 
         if (fillPolicy)
         {
-          // FirstOrDefault can give null here, and the GetPolicyTerm call just after it then
-          // dereferences it.
+          // A vehicle on no policy term has no term risk, and then no policy is filled.
           var policyTermRisk = ProxyManager.ThinDataServiceProxy.GetVehicleRisk(risk).PolicyTermRisks.FirstOrDefault();
-          var policyTerm = ProxyManager.ThinDataServiceProxy.GetPolicyTerm(policyTermRisk.PolicyTermUID);
+          var policyTerm = policyTermRisk == null ? null : ProxyManager.ThinDataServiceProxy.GetPolicyTerm(policyTermRisk.PolicyTermUID);
           if (policyTerm != null)
           {
             var policyLink = new AcordFormPolicy
