@@ -22,6 +22,8 @@ namespace SoldeLin.Tests
         private static readonly Guid Robert = Guid.Parse("c1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsAuto = Guid.Parse("d1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsCar = Guid.Parse("d4000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsAutoTerm = Guid.Parse("d2000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsHome = Guid.Parse("f2000000-0000-4000-8000-000000000001");
         internal static readonly Guid Lakeside = Guid.Parse("c1000000-0000-4000-8000-000000000003");
 
         public AcordFormsTests()
@@ -326,6 +328,28 @@ namespace SoldeLin.Tests
 
             Assert.Equal("1FMCU9G60MU000002", form.PDFViewer.ReadFromField("Vehicle_VINIdentifier_A"));
             Assert.Equal("", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A"));
+            using (DialogCloser.MessageBoxes())
+                form.Close();
+        }
+
+        [Fact]
+        public void Linking_another_policy_to_an_ID_card_form_of_two_vehicles_fills_both_cards_with_it()
+        {
+            AcordFormManager.NewAcordForm(Robert, new List<Guid> { RobertsCar, NewEscape(RobertsAutoTerm) }, "50", new DateTime(2011, 6, 1), "NY", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+            foreach (Guid policy in new[] { RobertsHome, RobertsAuto })
+            {
+                AcceptNextDialog<LinkPolicyForm>(d =>
+                {
+                    ListBox policies = Reach.Field<ListBox>(d, "policiesListBox");
+                    policies.SelectedItem = policies.Items.OfType<PoliciesView>().Single(p => p.UID == policy);
+                    Reach.Field<Button>(d, "okButton").PerformClick();
+                });
+                Assert.True((bool)Reach.Call(form.Presenter, "LinkPolicies"));
+            }
+
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A"));
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A_1"));
             using (DialogCloser.MessageBoxes())
                 form.Close();
         }

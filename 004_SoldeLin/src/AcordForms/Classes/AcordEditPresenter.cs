@@ -849,10 +849,7 @@ namespace SoldeLin.AcordForms.Classes
         // after the loop.
         for (int page = 0; page <= pageCount; page++)
         {
-          if (page > 0)
-          {
-            policyLink.SlotExtension = string.Format("_{0}", page);
-          }
+          policyLink.SlotExtension = page > 0 ? string.Format("_{0}", page) : string.Empty;
           AcordAutoFill.FillPolicy(policyLink, AcordForm.AcordEdition.Name, AcordEditView.PDFViewer);
         }
       }
