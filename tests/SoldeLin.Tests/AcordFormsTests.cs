@@ -204,6 +204,23 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void E_mail_of_a_template_opens_an_e_mail_with_the_form_attached()
+        {
+            AcceptNextDialog<AcordEditionsForm>(d => Reach.Field<ListBox>(d, "editionsListBox").SelectedIndex = 0);
+            AcordFormManager.NewAcordFormTemplate();
+            AcordEditForm template = Application.OpenForms.OfType<AcordEditForm>().Last();
+            var before = UpdateManager.FMC.GetFormsOfType<NoteEditForm>();
+
+            Reach.Call(template.Presenter, "Email");
+
+            NoteEditForm email = UpdateManager.FMC.GetFormsOfType<NoteEditForm>().Except(before).Single();
+            Assert.Contains("ACORD25201603CertificateofLiabilityInsurance.pdf", ((NoteHeader)email.Entity).Notes[0].Email.Attachments);
+            email.Close();
+            using (DialogCloser.MessageBoxes())
+                template.Close();
+        }
+
+        [Fact]
         public void Send_to_file_center_opens_a_new_document_of_the_form()
         {
             AcordEditForm form = NewCertificate();

@@ -692,8 +692,8 @@ namespace SoldeLin.AcordForms.Classes
         }
       }
       var fullAcordForm = ProxyManager.ThickDataServiceProxy.GetAcordForm(AcordForm.UID, false);
-      // The cast throws when the form has no customer.
-      SoldeLin.Notes.Classes.FormManager.NewEmail((Guid) AcordForm.CustomerUID, attachments, holders, null, fullAcordForm);
+      // A form with no customer, such as a template, opens an e-mail that is on no customer.
+      SoldeLin.Notes.Classes.FormManager.NewEmail(AcordForm.CustomerUID ?? Guid.Empty, attachments, holders, null, fullAcordForm);
       AddActivity("EMAIL", null);
     }
 
