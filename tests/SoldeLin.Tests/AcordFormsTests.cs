@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Amyuni.PDFCreator;
 using Entities;
+using Entities.Risks;
 using Proxies;
 using SoldeLin.AcordForms.Forms;
 using SoldeLin.Core.Shared;
@@ -21,6 +22,8 @@ namespace SoldeLin.Tests
         private static readonly Guid Robert = Guid.Parse("c1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsAuto = Guid.Parse("d1000000-0000-4000-8000-000000000001");
         private static readonly Guid RobertsCar = Guid.Parse("d4000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsAutoTerm = Guid.Parse("d2000000-0000-4000-8000-000000000001");
+        private static readonly Guid RobertsHome = Guid.Parse("f2000000-0000-4000-8000-000000000001");
         internal static readonly Guid Lakeside = Guid.Parse("c1000000-0000-4000-8000-000000000003");
 
         public AcordFormsTests()
@@ -201,6 +204,23 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void E_mail_of_a_template_opens_an_e_mail_with_the_form_attached()
+        {
+            AcceptNextDialog<AcordEditionsForm>(d => Reach.Field<ListBox>(d, "editionsListBox").SelectedIndex = 0);
+            AcordFormManager.NewAcordFormTemplate();
+            AcordEditForm template = Application.OpenForms.OfType<AcordEditForm>().Last();
+            var before = UpdateManager.FMC.GetFormsOfType<NoteEditForm>();
+
+            Reach.Call(template.Presenter, "Email");
+
+            NoteEditForm email = UpdateManager.FMC.GetFormsOfType<NoteEditForm>().Except(before).Single();
+            Assert.Contains("ACORD25201603CertificateofLiabilityInsurance.pdf", ((NoteHeader)email.Entity).Notes[0].Email.Attachments);
+            email.Close();
+            using (DialogCloser.MessageBoxes())
+                template.Close();
+        }
+
+        [Fact]
         public void Send_to_file_center_opens_a_new_document_of_the_form()
         {
             AcordEditForm form = NewCertificate();
@@ -210,6 +230,23 @@ namespace SoldeLin.Tests
 
             ImageEditForm document = UpdateManager.FMC.GetFormsOfType<ImageEditForm>().Except(before).Single();
             document.Close();
+        }
+
+        [Fact]
+        public void Send_to_file_center_with_the_holder_choice_cancelled_sends_nothing_after_an_e_mail()
+        {
+            AcordEditForm form = NewCertificate();
+            ((AcordForm)form.Entity).Holders.Add(NewHolder("City of Springfield"));
+            var emails = UpdateManager.FMC.GetFormsOfType<NoteEditForm>();
+            AcceptNextDialog<HolderSelectForm>();
+            Reach.Call(form.Presenter, "Email");
+            UpdateManager.FMC.GetFormsOfType<NoteEditForm>().Except(emails).Single().Close();
+            var before = UpdateManager.FMC.GetFormsOfType<ImageEditForm>();
+
+            using (new DialogCloser(f => f is HolderSelectForm, f => f.DialogResult = DialogResult.Cancel))
+                Reach.Call(form.Presenter, "SendToFileCenter", true);
+
+            Assert.Empty(UpdateManager.FMC.GetFormsOfType<ImageEditForm>().Except(before));
         }
 
         [Fact]
@@ -290,6 +327,48 @@ namespace SoldeLin.Tests
             Assert.Equal("1HGCV1F34KA000001", xml.SelectSingleNode("IIC/ClientPolicy/Vehicle/VIN").InnerText);
             Assert.Equal("Miller", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/LastName1").InnerText);
             Assert.Equal("Robert", xml.SelectSingleNode("IIC/ClientPolicy/Registrant/FirstName1").InnerText);
+        }
+
+        /// <summary>Saves a 2021 Ford Escape of Robert's on the policy term (none: off any policy, as the schedules add one) and gives its UID.</summary>
+        private static Guid NewEscape(Guid? policyTermUID)
+        {
+            var risk = new Risk { UID = Guid.NewGuid(), CustomerUID = Robert, PolicyTermUID = policyTermUID, RiskType = "5CAR", Vehicle = new Vehicle { Year = 2021, Make = "Ford", Model = "Escape", VIN = "1FMCU9G60MU000002" } };
+            ProxyManager.ThinDataServiceProxy.SaveRisk(risk);
+            return risk.UID;
+        }
+
+        [Fact]
+        public void An_ID_card_of_a_vehicle_on_no_policy_is_filled_with_the_vehicle()
+        {
+            AcordFormManager.NewAcordForm(Robert, new List<Guid> { NewEscape(null) }, "50", new DateTime(2011, 6, 1), "NY", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+
+            Assert.Equal("1FMCU9G60MU000002", form.PDFViewer.ReadFromField("Vehicle_VINIdentifier_A"));
+            Assert.Equal("", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A"));
+            using (DialogCloser.MessageBoxes())
+                form.Close();
+        }
+
+        [Fact]
+        public void Linking_another_policy_to_an_ID_card_form_of_two_vehicles_fills_both_cards_with_it()
+        {
+            AcordFormManager.NewAcordForm(Robert, new List<Guid> { RobertsCar, NewEscape(RobertsAutoTerm) }, "50", new DateTime(2011, 6, 1), "NY", null);
+            AcordEditForm form = Application.OpenForms.OfType<AcordEditForm>().Last();
+            foreach (Guid policy in new[] { RobertsHome, RobertsAuto })
+            {
+                AcceptNextDialog<LinkPolicyForm>(d =>
+                {
+                    ListBox policies = Reach.Field<ListBox>(d, "policiesListBox");
+                    policies.SelectedItem = policies.Items.OfType<PoliciesView>().Single(p => p.UID == policy);
+                    Reach.Field<Button>(d, "okButton").PerformClick();
+                });
+                Assert.True((bool)Reach.Call(form.Presenter, "LinkPolicies"));
+            }
+
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A"));
+            Assert.Equal("GLM-PA-50001", form.PDFViewer.ReadFromField("Policy_PolicyNumberIdentifier_A_1"));
+            using (DialogCloser.MessageBoxes())
+                form.Close();
         }
     }
 }

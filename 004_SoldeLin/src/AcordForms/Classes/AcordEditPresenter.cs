@@ -382,9 +382,8 @@ namespace SoldeLin.AcordForms.Classes
       // ReSharper disable once PossiblyMistakenUseOfParamsMethod
       _holderSelectForm.FillHolders(AcordForm.Holders);
 
-      // A cancelled holder dialog returns the dialog's current FileName rather than an empty
-      // string.
-      if (_holderSelectForm.ShowDialog(false) != DialogResult.OK) { return AcordEditView.PDFViewer.saveFileDialog.FileName; }
+      // A cancelled holder dialog writes no file, so it returns an empty path.
+      if (_holderSelectForm.ShowDialog(false) != DialogResult.OK) { return string.Empty; }
 
       var holders = _holderSelectForm.GetSelected();
       if (!holders.Any())
@@ -693,8 +692,8 @@ namespace SoldeLin.AcordForms.Classes
         }
       }
       var fullAcordForm = ProxyManager.ThickDataServiceProxy.GetAcordForm(AcordForm.UID, false);
-      // The cast throws when the form has no customer.
-      SoldeLin.Notes.Classes.FormManager.NewEmail((Guid) AcordForm.CustomerUID, attachments, holders, null, fullAcordForm);
+      // A form with no customer, such as a template, opens an e-mail that is on no customer.
+      SoldeLin.Notes.Classes.FormManager.NewEmail(AcordForm.CustomerUID ?? Guid.Empty, attachments, holders, null, fullAcordForm);
       AddActivity("EMAIL", null);
     }
 
@@ -766,10 +765,9 @@ namespace SoldeLin.AcordForms.Classes
 
         if (fillPolicy)
         {
-          // FirstOrDefault can give null here, and the GetPolicyTerm call just after it then
-          // dereferences it.
+          // A vehicle on no policy term has no term risk, and then no policy is filled.
           var policyTermRisk = ProxyManager.ThinDataServiceProxy.GetVehicleRisk(risk).PolicyTermRisks.FirstOrDefault();
-          var policyTerm = ProxyManager.ThinDataServiceProxy.GetPolicyTerm(policyTermRisk.PolicyTermUID);
+          var policyTerm = policyTermRisk == null ? null : ProxyManager.ThinDataServiceProxy.GetPolicyTerm(policyTermRisk.PolicyTermUID);
           if (policyTerm != null)
           {
             var policyLink = new AcordFormPolicy
@@ -851,10 +849,7 @@ namespace SoldeLin.AcordForms.Classes
         // after the loop.
         for (int page = 0; page <= pageCount; page++)
         {
-          if (page > 0)
-          {
-            policyLink.SlotExtension = string.Format("_{0}", page);
-          }
+          policyLink.SlotExtension = page > 0 ? string.Format("_{0}", page) : string.Empty;
           AcordAutoFill.FillPolicy(policyLink, AcordForm.AcordEdition.Name, AcordEditView.PDFViewer);
         }
       }
