@@ -54,7 +54,13 @@ namespace SoldeLin.Tests
             return (string)window.Invoke(new Func<string>(() => window.Controls.OfType<DevExpress.XtraRichEdit.RichEditControl>().Single().Text));
         }
 
-        internal static List<Form> WordWindows() => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DocumentWindow").ToList();
+        internal static List<Form> WordWindows()
+        {
+            // Word's own thread opens and closes its windows while the open forms are read here.
+            while (true)
+                try { return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DocumentWindow").ToList(); }
+                catch (InvalidOperationException) { }
+        }
 
         /// <summary>Clicks a menu item of Word's window (File or Mailings), or closes it.</summary>
         internal static void InWord(Form window, string item) => window.Invoke(new Action(() =>
