@@ -171,6 +171,34 @@ namespace SoldeLin.Tests
         }
 
         [Fact]
+        public void APrintedLetterTheServerFailsToSaveIsNotLoggedAsPrinted()
+        {
+            var handler = new MergeLetterHandler(CustomerTemplateUID, new List<Guid> { RobertUID, SusanUID }, "CUSRR");
+            handler.OpenLetter();
+            MergeIMS form = Application.OpenForms.OfType<MergeIMS>().Last();
+            try
+            {
+                IntPtr mainWindow = SystemGlobals.MainForm.Handle;
+                object printed = Db.Scalar("SELECT COUNT(*) FROM Activity WHERE ActivityCode = 'PRINT'");
+                Db.Execute("CREATE TRIGGER RefuseLetter BEFORE INSERT ON MergedLetter BEGIN SELECT RAISE(ABORT, 'The server is down'); END");
+                // The print's merge, up to the printer.
+                using (var pages = new DevExpress.XtraRichEdit.RichEditControl())
+                    Reach.Call(form, "BuildMergeRTF", pages);
+
+                using (DialogCloser.MessageBoxes())
+                using (new DialogCloser(f => f is MergeSaveAs, f => Reach.Call(f, "okCancelControl1_OkClick", null, EventArgs.Empty)))
+                    form.OnPrintDocument(null, null);
+
+                Assert.Equal(printed, Db.Scalar("SELECT COUNT(*) FROM Activity WHERE ActivityCode = 'PRINT'"));
+            }
+            finally
+            {
+                Db.Execute("DROP TRIGGER IF EXISTS RefuseLetter");
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void MergedLetterListViewsClonesRenamesAndDeletesALetter()
         {
             var letter = new MergedLetter { UID = Guid.NewGuid(), TemplateUID = CustomerTemplateUID, EntityUID = RobertUID, UserUID = SystemGlobals.User.UID, DisplayName = "Welcome" };
@@ -423,6 +451,23 @@ namespace SoldeLin.Tests
             manager.RunBlindMergeInWord();
 
             Assert.Contains("Dear Susan Miller,", MergeLetterHandler.GetTextFromRtf(manager.EditedRTF));
+        }
+
+        [Fact]
+        public void ABlindMergeInWordThatFailsReturnsNoTextAndRemovesItsTemporaryFiles()
+        {
+            // A Word template whose stored document can't be opened.
+            MergeTemplateView template = MergeMethods.GetMergeTemplateView(CustomerTemplateUID);
+            template.IsWordDoc = true;
+            template.WordDocumentData = System.Text.Encoding.ASCII.GetBytes("not a document");
+            string temp = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "temp");
+            Directory.CreateDirectory(temp);
+            string[] before = Directory.GetFiles(temp);
+
+            string result = new MergeManager(template, new List<object> { new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } }).RunBlindMergeInWord();
+
+            Assert.Equal("", result);
+            Assert.Empty(Directory.GetFiles(temp).Except(before));
         }
     
         [Fact]

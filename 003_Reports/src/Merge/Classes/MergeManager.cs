@@ -328,10 +328,12 @@ namespace Reports.Merge.Classes
                 catch (Exception ex)
                 {
                     System.Diagnostics.Trace.WriteLine(ex.ToString());
+                    MessageBox.Show("Error saving merged letters.");
+                    resultRTF = null;
                 }
             }), SystemGlobals.MainForm);
 
-            // resultRTF is never assigned, so this overload always returns an empty string.
+            // resultRTF is null when a record failed to merge or save, and empty otherwise.
             return resultRTF;
         }
 
@@ -547,7 +549,11 @@ namespace Reports.Merge.Classes
                     _word.CleanUpFiles();
                     str = EditedRTF;
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    str = "";
+                    _word?.CleanUpFiles();
+                }
             }
 
             return str;
@@ -612,8 +618,9 @@ namespace Reports.Merge.Classes
                         tempDataSource = _dataSource.GetRange(min, max - min);
                     }
                     // The merge runs on its own STA thread, which the rich-edit server needs; the
-                    // caller waits until every record has been saved.
-                    Thread thread = new Thread(() => RunBlindMergeInIMS(tempDataSource, dn, desc, locked));
+                    // caller waits until every record has been saved, and a record that fails leaves
+                    // the letters reported unsaved.
+                    Thread thread = new Thread(() => saved = RunBlindMergeInIMS(tempDataSource, dn, desc, locked) != null);
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
                     // The merge runs its work on the main window's thread, so that thread keeps
