@@ -464,9 +464,12 @@ namespace SoldeLin.Tests
             Directory.CreateDirectory(temp);
             string[] before = Directory.GetFiles(temp);
 
-            string result = new MergeManager(template, new List<object> { new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } }).RunBlindMergeInWord();
+            var manager = new MergeManager(template, new List<object> { new CustomerResultReport { UID = SusanUID, EntityUID = SusanUID, EntityName = "Susan Miller" } });
 
-            Assert.Equal("", result);
+            Assert.Equal("", manager.RunBlindMergeInWord());
+            Assert.Empty(Directory.GetFiles(temp).Except(before));
+            // The envelope printed after the letters, from the same template.
+            Reach.Call(manager, "RunBlindMergeInWordEnvelope", template);
             Assert.Empty(Directory.GetFiles(temp).Except(before));
         }
     

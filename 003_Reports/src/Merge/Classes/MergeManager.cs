@@ -581,7 +581,10 @@ namespace Reports.Merge.Classes
                     _word.CleanEvents();
                     _word.CleanUpFiles();
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    _word?.CleanUpFiles();
+                }
             }
         }
 
